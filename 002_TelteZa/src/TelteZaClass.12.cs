@@ -18,19 +18,6 @@ namespace TelteZa
 {
     public partial class TelteZaClass
     {
-        public UserObject LdDigital;
-
-        public clientlevel.Cliole oConn;
-
-        /// <summary>
-        /// Doubles each single quote so a value can sit inside a quoted SQL literal; null passes
-        /// through unchanged and AppendFormat then writes it as an empty string.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         public string viewDigitalContracts(string lcFirmNumber, string lcClientCode, string lcContractDate, string lcTerminalCode,
                                             string lcBranchId, string lcFinancialYear, string lcDataString, string lcSelctedList,string lcMenuName)
         {

@@ -7,7 +7,6 @@ using System.Data;
 using System.Globalization;
 using clientlevel;
 using clientlevel.Thinclientlevel;
-using BelmeRa;
 using Ionic.Zip;
 
 
@@ -75,7 +74,7 @@ namespace TelteZa
                     OptionHistory(lcFirmNumber, lcClientcode, "Query Data", "View Form 10 DB", "0",
                                             "5", "", lcDataString, lcFinancialYear, lcBranchId);
 
-                        DataTable loChkForPro = loClient.Sttcalculation(lnQueryFileNo, lcClientcode, lcStartDate1, lcEndDate1, oConn, lcExchangeOperation);
+                        DataTable loChkForPro = loClient.Sttcalculation(lnQueryFileNo, lcClientcode, lcStartDate1, lcEndDate1, oConn, lcExchangeOperation, lcStartDate1, lcEndDate1);
 
                     // Every database call reports through oConn.gcErrormessage, whose first two
                     // characters are "99" on success. Any other prefix is treated as a failure,
@@ -335,14 +334,5 @@ namespace TelteZa
             return "99";
         }
         #endregion
-
-        /// <summary>
-        /// Doubles single quotes so a value can sit inside a quoted SQL literal. Null passes
-        /// through as null.
-        /// </summary>
-        private static string EscapeSqlLiteral(string tcValue)
-        {
-            return tcValue == null ? null : tcValue.Replace("'", "''");
-        }
     }
 }

@@ -10,31 +10,12 @@ using System.Xml.Linq;
 
 using clientlevel;
 using clientlevel.Thinclientlevel;
-using LdCommon;
-using LdCommon.BusinessRules;
-using MobileActivation;
-using SettlementPath;
-using BelmeRa;
-using LdNSDLDLL;
-using BackofficeSetup;
-using Accounts;
-using Accounting;
-using Ldmaster;
-using LDExceptionLog;
-using FundBseErr;
-using CDSLRTADLL;
-using MFNSEDLL;
-using LdFrbndt;
-using Control;
+using Thinclientlevel = clientlevel.Thinclientlevel;
 using Model;
-using BelmeRa.DAL;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using LDClientLedgerDownload;
-using Common;
 using System.Security.Policy;
 
-using LdDAL;
 
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -43,8 +24,6 @@ using System.Data.OleDb;
 
 using System.Security.AccessControl;
 using LdCDSLSLDll;
-using clientlevel.BackOffice;
-using Mobileactivation;
 using CCMMobile;
 
 using Ionic.Zip;
@@ -534,17 +513,6 @@ namespace TelteZa
         {
             // A null value counts as plain and returns true.
             return tcValue == null || tcValue.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
-        }
-
-        /// <summary>
-        /// Doubling single quotes keeps a value inside its quoted SQL literal. Null passes through
-        /// unchanged.
-        /// </summary>
-        private static string EscapeSqlValue(string tcValue)
-        {
-            if (tcValue == null)
-                return tcValue;
-            return tcValue.Replace("'", "''");
         }
     }
 }

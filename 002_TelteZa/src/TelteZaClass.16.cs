@@ -64,7 +64,7 @@ namespace TelteZa
                     // The connection is re-initialised before each database call in this method.
                     // The shown code never reuses oConn across steps without it.
                     loErr = Initconnection(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-                    dtUltDetails = loObj.NetFinaldelivery(lcNav, lcFirmnumber, lPodate, lcTodate, lcClientcode, "", oConn, 1, "", 0); // Method Value for Status of Liability Percentage
+                    dtUltDetails = loObj.NetFinaldelivery(lcNav, lcFirmnumber, lPodate, lcTodate, lcClientcode, "", oConn, 1, "", 0, "", 0); // Method Value for Status of Liability Percentage
 
                     lcErrorMsg = oConn.gcErrormessage;
                     tcDLLError = oConn.gcErrormessage;
@@ -426,16 +426,16 @@ namespace TelteZa
                          // rows go in one statement and JV rows in the next.
                          string loTran = " and (Substr(Ledger.Voucher,1,2)='RE' or Substr(Ledger.Voucher,1,2)='PY')";
                         System.Data.DataTable loDtRE = loObj.getFinancialstatement(
-                         ltTodate: ldFromdate, ltUptoDate: ldTodate, lcDateOption: 0, lcDetailSummary: 3, lnTBopt: 0, lcDataSource: "Oralce"
-                        , lcClientCode: lcClientcode, lnStdCode: 0, lnSecCode: 0, lcLgtype: 0, lcLgbkcode: "", lcFirmNumber: lcFirmNumber, oConn: oConn
-                        , lcTranType: loTran, isTransactionMemo: true);
+                         ldFromdate, ldTodate, 0, 3, 0, "Oralce"
+                        , lcClientcode, 0, 0, 0, "", lcFirmNumber, oConn
+                        , loTran, true);
                         ErrorHandle(oConn.gcErrormessage);
                          lcError = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
                         loTran = " and Substr(Ledger.Voucher,1,2)='JV' ";
                         System.Data.DataTable loDtJV = loObj.getFinancialstatement(
-                         ltTodate: ldFromdate, ltUptoDate: ldTodate, lcDateOption: 0, lcDetailSummary: 3, lnTBopt: 0, lcDataSource: "Oralce"
-                        , lcClientCode: lcClientcode, lnStdCode: 0, lnSecCode: 0, lcLgtype: 0, lcLgbkcode: "", lcFirmNumber: lcFirmNumber, oConn: oConn
-                        , lcTranType: loTran, isTransactionMemo: true);
+                         ldFromdate, ldTodate, 0, 3, 0, "Oralce"
+                        , lcClientcode, 0, 0, 0, "", lcFirmNumber, oConn
+                        , loTran, true);
                         ErrorHandle(oConn.gcErrormessage);
                         // The four report tables follow the portfolio tables in a fixed order:
                         // realized, unrealized, RE/PY, then JV. Callers read them by position
@@ -589,8 +589,8 @@ namespace TelteZa
                     ldTransactionDate = System.DateTime.ParseExact(ldTempDate, "dd/MM/yyyy", new CultureInfo("en-US"));
                     ldTemp = loObj.Ageingacrossyear(ldTransactionDate, lcEquityCode, lcCreditCode, llcod_DOT,
                         lcDebitGlCode, llcod_1HR, llcod_1DR, llcod_30D, oConn, llcod_3T, llcod_4T, llcod_5T, llcod_CT, lcShortage
-                        , lcNegativeMarginGrid, lcNegativeMargin, lcLedgerBalance, lcEquity, lcClosingStock, ref lcMessage1, ref lcMessage2, lnshowrecords
-                        , lcClientcode, lcAgeingDays, ref lcFutureShortage);
+                        , lcNegativeMarginGrid, lcNegativeMargin, lcLedgerBalance, lcEquity, lcClosingStock, out lcMessage1, out lcMessage2, lnshowrecords
+                        , lcClientcode, lcAgeingDays, out lcFutureShortage);
                     lcError = oConn.gcErrormessage;
                     if (lcError.Substring(0, 2) == "99")
                     {

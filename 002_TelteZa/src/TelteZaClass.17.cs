@@ -65,8 +65,8 @@ namespace TelteZa
                 {
                     // view type 1 fills the NBFC summary data
                     lnViewType = 1;
-                    loNbfcDataTable = loLdthin.Nbfcctrl(lncscdTypeProduct, lnGroupid, lcclGroupPlistName, ldFundingDate, lnViewType, ldFromDate, ldToDate, oConn, 0, lcClientcode);
-                    // Nbfcctrl reports failure through oConn.gcErrormessage rather than by
+                    loNbfcDataTable = loLdthin.LoadClearingData(lncscdTypeProduct, lnGroupid, lcclGroupPlistName, ldFundingDate, lnViewType, ldFromDate, ldToDate, oConn, 0, lcClientcode);
+                    // LoadClearingData reports failure through oConn.gcErrormessage rather than by
                     // throwing, so the status has to be read right after each call, before the
                     // next call overwrites it.
                     lcErrormsg = oConn.gcErrormessage;
@@ -112,7 +112,7 @@ namespace TelteZa
 
                 // view type 2 fills the NBFC detail data
                 lnViewType = 2;
-                loNbfcDataTable = loLdthin.Nbfcctrl(lncscdTypeProduct, lnGroupid, lcclGroupPlistName, ldFundingDate, lnViewType, ldFromDate, ldToDate, oConn, 0, lcClientcode);
+                loNbfcDataTable = loLdthin.LoadClearingData(lncscdTypeProduct, lnGroupid, lcclGroupPlistName, ldFundingDate, lnViewType, ldFromDate, ldToDate, oConn, 0, lcClientcode);
                 lcErrormsg = oConn.gcErrormessage;
                 if (lcErrormsg.Substring(0, 2) != "99")
                 {

@@ -15,7 +15,6 @@ using clientlevel;
 
 #if CompileCode
 using clientlevel.Thinclientlevel;
-using BelmeRa.DAL;
 using System.Net.Mail;
 using System.Globalization;
 using System.Data.OleDb;
@@ -525,11 +524,6 @@ namespace TelteZa
             else
                 return " ";
 
-        }
-
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
 

@@ -20,11 +20,6 @@ namespace TelteZa
 {
     public partial class TelteZaClass
     {
-        private static string EscapeSqlLiteral(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
         private static string GetPathInFolder(string lcFolder, string lcFileName)
         {
             string lcBase = Path.GetFullPath(lcFolder);

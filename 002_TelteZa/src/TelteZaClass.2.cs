@@ -13,7 +13,6 @@ using Oracle.ManagedDataAccess.Client;
 using clientlevel;
 using CCMMobile;
 using clientlevel.Thinclientlevel;
-using BelmeRa.DAL;
 
 
 namespace TelteZa

@@ -11,10 +11,8 @@ using clientlevel;
 using clientlevel.Thinclientlevel;
 using CCMMobile;
 
-using LdNSDLDLL;
 using FTApiCall;
 
-using BelmeRa.DAL;
 using Razorpay.Api;
 using System.Globalization;
 
@@ -557,15 +555,6 @@ namespace TelteZa
                 return "01~" + ex.Message;
             }
             return tcResult;
-        }
-
-        /// <summary>
-        /// Doubles single quotes for use inside a quoted SQL literal, so O'Neil becomes O''Neil.
-        /// Null is returned as null.
-        /// </summary>
-        private static string EscapeSqlValue(string tcValue)
-        {
-            return tcValue == null ? tcValue : tcValue.Replace("'", "''");
         }
     }
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Reflection;
 using System.Data.OleDb;
 using Microsoft.Win32;
-using NsdlClientLevel;
 using System.Data.Common;
 using System.IO;
 using Oracle.ManagedDataAccess.Client;

@@ -5,7 +5,6 @@ using ldNSDLDLL;
 using Model;
 using Model.Authentication;
 using Model.Reports;
-using BelmeRa.DAL;
 using System.Web;
 using System.Configuration;
 using System.IO;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BelmeRaClass;
 using System.Net;
 using System.IO;
 using Microsoft.Practices.EnterpriseLibrary.Data;
@@ -15,9 +14,7 @@ using Ionic.Zip;
 using System.Net.Mail;
 using FTApiCall;
 using Razorpay.Api;
-using belmera_dal;
 using System.Web.UI;
-using BelmeRa.Cdsl;
 using System.Security.Cryptography;
 
 
@@ -206,11 +203,6 @@ namespace TelteZa
                 Kill(oConn);
                 return laex.Message;
             }
-        }
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         public string ConvertstringtoXml(string tcRecordsstring)

@@ -182,14 +182,14 @@ namespace TelteZa
 
             string message = string.Empty;
             DataTable dt = new DataTable();
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
 
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "Mobile Modification", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
             if (result.Substring(0, 2) == "99")
             {
                 try
                 {
-                    message = obj1.UpdateMobile(oConn, lcMobile, lcClientCode, tlLdccmlink);
+                    message = obj1.UpdateMobile(oConn, lcMobile, lcClientCode, tlLdccmlink, null, oConn, tnAngleselection);
                     if (string.IsNullOrEmpty(message) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         WriteMessageLog(oConn.gcErrormessage);
@@ -217,14 +217,14 @@ namespace TelteZa
 
             string message = string.Empty;
             DataTable dt = new DataTable();
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
 
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "Email Modification", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
             if (result.Substring(0, 2) == "99")
             {
                 try
                 {
-                    message = obj1.Updateemail(oConn, lcEmail, lcClientCode, tlLdccmlink);
+                    message = obj1.Updateemail(oConn, lcEmail, lcClientCode, tlLdccmlink, null, null, oConn, tnAngleselection);
                     if (string.IsNullOrEmpty(message) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         WriteMessageLog(oConn.gcErrormessage);
@@ -254,7 +254,7 @@ namespace TelteZa
             string message = string.Empty;
             DataTable dt = new DataTable();
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "Check Duplicate Mobile", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
             if (result.Substring(0, 2) == "99")
             {
                 try
@@ -282,7 +282,7 @@ namespace TelteZa
             string lcReturnJson = "";
             string message = string.Empty;
             DataTable dt = new DataTable();
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
 
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "Check Duplicate Email", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
             if (result.Substring(0, 2) == "99")
@@ -312,12 +312,12 @@ namespace TelteZa
             string lcEtoken = string.Empty;
             DataTable dt = new DataTable();
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "Digio Document ID", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
             if (result.Substring(0, 2) == "99")
             {
                 try
                 {
-                    lcCheck = obj1.getDocumentid(oConn,tcFilename,tcidentifier,tcFiledata, false);
+                    lcCheck = obj1.getDocumentid(oConn,tcFilename,tcidentifier,tcFiledata, "", false, false);
                     if (oConn.gcErrormessage.Substring(0, 2) != "99")
                     {
                         WriteMessageLog(oConn.gcErrormessage);
@@ -412,7 +412,7 @@ namespace TelteZa
             DataTable dt = new DataTable();
             result = OptionHistory(lcFirmNumber, lcClientCode, "R-Ekyc    ", "get Clientdetails", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
 
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
             if (result.Substring(0, 2) == "99")
             {
                 try
@@ -453,10 +453,10 @@ namespace TelteZa
             long updateClRefNo = 0;
             string censUrl = string.Empty;
             DataTable dt = new DataTable();
-            string tnuserflag = (tnEkycDocreferenceno == "0" || string.IsNullOrWhiteSpace(tnEkycDocreferenceno)) ? "I" : "U";
+            string tnuserflag = (tnEkycDocreferenceno == "0" || string.IsNullOrWhiteSpace(tnEkycDocreferenceno)) ? "ADD" : "EDIT";
 
             result = OptionHistory(lcFirmNumber, tcClientcode, "R-Ekyc    ", "Update Clientdetails", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
             clientlevel.Cliole ccm = new clientlevel.Cliole();
             if (result.Substring(0, 2) == "99")
             {
@@ -617,18 +617,16 @@ namespace TelteZa
                     string lcPdffilepath = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\EkycDocimages\\";
 
                     lcCheck = obj1.UpdateEkycdata(oConn, Convert.ToInt16(tnAngleselection),
-                    tcClientcode, tcRequstType, tcMobile, tcEmailaddress, cLmaritalstatus, cCorrcitizen, cEducation,
-                    cOccuation, cCorraddres1, cCorraddres2, cCorraddres3, cCorrstate,
-                    nCorrpincode, cCorrcity, cCorrdistrict, cCorrweefrom, cCorraddresstype, cCorrdatedoc,
-                    cCorrdocdetail, cCorrcountry, cPfraddress1, cPfraddress2, cPfraddress3, cPfrstate,
-                    Convert.ToInt32(nPfrpincode), cPfrcity, cPfrdistrict, cPfrresfrom, cPfraddresstype, cPfrdatedoc,
-                    cPfrdocdetail, cPfrcountry, cAccountnumber, nAccountType, cSwiftcode, cIBANCode,
-                    cMicrno, cBankname, cNeftifsc, cRtgsifsc, cBankcode, cReferencepoint, cInsrimage, cBankdocgiven,
-                    cPoiidno, cBankEffectivedate, cPoitype, cCertificatelost, Convert.ToInt64(nReferencedoc),
-                    Convert.ToInt64(nUpdateClRefNo), cIpvpersonname, tcDeviceinfo, Convert.ToInt16(tnUpdateKYC),
+                    tcClientcode, tcRequstType, tcMobile, tcEmailaddress, "", "", "", "",
+                    cCorraddres1, cCorraddres2, cCorraddres3, cCorrcity, nCorrpincode, cCorrstate, "", cCorrcountry,
+                    cCorraddresstype, cCorrdocdetail, cCorrdatedoc, "", cPfraddress1, cPfraddress2, cPfraddress3, cPfrcity,
+                    Convert.ToInt32(nPfrpincode), cPfrstate, "", cPfrcountry, cPfraddresstype, cPfrdocdetail, cPfrdatedoc, "",
+                    "", "", cLmaritalstatus, "", cCorrcitizen, "", "", "", "", "", "",
+                    cPoitype, cPoiidno, "", "", "", 0, 0, "", tcDeviceinfo, Convert.ToInt16(tnUpdateKYC),
                     Convert.ToInt16(tnitialiseAddress), Convert.ToInt16(tnUpadateFatca), Convert.ToInt16(tnUpdateMobile),
-                    Convert.ToInt16(tnUpdatEmail), Convert.ToInt16(tnUpdateBank), Convert.ToInt16(tnUpdateDemat), tcuserid, cDpid,
-                    tpDocimageforAddress, tpDocimageforKYC, tpDocimageforFatca, tcBankdetails, tcBankdocument, tcDematdetails, tcDematdocument, cClientBoID, cDematdocgiven, out updateClRefNo,lcPdffilepath,tcAddressasperKRA,Convert.ToInt64(tnEkycDocreferenceno),tnuserflag, tcIdentifier, tcEsignPdffilename,out censUrl, ccm, tcEsignmethod);
+                    Convert.ToInt16(tnUpdatEmail), Convert.ToInt16(tnUpdateBank), Convert.ToInt16(tnUpdateDemat), tcuserid, "",
+                    tpDocimageforAddress, tpDocimageforKYC, tpDocimageforFatca, tcBankdetails, tcBankdocument, tcDematdetails, tcDematdocument, cOccuation, "", out updateClRefNo,lcPdffilepath,tcAddressasperKRA,Convert.ToInt64(tnEkycDocreferenceno),tnuserflag, tcIdentifier, tcEsignPdffilename,out censUrl, ccm, tcEsignmethod,
+                    null, null, null, 0, "", "", cEducation, "", "", "", "", "", 0, "", false, 0, "", "", "", "", "");
                     if (string.IsNullOrEmpty(lcCheck) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         WriteMessageLog(oConn.gcErrormessage);
@@ -653,7 +651,7 @@ namespace TelteZa
 
             result = OptionHistory(lcFirmNumber, tcClientcode, "R-Ekyc    ", "PDF download from Digio", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
 
-            ekyc.ekycdata obj1 = new ekyc.ekycdata();
+            EKyc.EkycData obj1 = new EKyc.EkycData();
             clientlevel.Cliole ccm = new clientlevel.Cliole();
             if (result.Substring(0, 2) == "99")
             {
@@ -676,7 +674,7 @@ namespace TelteZa
                     DateTime ekycdate = DateTime.Now;
                     DateTime fileconversiondate = DateTime.Now;
 
-                    message = obj1.getPDFDocDownload(oConn, tnAngleselection, tcClientcode, tcDocumentID, tnEkycDocumentno, lcPdffilepath, ccm, tcEsignmethod, "", "");
+                    message = obj1.getPDFDocDownload(oConn, tnAngleselection, tcClientcode, tcDocumentID, tnEkycDocumentno, lcPdffilepath, ccm, tcEsignmethod, "", "", out _, false);
                     if (string.IsNullOrEmpty(message) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         WriteMessageLog(oConn.gcErrormessage);
@@ -692,15 +690,6 @@ namespace TelteZa
             obj1 = null;
             Kill(oConn); Kill(ccm);
             return message;
-        }
-
-        private static string EscapeSqlLiteral(string tcValue)
-        {
-            if (tcValue == null)
-            {
-                return null;
-            }
-            return tcValue.Replace("'", "''");
         }
 
         private static int GetSecureRandomNumber(int tnMinValue, int tnMaxValue)

@@ -25,7 +25,7 @@ namespace TelteZa
             string lcReturnStr = "";
             String lccErrorMsg = string.Empty;
             DataTable lcDtTable = new DataTable();
-            ekyc.ekycdata loEkyc = new ekyc.ekycdata();
+            EKyc.EkycData loEkyc = new EKyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             // Every call first writes an option-history entry under the client code. A non-"99"
@@ -59,7 +59,7 @@ namespace TelteZa
                     // The document reference arrives as a string and is converted to Int64 here.
                     // Text that is not numeric throws FormatException, which becomes an "01~"
                     // reply.
-                    lcReturnStr = loEkyc.getPDFDocDownload(oConn, tnAngleselection, tcClientcode, tcDocumentId, Convert.ToInt64(tnEkycDocumentrefno), lcImgpath1, oControlConn, tcEsignmethod, tcEsignPdffilename, tcEsignfileinfo);
+                    lcReturnStr = loEkyc.getPDFDocDownload(oConn, tnAngleselection, tcClientcode, tcDocumentId, Convert.ToInt64(tnEkycDocumentrefno), lcImgpath1, oControlConn, tcEsignmethod, tcEsignPdffilename, tcEsignfileinfo, out _, false);
 
                     // An empty result counts as failure only when the connection's error message
                     // starts with "01". That message must be at least two characters, or this test
@@ -104,7 +104,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             // Initconnection must return at least two characters, because the prefix test runs
             // outside the try block.
@@ -141,7 +141,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -149,7 +149,7 @@ namespace TelteZa
                 {
                     // The meaning of the two boolean flags is defined in ekycdata. The IFSC lookup
                     // passes true and false, while the bank lookup passes only false.
-                    lcDtTable = ekyc.getIFSCmaster(oConn, tcIfsccode, true, false);
+                    lcDtTable = ekyc.getIFSCmaster(oConn, tcIfsccode, "", "", "", true, false);
                     lcDataJSON = DataTableToJSONWithJSONNet(lcDtTable);
 
                     lcReturnStr = "99~" + lcDataJSON;
@@ -176,7 +176,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -212,7 +212,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -245,7 +245,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -278,7 +278,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -315,7 +315,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -348,7 +348,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -385,7 +385,7 @@ namespace TelteZa
             DataTable lcDtTable = new DataTable();
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -422,7 +422,7 @@ namespace TelteZa
 
 
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -431,7 +431,7 @@ namespace TelteZa
 
                     // The account number and IFSC are passed through unchanged. The returned table
                     // is sent back as JSON after "99~".
-                    lcDtTable = ekyc.getbankresponce(oConn, tcBankacnumber, tcIfsccode, false, false);
+                    lcDtTable = ekyc.getbankresponce(oConn, tcBankacnumber, tcIfsccode, "", "", out _, false, false);
 
                     lcReturnStr = "99~" + DataTableToJSONWithJSONNet(lcDtTable);
                 }
@@ -459,7 +459,7 @@ namespace TelteZa
 
             lcConn = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-            ekyc.ekycdata ekyc = new ekyc.ekycdata();
+            EKyc.EkycData ekyc = new EKyc.EkycData();
 
             if (lcConn.Substring(0, 2) == "99")
             {
@@ -618,7 +618,7 @@ namespace TelteZa
             string lcReturnStr = "";
             String lccJsonData = string.Empty;
             DataTable lcDTable = new DataTable();
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             // Mode 1 history entries have no client code, because the client does not exist yet at
@@ -643,7 +643,7 @@ namespace TelteZa
                 {
                     // The connection is chosen again by mode, so mode 2 never writes through
                     // oConn.
-                    lcReturnStr = newekyc.UpdateLoginDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tnOption, tcFormcode, tcClientname, tcMobile, tcEmailaddress, tcLocation, out lcDTable);
+                    lcReturnStr = newekyc.UpdateLoginDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tnOption, tcFormcode, tcClientname, tcMobile, tcEmailaddress, tcLocation, ref lcDTable, lcFirmNumber);
                     // The error test reads oConn's message in both modes. That message must be at
                     // least two characters when the result is empty.
                     if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
@@ -684,7 +684,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -703,7 +703,7 @@ namespace TelteZa
             {
                 try
                 {
-                    lcReturnStr = newekyc.UpdateKYCCheckDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPannumber, tcBirthdate, tcIsUSCitizen, tcIsKRAVerified, tcKraresponse, tcMobileFamily, tcEmailFamily);
+                    lcReturnStr = newekyc.UpdateKYCCheckDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPannumber, tcBirthdate, tcIsUSCitizen, tcIsKRAVerified, tcKraresponse, tcMobileFamily, tcEmailFamily, "", "", "", "", "", "", "", "", "");
                     if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         lcReturnStr = oConn.gcErrormessage;
@@ -737,7 +737,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -756,7 +756,7 @@ namespace TelteZa
             {
                 try
                 {
-                    lcReturnStr = newekyc.UpdateProfileDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPrefix, tcFirstname, tcSecondname, tcLastname, tcNameasperpan, tcFatherspouseflag, tcFatherspouseprefix, tcFatherspousename, tcMothersname, tcGender, tcMaritalstatus, tcOccupation, tcOtheroccupation, tcNationality, tcOthernationality, tcResdstatuscode, tcResphoneno, tcCorrsaddline1, tcCorrsaddline2, tcCorrsaddline3, tcCorrsaddcountry, tcCorrsaddstate, tcCorrsaddcity, tcCorrsaddpin, tcCorraddressproof, tcCorraddressrefid, tdCorraddressproofissuedt, tdCorraddressproofexpirydt, tcSameascorrespondence, tcPermaddline1, tcPermaddline2, tcPermaddline3, tcPermaddcountry, tcPermaddstate, tcPermaddcity, tcPermaddpin, tcPfraddressproof, tcPfraddressproofrefid, tdPfraddressproofissuedt, tdPfraddressproofexpirydt, tcAddressasperkra);
+                    lcReturnStr = newekyc.UpdateProfileDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPrefix, tcFirstname, tcSecondname, tcLastname, tcNameasperpan, tcFatherspouseflag, tcFatherspouseprefix, tcFatherspousename, tcMothersname, tcGender, tcMaritalstatus, tcOccupation, tcOtheroccupation, tcNationality, tcOthernationality, tcResdstatuscode, tcResphoneno, tcCorrsaddline1, tcCorrsaddline2, tcCorrsaddline3, tcCorrsaddcountry, tcCorrsaddstate, tcCorrsaddcity, tcCorrsaddpin, tcCorraddressproof, tcCorraddressrefid, tdCorraddressproofissuedt, tdCorraddressproofexpirydt, tcSameascorrespondence, tcPermaddline1, tcPermaddline2, tcPermaddline3, tcPermaddcountry, tcPermaddstate, tcPermaddcity, tcPermaddpin, tcPfraddressproof, tcPfraddressproofrefid, tdPfraddressproofissuedt, tdPfraddressproofexpirydt, tcAddressasperkra, "", "", "", "", "");
                     if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         lcReturnStr = oConn.gcErrormessage;
@@ -789,7 +789,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -808,7 +808,7 @@ namespace TelteZa
             {
                 try
                 {
-                    lcReturnStr = newekyc.UpdateBankIncomeDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcGstnumber, tcAuthorizationtype, tdAuthorizationdate, tcPepstatus, tcEducation, tcAnnualincome, tnNetworth, tdNetworthdate, tcPermaddresstypeflag, tcCorresaddresstypeflag, tdDeclarationdate, tcDeclarationplace, tcDocipvcode, tdDocipvdate, tcNameofpersondoingipv, tcIpvpersondesignation, tcOrgpersonipv, tcPriorexperienceflag, tnYearsincommodities, tnYearsinotherinvestment, tcDocsubmissioncode, tnUpdateBank, tcBankdetails);
+                    lcReturnStr = newekyc.UpdateBankIncomeDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcGstnumber, tcAuthorizationtype, tdAuthorizationdate, tcPepstatus, tcEducation, tcAnnualincome, tnNetworth, tdNetworthdate, tcPermaddresstypeflag, tcCorresaddresstypeflag, tdDeclarationdate, tcDeclarationplace, tcDocipvcode, tdDocipvdate, tcNameofpersondoingipv, tcIpvpersondesignation, tcOrgpersonipv, tcPriorexperienceflag, tnYearsincommodities, tnYearsinotherinvestment, tcDocsubmissioncode, tnUpdateBank, tcBankdetails, "");
                     if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         lcReturnStr = oConn.gcErrormessage;
@@ -841,7 +841,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -860,7 +860,7 @@ namespace TelteZa
             {
                 try
                 {
-                    lcReturnStr = newekyc.UpdateSegmentDPDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcIntroducercode, tcEquityFlag, tcCommodityFlag, tcCurrencyFlag, tcFutureoptionflag, tcMutualfundflag, tcExistingdpflag, tcDPdetails, tcNewdpopenflag, tcSelectdp, tcPoaflag, tcBrokerageScheme);
+                    lcReturnStr = newekyc.UpdateSegmentDPDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcIntroducercode, tcEquityFlag, tcCommodityFlag, tcCurrencyFlag, tcFutureoptionflag, tcMutualfundflag, tcExistingdpflag, tcDPdetails, tcNewdpopenflag, tcSelectdp, tcPoaflag, tcBrokerageScheme, "N", "N");
                     if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
                         lcReturnStr = oConn.gcErrormessage;
@@ -893,7 +893,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -946,7 +946,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)
@@ -999,7 +999,7 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            newekyc.newekycdata newekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();
 
             if (tnAngleselection == 1)

@@ -3,8 +3,6 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Web;
 using System.Configuration;
-using NSDL;
-using FTCalls;
 using System.Data.Common;
 using Ionic.Zip;
 using System.IO.Compression;
@@ -91,7 +89,7 @@ namespace TelteZa
 
             string lcResult = "";
             string lcOutputString = "";
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             // Every status string in this class starts with a two-character code: "99" means
@@ -123,7 +121,7 @@ namespace TelteZa
                 {
                     // The ternary must match the branch above. Angle 1 works on oConn and angle 2
                     // on oConnCCM, because only that connection was opened.
-                    lcOutputString = oNewekyc.Updateotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcSendotp, false);
+                    lcOutputString = oNewekyc.Updateotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcSendotp, tcSendotp, false);
 
                     if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
@@ -168,7 +166,7 @@ namespace TelteZa
 
             string lcResult = "";
             string lcOutputString = "";
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             if (tnAngleselection == 1)
@@ -192,7 +190,7 @@ namespace TelteZa
                 {
                     // The value from the data layer is discarded on success. Only whether it is
                     // empty decides the outcome.
-                    lcOutputString = oNewekyc.Confirmotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcConfirmotp);
+                    lcOutputString = oNewekyc.Confirmotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcConfirmotp, tcConfirmotp);
 
                     if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
                     {
@@ -235,7 +233,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             if (tnAngleselection == 1)
@@ -304,7 +302,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataSet lcResult1 = new DataSet();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             if (tnAngleselection == 1)
@@ -372,7 +370,7 @@ namespace TelteZa
 
             string lcResult = "";
             string lcOutputString = "";
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             if (tnAngleselection == 1)
@@ -438,7 +436,7 @@ namespace TelteZa
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
 
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             // No OptionHistory call is made on this path, so oConn is never opened here, although
@@ -492,7 +490,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
@@ -542,7 +540,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
@@ -591,7 +589,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
@@ -640,7 +638,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
@@ -689,7 +687,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
@@ -738,7 +736,7 @@ namespace TelteZa
             string lcResult = "";
             string lcOutputString = "";
             DataTable lcResult1 = new DataTable();
-            newekyc.newekycdata oNewekyc = new newekyc.newekycdata();
+            NewEkyc.EkycData oNewekyc = new NewEkyc.EkycData();
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);

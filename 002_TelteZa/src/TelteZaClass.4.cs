@@ -10,10 +10,7 @@ using System.Configuration;
 using System.Web.Configuration;
 using System.Net.Configuration;
 using System.Web;
-using InterfileMobileLogin;
 using System.Reflection;
-using MessageLogs.TableStructure;
-using MessageLogs;
 using clientlevel;
 
 
@@ -521,11 +518,6 @@ namespace TelteZa
             }
             Kill(oConn);
             return lcErrMsg;
-        }
-
-        private static string EscapeSqlValue(string lcValue)
-        {
-            return (lcValue ?? "").Replace("'", "''");
         }
 
         private static string MaskSecret(string lcText, string lcSecret)

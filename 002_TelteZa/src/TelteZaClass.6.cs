@@ -18,7 +18,6 @@ using System.Globalization;
 using System.Web;
 using System.Linq.Expressions;
 using Microsoft.VisualBasic;
-using Model.Entities;
 using Newtonsoft.Json;
 using Razorpay.Api;
 namespace TelteZa

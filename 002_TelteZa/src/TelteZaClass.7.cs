@@ -9,9 +9,9 @@ using System.Web;
 using System.Xml;
 using System.Xml.Linq;
 using clientlevel;
+using Thinclientlevel = clientlevel.Thinclientlevel;
 using ldNSDLDLL;
 using Model;
-using NSDLWebAPI.Common;
 namespace TelteZa
 {
     /// <summary>
@@ -154,11 +154,6 @@ namespace TelteZa
             }
         }
 
-        private static string EscapeSqlValue(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region "Net Outstanding Routines"
         /// <summary>
         /// This method returns the Net Outstanding position from Ledger. This API is using in below modules like Ledger, Mobile
@@ -223,7 +218,7 @@ namespace TelteZa
                     else if (lcMenuName.Contains("LD Notional Derivative Segment"))
                         lcCashString = "";
 
-                    newtb = oThin.cashplusfonetoutstandingposition(lnAngleselection, lcClientcode, "", "", "", "", "", lcCashString, lcFoString, oConn, " ", lbIgnorebroughtfowrward);
+                    newtb = oThin.cashplusfonetoutstandingposition(lnAngleselection, lcClientcode, "", "", "", "", "", lcCashString, lcFoString, oConn, " ", lbIgnorebroughtfowrward, "", 0);
                     lcOutParam = oConn.gcErrormessage;
                     if (oConn.gcErrormessage.Substring(0, 2) == "99")
                     {

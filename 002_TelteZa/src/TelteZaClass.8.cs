@@ -16,7 +16,6 @@ using Oracle.ManagedDataAccess.Client;
 using System.Timers;
 using System.Threading;
 using System.Web.Configuration;
-using Fissalwebapp;
 using ldNSDLDLL;
 using Ionic.Zip;
 using FTApiCall;
@@ -30,9 +29,7 @@ using Newtonsoft.Json;
 using System.Net.Mail;
 using clientlevel.Thinclientlevel;
 using LdCDSLSLDll;
-using BelmeRa.DAL;
 using System.Security.Cryptography;
-using FTAPI;
 #endregion
 namespace TelteZa
 {
@@ -496,7 +493,7 @@ namespace TelteZa
                 // status. Otherwise msReturn stays "99~" with empty file and data parts.
                 if (Query.Substring(0,2) == "99")
                 {
-                    dt = oClientLogin.NetFinaldelivery(vMulti, lcFirmnumber, Convert.ToDateTime(ldPoaDate), tnLien, lcClientcode, "", oConn, 1, "", 0);
+                    dt = oClientLogin.NetFinaldelivery(vMulti, lcFirmnumber, Convert.ToDateTime(ldPoaDate), tnLien, lcClientcode, "", oConn, 1, "", 0, "", 0);
                     //Changed: #Fianl delivery name changed as requested with comm. request--20185
                     if (dt.Columns.Contains("NOSSETTLEMENT")){dt.Columns["NOSSETTLEMENT"].ColumnName = "NTODEL";}
                     if (dt.Columns.Contains("NOSSALES")){dt.Columns["NOSSALES"].ColumnName = "NTOREC";}

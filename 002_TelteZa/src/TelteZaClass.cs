@@ -1,14 +1,12 @@
 using System;
 using System.Linq;
 using System.Text;
-using LdCCMDLL.Class;
 using System.Data.OleDb;
 using System.Data;
 using System.Data.Common;
 using System.IO;
 using Razorpay.Api;
 using Newtonsoft.Json;
-using SivaDataManager;
 using System.Web;
 using System.Diagnostics;
 using System.Reflection;

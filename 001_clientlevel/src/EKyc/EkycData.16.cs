@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using BLL;
-using DAL;
 using clientlevel;
 using Oracle.ManagedDataAccess.Client;
 using Resources;

@@ -11,10 +11,8 @@ namespace EKyc
     /// Loads the segment lookup tables for one client of one firm through the connection and
     /// adapter fields on the Cliole object passed in.
     /// </summary>
-    public class EkycData : BllDisposable
+    public partial class EkycData : BllDisposable
     {
-        internal static readonly string Bit64MismatchMessage;
-        internal static readonly string ConnectionNotOpenMessage;
 
         /// <summary>
         /// Returns a DataSet of four tables, or null with gcErrormessage set. Once the checks pass,

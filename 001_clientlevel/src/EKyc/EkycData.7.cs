@@ -12,7 +12,7 @@ using System.Collections.Generic;
 
 namespace EKyc
 {
-    public class EkycData : BLL.BllDisposable
+    public partial class EkycData : BLL.BllDisposable
     {
         public string UpdateEsigndetails(clientlevel.Cliole loLdcommon, int tnAngleselection, string tcDocumentID, string tcClientcode, long tnEkycDocumentrefno, string tcEsignmethod)
         {

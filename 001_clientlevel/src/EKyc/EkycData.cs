@@ -14,10 +14,14 @@ namespace EKyc
     /// Database checks for online registration. Each method consumes the caller's connection: it is
     /// always disposed and set to null before returning.
     /// </summary>
-    public class EkycData : BLL.BllDisposable
+    public partial class EkycData : BLL.BllDisposable
     {
         internal static readonly string Bit64MismatchMessage = "YOUR OPERATING SYSTEM & APPLICATION DOES NOT SUPPORT 64 BIT PLATFORM!! PLEASE CONTACT ADMINISTRATOR.";
         internal static readonly string ConnectionNotOpenMessage = "CONNECTION IS CLOSE!! PLEASE OPEN THEN.";
+        // checkDuplicateDPid's answer when no other client holds the account (the other copy, EkycData.3.2.cs, returns "Ok" there).
+        internal static readonly string gscommonOutput = "Ok";
+        // Tag passed as the last argument of WriteToErrorLog (the other copy of UpdateEsigndetails, EkycData.4.2.cs, passes "C#").
+        internal static readonly string gcUsercode = "C#";
         public EkycData()
         {
 

@@ -870,5 +870,37 @@ values (:FormId,:PrefixId,:FFirstname,:FSecondname,:FLastname,:NameAsPerPan, :Fa
                 loLdcommon.gcConn = null;
             }
         }
+
+        /// <summary>
+        /// Value of the named setting in Systemparameters (firm 0, the table getDigioStampPDFDownload reads
+        /// its Digio settings from). Empty when the connection is not open, the setting is missing or the
+        /// read fails, as it is called from catch blocks.
+        /// </summary>
+        public string Getstring(clientlevel.Cliole loLdcommon, string tcParamname)
+        {
+            string lcValue = string.Empty;
+            try
+            {
+                if (loLdcommon.gcConn != null && loLdcommon.gcConn.State == ConnectionState.Open)
+                {
+                    DataTable loParamvaluedt = new DataTable();
+                    OracleDataAdapter loAdapter = new OracleDataAdapter("Select Cparamvalue from Systemparameters where Cparamname = :paramname and CFIRMNO=0", loLdcommon.gcConn);
+                    loAdapter.SelectCommand.BindByName = true;
+                    loAdapter.SelectCommand.Parameters.Add("paramname", tcParamname);
+                    loAdapter.Fill(loParamvaluedt);
+                    if (loParamvaluedt.Rows.Count > 0)
+                    {
+                        lcValue = Convert.ToString(loParamvaluedt.Rows[0]["Cparamvalue"]);
+                    }
+                    loParamvaluedt.Dispose();
+                    loAdapter.Dispose();
+                }
+            }
+            catch (Exception)
+            {
+                lcValue = string.Empty;
+            }
+            return lcValue;
+        }
     }
 }

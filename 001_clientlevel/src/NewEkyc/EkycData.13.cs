@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using System.Data.OleDb;
 using System.Reflection; 
-using ChilkatX509Ns = Chilkat.X509;
 using Chilkat;
 using Oracle.ManagedDataAccess;
 using Oracle;
@@ -20,10 +19,8 @@ using System.Net.Security;
 using System.Web;
 using System.Drawing.Printing;
 using System.Net.Http;
-using bllfunc;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using System.Web.Http;
 using BLL;
 using System.Web.Script.Serialization;
 namespace NewEkyc

@@ -205,7 +205,7 @@ namespace NewEkyc
                 {
                     Validatemobile(loLdcommon, tnAngleselection, tcNomineename, tcNomineemiddlename, tcNomineelastname,
                             tcNomineeaddress1, tcNomineeaddress2, tcNomineeaddress3, tcNomineecity, tcNomineestate,
-                            tcNomineepin, tcNomineecountry, tcNomineemiddlename,
+                            tcNomineepin, tcNomineecountry, tcNomineephone,
                             tcNomineeemail, tcNomineeuid, tcNomineeuidverification, "N", "", false, ref lcerror);
                 }
                 // Minor must be exactly "Y" or "N", case-sensitive. Any other value skips every
@@ -427,7 +427,7 @@ namespace NewEkyc
                             {
                                 Validatemobile(loLdcommon, tnAngleselection, tcNmguardianfirstname, tcNmguardianmiddlename, tcNmguardianlastname,
                                         tcNmguardianaddress1, tcNmguardianaddress2, tcNmguardianaddress3, tcNmguardiancity, tcNmguardianstate,
-                                        tcNmguardianpin, tcNmguardiancountry, tcNmguardianmiddlename,
+                                        tcNmguardianpin, tcNmguardiancountry, tcNmguardianphone,
                                         tcNmguardianemail, tnNmguardianuid,
                                         tcNmguardianuidverification, "N", "", false, ref lcerror);
                             }
@@ -838,6 +838,101 @@ namespace NewEkyc
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
+            }
+        }
+
+        /// <summary>
+        /// Adds "~Invalid Email Id ..." to tcError when tcEmail is not an e-mail address (IsValidEmail), as
+        /// the other copy of UpdateNomineeGuarDetails (EkycData.13.2.cs) checks it inline. The other
+        /// arguments are taken as UpdateNomineeGuarDetails passes them; the check does not use the
+        /// connection.
+        /// </summary>
+        public void Validateemail(Cliole loLdcommon, int tnAngleselection, string tcFirstname, string tcMiddlename, string tcLastname,
+                string tcAddress1, string tcAddress2, string tcAddress3, string tcCity, string tcState,
+                string tcPin, string tcCountry, string tcMobile,
+                string tcEmail, string tcUid, string tcUidverification, string tcOption, string tcClientcode, bool lbShowerror, ref string tcError)
+        {
+            if (!IsValidEmail(tcEmail.Trim()))
+            {
+                tcError += "~Invalid Email Id " + tcEmail.Trim();
+            }
+        }
+
+        /// <summary>
+        /// Adds "~Invalid Mobile No ..." to tcError when tcMobile holds anything but digits, as the other
+        /// copy of UpdateNomineeGuarDetails (EkycData.13.2.cs) checks it inline.
+        /// </summary>
+        public void Validatemobile(Cliole loLdcommon, int tnAngleselection, string tcFirstname, string tcMiddlename, string tcLastname,
+                string tcAddress1, string tcAddress2, string tcAddress3, string tcCity, string tcState,
+                string tcPin, string tcCountry, string tcMobile,
+                string tcEmail, string tcUid, string tcUidverification, string tcOption, string tcClientcode, bool lbShowerror, ref string tcError)
+        {
+            if (!tcMobile.Trim().All(char.IsDigit))
+            {
+                tcError += "~Invalid Mobile No " + tcMobile.Trim();
+            }
+        }
+
+        /// <summary>
+        /// Looks the residual code up in the nominee residual-code master of the KRA version in force
+        /// (parameter KRA_HOLDING_NOMINEE, as getNomineeResidualcode reads it). gcErrormessage starts with
+        /// "OK" when the code is found; otherwise it is "01~" followed by the "~"-led message the caller
+        /// adds to its list, and null is returned. The connection stays open unless lbShowerror is set.
+        /// </summary>
+        public DataTable ValidateresidualcodeNominee(Cliole loLdcommon, int tnAngleselection, string tcCountry, string tcResidualcode, string tcClientcode, bool lbShowerror = true)
+        {
+            if (loLdcommon.gcConn.State != ConnectionState.Open)
+            {
+                loLdcommon.gcErrormessage = ConnectionNotOpenMessage;
+                return null;
+            }
+            try
+            {
+                DataTable loVersion = new DataTable();
+                string ckraversionNominee = "1.0";
+                string lcSqlcmd = "SELECT tparavalue2 FROM CLIENTMASTERS.NFAPARAMETERS1 WHERE TPARACODE = :tparacode";
+                OracleDataAdapter loAdapter = new OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
+                loAdapter.SelectCommand.BindByName = true;
+                loAdapter.SelectCommand.Parameters.Add("tparacode", "KRA_HOLDING_NOMINEE");
+                loLdcommon.moDataadapter = loAdapter;
+                loLdcommon.moDataadapter.Fill(loVersion);
+                if (loVersion.Rows.Count > 0 && !string.IsNullOrWhiteSpace(Convert.ToString(loVersion.Rows[0]["tparavalue2"])))
+                {
+                    ckraversionNominee = Convert.ToString(loVersion.Rows[0]["tparavalue2"]);
+                }
+                loVersion.Dispose();
+
+                DataTable loDatatable = new DataTable();
+                lcSqlcmd = "SELECT KRES.tnomresidualcode, KRES.tnomresidualcodedesc FROM CLIENTMASTERS.NFAKRANOMINEERESIDUALCODE KRES";
+                lcSqlcmd = lcSqlcmd + " WHERE KRES.tclvers = :tclvers AND KRES.tnomresidualcode = :tnomresidualcode";
+                loAdapter = new OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
+                loAdapter.SelectCommand.BindByName = true;
+                loAdapter.SelectCommand.Parameters.Add("tclvers", ckraversionNominee == "1.0" ? "1.0" : "2.0");
+                loAdapter.SelectCommand.Parameters.Add("tnomresidualcode", (object)tcResidualcode ?? DBNull.Value);
+                loLdcommon.moDataadapter = loAdapter;
+                loLdcommon.moDataadapter.Fill(loDatatable);
+                if (lbShowerror && loLdcommon.gcConn.State == ConnectionState.Open)
+                {
+                    loLdcommon.gcConn.Close();
+                }
+                if (loDatatable.Rows.Count == 0)
+                {
+                    loLdcommon.gcErrormessage = "01~~Invalid Residual Code " + tcResidualcode + " for Country " + tcCountry;
+                    loDatatable.Dispose();
+                    return null;
+                }
+                loLdcommon.gcErrormessage = "OK " + loDatatable.Rows.Count.ToString();
+                return loDatatable;
+            }
+            catch (Exception loE)
+            {
+                loLdcommon.gcErrormessage = "01~~Error while checking Residual Code: " + loE.Message + " - " + MethodBase.GetCurrentMethod().Name;
+                if (lbShowerror && loLdcommon.gcConn.State == ConnectionState.Open)
+                {
+                    loLdcommon.gcConn.Close();
+                }
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loE.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
+                return null;
             }
         }
         }

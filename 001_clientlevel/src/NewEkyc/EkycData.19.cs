@@ -14,8 +14,6 @@ namespace NewEkyc
     using System.Web.Script.Serialization;
     using System.Collections.Generic;
     using Oracle.ManagedDataAccess.Client;
-    using logger;
-    using dbcommon;
     using BLL;
     using clientlevel;
 

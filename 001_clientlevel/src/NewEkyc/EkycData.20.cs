@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using BLL;
-using BLL.FormControl;
-using BLL.FormEnvironment;
 using clientlevel;
 using Oracle.ManagedDataAccess.Client;
 

@@ -24,6 +24,11 @@ namespace clientlevel
         public DateTime gdlogindate;
         public string gcGlobalonMarket;
         public string gcLoginipaddress;
+        public string gcDBRESEARCH;
+        public string gcDBFREEZE_TMPRES;
+        public string glSuccess = "99";
+        public string glWarning = "So";
+        public string gcUser;
         public OracleConnection gcConn = new OracleConnection();
 
         public OracleDataAdapter moDataadapter = new OracleDataAdapter();
@@ -130,7 +135,7 @@ namespace clientlevel
                 lotable.Dispose();
                 lotableusr.Dispose();
                 lotable2.Dispose();
-                gcErrormessage = "ok";
+                gcErrormessage = "99";
                 return gcErrormessage;
             }
             catch (OracleException oo)
@@ -221,7 +226,7 @@ namespace clientlevel
 
                 gcConn.Open();
 
-                gcErrormessage = "ok";
+                gcErrormessage = "99";
 
                 return gcErrormessage;
             }

@@ -1,6 +1,6 @@
 using LdMobileBOService;
 using PelriZa;
-using PelriZa.Model;
+using static PelriZa.Model;
 using System;
 using static ZendaDor.ZendaDor;
 

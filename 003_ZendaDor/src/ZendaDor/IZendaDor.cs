@@ -1,22 +1,10 @@
-using AppServicesDLL;
-using DatabaseLayer;
-using DatabaseLayer.LdMobileClass;
-using DatabaseLayer.DpMaster;
-using DatabaseLayer.KycClass;
-using DatabaseLayer.MobileAppInterfaceClass;
-using DataObject.ConnectionDbLayer;
 using DevExpress.XtraReports.UI;
-using GeneralApp;
-using Model.AspClass;
-using Model.Report;
-using Models.Models;
 using Newtonsoft.Json;
 using System;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Web;
-using DatabaseLayer.MarginMoneyPledge;
 
 
 

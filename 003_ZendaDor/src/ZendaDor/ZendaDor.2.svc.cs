@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.ServiceModel;
-using Model;
 using System.ServiceModel.Activation;
 using ZendaDor.Reports;
 using System.Dynamic;
@@ -9,7 +8,7 @@ using System.Data;
 using System.IO;
 using DevExpress.XtraReports.UI;
 using System.Web;
-using PelriZa.Model;
+using static PelriZa.Model;
 using System.Xml.Serialization;
 using DevExpress.XtraPrinting;
 

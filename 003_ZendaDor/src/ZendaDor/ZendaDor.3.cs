@@ -146,7 +146,7 @@ namespace ZendaDor
         public string getPoliticalconn(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcPoliticalconn)
         {
             TelteZa.TelteZaClass ldmobjdll = new TelteZa.TelteZaClass();
-            return ldmobjdll.getAddresstype(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
+            return ldmobjdll.getPoliticalconn(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcPoliticalconn);
         }
         public string getDocsubmission(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcDocSubmissioncode)
         {

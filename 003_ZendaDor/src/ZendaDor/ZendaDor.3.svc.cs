@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Web;
 using System.ServiceModel.Web;
-using ZendaDor.ZendaDor_ServiceReference;
 using Newtonsoft.Json;
 using System.Data;
 using System.IO;
@@ -12,7 +11,6 @@ using DevExpress.XtraPrinting;
 using System.Diagnostics;
 using System.Data.SqlClient;
 using System.Globalization;
-using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 
@@ -39,7 +37,7 @@ namespace ZendaDor
             try
             {
                 cReturn = objlibMobileDLL.GlobalNetOutstandingPosition(lnEntireExch, lcExchangecode, lnEntireBookType, lcBookTypeCode, lnStartSettlement, lnEndSettlement, ldStartdate,
-             ldEnddate, lnIgnoreFirmnumber, lcMethodType, lnDatasessionid, lcBackend, lcDbfalias, lcClientcode, lcSubString, lnIgnoreExchange, lcHavingfilter, lcTransactionType, lbIgnorebroughtfowrward, lcChargeSelection, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcJasonOutput, lcProductFilter, ref clientName, ref terminal);
+             ldEnddate, lnIgnoreFirmnumber, lcMethodType, lnDatasessionid, lcBackend, lcDbfalias, lcClientcode, lcSubString, lnIgnoreExchange, lcHavingfilter, lcTransactionType, lbIgnorebroughtfowrward, lcChargeSelection, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcJasonOutput, lcProductFilter, out clientName, out terminal);
                 if (cReturn.Substring(0, 2) != "01")
                 {
                     if (lcMenuName.ToUpper().Contains("PDF") || lcMenuName.ToUpper().Contains("XLS"))
@@ -88,7 +86,7 @@ namespace ZendaDor
 
                             if (lcMenuName.Contains("Real Family"))
                             {
-                                cReturn = objlibMobileDLL.getRealFamilyname(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcClientcode,ref clientName);
+                                cReturn = objlibMobileDLL.getRealFamilyname(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcClientcode,out clientName);
                             }
 
                             if (lcMenuName.Contains("Real Family Cash Portfolio"))

@@ -518,10 +518,10 @@ namespace ZendaDor
                 string lcDate = "";
 
                 // TelteZa returns the path of an XML data file and fills the stamp image, the
-                // pipe-separated company details, the broker code and a date through ref
+                // pipe-separated company details, the broker code and a date through out
                 // parameters.
                 string documentUrl = TelteZaClassObj.getForm10DBDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcLoginDate,
-                    lcStartdate, lcEnddate, lcExchangeOperation, lcDataString, lcMenuName, ref LstampStream, ref lcetrakNo, ref lcBroker_Undertaking_Code, ref lcDate);
+                    lcStartdate, lcEnddate, lcExchangeOperation, lcDataString, lcMenuName, out LstampStream, out lcetrakNo, out lcBroker_Undertaking_Code, out lcDate);
                 // A returned value shorter than two characters throws here and is reported as
                 // "01~".
                 if (documentUrl.Substring(0, 2) == "01")

@@ -21,7 +21,7 @@ namespace ZendaDor
 
             string result = string.Empty;
             TelteZaClass lo = new TelteZaClass();
-            result = lo.getClientBill(lcFirmNumber, lcUserName, lcPassword, lcDataString, lcFinancialYear, lcBranchId, lcClientCode, VoucherNumber, Exchange, Booktype, Settlement, TransactionDate, tnProductcode, lcMenuName, ref dsClientbill, ref loOutputParameter);
+            result = lo.getClientBill(lcFirmNumber, lcUserName, lcPassword, lcDataString, lcFinancialYear, lcBranchId, lcClientCode, VoucherNumber, Exchange, Booktype, Settlement, TransactionDate, tnProductcode, lcMenuName, out dsClientbill, out loOutputParameter);
             if (result.Substring(0, 2) == "99" && (lcMenuName.ToUpper().Contains("PDF") || lcMenuName.ToUpper().Contains("XLS")))
             {
                 string lcCompanyDetails = lo.getCompanyDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
@@ -373,7 +373,7 @@ namespace ZendaDor
                 PANServiceImplClient nss = new PANServiceImplClient();
                 lcResult = nss.panInquiryDetails(lcDetailsRequest, tcUserid, lcCheckSum, lcCode);
                 ldtresult = new DataTable();
-                ldtresult.ReadXml(lcResult);
+                ldtresult.ReadXml(new StringReader(lcResult));
                 if (ldtresult.Rows.Count > 0 && ldtresult.Columns.Contains("APP_STATUS") && Convert.ToString(ldtresult.Rows[0]["APP_STATUS"]) != "NOT AVAILABLE" && string.IsNullOrWhiteSpace(Convert.ToString(ldtresult.Rows[0]["ERROR"])))
                 {
                     lcDetailsRequest = string.Empty;
@@ -395,7 +395,7 @@ namespace ZendaDor
 
                     lcResult = nsdl.panDownloadDetails(lcDetailsRequest, tcUserid, lcCheckSum, lcCode);
                     ldtresult = new DataTable();
-                    ldtresult.ReadXml(lcResult);
+                    ldtresult.ReadXml(new StringReader(lcResult));
                     if (ldtresult.Rows.Count > 0 && ldtresult.Columns.Contains("APP_STATUS") && Convert.ToString(ldtresult.Rows[0]["APP_STATUS"]) != "NOT AVAILABLE" && string.IsNullOrWhiteSpace(Convert.ToString(ldtresult.Rows[0]["ERROR"])))
                     {
                         lcDetailsRequest = string.Empty;
@@ -419,7 +419,7 @@ namespace ZendaDor
 
                         lcResult = nsdl.panDownloadDetailsComplete(lcDetailsRequest, tcUserid, lcCheckSum, lcCode);
                         ldtresult = new DataTable();
-                        ldtresult.ReadXml(lcResult);
+                        ldtresult.ReadXml(new StringReader(lcResult));
                         lcResult = "99~" + objclass.DataTableToJSONWithJSONNet(ldtresult);
                     }
                 }

@@ -8,10 +8,8 @@ using System.IO;
 using BLL;
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "The FP.exe File in Which This AXd.Dll is Called is a 32-bit Process. Set the C#- Project Property(Platform target) to x64. It should run as 64 bitsss!";
-        internal static readonly string ConnectionClosedMessage = "Connection is Closed";
 
         /// <summary>
         /// This returns an empty string when every database pair is found in the firm file, and

@@ -11,11 +11,7 @@ namespace clientlevel.Thinclientlevel
     /// </summary>
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage =
-            "Quality - PLEASE REPLACE THE 32 BIT .DLL's WITH THE 64 BIT (of the same version) " +
-            "This copy now warning but will be mandatory with a future update";
 
-        internal static readonly string ConnectionClosedMessage = "getbooktypelookup(): Not connected to database";
 
         #region -------------------- CORE --------------------
 

@@ -13,21 +13,14 @@ namespace clientlevel.Thinclientlevel
     /// open connection, the adapter, the firm and branch codes and a status text. It returns a
     /// DataTable, or null on failure, with the reason written to gcErrormessage.
     /// </summary>
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "His application does not support on 32 BIT - INSTALL IT IN 64 BIT";
-        internal static readonly string ConnectionClosedMessage = "CONNECTION WAS CLOSED";
-        /// <summary>
-        /// Compared with the caller's method name after Trim and ToUpper, so this value must stay
-        /// upper-case or the comparison never matches.
-        /// </summary>
-        internal static readonly string CallerMethodNameToKeepOpen = "GETCLIENTLEVELDETAILS";
 
         /// <summary>
         /// Returns the span and exposure margin rows for one client, bound to the firm and branch
         /// in loLdcommon and to two dates. gcConn must be non-null and open. A null gcConn throws
         /// inside the try, is reported through ExceptionError, and the method returns null. Unless
-        /// the direct caller is GETCLIENTLEVELDETAILS, gcConn is set to null before returning, so
+        /// the direct caller is the method named by CallerMethodNameToKeepOpen, gcConn is set to null before returning, so
         /// the Cliole needs a new connection before it is used again.
         /// </summary>
         public DataTable getClientspanmargin(DateTime tdTransactiondate, int tnAngleselection, string tcClientcode, DateTime tdPreviousdate, Cliole loLdcommon)
@@ -160,7 +153,7 @@ namespace clientlevel.Thinclientlevel
                 // example, 3 rows gives that prefix followed by "3". Callers read this field even
                 // when nothing failed.
                 loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(5998) + loDatatbl.Rows.Count.ToString();
-                // Frame 1 is the direct caller. When it is GETCLIENTLEVELDETAILS the connection is
+                // Frame 1 is the direct caller. When it is the one named by CallerMethodNameToKeepOpen the connection is
                 // left open so that caller can run further queries on it. Any other caller gets it
                 // closed here.
                 if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
@@ -184,7 +177,7 @@ namespace clientlevel.Thinclientlevel
             {
                 // The same caller test as above decides disposal. Disposed objects are nulled on
                 // loLdcommon so later null-conditional checks skip them. For the
-                // GETCLIENTLEVELDETAILS caller, both the adapter and the connection survive this
+                // caller named by CallerMethodNameToKeepOpen, both the adapter and the connection survive this
                 // call.
                 if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {

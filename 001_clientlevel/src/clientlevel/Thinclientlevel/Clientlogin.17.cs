@@ -7,12 +7,8 @@ using BLL;
 using Oracle.ManagedDataAccess.Client;
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "Invalid 32-bit Process, Please Login with Another userid or try to log-in with (x-64) Application, if any problem , Please consult "
-             + "EBS System Administration team.";
-        internal static readonly string ConnectionClosedMessage = "Database Connection is not alive, Please Login with Another userid or try to log-in with (x-64) Application, if any problem , Please consult "
-             + "EBS System Administration team.";
         #region " PUBLIC METHODS"
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Net.NetworkInformation;
 using System.Security;
 using Oracle.ManagedDataAccess.Client;
-using clientlevel.Query;
 using System.Data.Common;
 using System.Security.Principal;
 using System.Data.SqlTypes;
@@ -16,8 +15,6 @@ namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         /// <summary>
         /// Paymentrequest

@@ -23,13 +23,8 @@ using System.Web.Script.Serialization;
 namespace clientlevel.Thinclientlevel
 
 {
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
-        /// <summary>
-        /// Messages are read from resources once, when the class is first used.
-        /// </summary>
-        internal static readonly string Not64BitProcessMessage = Resources.StringDecoder.ReadResourceString(1570126);
-        internal static readonly string ConnectionClosedMessage = Resources.StringDecoder.ReadResourceString(1570153);
         #region " Payment Request File saving"
         /// <summary>
         /// Imports one payment-request XML file. It returns true only after the header and detail

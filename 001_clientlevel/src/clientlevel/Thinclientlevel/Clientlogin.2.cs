@@ -19,7 +19,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Xml.Serialization;
-using static clientlevel.Thinclientlevel.Vb_bse;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 using Resources;

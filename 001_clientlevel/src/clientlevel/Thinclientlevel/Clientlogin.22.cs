@@ -9,13 +9,8 @@ using LocalFunctions;
 using BLL;
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        /// <summary>
-        /// Translated once, when the type is first used, not on each call.
-        /// </summary>
-        internal static readonly string Not64BitProcessMessage = LocalFunctions.Translation.GetMessageTranslation(202112);
-        internal static readonly string ConnectionClosedMessage = LocalFunctions.Translation.GetMessageTranslation(201005);
 
         /// <summary>
         /// Returns null on any failure with loLdcommon.gcErrormessage set. On success

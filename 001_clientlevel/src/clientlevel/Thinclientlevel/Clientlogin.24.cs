@@ -5,15 +5,11 @@ using System.Data;
 using System.IO;
 using Oracle.ManagedDataAccess.Client;
 
-using CommonFunctions = ApplicationSupport.CommonFunctions;
-using LogFile = ApplicationSupport.LogFile;
 
 namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         /// <summary>
         /// Validates PO_RATIO rows from the XML file and merges the non-zero quantities in one

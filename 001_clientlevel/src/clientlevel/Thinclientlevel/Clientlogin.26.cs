@@ -7,10 +7,8 @@ using Resources;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "请安装32位驱动";
-        internal static readonly string ConnectionClosedMessage = "数据连接异常";
 
         public DataTable getClientprintinformation(Cliole loLdcommon, string tcClientFilter, int tnAngleselection, int tnSortorder, int tnIgnoreeconfirm)
         {

@@ -20,10 +20,8 @@ using System.Data.Common;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {   
-        internal static readonly string Not64BitProcessMessage = "This License IP Address is Used  64Bit System,But Communicate with 32Bit Server ..";
-        internal static readonly string ConnectionClosedMessage = "Connection String not properly connected..";
         public DataTable getsetupparameters(int tnDatasessionid, int tnAngleselection, Cliole loLdcommon)
         {
             try

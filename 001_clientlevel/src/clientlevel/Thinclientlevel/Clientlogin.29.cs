@@ -1,15 +1,13 @@
 using System;
 using System.Data;
 using Oracle.ManagedDataAccess.Client;
-using clientlevel.BLL;
+using BLL;
 using static Resources.StringDecoder;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "Please set the Platform Target to x64 from Project Properties ";
-        internal static readonly string ConnectionClosedMessage = "Connection not valid !!!";
 
         public DataTable getClientsegactivate(int tnAngleselection, int tnDatasessionid, string tcDbfalias, string tcMainstring, string tcSubstring, string tcBackend, Cliole loLdcommon, DateTime tdStartdate, DateTime tdEnddate, int tnParticularexchange, string tcExchangecode, int tnEconfirmFlag, int tnPrintacctwithouttran, int tnOnlyactiveclients)
         {

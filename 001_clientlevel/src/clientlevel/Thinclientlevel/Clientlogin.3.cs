@@ -1,4 +1,3 @@
-using blllodclientlevel;
 using BLL;
 using System;
 using System.Collections.Concurrent;
@@ -6,11 +5,9 @@ using System.Data;
 using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using Oracle.ManagedDataAccess.Types;
-using CytaFen;
 using System.Web;
 using System.Net.Http;
 using clientlevel.Thinclientlevel;
-using clientlevel.ThinClientLevel;
 
 namespace clientlevel.Thinclientlevel
 {
@@ -19,13 +16,8 @@ namespace clientlevel.Thinclientlevel
     /// gcErrormessage. The finally blocks dispose the connection and set it to null, so the caller
     /// must supply a new connection for every call.
     /// </summary>
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
-        /// <summary>
-        /// Stored in gcErrormessage when a 32-bit process runs on a 64-bit OS.
-        /// </summary>
-        internal static readonly string Not64BitProcessMessage = "Framework You Are Trying To Implement Not Support x32";
-        internal static readonly string ConnectionClosedMessage = "Connection is coming out to be null";
 
         /// <summary>
         /// Returns "Success" after inserting one referral row. On any rejection or error it returns

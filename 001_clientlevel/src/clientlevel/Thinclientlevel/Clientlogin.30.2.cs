@@ -20,7 +20,7 @@ namespace clientlevel.Thinclientlevel
     /// Builds the login data set from the Oracle connection held by the Cliole passed in. Each call
     /// uses up that connection, so the caller must supply a new open one next time.
     /// </summary>
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
         /// <summary>
         /// 基础资料信息读取

@@ -9,8 +9,6 @@ namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         /// <summary>
         /// Returns a data set holding one table named "Table", or null with the reason left in

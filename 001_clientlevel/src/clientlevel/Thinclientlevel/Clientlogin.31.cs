@@ -7,8 +7,6 @@ namespace clientlevel.Thinclientlevel
 {
 	public partial class Clientlogin : BLL.BllDisposable
 	{
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         /// <summary>
         /// Returns null on failure, with the reason left in gcErrormessage. On success it returns

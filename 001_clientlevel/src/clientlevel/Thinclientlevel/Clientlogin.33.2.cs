@@ -7,7 +7,7 @@ using EncodedStrings;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
         public DataTable LoadClearanceTable(Int32 tnClearbalance, Int32 tnClearstocks, string tcFirmFilter, DateTime tdPoadate, Int32 tnAngleselection, DateTime tdFinancedate, DateTime tdMarketdate, Cliole loLdcommon, Int32 tnTransfermodeclearance, String tcClientcode)
         {

@@ -10,8 +10,6 @@ namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
         /// <summary>
         /// Returns the client's holdings for the given dates, or null when none are found or the
         /// call fails; gcErrormessage says which. Every path through the try leaves gcConn and

@@ -11,8 +11,6 @@ namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "Documentupload : This is 64 Office Excel needs to be 32 BIT VERSION For Functioning";
-        internal static readonly string ConnectionClosedMessage = "Documentupload : Connection With Server has Lost  ";
 
         /// <summary>
         /// Returns an empty string after all inserts commit, and null on any failure, with

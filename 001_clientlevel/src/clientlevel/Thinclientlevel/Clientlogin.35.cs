@@ -8,10 +8,6 @@ namespace clientlevel.Thinclientlevel
     {
       
         //SOW32697
-        internal static readonly string Not64BitProcessMessage =
-        "Incorrect Process is selected. Select A Process Which is Compatible with Owner of the repository. Process is Aborted.";
-        internal static readonly string ConnectionClosedMessage =
-    "Connection Object not initialized";
         //SOW32697
 
         public string UpdatePoatoMarginPledgestatus(

@@ -9,8 +9,6 @@ namespace clientlevel.Thinclientlevel
 
     public partial class Clientlogin : BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         #region Fetch
         //Fetch Record

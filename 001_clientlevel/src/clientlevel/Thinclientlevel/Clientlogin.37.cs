@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using Oracle.ManagedDataAccess.Client;
 using BLL;
-using BLL.FrameWork;
-using DAL;
 using System.Data.Common;
 using System.IO;
 
@@ -15,13 +13,8 @@ namespace clientlevel.Thinclientlevel
     /// Reads research and trading-call records for one firm. Every public method returns null on
     /// failure, with the reason in gcErrormessage or logged through ExceptionError.
     /// </summary>
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
-        /// <summary>
-        /// Shared by all methods, so callers can compare gcErrormessage against these values.
-        /// </summary>
-        internal static readonly string Not64BitProcessMessage = "Not supported for 32 bit thread";
-        internal static readonly string ConnectionClosedMessage = "Datadase server not connected";
 
         #region Researh_Details
 

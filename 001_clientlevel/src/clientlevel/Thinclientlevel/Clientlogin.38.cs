@@ -8,8 +8,6 @@ namespace clientlevel.Thinclientlevel
     /// </summary>
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage;
-        internal static readonly string ConnectionClosedMessage;
 
         /// <summary>
         /// This function returns table of all dormantrecords

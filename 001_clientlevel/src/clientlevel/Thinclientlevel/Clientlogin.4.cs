@@ -5,7 +5,7 @@ using Oracle.ManagedDataAccess.Types;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using Chilkat;
-using clientlevel.BLL;
+using BLL;
 using clientlevel.Thinclientlevel;
 using static Resources.StringDecoder;
 

@@ -22,8 +22,6 @@ namespace clientlevel.Thinclientlevel
 {
     public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string Not64BitProcessMessage = "This module must be run as 64-bit,";
-        internal static readonly string ConnectionClosedMessage = ResourceApp.GetString("ErrConnectMainClosed");
 
 
         public string Updateportfolioopen(string tcXmlFile, string tcClientcode, string tcBranchcode, string tcStockcategory, Cliole loLdcommon, string tcUseraction)

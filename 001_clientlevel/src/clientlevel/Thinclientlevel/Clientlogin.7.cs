@@ -6,9 +6,8 @@ namespace clientlevel.Thinclientlevel
     using System.Data;
     #endregion
 
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
-        internal static readonly string ConnectionClosedMessage = "Connection string is not initiated.";
 
         public DataTable getbillsummaryinformation(int tnAngleselection, string tcClientcode, Cliole loLdcommon)
         {

@@ -6,7 +6,7 @@ using System.Text;
 
 using Microsoft.Win32;
 using Oracle.ManagedDataAccess.Client;
-using clientlevel.BLL;
+using BLL;
 
 
 namespace clientlevel.Thinclientlevel

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using DevExpress.XtraReports.UI;
-using PelriZa.Model;
+using static PelriZa.Model;
 
 namespace SolvoRa.Report
 {

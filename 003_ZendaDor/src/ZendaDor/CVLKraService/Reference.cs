@@ -1,4 +1,5 @@
 namespace ZendaDor.CVLKraService {
+    using ZendaDor = global::ZendaDor; // ZendaDor.<Ref>.T below names the namespace, not the service class ZendaDor.ZendaDor
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -432,6 +433,92 @@ namespace ZendaDor.CVLKraService {
             inValue.Body = new ZendaDor.CVLKraService.InsertUpdateKYCRecordRequestBody();
             inValue.Body.webApi = webApi;
             return ((ZendaDor.CVLKraService.ICVLPanInquiry)(this)).InsertUpdateKYCRecordAsync(inValue);
+        }
+    }
+    
+    // The message types below were missing from the first commit; written in the form of those above.
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://krapancheck.cvlindia.com")]
+    public class GetPanStatusResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public System.Xml.Linq.XElement GetPanStatusResult;
+        
+        public GetPanStatusResponseBody() {
+        }
+        
+        public GetPanStatusResponseBody(System.Xml.Linq.XElement GetPanStatusResult) {
+            this.GetPanStatusResult = GetPanStatusResult;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://krapancheck.cvlindia.com")]
+    public class SolicitPANDetailsFetchALLKRAResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public System.Xml.Linq.XElement SolicitPANDetailsFetchALLKRAResult;
+        
+        public SolicitPANDetailsFetchALLKRAResponseBody() {
+        }
+        
+        public SolicitPANDetailsFetchALLKRAResponseBody(System.Xml.Linq.XElement SolicitPANDetailsFetchALLKRAResult) {
+            this.SolicitPANDetailsFetchALLKRAResult = SolicitPANDetailsFetchALLKRAResult;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class InsertUpdateKYCRecordRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="InsertUpdateKYCRecord", Namespace="https://krapancheck.cvlindia.com", Order=0)]
+        public ZendaDor.CVLKraService.InsertUpdateKYCRecordRequestBody Body;
+        
+        public InsertUpdateKYCRecordRequest() {
+        }
+        
+        public InsertUpdateKYCRecordRequest(ZendaDor.CVLKraService.InsertUpdateKYCRecordRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="https://krapancheck.cvlindia.com")]
+    public class InsertUpdateKYCRecordRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public ZendaDor.CVLKraService.CVLKRAWebApi webApi;
+        
+        public InsertUpdateKYCRecordRequestBody() {
+        }
+        
+        public InsertUpdateKYCRecordRequestBody(ZendaDor.CVLKraService.CVLKRAWebApi webApi) {
+            this.webApi = webApi;
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class InsertUpdateKYCRecordResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="InsertUpdateKYCRecordResponse", Namespace="https://krapancheck.cvlindia.com", Order=0)]
+        public ZendaDor.CVLKraService.InsertUpdateKYCRecordResponseBody Body;
+        
+        public InsertUpdateKYCRecordResponse() {
+        }
+        
+        public InsertUpdateKYCRecordResponse(ZendaDor.CVLKraService.InsertUpdateKYCRecordResponseBody Body) {
+            this.Body = Body;
         }
     }
 }

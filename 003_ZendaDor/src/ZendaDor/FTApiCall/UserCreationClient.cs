@@ -1,4 +1,5 @@
 namespace ZendaDor.FTApiCall {
+    using ZendaDor = global::ZendaDor; // ZendaDor.<Ref>.T below names the namespace, not the service class ZendaDor.ZendaDor
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class UserCreationClient : System.ServiceModel.ClientBase<ZendaDor.FTApiCall.UserCreation>, ZendaDor.FTApiCall.UserCreation {

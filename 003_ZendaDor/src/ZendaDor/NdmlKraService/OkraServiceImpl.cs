@@ -1,4 +1,5 @@
 namespace ZendaDor.NdmlKraService {
+    using ZendaDor = global::ZendaDor; // ZendaDor.<Ref>.T below names the namespace, not the service class ZendaDor.ZendaDor
     using System;
     
     

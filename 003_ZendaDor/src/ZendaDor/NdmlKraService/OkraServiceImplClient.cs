@@ -1,4 +1,5 @@
 namespace ZendaDor.NdmlKraService {
+    using ZendaDor = global::ZendaDor; // ZendaDor.<Ref>.T below names the namespace, not the service class ZendaDor.ZendaDor
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class OkraServiceImplClient : System.ServiceModel.ClientBase<ZendaDor.NdmlKraService.OkraServiceImpl>, ZendaDor.NdmlKraService.OkraServiceImpl {

@@ -11,29 +11,6 @@ namespace ZendaDor.Reports
     {
         #region Sort Method
 
-        public class CashSegmentCumulativeSC
-        {
-            public string capitalmarket { get; set; }
-            public string fostatus { get; set; }
-            public double OpeningBalance { get; set; }
-            public double CloseBalance { get; set; }
-            public double Received { get; set; }
-            public double Paid { get; set; }
-            public double Diff { get; set; }
-            public double ProfitLoss { get; set; }
-            public double Others { get; set; }
-            public double Blocked { get; set; }
-            public double Brokerage { get; set; }
-            public double NetAmount { get; set; }
-            public double FF { get; set; }
-            public double SR { get; set; }
-            public double WI { get; set; }
-            public double AF { get; set; }
-            public double CR { get; set; }
-            public double DF { get; set; }
-        }
-
-
         #endregion
 
         #region Column Fillers
@@ -49,30 +26,9 @@ namespace ZendaDor.Reports
             {
                 if (loDataTable != null)
                 {
-                    // Each absent column falls back to an empty string or 0, so tables with
-                    // differing column sets all map without error.
-                    resultLookup = loDataTable.Rows.Cast<DataRow>().Select(dr => new CashSegmentCumulativeSC()
-                    {
-                        capitalmarket = dr.Table.Columns.Contains("MarketType") ? StringLQ(dr["MarketType"]) : string.Empty,
-                        fostatus = dr.Table.Columns.Contains("Fostatus") ? StringLQ(dr["Fostatus"]) : string.Empty,
-                        OpeningBalance = dr.Table.Columns.Contains("OPBal") ? DoubleLS(dr["OPBal"]) : 0,
-                        CloseBalance = dr.Table.Columns.Contains("Balance") ? DoubleLS(dr["Balance"]) : 0,
-                        Received = dr.Table.Columns.Contains("CrAmt") ? DoubleLS(dr["CrAmt"]) : 0,
-                        Paid = dr.Table.Columns.Contains("DrAmt") ? DoubleLS(dr["DrAmt"]) : 0,
-                        Diff = getValue(dr, loDataTable, "CrAmt","DrAmt"),
-                        ProfitLoss = dr.Table.Columns.Contains("ProfitLoss") ? DoubleLS(dr["ProfitLoss"]) : 0,
-                        Others = dr.Table.Columns.Contains("Others") ? DoubleLS(dr["Others"]) : 0,
-                        Blocked = dr.Table.Columns.Contains("Blocked") ? DoubleLS(dr["Blocked"]) : 0,
-                        Brokerage = dr.Table.Columns.Contains("Brokerage") ? DoubleLS(dr["Brokerage"]) : 0,
-                        NetAmount = getValue(dr, loDataTable, "ProfitLoss","Brokerage"),
-                        FF = dr.Table.Columns.Contains("FF") ? DoubleLS(dr["FF"]) : 0,
-                        SR = dr.Table.Columns.Contains("SR") ? DoubleLS(dr["SR"]) : 0,
-                        WI = dr.Table.Columns.Contains("WI") ? DoubleLS(dr["WI"]) : 0,
-                        AF = dr.Table.Columns.Contains("AF") ? DoubleLS(dr["AF"]) : 0,
-                        CR = dr.Table.Columns.Contains("CR") ? DoubleLS(dr["CR"]) : 0,
-                        DF = dr.Table.Columns.Contains("DF") ? DoubleLS(dr["DF"]) : 0
-
-                    }).ToList<CashSegmentCumulativeSC>();
+                    // One row per input row, mapped by setRow; an absent column falls back to
+                    // a blank or 0.
+                    resultLookup = setRow(loDataTable);
 
                 }
             }

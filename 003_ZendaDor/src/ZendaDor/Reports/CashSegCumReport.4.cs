@@ -1,11 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DevExpress.XtraReports.UI;
-using LdMobileDAL.Model;
-using LdMobileDAL.Query;
-using LdMobileDAL.BAL;
-using static ZendaDor.Reports.FnoScripWiseRpt;
 using DevExpress.XtraPrinting;
 
 namespace ZendaDor.Reports
@@ -14,12 +11,12 @@ namespace ZendaDor.Reports
     {
         /// <summary>
         /// Converts each row of the cumulative cash-segment table into a CashSegmentCumulativeSC
-        /// record and returns the records as a new DataTable. Rows stay in their input order, so an
+        /// record and returns the records as a list. Rows stay in their input order, so an
         /// empty input gives an empty result and each input row gives exactly one output row. Every
         /// field checks the column first, so a table with only some columns still maps without
         /// throwing on a missing name.
         /// </summary>
-        public DataTable setRow(DataTable loDataTable)
+        public List<CashSegmentCumulativeSC> setRow(DataTable loDataTable)
         {
             return loDataTable.Rows.Cast<DataRow>().Select(dr => new CashSegmentCumulativeSC
             {
@@ -142,7 +139,7 @@ namespace ZendaDor.Reports
                 NCROSSCURRPROLOSS=loDataTable.Columns.Contains("NCROSSCURRPROLOSS") ? this. DoubleLS(dr["NCROSSCURRPROLOSS"]):(double)0,
                 SUBFAMILY= loDataTable.Columns.Contains("Subfamily") ? this.StringLS(dr["Subfamily"],true): " "
 
-            }).ToDataTable();
+            }).ToList();
         }
     }
 }

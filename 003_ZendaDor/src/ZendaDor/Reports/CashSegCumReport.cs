@@ -6,7 +6,6 @@ namespace ZendaDor.Reports
     using System.Drawing;
     using System.Data;
     using System.Linq;
-    using Model.DatabaseModel;
     using DevExpress.XtraReports.UI;
     using System.IO;
     public partial class CashSegCumReport : SolvoRa.Report.ReportBase

@@ -5,7 +5,6 @@ using System.Web.Script.Serialization;
 using System.Resources;
 using DevExpress.XtraReports.UI;
 using System.Data.SqlClient;
-using ClsGeneral;
 
 namespace ZendaDor.Reports
 {

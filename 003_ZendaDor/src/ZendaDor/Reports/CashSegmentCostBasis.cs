@@ -8,9 +8,7 @@ using System.Data;
 using System.ComponentModel;
 using System.Drawing;
 
-using Model.DTO;
 using System.Web.Hosting;
-using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
 namespace ZendaDor.Reports
@@ -306,24 +304,10 @@ namespace ZendaDor.Reports
                             CSCRIPCODE = StringLS(dr["CSCRIPCODE"]),
                             CSCRIPNAME = StringLS(dr["CSCRIPNAME"]),
 
-                            NNETHEAD = DoubleLS(dr["NNETHEAD"]),
-                            NOPSTKQTY = DoubleLS(dr["NOPSTKQTY"]),
-                            NOPSTKRATE = DoubleLS(dr["NOPSTKRATE"]),
-                            NOPSTKVALUE = DoubleLS(dr["NOPSTKVALUE"]),
-                            NQTYAVG = DoubleLS(dr["NQTYAVG"]),
-                            NTOTERN = DoubleLS(dr["NTOTERN"]),
-                            NTOTLOSS = DoubleLS(dr["NTOTLOSS"]),
                             NPROLOSS = DoubleLS(dr["NPROLOSS"]),
-                            NPROLOSSPER = DoubleLS(dr["NPROLOSSPER"]),
                             NPURCHQTY = DoubleLS(dr["NPURCHQTY"]),
                             NPURCHVALUE = DoubleLS(dr["NPURCHVALUE"]),
                             NBROKERAGE = DoubleLS(dr["NBROKERAGE"]),
-                            NTOTQTY = DoubleLS(dr["NTOTQTY"]),
-                            NSTKQTYVI = DoubleLS(dr["NSTKQTYVI"]),
-                            NTOTVALUE = DoubleLS(dr["NTOTVALUE"]),
-                            NSTKVALUEVI = DoubleLS(dr["NSTKVALUEVI"]),
-                            NWAVGQTY = DoubleLS(dr["NWAVGQTY"]),
-                            NWAVGVAL = DoubleLS(dr["NWAVGVAL"]),
                             NPURCHAVG = DoubleLS(dr["NPURCHAVG"]),
                             NSALESAVG = DoubleLS(dr["NSALESAVG"]),
                             NMARKETRATE = DoubleLS(dr["NMARKETRATE"]),

@@ -172,34 +172,10 @@ namespace ZendaDor.Reports
             List<CashSegmentCumulativeSC> loClCreditedList = null;
             if (loDataTable != null)
             {
-                // Every listed column must exist in the table, or the indexer throws. Nulls and
-                // blanks become an empty string or 0.0.
-                loClCreditedList = loDataTable.Rows.Cast<DataRow>().Select(dr => new CashSegmentCumulativeSC()
-                {
-                    CGROUPCODE = this.StringLS(dr["CGROUPCODE"]),
-                    CGROUPNAME = this.StringLS(dr["CGROUPNAME"]),
-                    CCLIENTCODE = this.StringLS(dr["CCLIENTCODE"]),
-                    CCLIENTNAME = this.StringLS(dr["CCLIENTNAME"]),
-                    CSCRIPNAME = this.StringLS(dr["CSCRIPNAME"]),
-                    CSCRIPCODE = this.StringLS(dr["CSCRIPCODE"]),
-                    CSETTNO = this.StringLS(dr["CSETTNO"]),
-                    CBRANCHCODE = this.StringLS(dr["CBRANCHCODE"]),
-                    VOUTBUYQNTY = this.DoubleLS(dr["VOUTBUYQNTY"]),
-                    VOUTBUYAMT = this.DoubleLS(dr["VOUTBUYAMT"]),
-                    VOUTBUYRATE = this.DoubleLS(dr["VOUTBUYRATE"]),
-                    VOUTSELLQNTY = this.DoubleLS(dr["VOUTSELLQNTY"]),
-                    VOUTSELLAMT = this.DoubleLS(dr["VOUTSELLAMT"]),
-                    VOUTSELLRATE = this.DoubleLS(dr["VOUTSELLRATE"]),
-                    CSHAREQPID = this.StringLS(dr["CSHAREQPID"]),
-                    NNETQNTY = this.DoubleLS(dr["NNETQNTY"]),
-                    CSCRIPTYPE = this.StringLS(dr["CSCRIPTYPE"]),
-                    VCASHNET = this.DoubleLS(dr["VCASHNET"]),
-                    VTODAYCLOSINGRATE = this.DoubleLS(dr["VTODAYCLOSINGRATE"]),
-                    NMTOMPROLOSS = this.DoubleLS(dr["NMTOMPROLOSS"]),
-                    VITPROLOSS = this.DoubleLS(dr["VITPROLOSS"]),
-                    CSCHEMECODE = this.StringLS(dr["CSCHEMECODE"]),
-                    NBUYQTY = this.DoubleLS(dr["NBUYQTY"]),
-                }).ToList();
+                // RowMapper reads each column only when the table has it; nulls and blanks become
+                // an empty string or 0.
+                RowMapper loRowMapper = new RowMapper { loDataTable = loDataTable, bha = this };
+                loClCreditedList = loDataTable.Rows.Cast<DataRow>().Select(loRowMapper.MapRow).ToList();
             }
             // This returns null when no table is given, and the report then gets a null data
             // source.

@@ -1,8 +1,5 @@
 using System;
-using BaseDLL;
-using Model.DPM;
 using DevExpress.XtraReports.UI;
-using ZendaDor.Classes;
 
 namespace ZendaDor.Reports
 {

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using SolvoRa.Report;
 using TelteZa;
-using ZendaDor.Models.DIServices;
 using SolvoRa;
 
 namespace ZendaDor.Reports
@@ -12,6 +11,11 @@ namespace ZendaDor.Reports
     {
         private sealed partial class RowMapper
         {
+            // The table whose columns decide which fields are read, and the report whose
+            // conversion helpers read them.
+            public DataTable loDataTable;
+            public CashSegmentDetail bha;
+
             /// <summary>
             /// Maps one DataRow into a new cumulative position record. The columns that exist are
             /// decided by loDataTable, not by the row, so one mapper serves holdings and trade

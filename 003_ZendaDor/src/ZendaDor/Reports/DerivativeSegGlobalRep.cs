@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;
 using System.Data;
-using DevExpress.Data;
 using System.IO;
 using DevExpress.XtraPrinting;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using SolvoRa.Client;
 using Model;
 using System.Collections.Generic;
 using System.Drawing;

@@ -6,7 +6,6 @@ using System.Data;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
 using SolvoRa;
-using SolvoRa.Utilities;
 using Model;
 using System.Web;
 

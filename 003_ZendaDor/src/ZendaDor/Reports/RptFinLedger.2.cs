@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports;
-using DevExpress.XtraCharts;
 using System.Drawing.Drawing2D;
 namespace ZendaDor.Reports
 {

@@ -1,5 +1,4 @@
 using DevExpress.XtraPrinting;
-using DevExpress.XtraCharts;
 using DevExpress.XtraReports.UI;
 using System;
 using System.Collections.Generic;
@@ -82,176 +81,14 @@ namespace ZendaDor.Reports
             txtOT.FormattingRules.AddRange(new FormattingRule[] { formattingRuleCO, formattingRulePO });
         }
         /// <summary>
-        /// Returns null when the table is null and an empty list when it has no rows. Columns read
-        /// through a Contains check may be absent and then get a default. Every other column is
-        /// indexed directly, so the table must contain it or the row indexer throws.
+        /// Returns null when the table is null and an empty list when it has no rows. Each row is
+        /// built by au.bit, which gives a default for every absent column.
         /// </summary>
         public List<TransactionEntity> FillTransactions(DataTable dt, bool IsHalfOrderName = false)
         {
             List<TransactionEntity> loResult = null;
-            // ModeFlag is built only when a "ModeFlag" column exists, but that column itself is
-            // never read. Instead ExchtPcode, Slflag and SlModeFlag are read with blanks turned
-            // into " " and then joined. The outer StringLS trims the result, so "A", blank, "B"
-            // gives "A B", and three blanks give an empty string. Without the ModeFlag column,
-            // only Slflag is used.
             if (dt != null)
-                loResult = dt.Rows.Cast<DataRow>().Select(dr => new TransactionEntity
-                {
-                    Tlid = DoubleLS(dr["Tlid"]),
-                    xInstrument = dt.Columns.Contains("xInstrument") ? StringLS(dr["xInstrument"]) : string.Empty,
-                    Stamt = DoubleLS(dr["Stamt"]),
-                    Brokamt = DoubleLS(dr["Brokamt"]),
-                    Loginid = StringLS(dr["Loginid"]),
-                    Time = StringLS(dr["Time"]),
-                    Cvat = DoubleLS(dr["Cvat"]),
-                    Flag = StringLS(dr["Flag"]),
-                    Caflag1 = StringLS(dr["Caflag1"]),
-                    Ordflag = StringLS(dr["Ordflag"]),
-                    Ordflag1 = StringLS(dr["Ordflag1"]),
-
-                    Clptcode = StringLS(dr["Clptcode"]),
-                    Pendordno = StringLS(dr["OrderNo"], false),
-                    Memberid = StringLS(dr["Memberid"]),
-                    Entdate = DateTimeLS(dr["Entdate"]),
-                    Cpydate = DateTimeLS(dr["Cpydate"]),
-                    Uptolot = DoubleLS(dr["Uptolot"]),
-                    Uptotrd = DoubleLS(dr["Uptotrd"]),
-                    Orgordno = StringLS(dr["Orgordno"]),
-                    Orgauthby = StringLS(dr["Orgauthby"]),
-                    OrgAuthtime = StringLS(dr["OrgAuthtime"]),
-                    Ctclid = StringLS(dr["Ctclid"]),
-
-                    Buysell = DoubleLS(dr["Buysell"]),
-                    Contractno = StringLS(dr["Contractno"], false),
-                    Orderby = StringLS(dr["Orderby"]),
-                    Shareid = StringLS(dr["Shareid"]),
-                    Participantid = StringLS(dr["Participantid"]),
-                    Shareptcpntid = StringLS(dr["Shareptcpntid"]),
-                    Authoriseby = StringLS(dr["Authoriseby"]),
-                    Remarks = StringLS(dr["Remarks"]),
-                    ExchtPcode = StringLS(dr["ExchtPcode"]),
-                    Partacccode = DoubleLS(dr["Partacccode"]),
-
-                    Instruflag = StringLS(dr["Instruflag"]),
-                    Mktflag = DoubleLS(dr["Mktflag"]),
-                    Mkttype = StringLS(dr["Mkttype"]),
-
-                    Scripname = StringLS(dr["Scripname"]),
-                    Auctionpart = StringLS(dr["Auctionpart"]),
-                    Proclient = dt.Columns.Contains("Proclient") ? StringLS(dr["Proclient"]) : string.Empty,
-                    Tax = DoubleLS(dr["Tax"]),
-                    Stflag = DoubleLS(dr["Stflag"]),
-                    Dpclrefno = StringLS(dr["Dpclrefno"]),
-                    Scripcode = StringLS(dr["Scripcode"]),
-                    Clearan = StringLS(dr["Clearan"]),
-                    Ctcltype = StringLS(dr["Ctcltype"]),
-                    Sett_no = StringLS(dr["Sett_no"], false),
-
-                    Ca_opt = StringLS(dr["Ordflag1"]),
-                    Marketrate = DoubleLS(dr["Marketrate"]),
-                    Marketrateinout = DoubleLS(dr["Marketrateinout"]),
-                    Expdate = StringLS(dr["Expdate"]),
-                    Exrate = StringLS(dr["Exrate"]),
-                    Cspread = DoubleLS(dr["Cspread"]),
-                    Crate = DoubleLS(dr["Crate"]),
-                    Iotm = DoubleLS(dr["Iotm"]),
-                    Slot = DoubleLS(dr["Slot"]),
-                    Tlot = DoubleLS(dr["Tlot"]),
-
-                    Optiontype = StringLS(dr["Optiontype"]),
-                    Strikeprice = DoubleLS(dr["Strikeprice"]),
-                    Closerate = DoubleLS(dr["Closerate"]),
-                    Cosodate = StringLS(dr["Cosodate"]),
-                    BOFlag = dt.Columns.Contains("BOFlag") ? DoubleLS(dr["BOFlag"]) : 0,
-                    AutoOrdFlag = dt.Columns.Contains("AutoOrdFlag") ? DoubleLS(dr["AutoOrdFlag"]) : 0,
-                    AutoOrdType = dt.Columns.Contains("AutoOrdType") ? StringLS(dr["AutoOrdType"]) : " ",
-                    ApiOderType = DoubleLS(dr["ApiOderType"]),
-                    Parentid = DoubleLS(dr["Parentid"]),
-                    ApiOrderNo = DoubleLS(dr["ApiOrderNo"]),
-
-                    SLInstType = DoubleLS(dr["SLInstType"]),
-                    Chartername = StringLS(dr["Chartername"]),
-                    CalCulateBrok = DoubleLS(dr["CalCulateBrok"]),
-
-                    Blockstatus = StringLS(dr["Blockstatus"]),
-
-                    Blockden = StringLS(dr["Blockden"], false),
-                    Veryfyby = StringLS(dr["Veryefyby"]),
-                    Veryfydt = DateTimeLS(dr["Veryefydt"]),
-                    Ordchanneltype = StringLS(dr["Ordchanneltype"]),
-                    RbType = StringLS(dr["RbType"]),
-                    OptionDesc = StringLS(dr["OptionDesc"]),
-                    OrderMode = StringLS(dr["OrderMode"]),
-
-                    OrginalBrokerage = DoubleLS(dr["Orginalbrokerage"]),
-                    Chargesremarks = StringLS(dr["Chargesremarks"]),
-
-                    Entdateval = StringLS(dr["entdateval"]),
-                    Timeval = StringLS(dr["Timeval"]),
-                    SlPoints = DoubleLS(dr["SlPoints"]),
-                    TargetPoints = DoubleLS(dr["TargetPoints"]),
-                    OrderNoPK = StringLS(dr["OrderNoPK"]),
-                    EntryTime = dt.Columns.Contains("EntryTime") ? DateTimeLS(dr["EntryTime"]) : new DateTime(),
-                    EntryDateTime = dt.Columns.Contains("EntryDateTime") ? DateTimeLS(dr["EntryDateTime"]) : new DateTime(),
-                    BockedOrNot = dt.Columns.Contains("BockedOrNot") ? DoubleLS(dr["BockedOrNot"]) : 0,
-
-                    ModifyTimeSpan = dt.Columns.Contains("ModifyTimeSpan") ? DoubleLS(dr["ModifyTimeSpan"]) : 0,
-                    NetAmt = dt.Columns.Contains("NetAmt") ? DoubleLS(dr["NetAmt"]) : 0,
-                    OrderStatus = dt.Columns.Contains("OrderStatus") ? StringLS(dr["OrderStatus"]) : string.Empty,
-                    Ordervalue = dt.Columns.Contains("Ordervalue") ? DoubleLS(dr["Ordervalue"]) : 0,
-                    Order_Ref_No = dt.Columns.Contains("Order_Ref_No") ? DoubleLS(dr["Order_Ref_No"]) : 0,
-                    Owner = dt.Columns.Contains("Owner") ? StringLS(dr["Owner"]) : string.Empty,
-                    Status = dt.Columns.Contains("Status") ? StringLS(dr["Status"]) : string.Empty,
-                    Tmark = dt.Columns.Contains("Tmark") ? StringLS(dr["Tmark"]) : string.Empty,
-                    GcOrderNo = dt.Columns.Contains("GcOrderNo") ? StringLS(dr["GcOrderNo"]) : string.Empty,
-                    Chartno = dt.Columns.Contains("Chartno") ? DoubleLS(dr["Chartno"]) : 0,
-                    AlgoType = dt.Columns.Contains("AlgoType") ? StringLS(dr["AlgoType"]) : string.Empty,
-                    AlgoValue = dt.Columns.Contains("algoValue") ? DoubleLS(dr["algoValue"]) : 0,
-                    AlgoFlag = dt.Columns.Contains("AlgoFlag") ? DoubleLS(dr["AlgoFlag"]) : 0,
-                    TriggerPrice = dt.Columns.Contains("TriggerPrice") ? DoubleLS(dr["TriggerPrice"]) : 0,
-                    TargetPrice = dt.Columns.Contains("TargetPrice") ? DoubleLS(dr["TargetPrice"]) : 0,
-                    Profitbookedamt = dt.Columns.Contains("Profitbookedamt") ? DoubleLS(dr["Profitbookedamt"]) : 0,
-                    InvestedAmt = dt.Columns.Contains("InvestedAmt") ? DoubleLS(dr["InvestedAmt"]) : 0,
-                    DayPosLot = dt.Columns.Contains("DayPosLot") ? DoubleLS(dr["DayPosLot"]) : 0,
-                    KeyValuesID = dt.Columns.Contains("KeyValuesID") ? StringLS(dr["KeyValuesID"]) : "-1",
-
-                    Profitpoint = dt.Columns.Contains("Profitpoint") ? DoubleLS(dr["Profitpoint"]) : 0,
-                    ModeFlag = dt.Columns.Contains("ModeFlag") ?
-                                    StringLS(StringLS(dr["ExchtPcode"], false) +
-                                    StringLS(dr["Slflag"], false) + StringLS(dr["SlModeFlag"], false)) :
-                                    StringLS(dr["Slflag"]),
-                    OrderConfirmationFlag = dt.Columns.Contains("OrderConfirmationFlag") ? StringLS(dr["OrderConfirmationFlag"], false) : string.Empty,
-                    dblClientVAT = dt.Columns.Contains("ClientVAT") ? DoubleLS(dr["ClientVAT"]) : 0,
-                    ShareCompany = IsHalfOrderName ? StringLS(dr["LongName"]) : StringLS(dr["Company_Name"]),
-                    Entbrok = dt.Columns.Contains("entbrok") ? DoubleLS(dr["entbrok"]) : 0,
-                    Rentbrok = dt.Columns.Contains("rentbrok") ? DoubleLS(dr["rentbrok"]) : 0,
-                    Extbrok = dt.Columns.Contains("extbrok") ? DoubleLS(dr["extbrok"]) : 0,
-                    Dvpcli = dt.Columns.Contains("dvpcli") ? DoubleLS(dr["dvpcli"]) : 0,
-                    Stt = dt.Columns.Contains("stt") ? DoubleLS(dr["stt"]) : 0,
-                    Exchflag = dt.Columns.Contains("exchflag") ? DoubleLS(dr["exchflag"]) : 0,
-                    CA_Process = dt.Columns.Contains("CA_Process") ? StringLS(dr["CA_Process"]) : string.Empty,
-                    CA_SCRIP_CODE = dt.Columns.Contains("CA_SCRIP_CODE") ? StringLS(dr["CA_SCRIP_CODE"]) : string.Empty,
-                    CA_COMPANY = dt.Columns.Contains("CA_COMPANY") ? StringLS(dr["CA_COMPANY"]) : string.Empty,
-                    CA_RECORD_DATE = dt.Columns.Contains("CA_RECORD_DATE") ? StringLS(dr["CA_RECORD_DATE"]) : string.Empty,
-                    CA_BOOK_CLOSURE_FROM_DATE = dt.Columns.Contains("CA_BOOK_CLOSURE_FROM_DATE") ? StringLS(dr["CA_BOOK_CLOSURE_FROM_DATE"]) : string.Empty,
-                    CA_BOOK_CLOSURE_TO_DATE = dt.Columns.Contains("CA_BOOK_CLOSURE_TO_DATE") ? StringLS(dr["CA_BOOK_CLOSURE_TO_DATE"]) : string.Empty,
-                    PendOrderNo = dt.Columns.Contains("PendOrderNo") ? StringLS(dr["PendOrderNo"]) : string.Empty,
-                    Company_Name = IsHalfOrderName ? StringLS(dr["LongName"]) : StringLS(dr["Company_Name"]),
-                    LongName = StringLS(dr["LongName"]),
-                    DPType = dt.Columns.Contains("DPType") ? DoubleLS(dr["DPType"]) : 0,
-                    InterestAmt = dt.Columns.Contains("InterestAmt") ? DoubleLS(dr["InterestAmt"]) : 0,
-                    InterestRate = dt.Columns.Contains("InterestRate") ? DoubleLS(dr["InterestRate"]) : 0,
-                    iinterestBrok = dt.Columns.Contains("iinterestBrok") ? DoubleLS(dr["iinterestBrok"]) : 0,
-                    tinterestAmt = dt.Columns.Contains("tinterestAmt") ? DoubleLS(dr["tinterestAmt"]) : 0,
-                    BuyerBrokerage = getValue(dr, dt, "BuyerBrokerage", "Brokerage"),
-                    SellerBrokerage= getValue ( dr,dt,"SellerBrokerage", "Brokerage"),
-                    BranchCode = StringLS(dr["BranchCode"]),
-                    SpecialInstructions = StringLS(dr["SpecialInstructions"]),
-                    Dp_Charges = DoubleLS(dr["DpCharges"]),
-                    Trader_Alias = dt.Columns.Contains("TraderName") ?  StringLS(dr["TraderName"]) : StringLS(dr["Trader_Alias"]),
-                    Product1 = StringLS(dr.Table.Columns.Contains("Product1") ? dr["Product1"] : ""),
-                    ModifyReason=StringLS(dr["ModifyReason"])
-                }).ToList();
+                loResult = dt.Rows.Cast<DataRow>().Select(new au { dt = dt, bis = this }.bit).ToList();
             return loResult;
         }
 

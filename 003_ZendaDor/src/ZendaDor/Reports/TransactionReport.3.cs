@@ -2,10 +2,8 @@ using System;
 using System.Web;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
-using GenericLDTest;
 using TelteZa;
 using SolvoRa;
-using SolvoRa.DLL;
 using SolvoRa.Report;
 using Model;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SolvoRa.Report;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using SolvoRa.Utils;
 
 namespace ZendaDor.Reports
 {
@@ -13,6 +12,11 @@ namespace ZendaDor.Reports
     {
         private sealed partial class au
         {
+            // The table whose columns decide which fields are read, and the report whose
+            // conversion helpers read them.
+            public DataTable dt;
+            public TransactionReport bis;
+
             /// <summary>
             /// Builds a transaction entry from a data row, using defaults for absent columns.
             /// </summary>

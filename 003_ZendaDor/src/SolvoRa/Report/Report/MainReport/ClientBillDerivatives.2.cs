@@ -13,7 +13,7 @@ using DevExpress.XtraReports.UI;
 
 #region LDNameSpaces
 using System.Data;
-using PelriZa.Model;
+using static PelriZa.Model;
 using System.Drawing.Imaging;
 #endregion
 
@@ -100,7 +100,7 @@ namespace SolvoRa.Report.Report.MainReport
                 List<GetSebiRegJurisdiction> _GetList;
                 // Exchanges are matched by their text form. Only the first match is used, and
                 // nothing changes when the exchange has no entry.
-                _GetList = listSebiRegJuri.Where(iexch => iexch.CEXCH.ToString() == GetCurrentColumnValue("CEXCH").ToString()
+                _GetList = listSebiRegJuri.Where(iexch => iexch.CEXCHCODE.ToString() == GetCurrentColumnValue("CEXCH").ToString()
                                                ).ToList();
                 if (_GetList.Count > 0)
                 {
@@ -118,7 +118,7 @@ namespace SolvoRa.Report.Report.MainReport
             if (GetCurrentColumnValue("CEXCH") != null)
             {
                 List<GetSebiRegJurisdiction> _GetList;
-                _GetList = listSebiRegJuri.Where(iexch => iexch.CEXCH.ToString() == GetCurrentColumnValue("CEXCH").ToString()
+                _GetList = listSebiRegJuri.Where(iexch => iexch.CEXCHCODE.ToString() == GetCurrentColumnValue("CEXCH").ToString()
                                                ).ToList();
                 if (_GetList.Count > 0)
                     xrSubjectTo.Text = _GetList.FirstOrDefault().JURIDICATION.Trim().ToString() + " Jurisdiction";

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using DrariTecBOService;
-using PelriZa.Model;
+using LdMobileBOService;
+using static PelriZa.Model;
 
 namespace SolvoRa.Report.Report.MainReport
 {

@@ -3,7 +3,6 @@ namespace SolvoRa.Report.Report.MainReport
     using DevExpress.XtraReports.UI;
     using DevExpress.XtraReports.Parameters;
     using DevExpress.XtraPrinting;
-    using DevExpress.XtraPrinting.Drawing;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -13,8 +12,7 @@ namespace SolvoRa.Report.Report.MainReport
     using System.Linq;    //Used for data accessing of dataset table 
     using System.Web;
 
-    using PelriZa.Model;
-    using DevExpress.XtraReports.UserDesigner;
+    using static PelriZa.Model;
     using SolvoRa;
     using SolvoRa.Report;
 
@@ -334,7 +332,7 @@ namespace SolvoRa.Report.Report.MainReport
                 // A trade row is matched to an account on client code, branch code and terminal
                 // code together. Only the first match is used. Rows with no match keep their
                 // exported name and address.
-                var clientDetail = listAccounts.Where(q => q.CCLIENTCODE == p.CCLIENTCODE && q.CBRANCHCODE == p.CBRANCHCODE && q.TERMCODE == p.CTERMINALCODE).FirstOrDefault();
+                var clientDetail = listAccounts.Where(q => q.OOWNCODE == p.CCLIENTCODE && q.BRCODE == p.CBRANCHCODE && q.CTERMCODE == p.Cterminalcode).FirstOrDefault();
                 if (clientDetail == null) return;
                 p.CCLIENTNAME = clientDetail.FIBSACCT;
                 p.CAddress1 = clientDetail.Address1;
@@ -430,21 +428,7 @@ namespace SolvoRa.Report.Report.MainReport
             {
                 if (vDataTable != null)
                 {
-                    loData = (from DataRow row in vDataTable.Rows
-                              select new getClientlisttable
-                              {
-                                  CCLIENTCODE = row["CCLIENTCODE"].ToString(),
-                                  FIBSACCT = row["FIBSACCT"].ToString(),
-                                  CBRANCHCODE = row["CBRANCHCODE"].ToString(),
-                                  Address1 = row["CADDR1"].ToString(),
-                                  Address2 = row["CADDR2"].ToString(),
-                                  Address3 = row["CADDR3"].ToString(),
-                                  CityName = row["CCITY"].ToString(),
-                                  PinCode = row["CPINCODE"].ToString(),
-                                  Country = row["CCOUNTRY"].ToString(),
-                                  BRCODE = row["BRCODE"].ToString(),
-                                  CTERMCODE = row["TERMCODE"].ToString()
-                              }).ToList();
+                    loData = LoadGetClientListing(vDataTable);
                 }
             }
             catch (Exception e)
@@ -458,65 +442,11 @@ namespace SolvoRa.Report.Report.MainReport
             List<GetClientBill> loData = null;
             try
             {
-                // Every row gets the same TempBlankValue of 0. tempDate stays null.
                 DateTime? tempDate = null;
                 double? tempBlank = 0;
                 if (vDataTable != null)
                 {
-                    loData = (from DataRow row in vDataTable.Rows
-                              select new GetClientBill
-                              {
-                                  NSETTLEMENT = Convert.ToInt64(row["NSETTLEMENT"]),
-                                  CBOOKTYPECODE = row["CBOOKTYPECODE"].ToString(),
-                                  CEXCH = row["CDESCRIPTION"].ToString(),
-                                  CSEGMENT = row["SEGMENT"].ToString(),
-                                  CSETTLEMENTNAME = "Settlement : " + row["CSETTNO"].ToString(),
-                                  CCHARGESNARRATION = row["CNARRATION"].ToString(),
-                                  CSETTNO = row["CSETTNO"].ToString(),
-                                  CTERMINALCODE = row["TERMINALCODE"].ToString(),
-                                  Title1 = row["Title1"].ToString(),
-                                  Title2 = row["Title2"].ToString(),
-                                  Title3 = row["Title3"].ToString(),
-                                  Title4 = row["Title4"].ToString(),
-                                  Title5 = row["Title5"].ToString(),
-                                  Title6 = row["Title6"].ToString(),
-                                  CBROKNAR = row["CBROKNAR"].ToString(),
-                                  CSERVTAXNAR = row["CSERVTAXNAR"].ToString(),
-                                  Cdmat = row["CDMATNAR"].ToString(),
-                                  CDRACCOUNTNAME = row["CDRACCOUNTNAME"].ToString(),
-                                  CCRACCOUNTNAME = row["CCRACCOUNTNAME"].ToString(),
-                                  CDBILLDATE = row["CDBILLDATE"].ToString() != null ? Convert.ToDateTime(row["CDBILLDATE"]) : tempDate,
-                                  CBILLNUMBER = row["CBILLNUMBER"].ToString() != null ? row["CBILLNUMBER"].ToString() : "Not Generated",
-                                  RefClientCode = row["RefClientCode"].ToString() != null ? row["RefClientCode"].ToString() : string.Empty,
-
-                                  //Counter Party Client Code
-                                  CCLIENTCODE = row["CCLIENTCODE"].ToString(),
-                                  Amount = Convert.ToDouble(row["Amount"]),
-                                  CDRCR = row["CDRCR"].ToString(),
-                                  CSCRIPCODE = row["CSCRIPCODE"].ToString(),
-                                  PCSCRIPNAME = row["CSCRIPNAME"].ToString(),
-                                  PSCRIPNAME = row["CSETTNO"].ToString() + "-" + row["CSCRIPCODE"].ToString() + "-" + row["CSCRIPNAME"].ToString(),
-                                  PREMSTR = row["PREMSTR"].ToString(),
-                                  CBROKNAR_UncHrgs = HideChargesSymbol ? "" : "(" + row["SYMBOL"].ToString() + ")",
-                                  NAMOUNT = Convert.ToDouble(row["NAMOUNT"]),
-                                  NCURRAMT = Convert.ToDouble(row["NSETTAMT"]),
-                                  NRATE = Convert.ToDouble(row["NRATE"]),
-                                  NSETTAMT = Convert.ToDouble(row["NSETTAMT"]),
-                                  NLedgerBalance = Convert.ToDouble(row["NLEDGERBALANCE"]),
-                                  NMARGINPROV = Convert.ToDouble(row["MTMVALUE"]),
-                                  NBROKERAGE = Convert.ToDouble(row["NBROKERAGE"]),
-                                  NVALUE = Convert.ToDouble(row["NVAL"]),
-                                  NFUTUREAMT = Convert.ToDouble(row["FUTUREAMT"]),
-                                  TempBlankValue = tempBlank,
-                                  CBranchCode = row["BRANCHCODE"].ToString(),
-                                  CACCOUNTCODE = row["ACCOUNTCODE"].ToString(),
-                                  COPTIONTYPE = row["OPTIONTYPE"].ToString(),
-                                  NEXCHRATE = Convert.ToDouble(row["NCLOSINGRATE"]),
-                                  NDERIMARGINAMT = Convert.ToDouble(row["NDERIMARGIN"]),
-                                  CBOOKTYPE = row["CBOOKTYPE"].ToString(),
-                                  CBOOKCODE = row["NBOOKCODE"].ToString(),
-                                  CERRORCODE = row["ERRORCODE"].ToString(),
-                              }).ToList();
+                    loData = LoadGetClientBill(vDataTable, HideChargesSymbol);
                 }
             }
             catch (Exception e)
@@ -536,16 +466,7 @@ namespace SolvoRa.Report.Report.MainReport
             {
                 if (vDataTable != null)
                 {
-                    loData = (from DataRow row in vDataTable.Rows
-                              select new GetSebiRegJurisdiction
-                              {
-                                  CEXCHNAME = row["CEXCHANGENAME"].ToString(),
-                                  CBOARAUTH = row["CBOARDAUTHORTY"].ToString(),
-                                  CBOCONTACT = row["CBOARDCONTACT"].ToString(),
-                                  CBOEMAIL = row["CBOARDEMAIL"].ToString(),
-                                  CBOWEBSITE = row["CBOARDWEBSITE"].ToString(),
-                                  CCINNUMBER = row["CCINNO"].ToString()
-                              }).ToList();
+                    loData = LoadGetSebiReg(vDataTable);
                 }
             }
             catch (Exception e)

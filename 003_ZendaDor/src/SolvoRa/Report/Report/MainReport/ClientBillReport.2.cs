@@ -1,9 +1,6 @@
 using DevExpress.XtraReports.UI;
 using LdMobileBOService;
-using LdMobileBusinessService.Reports.MainReports;
-using TelteZa.INTERFACE;
-using SolvoRa.Report.Utils;
-using PelriZa.Model;
+using static PelriZa.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ namespace SolvoRa.Report.Report.MainReport
     using System.Linq;
     using DevExpress.XtraReports.UI;
 
-    public partial class ClientBillReport : SolvoRa.Report.Report.MainReport.ReportBase
+    public partial class ClientBillReport : SolvoRa.Report.ReportBase
     {
         private void Detail_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
@@ -36,7 +36,7 @@ namespace SolvoRa.Report.Report.MainReport
             if (GetCurrentColumnValue("CEXCH") != null)
             {
                 System.Collections.Generic.List<PelriZa.Model.GetSebiRegJurisdiction> objResultSourceData;
-                objResultSourceData = listSebiRegJuri.Where(aoRecord => aoRecord.CEXCH == GetCurrentColumnValue("CEXCH").ToString()).ToList();
+                objResultSourceData = listSebiRegJuri.Where(aoRecord => aoRecord.CEXCHCODE == GetCurrentColumnValue("CEXCH").ToString()).ToList();
                 if (objResultSourceData.Count > 0)
                 {
                     xrSebiRegn.Text = objResultSourceData.FirstOrDefault().CSEBIREGNO.ToString();
@@ -53,7 +53,7 @@ namespace SolvoRa.Report.Report.MainReport
         {
             if (GetCurrentColumnValue("CEXCH") != null)
             {
-                var objResultSourceData = listSebiRegJuri.Where(aoRecord => aoRecord.CEXCH == GetCurrentColumnValue("CEXCH").ToString()).ToList();
+                var objResultSourceData = listSebiRegJuri.Where(aoRecord => aoRecord.CEXCHCODE == GetCurrentColumnValue("CEXCH").ToString()).ToList();
                 if (objResultSourceData.Count > 0)
                     xrSubjectTo.Text = objResultSourceData.FirstOrDefault().JURIDICATION.Trim().ToString() + " Jurisdiction";
             }
@@ -101,7 +101,7 @@ namespace SolvoRa.Report.Report.MainReport
         {
             if (GetCurrentColumnValue("CCLIENTCODE") != null)
             {
-                var objResultSourceData = listCashSeg.Where(aoRecord => aoRecord.CClientCode == GetCurrentColumnValue("CCLIENTCODE").ToString()).ToList();
+                var objResultSourceData = listCashSeg.Where(aoRecord => aoRecord.CCLIENTCODE == GetCurrentColumnValue("CCLIENTCODE").ToString()).ToList();
                 if (objResultSourceData.Count > 0)
                     xrFinBalance.Text = "Financial Balance  : " + string.Format("{0:n2}", objResultSourceData.FirstOrDefault().NLedgerBalance);
             }

@@ -6,9 +6,8 @@ using System.ComponentModel;
 using System.Linq;
 using DevExpress.XtraPrinting;
 using System.IO;
-using DevExpress.XtraCharts;
 using System.Diagnostics;
-using PelriZa.Model;
+using static PelriZa.Model;
 namespace SolvoRa.Report.Report.MainReport
 {
     public partial class ClientBillReport : ReportBase // DevExpress.XtraReports.UI.XtraReport
@@ -248,7 +247,7 @@ namespace SolvoRa.Report.Report.MainReport
                         xrCompanyLogo.Sizing = ImageSizeMode.StretchImage;
                     }
                     string lcFil = (lcFileName.Value).ToString();
-                    string xmlFilePath = DrariTecBOService.bllBase.getDownloadPath() + "\\" + Convert.ToString(lcFil) + ".xml";
+                    string xmlFilePath = LdMobileBOService.bllBase.getDownloadPath() + "\\" + Convert.ToString(lcFil) + ".xml";
                     string[] pcSubTitle = ((CustomeParameter.Value)).ToString().Split(',');
                     this.moRpt.ReadXml(xmlFilePath);
 
@@ -286,9 +285,9 @@ namespace SolvoRa.Report.Report.MainReport
                             // so the bill's bare code is tried with both. FirstOrDefault takes
                             // whichever matching row comes first. When no row matches, the name
                             // stays blank.
-                            var row = listAccounts.Where(p => p.CCLIENTCODE == m.CCLIENTCODE + "/50" || p.CCLIENTCODE == m.CCLIENTCODE + "/06").FirstOrDefault();
+                            var row = listAccounts.Where(p => p.OOWNCODE == m.CCLIENTCODE + "/50" || p.OOWNCODE == m.CCLIENTCODE + "/06").FirstOrDefault();
                             if (row != null)
-                                m.CCLIENTNAME = row.CCLIENTNAME;
+                                m.CCLIENTNAME = row.FIBSACCT;
                         }
                         else
                         {
@@ -297,9 +296,9 @@ namespace SolvoRa.Report.Report.MainReport
                             // book types keep the name they came with.
                             if (m.CBOOKTYPECODE == "RM" || m.CBOOKTYPECODE == "CM" || m.CBOOKTYPECODE == "CS")
                             {
-                                var row = listAccounts.Where(p => (p.CCLIENTCODE == m.CCLIENTCODE + "/50" || p.CCLIENTCODE == m.CCLIENTCODE + "/06") && p.CCLIENTNAME != m.CCLIENTNAME).FirstOrDefault();
+                                var row = listAccounts.Where(p => (p.OOWNCODE == m.CCLIENTCODE + "/50" || p.OOWNCODE == m.CCLIENTCODE + "/06") && p.FIBSACCT != m.CCLIENTNAME).FirstOrDefault();
                                 if (row != null)
-                                    m.CCLIENTNAME = row.CCLIENTNAME;
+                                    m.CCLIENTNAME = row.FIBSACCT;
                             }
                         }
                     }
@@ -430,7 +429,7 @@ namespace SolvoRa.Report.Report.MainReport
                 // Any failure in loading or binding is written to a file named ClientBillRptError
                 // and the report still renders with what was set. The path is joined without a
                 // separator, unlike the XML path above.
-                System.IO.File.WriteAllText(DrariTecBOService.bllBase.getDownloadPath() + "ClientBillRptError", ex.Message + Environment.NewLine + ex.StackTrace);
+                System.IO.File.WriteAllText(LdMobileBOService.bllBase.getDownloadPath() + "ClientBillRptError", ex.Message + Environment.NewLine + ex.StackTrace);
             }
 
         }
@@ -441,27 +440,7 @@ namespace SolvoRa.Report.Report.MainReport
             try
             {
                 Result = (from DataRow row in vDataTable.Rows
-                          select new GetSebiRegJurisdiction
-                          {
-                              CAddress = (row["CADDRESS1"] == DBNull.Value ? "" : row["CADDRESS1"].ToString()),
-                              CAddress1 = (row["CADDRESS2"] == DBNull.Value ? "" : row["CADDRESS2"].ToString()),
-                              City = (row["CCITY"] == DBNull.Value ? "" : row["CCITY"].ToString()),
-                              CCLIENTCODE = (row["CCLIENTCODE"] == DBNull.Value ? "" : row["CCLIENTCODE"].ToString()),
-                              CCLIENTNAME = (row["CCLIENTNAME"] == DBNull.Value ? "" : row["CCLIENTNAME"].ToString()),
-                              CCLIENTTYPE = (row["CCLIENTTYPE"] == DBNull.Value ? "" : row["CCLIENTTYPE"].ToString()),
-                              CCOUNTRYCODE = (row["CCOUNTRYCODE"] == DBNull.Value ? "" : row["CCOUNTRYCODE"].ToString()),
-                              CSTATECODE = (row["CSTATECODE"] == DBNull.Value ? "" : row["CSTATECODE"].ToString()),
-                              CCITYNAME = (row["CCITYNAME"] == DBNull.Value ? "" : row["CCITYNAME"].ToString()),
-                              CCOUNTRYNAME = (row["CCOUNTRYNAME"] == DBNull.Value ? "" : row["CCOUNTRYNAME"].ToString()),
-                              CJURIDICTIONNAME = (row["CJURIDICTIONNAME"] == DBNull.Value ? "" : row["CJURIDICTIONNAME"].ToString()),
-                              CJURIDICTIONCODE = (row["CJURIDICTIONCODE"] == DBNull.Value ? "" : row["CJURIDICTIONCODE"].ToString()),
-                              CSTATENAME = (row["CSTATENAME"] == DBNull.Value ? "" : row["CSTATENAME"].ToString()),
-                              CINSTITUTIONNAME = (row["CINSTITUTIONNAME"] == DBNull.Value ? "" : row["CINSTITUTIONNAME"].ToString()),
-                              CREGNCODE = (row["CREGNCODE"] == DBNull.Value ? "" : row["CREGNCODE"].ToString()),
-                              CREGNNAME = (row["CREGNNAME"] == DBNull.Value ? "" : row["CREGNNAME"].ToString()),
-                              CCINNUMBER = (row["CCINNUMBER"] == DBNull.Value ? "" : row["CCINNUMBER"].ToString()),
-
-                          }).ToList();
+                          select FormatGetSebiRegJurisdictionData(row, vDataTable)).ToList();
 
             }
             finally
@@ -509,9 +488,8 @@ namespace SolvoRa.Report.Report.MainReport
             return retString;
         }
         /// <summary>
-        /// Maps each bill row to a GetClientBill. Every listed column must exist in the table, or
-        /// the indexer throws. DBNull gives 0 or "" for most fields. HideChargesSymbol is not read
-        /// here.
+        /// Maps each bill row to a GetClientBill through FormatGetClientBillData, which reads each
+        /// column only when the table has it.
         /// </summary>
         public List<GetClientBill> FillClientBill(DataTable vDataTable, bool HideChargesSymbol = false)
         {
@@ -522,178 +500,7 @@ namespace SolvoRa.Report.Report.MainReport
             try
             {
                 Result = (from DataRow row in vDataTable.Rows
-                          select new GetClientBill
-                          {
-                              NSETTLEMENT = (row["NSETTLEMENT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSETTLEMENT"])),
-                              CSCRIPCODE = (row["CSCRIPCODE"] == DBNull.Value ? "" : row["CSCRIPCODE"].ToString()),
-                              PCSCRIPNAME = (row["PCSCRIPNAME"] == DBNull.Value ? "" : row["PCSCRIPNAME"].ToString()),
-                              CCLIENTCODE = (row["CCLIENTCODE"] == DBNull.Value ? "" : row["CCLIENTCODE"].ToString()),
-                              CCLIENTTYPE = (row["CCLIENTTYPE"] == DBNull.Value ? "" : row["CCLIENTTYPE"].ToString()),
-                              CCLIENTNAME = (row["CCLIENTNAME"] == DBNull.Value ? "" : row["CCLIENTNAME"].ToString()),
-
-                              CTRAN = (row["CTRAN"] == DBNull.Value ? "" : row["CTRAN"].ToString()),
-                              NQUANTITY = (row["NQUANTITY"] == DBNull.Value ? 0 : Convert.ToDouble(row["NQUANTITY"])),
-                              NPURRATE = (row["NPURRATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NPURRATE"])),
-                              NSALERATE = (row["NSALERATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSALERATE"])),
-
-                              NPURVALUE = (row["NPURVALUE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NPURVALUE"])),
-                              NSALEVALUE = (row["NSALEVALUE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSALEVALUE"])),
-                              CSALEPURCH = (row["CSALEPURCH"] == DBNull.Value ? "" : row["CSALEPURCH"].ToString()),
-                              NBROKERAGE = (row["NBROKERAGE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NBROKERAGE"])),
-
-                              NVALUEDIFF = (row["NVALUEDIFF"] == DBNull.Value ? 0 : Convert.ToDouble(row["NVALUEDIFF"])),
-                              NOTHERCHARGES = (row["NOTHERCHARGES"] == DBNull.Value ? 0 : Convert.ToDouble(row["NOTHERCHARGES"])),
-
-                              CEXCH = (row["CEXCH"] == DBNull.Value ? "" : row["CEXCH"].ToString()),
-                              CBOOKTYPE = (row["CBOOKTYPE"] == DBNull.Value ? "" : row["CBOOKTYPE"].ToString()),
-                              CBRANCHCODE = (row["CBRANCHCODE"] == DBNull.Value ? "" : row["CBRANCHCODE"].ToString()),
-                              CPRODUCT = (row["CPRODUCT"] == DBNull.Value ? "" : row["CPRODUCT"].ToString()),
-                              CBOOKTYPECODE = (row["CBOOKTYPECODE"] == DBNull.Value ? "" : row["CBOOKTYPECODE"].ToString()),
-
-                              CAddress1 = (row["CADDRESS1"] == DBNull.Value ? "" : row["CADDRESS1"].ToString()),
-                              CAddress2 = (row["CADDRESS2"] == DBNull.Value ? "" : row["CADDRESS2"].ToString()),
-                              City = (row["CCITY"] == DBNull.Value ? "" : row["CCITY"].ToString()),
-
-                              CBrkAppAccNo = (row["CBRKAPPACCNO"] == DBNull.Value ? "" : row["CBRKAPPACCNO"].ToString()),
-                              CBankAccNo = (row["CBANKACCNO"] == DBNull.Value ? "" : row["CBANKACCNO"].ToString()),
-                              NPAN = (row["NPAN"] == DBNull.Value ? "" : row["NPAN"].ToString()),
-                              CGSTSTATENO = (row["CGSTSTATENO"] == DBNull.Value ? "" : row["CGSTSTATENO"].ToString()),
-
-                              PCCAUTONAME = (row["PCCAUTONAME"] == DBNull.Value ? "" : row["PCCAUTONAME"].ToString()),
-                              PCMOBILENO = (row["CSTDCODE"] == DBNull.Value ? "" : row["CSTDCODE"].ToString()) + (row["CMOBILENUMBER"] == DBNull.Value ? "" : row["CMOBILENUMBER"].ToString()),
-                              CWEBSITE = (row["CWEBSITE"] == DBNull.Value ? "" : row["CWEBSITE"].ToString()),
-
-                              CBILLNUMBER = (row["CBILLNUMBER"] == DBNull.Value ? "" : row["CBILLNUMBER"].ToString()),
-
-                              NAMOUNT = (row["NAMOUNT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NAMOUNT"])),
-
-                              CCRMARKER = (row["CCRMARKER"] == DBNull.Value ? "" : row["CCRMARKER"].ToString()),
-                              CDRMARKER = (row["CDRMARKER"] == DBNull.Value ? "" : row["CDRMARKER"].ToString()),
-                              NBILLAMOUNT = (row["NBILLAMOUNT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NBILLAMOUNT"])),
-                              CPAYMENTNARRATION = (row["CPAYMENTNARRATION"] == DBNull.Value ? "" : row["CPAYMENTNARRATION"].ToString()),
-                              CRMARKER = (row["CRMARKER"] == DBNull.Value ? "" : row["CRMARKER"].ToString()),
-                              NLEDAMOUNT = (row["NLEDAMOUNT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NLEDAMOUNT"])),
-                              CLEDGERNARRATION = (row["CLEDGERNARRATION"] == DBNull.Value ? "" : row["CLEDGERNARRATION"].ToString()),
-
-
-                              CCONTRACTTYPE = (row["CCONTRACTTYPE"] == DBNull.Value ? "" : row["CCONTRACTTYPE"].ToString()),
-                              COPTIONTYPE = (row["COPTIONTYPE"] == DBNull.Value ? "" : row["COPTIONTYPE"].ToString()),
-                              CSCRIP = (row["CSCRIP"] == DBNull.Value ? "" : row["CSCRIP"].ToString()),
-                              CHARGEVALUE = (row["CHARGEVALUE"] == DBNull.Value ? 0 : Convert.ToDouble(row["CHARGEVALUE"])),
-                              CHARGESRATE = (row["CHARGESRATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["CHARGESRATE"])),
-                              STARTWITHCHARGES = (row["CSCRIPCODE"] == DBNull.Value ? "" : row["CSCRIPCODE"].ToString()),
-
-                              ADTRADATE = (DateTime.TryParse(row["ADTRADATE"].ToString(), out parsedDate) == true ? parsedDate : tempDate),
-
-                              NOTHERCHARG1 = (row["NOTHERCHARG1"] == DBNull.Value ? 0 : Convert.ToDouble(row["NOTHERCHARG1"])),
-                              NOTHERCHARG2 = (row["NOTHERCHARG2"] == DBNull.Value ? 0 : Convert.ToDouble(row["NOTHERCHARG2"])),
-                              NOTHERCHARG3 = (row["NOTHERCHARG3"] == DBNull.Value ? 0 : Convert.ToDouble(row["NOTHERCHARG3"])),
-                              CACSEGMENT = (row["CACSEGMENT"] == DBNull.Value ? "" : row["CACSEGMENT"].ToString()),
-                              CACSEGMENT1 = (row["CACSEGMENT1"] == DBNull.Value ? "" : row["CACSEGMENT1"].ToString()),
-                              CACSEGMENT2 = (row["CACSEGMENT2"] == DBNull.Value ? "" : row["CACSEGMENT2"].ToString()),
-                              CACSEGMENT3 = (row["CACSEGMENT3"] == DBNull.Value ? "" : row["CACSEGMENT3"].ToString()),
-                              CACSEGMENT4 = (row["CACSEGMENT4"] == DBNull.Value ? "" : row["CACSEGMENT4"].ToString()),
-                              NBROKAPPL = (row["NBROKAPPL"] == DBNull.Value ? "" : row["NBROKAPPL"].ToString()),
-                              NASSESMENT = (row["NASSESMENT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NASSESMENT"])),
-                              NGST = (row["NGST"] == DBNull.Value ? 0 : Convert.ToDouble(row["NGST"])),
-                              CACNAME1 = (row["CACNAME1"] == DBNull.Value ? "" : row["CACNAME1"].ToString()),
-                              CACNAME2 = (row["CACNAME2"] == DBNull.Value ? "" : row["CACNAME2"].ToString()),
-                              CACNAME3 = (row["CACNAME3"] == DBNull.Value ? "" : row["CACNAME3"].ToString()),
-                              CGSTNO = (row["CGSTNO"] == DBNull.Value ? "" : row["CGSTNO"].ToString()),
-                              NCESS = (row["NCESS"] == DBNull.Value ? "" : row["NCESS"].ToString()),
-                              CBILLNUM = (row["NSEBILLSRNO"] == DBNull.Value ? "" : row["NSEBILLSRNO"].ToString()),
-                              NSTT = (row["NSTT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSTT"])),
-                              CTRADETYPE = (row["CTRADETYPE"] == DBNull.Value ? "" : row["CTRADETYPE"].ToString()),
-                              NMSEVAT = (row["NMSEVAT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NMSEVAT"])),
-
-                              NSERVICETAX = (row["NSERVICETAX"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSERVICETAX"])),
-                              NSEBROKAPPL = (row["NSEBROKAPPL"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSEBROKAPPL"])),
-                              NCESSWITHGST = (row["NCESSWITHGST"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCESSWITHGST"])),
-
-                              CTRANSTATUS = (row["CTRANSTATUS"] == DBNull.Value ? "" : row["CTRANSTATUS"].ToString()),
-                              CSETTTYPE = (row["CSETTTYPE"] == DBNull.Value ? "" : row["CSETTTYPE"].ToString()),
-
-                              BILLDATE = (DateTime.TryParse(row["BILLDATE"] == DBNull.Value ? DateTime.Now.Date.ToShortDateString() : row["BILLDATE"].ToString(), out parsedDate) == true ? parsedDate : tempDate),
-
-                              NLEDBALANCE = (row["NLEDBALANCE"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["NLEDBALANCE"])),
-
-                              FINBALANCE = (row["FINBALANCE"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["FINBALANCE"])),
-
-                              NGRPAMT = (row["DAMT"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["DAMT"])),
-                              NCGRPAMT = (row["CAMT"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["CAMT"])),
-
-                              CGSTCODE = (row["CGSTCODE"] == DBNull.Value ? "" : row["CGSTCODE"].ToString()),
-                              CGSTNAME = (row["CGSTNAME"] == DBNull.Value ? "" : row["CGSTNAME"].ToString()),
-
-                              NIGSTAMT = (row["NIGSTAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGSTAMT"])),
-                              NCGSTAMT = (row["NCGSTAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGSTAMT"])),
-                              NSGSTAMT = (row["NSGSTAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGSTAMT"])),
-                              NGST18STAMT = (row["NGST18STAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NGST18STAMT"])),
-                              NGST18CTAMT = (row["NGST18CTAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NGST18CTAMT"])),
-                              NGST18ITAMT = (row["NGST18ITAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NGST18ITAMT"])),
-                              NGST18TAMT = (row["NGST18TAMT"] == DBNull.Value ? 0 : Convert.ToDouble(row["NGST18TAMT"])),
-
-                              IGSTON = (row["IGSTON"] == DBNull.Value ? "" : row["IGSTON"].ToString()),
-
-                              NodAmt = (row["NODAMT"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["NODAMT"])),
-                              CODDESCRIP = (row["CODDESCRIP"] == DBNull.Value ? "" : row["CODDESCRIP"].ToString()),
-
-                              COD_DETAILREF1 = (row["COD_DETAILREF1"] == DBNull.Value ? "" : row["COD_DETAILREF1"].ToString()),
-
-                              Column1 = (row["COLUMN1"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["COLUMN1"])),
-
-                              SEGRUPAMT = (row["DAMT"] == DBNull.Value ? tempBlank : Convert.ToDouble(row["DAMT"])),
-
-                              PCCCIRNUMBER = (row["PCCCIRNUMBER"] == DBNull.Value ? "" : row["PCCCIRNUMBER"].ToString()),
-                              PCCCIRDATE = (DateTime.TryParse(row["PCCCIRDATE"] == DBNull.Value ? DateTime.Now.Date.ToShortDateString() : row["PCCCIRDATE"].ToString(), out parsedDate) == true ? parsedDate : tempDate),
-                              EXPIRYDATE = (DateTime.TryParse(row["EXPIRYDATE"] == DBNull.Value ? DateTime.Now.Date.ToShortDateString() : row["EXPIRYDATE"].ToString(), out parsedDate) == true ? parsedDate : tempDate),
-
-                              CCLBILLNUMBER = (row["CCLBILLNUMBER"] == DBNull.Value ? "" : row["CCLBILLNUMBER"].ToString()),
-
-                              NCGSTRATE = (row["NCGSTRATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGSTRATE"])),
-                              NSGSTRATE = (row["NSGSTRATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGSTRATE"])),
-                              NIGSTRATE = (row["NIGSTRATE"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGSTRATE"])),
-
-                              NCGSTTAX = (row["NCGSTTAX"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGSTTAX"])),
-                              NSGSTTAX = (row["NSGSTTAX"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGSTTAX"])),
-                              NIGSTTAX = (row["NIGSTTAX"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGSTTAX"])),
-
-                              NCGST9 = (row["NCGST9"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST9"])),
-                              NCGST10 = (row["NCGST10"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST10"])),
-
-                              NCGST25 = (row["NCGST25"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST25"])),
-                              NCGST12 = (row["NCGST12"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST12"])),
-
-                              NCGST36 = (row["NCGST36"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST36"])),
-                              NCGST6 = (row["NCGST6"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST6"])),
-                              NCGST5 = (row["NCGST5"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST5"])),
-                              NCGST4 = (row["NCGST4"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST4"])),
-                              NCGST2 = (row["NCGST2"] == DBNull.Value ? 0 : Convert.ToDouble(row["NCGST2"])),
-
-                              NSGST9 = (row["NSGST9"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST9"])),
-                              NSGST10 = (row["NSGST10"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST10"])),
-
-                              NSGST25 = (row["NSGST25"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST25"])),
-
-                              NSGST36 = (row["NSGST36"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST36"])),
-                              NSGST12 = (row["NSGST12"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST12"])),
-                              NSGST6 = (row["NSGST6"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST6"])),
-                              NSGST5 = (row["NSGST5"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST5"])),
-                              NSGST4 = (row["NSGST4"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST4"])),
-                              NSGST2 = (row["NSGST2"] == DBNull.Value ? 0 : Convert.ToDouble(row["NSGST2"])),
-
-                              NIGST18 = (row["NIGST18"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST18"])),
-                              NIGST28 = (row["NIGST28"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST28"])),
-                              NIGST5 = (row["NIGST5"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST5"])),
-                              NIGST12 = (row["NIGST12"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST12"])),
-                              NIGST6 = (row["NIGST6"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST6"])),
-                              NIGST4 = (row["NIGST4"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST4"])),
-                              NIGST2 = (row["NIGST2"] == DBNull.Value ? 0 : Convert.ToDouble(row["NIGST2"])),
-
-                              CSEBITYPE = (row["SEBITYPE"] == DBNull.Value ? "" : row["SEBITYPE"].ToString())
-
-
-                          }).ToList();
+                          select FormatGetClientBillData(row, vDataTable, HideChargesSymbol)).ToList();
             }
             finally
             {
@@ -713,13 +520,7 @@ namespace SolvoRa.Report.Report.MainReport
                 if (vDataTable != null)
                 {
                     Result = (from DataRow row in vDataTable.Rows
-                              select new getClientlisttable
-                              {
-
-                                  CCLIENTCODE = (row["CCLIENTCODE"] == DBNull.Value ? "" : row["CCLIENTCODE"].ToString()),
-                                  CCLIENTNAME = (row["CCLIENTNAME"] == DBNull.Value ? "" : row["CCLIENTNAME"].ToString()),
-                                  PAN = (row["PAN"] == DBNull.Value ? "" : row["PAN"].ToString())
-                              }).ToList();
+                              select FormatGetClientListData(row, vDataTable)).ToList();
                 }
             }
             finally
