@@ -36,6 +36,13 @@ namespace Backend.Tests
             }
         }
 
+        /// <summary>Runs a file of data/ (statements separated by ";" at a line's end) as the named account.</summary>
+        public static int Script(string account, string fileName)
+        {
+            string path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", fileName);
+            return Exec(account, System.IO.File.ReadAllText(path).Replace("\r\n", "\n"));
+        }
+
         public static DataTable Query(string account, string sql, params object[] values)
         {
             using (var connection = Open(account))

@@ -5,6 +5,9 @@ using System.Net;
 using System.Text;
 using System.Xml.Linq;
 
+// the job tests share one service and one database: they run one after another
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Backend.Tests
 {
     /// <summary>Calls an operation of the hosted ZendaDor.svc over SOAP (basicHttpBinding), as a client of the program does.</summary>
