@@ -55,6 +55,10 @@ CREATE USER IF NOT EXISTS 'lddigital'@'127.0.0.1' IDENTIFIED BY 'lddigital';
 CREATE USER IF NOT EXISTS 'lddigital'@'localhost' IDENTIFIED BY 'lddigital';
 CREATE USER IF NOT EXISTS 'ldrakshak'@'127.0.0.1' IDENTIFIED BY 'ldrakshak';
 CREATE USER IF NOT EXISTS 'ldrakshak'@'localhost' IDENTIFIED BY 'ldrakshak';
+-- TelteZaClass.setDirectLimit reads the Rakshak tables logged on as LDBO with the password RAKSHAK:
+-- ldbo takes either password (and sees those tables through the ldbo.tblrk* views below).
+ALTER USER 'ldbo'@'127.0.0.1' IDENTIFIED VIA mysql_native_password USING PASSWORD('ldbo') OR mysql_native_password USING PASSWORD('RAKSHAK');
+ALTER USER 'ldbo'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('ldbo') OR mysql_native_password USING PASSWORD('RAKSHAK');
 -- every account may use every stand-in database (the SQL reaches across schemas by prefix)
 GRANT ALL ON ldbo.* TO
   'ldbo'@'127.0.0.1', 'ldbo'@'localhost',
@@ -318,7 +322,8 @@ CREATE TABLE IF NOT EXISTS ldbo.addressprooftype (
   addressprooftype VARCHAR(255),
   addressprooftypecode VARCHAR(255),
   ekyccanverifyid VARCHAR(255),
-  pan2status VARCHAR(255)
+  pan2status VARCHAR(255),
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.ait (
   defaultdoc VARCHAR(255),
@@ -462,7 +467,7 @@ CREATE TABLE IF NOT EXISTS ldbo.cashrpmain (
   cheque VARCHAR(255),
   exchange VARCHAR(255),
   firmnumber VARCHAR(255),
-  ncashbanktype VARCHAR(255),
+  ncashbanktype SMALLINT,
   nfinancialyear VARCHAR(255),
   nproductcode VARCHAR(255),
   npurpose VARCHAR(255)
@@ -1567,7 +1572,7 @@ CREATE TABLE IF NOT EXISTS ldbo.journal (
   nentrytype VARCHAR(255),
   nfinancialyear VARCHAR(255),
   nincomeflag VARCHAR(255),
-  njournaltype VARCHAR(255),
+  njournaltype SMALLINT,
   nproductcode VARCHAR(255),
   vallan VARCHAR(255)
 );
@@ -1761,7 +1766,8 @@ CREATE TABLE IF NOT EXISTS ldbo.occparea (
   ekycvalidateid VARCHAR(255),
   occpid VARCHAR(255),
   occptype VARCHAR(255),
-  pan2status VARCHAR(255)
+  pan2status VARCHAR(255),
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.occupationmaster (
   active_flag VARCHAR(255),
@@ -1867,7 +1873,8 @@ CREATE TABLE IF NOT EXISTS ldbo.residentialstatus (
   ekycvalidateid VARCHAR(255),
   pan2status VARCHAR(255),
   residentialstatus VARCHAR(255),
-  residentialstatuscode VARCHAR(255)
+  residentialstatuscode VARCHAR(255),
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.reviewbankmaster (
   bankallowflag VARCHAR(255),
@@ -2474,7 +2481,7 @@ CREATE TABLE IF NOT EXISTS ldbo.udf_ctlcontrol (
 );
 CREATE TABLE IF NOT EXISTS ldbo.unitable (
   reqname VARCHAR(255),
-  reqtype DECIMAL(20,4),
+  reqtype VARCHAR(255),
   reqvalue VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.user_apu_legaldocvalidation (
@@ -2623,13 +2630,43 @@ CREATE TABLE IF NOT EXISTS belmera.tblclmast (
   cclientname VARCHAR(255),
   cclientstatus VARCHAR(255),
   cldclientcode VARCHAR(255),
-  nfirmnumber BIGINT
+  nfirmnumber BIGINT,
+  cclientshname VARCHAR(255),
+  cclientthname VARCHAR(255),
+  cclientaddress1 VARCHAR(255),
+  cclientaddress2 VARCHAR(255),
+  cclientaddress3 VARCHAR(255),
+  ccity VARCHAR(255),
+  cstate VARCHAR(255),
+  ccountry VARCHAR(255),
+  cclientpincode VARCHAR(255),
+  cclientphonefaxno VARCHAR(255),
+  citpannumber VARCHAR(255),
+  cbranchcode VARCHAR(255),
+  cfamilycode VARCHAR(255),
+  ccustomercategory VARCHAR(255),
+  ccustomerstatus VARCHAR(255),
+  ccustomersubstatus VARCHAR(255),
+  cdpstatusdescription VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS belmera.tblcompany (
   ccompanyname VARCHAR(255),
   cdpid VARCHAR(255),
   ndpid BIGINT,
-  nfirmnumber BIGINT
+  nfirmnumber BIGINT,
+  caddress1 VARCHAR(255),
+  caddress2 VARCHAR(255),
+  caddress3 VARCHAR(255),
+  ccity VARCHAR(255),
+  cstate VARCHAR(255),
+  cpin VARCHAR(255),
+  citpannumber VARCHAR(255),
+  ccin VARCHAR(255),
+  ctelephone VARCHAR(255),
+  cfax VARCHAR(255),
+  cemail VARCHAR(255),
+  cwebsite VARCHAR(255),
+  bcompanylogo LONGBLOB
 );
 CREATE TABLE IF NOT EXISTS belmera.tbldatesnew (
   dholdingdate DATETIME,
@@ -2655,6 +2692,66 @@ CREATE TABLE IF NOT EXISTS belmera.tblsetup (
   cfinancialyear VARCHAR(255),
   nfirmnumber BIGINT
 );
+-- CDSL DP reports (TelteZa.DAL.Reports: holding, transactions, ledger, notes)
+CREATE TABLE IF NOT EXISTS belmera.tblbranch (
+  nfirmnumber BIGINT,
+  cbranchcode VARCHAR(255),
+  cbranchname VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblfamily (
+  nfirmnumber BIGINT,
+  cfamilycode VARCHAR(255),
+  cfamilyname VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblisin (
+  cisincode VARCHAR(255),
+  cisinshortname VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblholding (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  cisincode VARCHAR(255),
+  dholdingdate DATETIME,
+  nbalqty DECIMAL(20,4),
+  nfreeqty DECIMAL(20,4),
+  npledgeqty DECIMAL(20,4),
+  nlockinqty DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblclosingrate (
+  cisincode VARCHAR(255),
+  dratedate DATETIME,
+  nrate DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblledger (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  dledgerdate DATETIME,
+  cledgervouchernumber VARCHAR(255),
+  cledgernarration VARCHAR(255),
+  cbankchequeno VARCHAR(255),
+  cmode VARCHAR(255),
+  nledgerdebitamt DECIMAL(20,4),
+  nledgercreditamt DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS belmera.tbltransaction (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  cisincode VARCHAR(255),
+  dtransactiondate DATETIME,
+  ncdsltransactionno BIGINT,
+  ctransactiontype VARCHAR(255),
+  ccdsldescription VARCHAR(255),
+  ccountersettlementid VARCHAR(255),
+  ncrqty DECIMAL(20,4),
+  ndrqty DECIMAL(20,4),
+  cfreeorder VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS belmera.tblreportnote (
+  nfirmnumber BIGINT,
+  creportname VARCHAR(255),
+  nlineno BIGINT,
+  cnote VARCHAR(1000)
+);
 
 -- ---------------------------------------------------------------- dpnsdl
 -- NSDL DP login: the tables 002 reads on its NSDL connection (and the schema of dpnsdl.fn_decrypt).
@@ -2668,7 +2765,9 @@ CREATE TABLE IF NOT EXISTS dpnsdl.tblclmast (
   cclientname VARCHAR(255),
   cclientstatus VARCHAR(255),
   cldclientcode VARCHAR(255),
-  nfirmnumber BIGINT
+  nfirmnumber BIGINT,
+  cbranchcode VARCHAR(255),
+  cfamilycode VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS dpnsdl.tblcompany (
   ccompanyname VARCHAR(255),
@@ -2694,6 +2793,45 @@ CREATE TABLE IF NOT EXISTS dpnsdl.tblparameter (
 CREATE TABLE IF NOT EXISTS dpnsdl.tblsetup (
   cfinancialyear VARCHAR(255),
   nfirmnumber BIGINT
+);
+-- NSDL DP client-wise reports (stubs/ldNSDLDLL: holding, transactions, ledger)
+CREATE TABLE IF NOT EXISTS dpnsdl.tblisin (
+  cisincode VARCHAR(255),
+  cisinshortname VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS dpnsdl.tblholding (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  cisincode VARCHAR(255),
+  dholdingdate DATETIME,
+  nbalqty DECIMAL(20,4),
+  nfreeqty DECIMAL(20,4),
+  npledgeqty DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS dpnsdl.tblclosingrate (
+  cisincode VARCHAR(255),
+  dratedate DATETIME,
+  nrate DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS dpnsdl.tblledger (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  dledgerdate DATETIME,
+  cvoucherno VARCHAR(255),
+  cnarration VARCHAR(255),
+  ndebitamt DECIMAL(20,4),
+  ncreditamt DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS dpnsdl.tbltransaction (
+  nfirmnumber BIGINT,
+  cclientboid VARCHAR(255),
+  cisincode VARCHAR(255),
+  dtransactiondate DATETIME,
+  ctransactionno VARCHAR(255),
+  ctransactiontype VARCHAR(255),
+  cnarration VARCHAR(255),
+  ncrqty DECIMAL(20,4),
+  ndrqty DECIMAL(20,4)
 );
 
 -- ---------------------------------------------------------------- ldccm
@@ -3090,7 +3228,29 @@ CREATE TABLE IF NOT EXISTS ldccm.employeeinformation (
   empfkey VARCHAR(255),
   finalformstate VARCHAR(255),
   formcode VARCHAR(255),
-  lockflag VARCHAR(255)
+  lockflag VARCHAR(255),
+  -- set by NewEkyc UpdateBankIncomeDetails
+  gstnumber VARCHAR(255),
+  authorizationtype VARCHAR(255),
+  authorizationdate DATETIME,
+  pepstatus VARCHAR(255),
+  education VARCHAR(255),
+  annualincome VARCHAR(255),
+  networth BIGINT,
+  networthdate DATETIME,
+  permaddresstypeflag VARCHAR(255),
+  todcaddresstypeflag VARCHAR(255),
+  declarationdate DATETIME,
+  declarationplace VARCHAR(255),
+  docipv VARCHAR(255),
+  ipvdate DATETIME,
+  ipvname VARCHAR(255),
+  ipvdesignation VARCHAR(255),
+  ipvby VARCHAR(255),
+  priorexperience VARCHAR(255),
+  yearsinmf BIGINT,
+  yearsinotherinvestment BIGINT,
+  docsubmission VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.exchange_dltm (
   cen_descparam1 VARCHAR(255),
@@ -3271,6 +3431,7 @@ CREATE TABLE IF NOT EXISTS ldccm.rbcategory (
   rcatclass VARCHAR(255),
   rcategdesc VARCHAR(255),
   rcategory VARCHAR(255),
+  tailoredreq VARCHAR(255),
   typekey VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.rpa_sdtl (
@@ -3358,6 +3519,19 @@ CREATE TABLE IF NOT EXISTS ldccm.tb_state (
   autrefield24 VARCHAR(255),
   autvchfield24 VARCHAR(255),
   stcodeu VARCHAR(255)
+);
+-- CKYC reconciliation (CCMMobile.clskycdata: getcKycDetails / updatecKycDetails)
+CREATE TABLE IF NOT EXISTS ldccm.tblckycreconcile (
+  crecordid VARCHAR(30),
+  cclientcode VARCHAR(30),
+  ccdslboid VARCHAR(30),
+  cnsdlboid VARCHAR(30),
+  cfieldname VARCHAR(100),
+  cldvalue VARCHAR(255),
+  cckycvalue VARCHAR(255),
+  cacceptedvalue VARCHAR(255),
+  cstatus VARCHAR(1),
+  dupdatedate DATETIME
 );
 CREATE TABLE IF NOT EXISTS ldccm.template (
   lccategory VARCHAR(255),
@@ -3449,6 +3623,9 @@ CREATE TABLE IF NOT EXISTS ldrakshak.tblrkclientcommon (
   cclientcode VARCHAR(255),
   cclientname VARCHAR(255)
 );
+-- the same tables as the LDBO login on the Rakshak data source sees them (TelteZaClass.setDirectLimit)
+CREATE OR REPLACE VIEW ldbo.tblrkbranch AS SELECT * FROM ldrakshak.tblrkbranch;
+CREATE OR REPLACE VIEW ldbo.tblrkclientcommon AS SELECT * FROM ldrakshak.tblrkclientcommon;
 
 -- ---------------------------------------------------------------- advisor_open_demat
 CREATE TABLE IF NOT EXISTS advisor_open_demat.ek_sent_details (
@@ -4126,15 +4303,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION ldbo.trunc(p_date DATETIME) RETURN DATETIME
@@ -4193,15 +4373,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION loadmin.trunc(p_date DATETIME) RETURN DATETIME
@@ -4239,6 +4422,13 @@ BEGIN
   RETURN CASE WHEN p_str REGEXP BINARY p_pattern THEN 1 ELSE 0 END;
 END;
 $$
+-- ROWIDTOCHAR(rowid): the rowid column stands in for Oracle's ROWID pseudo-column
+CREATE OR REPLACE FUNCTION loadmin.rowidtochar(p_rowid VARCHAR2) RETURN VARCHAR2
+AS
+BEGIN
+  RETURN p_rowid;
+END;
+$$
 CREATE OR REPLACE FUNCTION loadmin.sys_context(p_namespace VARCHAR2, p_parameter VARCHAR2) RETURN VARCHAR2
 AS
 BEGIN
@@ -4260,15 +4450,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION belmera.trunc(p_date DATETIME) RETURN DATETIME
@@ -4327,15 +4520,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION dpnsdl.trunc(p_date DATETIME) RETURN DATETIME
@@ -4394,15 +4590,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION ldccm.trunc(p_date DATETIME) RETURN DATETIME
@@ -4415,6 +4614,14 @@ CREATE OR REPLACE FUNCTION ldccm.to_number(p_str VARCHAR2) RETURN DOUBLE
 AS
 BEGIN
   RETURN CAST(TRIM(p_str) AS DOUBLE);
+END;
+$$
+-- BTRIM(str), which NewEkyc UpdateKYCCheckDetails calls on the CCM database: the string without
+-- leading and trailing spaces
+CREATE OR REPLACE FUNCTION ldccm.btrim(p_str VARCHAR2) RETURN VARCHAR2
+AS
+BEGIN
+  RETURN TRIM(p_str);
 END;
 $$
 CREATE OR REPLACE FUNCTION ldccm.initcap(p_str VARCHAR2) RETURN VARCHAR2
@@ -4461,15 +4668,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION lddigital.trunc(p_date DATETIME) RETURN DATETIME
@@ -4528,15 +4738,18 @@ AS
   v_fmt VARCHAR2(200);
 BEGIN
   IF p_str IS NULL THEN RETURN NULL; END IF;
-  v_fmt := UPPER(p_fmt);
+  v_fmt := UPPER(NVL(p_fmt, 'DD-MON-RR'));  -- without a format, Oracle's default one
   v_fmt := REPLACE(REPLACE(REPLACE(v_fmt, 'HH24', '%H'), 'HH12', '%h'), 'HH', '%h');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MI', '%i'), 'SS', '%s');
   v_fmt := REPLACE(REPLACE(REPLACE(REPLACE(v_fmt, 'YYYY', '%Y'), 'RRRR', '%Y'), 'YY', '%y'), 'RR', '%y');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MONTH', '%M'), 'MON', '%b');
   v_fmt := REPLACE(REPLACE(v_fmt, 'MM', '%m'), 'DD', '%d');
   v_fmt := REPLACE(REPLACE(v_fmt, 'AM', '%p'), 'PM', '%p');
-  -- Oracle takes any separator where the format has one: both sides use "/" here
-  RETURN STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/'));
+  -- Oracle takes any separator where the format has one: both sides use "/" here;
+  -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
+  v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
 END;
 $$
 CREATE OR REPLACE FUNCTION ldrakshak.trunc(p_date DATETIME) RETURN DATETIME

@@ -397,11 +397,10 @@ namespace TelteZa
             SmtpSection smpt = null;
             try
             {
-                System.Configuration.Configuration config = null;
-                config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration("~/web.config");
-                // This takes the first section of the first group under system.net and casts it to
-                // SmtpSection. A different layout throws here, and the outer catch reports it.
-                smpt = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
+                // The site's mail settings (system.net/mailSettings/smtp). Read through the
+                // application's configuration: opening "~/web.config" by path needs the request's
+                // HttpContext, which a service operation does not have under Mono.
+                smpt = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
 
                 // Without a From address in the mail settings, no mail is attempted.
                 if (string.IsNullOrEmpty(smpt.From))

@@ -517,7 +517,8 @@ namespace TelteZa
                     return lcvalids;
                 }
                 Kill(oConn);
-                return lcvalids.Substring(0, 3) + lcValids;
+                // lcvalids holds Initconnection's bare "99" here: the status takes its separator from the other answers
+                return (lcvalids + "~").Substring(0, 3) + lcValids;
             }
             catch (Exception e)
             {

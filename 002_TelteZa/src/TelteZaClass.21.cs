@@ -196,7 +196,7 @@ namespace TelteZa
                     lcSql = "select to_char(max(dholdingdate),'dd/mm/yyyy') ";
                     lcSql = lcSql + "from tbldatesnew ";
                     lcSql = lcSql + "where tbldatesnew.nfirmnumber = " + p_nfirmnumber;
-                    lcSql = lcSql + "and tbldatesnew.NTRANSACTIONEXIST = 0 ";
+                    lcSql = lcSql + " and tbldatesnew.NTRANSACTIONEXIST = 0 ";
                     lDR = lObjConnectDatabase.GetDataReader(lcSql);
                     if (lDR.HasRows)
                     {

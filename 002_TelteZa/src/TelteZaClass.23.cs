@@ -493,9 +493,9 @@ namespace TelteZa
                     // The text returned by Updatereferraldetails is replaced by either the
                     // connection's error or the fixed success message.
                     returnResult = oClientAddOn.Updatereferraldetails(oConn, tcReferralname, tcMobilenumber, tcInterestedin, tnChooseyourrewards, tcClientcode);
-                    if (oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (returnResult == null)   // Updatereferraldetails answers null for a refusal, its reason in plain text in gcErrormessage
                     {
-                        returnResult = oConn.gcErrormessage;
+                        returnResult = "01~" + oConn.gcErrormessage;
                         WriteMessageLog(returnResult);
                     }
                     else

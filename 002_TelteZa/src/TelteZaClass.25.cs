@@ -190,10 +190,10 @@ namespace TelteZa
                 try
                 {
                     message = obj1.UpdateMobile(oConn, lcMobile, lcClientCode, tlLdccmlink, null, oConn, tnAngleselection);
-                    if (string.IsNullOrEmpty(message) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (message == null)   // EkycData answers null for a refusal (a number or address in use), its reason in plain text in gcErrormessage
                     {
                         WriteMessageLog(oConn.gcErrormessage);
-                        message = oConn.gcErrormessage;
+                        message = "01~" + oConn.gcErrormessage;
                     }
                     else
                     {
@@ -225,10 +225,10 @@ namespace TelteZa
                 try
                 {
                     message = obj1.Updateemail(oConn, lcEmail, lcClientCode, tlLdccmlink, null, null, oConn, tnAngleselection);
-                    if (string.IsNullOrEmpty(message) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (message == null)   // EkycData answers null for a refusal (a number or address in use), its reason in plain text in gcErrormessage
                     {
                         WriteMessageLog(oConn.gcErrormessage);
-                        message = oConn.gcErrormessage;
+                        message = "01~" + oConn.gcErrormessage;
                     }
                     else
                     {
@@ -627,10 +627,10 @@ namespace TelteZa
                     Convert.ToInt16(tnUpdatEmail), Convert.ToInt16(tnUpdateBank), Convert.ToInt16(tnUpdateDemat), tcuserid, "",
                     tpDocimageforAddress, tpDocimageforKYC, tpDocimageforFatca, tcBankdetails, tcBankdocument, tcDematdetails, tcDematdocument, cOccuation, "", out updateClRefNo,lcPdffilepath,tcAddressasperKRA,Convert.ToInt64(tnEkycDocreferenceno),tnuserflag, tcIdentifier, tcEsignPdffilename,out censUrl, ccm, tcEsignmethod,
                     null, null, null, 0, "", "", cEducation, "", "", "", "", "", 0, "", false, 0, "", "", "", "", "");
-                    if (string.IsNullOrEmpty(lcCheck) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcCheck == null)   // UpdateEkycdata answers null for a refusal, its reason in plain text in gcErrormessage ("99" when saved)
                     {
                         WriteMessageLog(oConn.gcErrormessage);
-                        lcCheck = oConn.gcErrormessage;
+                        lcCheck = "01~" + oConn.gcErrormessage;
                     }
                 }
                 catch (Exception ex)

@@ -644,11 +644,11 @@ namespace TelteZa
                     // The connection is chosen again by mode, so mode 2 never writes through
                     // oConn.
                     lcReturnStr = newekyc.UpdateLoginDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tnOption, tcFormcode, tcClientname, tcMobile, tcEmailaddress, tcLocation, ref lcDTable, lcFirmNumber);
-                    // The error test reads oConn's message in both modes. That message must be at
-                    // least two characters when the result is empty.
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    // newekycdata returns null on failure and leaves the reason on the connection it
+                    // was given, so the message is read from that connection.
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -704,9 +704,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateKYCCheckDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPannumber, tcBirthdate, tcIsUSCitizen, tcIsKRAVerified, tcKraresponse, tcMobileFamily, tcEmailFamily, "", "", "", "", "", "", "", "", "");
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -757,9 +757,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateProfileDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcPrefix, tcFirstname, tcSecondname, tcLastname, tcNameasperpan, tcFatherspouseflag, tcFatherspouseprefix, tcFatherspousename, tcMothersname, tcGender, tcMaritalstatus, tcOccupation, tcOtheroccupation, tcNationality, tcOthernationality, tcResdstatuscode, tcResphoneno, tcCorrsaddline1, tcCorrsaddline2, tcCorrsaddline3, tcCorrsaddcountry, tcCorrsaddstate, tcCorrsaddcity, tcCorrsaddpin, tcCorraddressproof, tcCorraddressrefid, tdCorraddressproofissuedt, tdCorraddressproofexpirydt, tcSameascorrespondence, tcPermaddline1, tcPermaddline2, tcPermaddline3, tcPermaddcountry, tcPermaddstate, tcPermaddcity, tcPermaddpin, tcPfraddressproof, tcPfraddressproofrefid, tdPfraddressproofissuedt, tdPfraddressproofexpirydt, tcAddressasperkra, "", "", "", "", "");
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -809,9 +809,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateBankIncomeDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcGstnumber, tcAuthorizationtype, tdAuthorizationdate, tcPepstatus, tcEducation, tcAnnualincome, tnNetworth, tdNetworthdate, tcPermaddresstypeflag, tcCorresaddresstypeflag, tdDeclarationdate, tcDeclarationplace, tcDocipvcode, tdDocipvdate, tcNameofpersondoingipv, tcIpvpersondesignation, tcOrgpersonipv, tcPriorexperienceflag, tnYearsincommodities, tnYearsinotherinvestment, tcDocsubmissioncode, tnUpdateBank, tcBankdetails, "");
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -861,9 +861,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateSegmentDPDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcIntroducercode, tcEquityFlag, tcCommodityFlag, tcCurrencyFlag, tcFutureoptionflag, tcMutualfundflag, tcExistingdpflag, tcDPdetails, tcNewdpopenflag, tcSelectdp, tcPoaflag, tcBrokerageScheme, "N", "N");
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -913,9 +913,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateDocumentDetails(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tcFilePath, tcDocdetails);
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -966,9 +966,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.DeleteDocuments(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcFormcode, tnDcoumentid);
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {
@@ -1019,9 +1019,9 @@ namespace TelteZa
                 try
                 {
                     lcReturnStr = newekyc.UpdateAssignuser(tnAngleselection == 1 ? oConn : oControlConn, tnAngleselection, tcUsername);
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = (tnAngleselection == 1 ? oConn : oControlConn).gcErrormessage;
                     }
                     else
                     {

@@ -123,13 +123,13 @@ namespace TelteZa
                     // on oConnCCM, because only that connection was opened.
                     lcOutputString = oNewekyc.Updateotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcSendotp, tcSendotp, false);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcOutputString == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = (tnAngleselection == 1 ? oConn : oConnCCM).gcErrormessage;
                     }
                     else
                     {
-                        // Any non-empty result from the data layer is reduced to a plain success
+                        // Any non-null result from the data layer is reduced to a plain success
                         // marker, and its content is not returned.
                         lcOutputString = "99~" + "Success";
                     }
@@ -189,12 +189,12 @@ namespace TelteZa
                 try
                 {
                     // The value from the data layer is discarded on success. Only whether it is
-                    // empty decides the outcome.
+                    // null decides the outcome.
                     lcOutputString = oNewekyc.Confirmotp(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcConfirmotp, tcConfirmotp);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcOutputString == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = (tnAngleselection == 1 ? oConn : oConnCCM).gcErrormessage;
                     }
                     else
                     {
@@ -258,11 +258,11 @@ namespace TelteZa
                     // On angle 2 the query runs on oConnCCM.
                     lcResult1 = oNewekyc.getEkycloginDetails(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tnoption, tcUserid, tcClientstatus, tcFormcode, tdStartequestdate, tdEndrequestdate, tcpendingtoacopen, tcCurrentstage);
 
-                    // lcOutputString is still empty here, so only the error code in
-                    // oConn.gcErrormessage decides whether the "01" path is taken.
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    // A null table means the data layer failed; its reason is on the connection
+                    // the query ran on.
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = (tnAngleselection == 1 ? oConn : oConnCCM).gcErrormessage;
                     }
                     else
                     {
@@ -326,9 +326,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getEkycData(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tnoption, tcUserid, tcClientstatus, tcFormcode);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = (tnAngleselection == 1 ? oConn : oConnCCM).gcErrormessage;
                     }
                     else
                     {
@@ -395,9 +395,9 @@ namespace TelteZa
                     // The data layer receives the connection chosen by tnAngleselection.
                     lcOutputString = oNewekyc.Updateformstatus(tnAngleselection == 1 ? oConn : oConnCCM, tnAngleselection, tcFormcode, tcStatus);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcOutputString == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = (tnAngleselection == 1 ? oConn : oConnCCM).gcErrormessage;
                     }
                     else
                     {
@@ -449,9 +449,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getAddresstype(oConnCCM, false);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -481,8 +481,8 @@ namespace TelteZa
 
         /// <summary>
         /// Returns the political-connection list filtered by lcPoliticalconn. On success the string
-        /// is the bare JSON with no "99~" prefix. On failure it starts with "01~" or is the CCM
-        /// login result. Callers must tell the two apart by the first characters.
+        /// is the bare JSON with no "99~" prefix. On failure it is the data layer's message (for
+        /// example "Record Not found !!"), starts with "01~", or is the CCM login result. Callers must tell the two apart by the first characters.
         /// </summary>
         public string getPoliticalconn(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcPoliticalconn)
         {
@@ -501,9 +501,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getPoliticalconn(oConnCCM, false, lcPoliticalconn);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -551,9 +551,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getDocsubmission(oConnCCM, false, tcDocSubmissioncode);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -581,7 +581,7 @@ namespace TelteZa
 
         /// <summary>
         /// Returns the annual-income list for lcAicode. Success gives bare JSON with no status
-        /// prefix, and errors start with "01~".
+        /// prefix. Errors are the data layer's message or start with "01~".
         /// </summary>
         public string getAnnualincome(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcAicode)
         {
@@ -600,9 +600,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getAnnualincome(oConnCCM, false, lcAicode);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -649,9 +649,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getEducationcode(oConnCCM, false, lcEducationcode);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -698,9 +698,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getIntroducerMaster(oConnCCM, tcIntroducer, true, false);
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {
@@ -747,9 +747,9 @@ namespace TelteZa
                 {
                     lcResult1 = oNewekyc.getBrokSchemeMaster(oConnCCM, false, "");
 
-                    if (string.IsNullOrEmpty(lcOutputString) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcResult1 == null)
                     {
-                        lcOutputString = oConn.gcErrormessage;
+                        lcOutputString = oConnCCM.gcErrormessage;
                     }
                     else
                     {

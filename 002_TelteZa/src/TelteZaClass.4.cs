@@ -198,7 +198,8 @@ namespace TelteZa
                 try
                 {
                     Configuration config = null;
-                    config = WebConfigurationManager.OpenWebConfiguration("~/web.config");
+                    // the application root's config: "~/web.config" needs a current HttpContext, which a WCF call lacks on Mono
+                    config = WebConfigurationManager.OpenWebConfiguration(HttpRuntime.AppDomainAppVirtualPath);
 
                     smtpSection = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
 

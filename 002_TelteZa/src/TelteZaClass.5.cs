@@ -238,7 +238,7 @@ namespace TelteZa
                 {
                     //Form the Sql Query
                     lcSql = "Insert into tblOptionaccess (cFirmnumber,cOperator,cMenuLevelname,cMenuname,nAspuniqueid,NACCESSEDFROM,cLogincomputer,dLddatetime) ";
-                    lcSql += " Values ('" + SqlText(lcFirmnumber) + "','" + SqlText(cOperator) + "','" + SqlText(cMenuLevelname.Substring(0, 10)) + "','" + SqlText(lcmenu_name) + "','" + SqlText(nAspuniqueid) + "','" + SqlText(lcAccessedfrom) + "','" + SqlText(oConn.gcLoginipaddress) + "',sysdate)";
+                    lcSql += " Values ('" + SqlText(lcFirmnumber) + "','" + SqlText(cOperator) + "','" + SqlText(cMenuLevelname.PadRight(10).Substring(0, 10)) + "','" + SqlText(lcmenu_name) + "','" + SqlText(nAspuniqueid) + "','" + SqlText(lcAccessedfrom) + "','" + SqlText(oConn.gcLoginipaddress) + "',sysdate)";
                     // Pass To oConn.Ld_Datatable Method Get the Response.
                     oConn.Ld_Datatable(lcSql);
                     if (Convert.ToBoolean(oConn.gcErrormessage.Substring(0, 2) == "99"))

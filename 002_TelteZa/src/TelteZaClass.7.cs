@@ -115,8 +115,8 @@ namespace TelteZa
                         {
                             if (newtb != null)
                             {
-                                subPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", "Result" + GetRandomFileName() + pnCounter + ".xml");
                                 sFileName = "Result" + GetRandomFileName() + pnCounter + ".xml";
+                                subPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", sFileName);
                                 Filenames = Filenames + sFileName + "~";
                                 newtb.TableName = "Ldtbl";
                                 newtb.WriteXml(subPath);
@@ -124,8 +124,8 @@ namespace TelteZa
                             else
                             {
                                 newtb = new DataTable();
-                                subPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", "Result" + GetRandomFileName() + pnCounter + ".xml");
                                 sFileName = "Result" + GetRandomFileName() + pnCounter + ".xml";
+                                subPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", sFileName);
                                 Filenames = Filenames + sFileName + "~";
                                 newtb.TableName = "Ldtbl";
                                 newtb.WriteXml(subPath);

@@ -3,6 +3,11 @@
 // their parameters by name when BindByName is set, else by position in order of appearance.
 // With ArrayBindCount > 0, ExecuteNonQuery runs the statement once per array element (each array
 // value gives its element for that run) and returns the rows affected by all runs.
+// CommandType.StoredProcedure: CommandText names the procedure (db.proc or db.package.proc) and is
+// run as CALL name(...) with the parameters in the caller's order (MariaDB keeps no argument
+// names for package procedures, so names are not matched); Output/InputOutput parameters pass
+// through session variables and get their values back after the call; a ReturnValue parameter
+// makes it a function call (SET @var = name(...)).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -112,9 +117,13 @@ namespace Oracle.ManagedDataAccess.Client
             {
                 throw new InvalidOperationException("Connection must be open for this operation");
             }
+            if (CommandType == CommandType.StoredProcedure)
+            {
+                return RunProcedure(toRun, tnRow);
+            }
             if (CommandType != CommandType.Text)
             {
-                throw new NotSupportedException("The database stand-in runs CommandType.Text only");
+                throw new NotSupportedException("The database stand-in runs CommandType.Text and StoredProcedure only");
             }
             OracleSqlText loSql = OracleSqlText.Rewrite(CommandText, moConnection.gcOracleUser);
             // CommandTimeout 0 waits without limit, as with Oracle.
@@ -140,6 +149,67 @@ namespace Oracle.ManagedDataAccess.Client
             try
             {
                 return toRun(loCommand, loSql);
+            }
+            catch (MySqlException ex)
+            {
+                throw OracleException.FromMariaDb(ex, false);
+            }
+        }
+
+        // A stored procedure call: inputs bound as @pN, outputs through the session variables @oN.
+        private T RunProcedure<T>(Func<MySqlCommand, OracleSqlText, T> toRun, int tnRow)
+        {
+            var loArgs = new List<string>();
+            var loOutputs = new List<int>();
+            string lcReturn = null;
+            var loCommand = new MySqlCommand { Connection = moConnection.moInner, CommandTimeout = CommandTimeout };
+            var loSet = new List<string>();
+            for (int i = 0; i < moParameters.Count; i++)
+            {
+                OracleParameter loParameter = moParameters[i];
+                if (loParameter.Direction != ParameterDirection.Input)
+                {
+                    loOutputs.Add(i);
+                }
+                if (loParameter.Direction == ParameterDirection.ReturnValue)
+                {
+                    lcReturn = "@o" + i;
+                    continue;
+                }
+                if (loParameter.Direction != ParameterDirection.Output)
+                {
+                    loCommand.Parameters.AddWithValue("@p" + i, BindValue(loParameter, tnRow, 0));
+                }
+                if (loParameter.Direction == ParameterDirection.Input)
+                {
+                    loArgs.Add("@p" + i);
+                    continue;
+                }
+                loSet.Add("@o" + i + " = " + (loParameter.Direction == ParameterDirection.InputOutput ? "@p" + i : "NULL"));
+                loArgs.Add("@o" + i);
+            }
+            string lcCall = CommandText.Trim() + "(" + string.Join(", ", loArgs) + ")";
+            loCommand.CommandText = (loSet.Count > 0 ? "SET " + string.Join(", ", loSet) + "; " : "")
+                + (lcReturn != null ? "SET " + lcReturn + " = " + lcCall : "CALL " + lcCall);
+            OracleSqlText loSql = OracleSqlText.Rewrite(string.Empty, moConnection.gcOracleUser);
+            try
+            {
+                T loResult = toRun(loCommand, loSql);
+                if (loOutputs.Count > 0 && !(loResult is DbDataReader))
+                {
+                    var loRead = new MySqlCommand("SELECT " + string.Join(", ", loOutputs.ConvertAll(i => "@o" + i)), moConnection.moInner);
+                    using (MySqlDataReader loReader = loRead.ExecuteReader())
+                    {
+                        loReader.Read();
+                        for (int j = 0; j < loOutputs.Count; j++)
+                        {
+                            object loValue = loReader.GetValue(j);
+                            moParameters[loOutputs[j]].Value = loValue is long || loValue is ulong || loValue is int || loValue is double
+                                ? Convert.ToDecimal(loValue) : loValue;
+                        }
+                    }
+                }
+                return loResult;
             }
             catch (MySqlException ex)
             {

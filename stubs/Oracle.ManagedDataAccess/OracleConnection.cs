@@ -87,6 +87,9 @@ namespace Oracle.ManagedDataAccess.Client
                 TreatTinyAsBoolean = false,
                 GuidFormat = MySqlGuidFormat.None,
                 IgnoreCommandTransaction = true,
+                // The code never uses System.Transactions; under Mono a pool thread can carry a stray ambient
+                // transaction, and enlisting in it makes BeginTransaction fail ("already enlisted").
+                AutoEnlist = false,
                 ConnectionTimeout = 15,
             };
             var loInner = new MySqlConnection(loBuilder.ConnectionString);

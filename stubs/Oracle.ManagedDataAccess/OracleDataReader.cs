@@ -1,5 +1,6 @@
 // Part of the ODP.NET stand-in (see OracleConnection.cs): the rows of a MariaDB result as ODP.NET
-// gives them. Integer and floating columns read as decimal (Oracle NUMBER), and column names are
+// gives them. Integer and floating columns read as decimal (Oracle NUMBER), SMALLINT as Int16 (ODP.NET's
+// type for NUMBER(4)), and column names are
 // upper case unless the statement wrote them in double quotes (Oracle folds unquoted names).
 using System;
 using System.Collections;
@@ -22,7 +23,7 @@ namespace Oracle.ManagedDataAccess.Client
 
         private static bool IsNumber(Type toType)
         {
-            return toType == typeof(sbyte) || toType == typeof(byte) || toType == typeof(short) || toType == typeof(ushort)
+            return toType == typeof(sbyte) || toType == typeof(byte) || toType == typeof(ushort)
                 || toType == typeof(int) || toType == typeof(uint) || toType == typeof(long) || toType == typeof(ulong)
                 || toType == typeof(float) || toType == typeof(double);
         }

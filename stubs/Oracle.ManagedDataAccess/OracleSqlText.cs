@@ -8,7 +8,8 @@
 //  - an identifier holding # (SERIAL#) is double-quoted in upper case, since # starts a comment in MariaDB;
 //  - a backslash in a string literal is doubled (MariaDB reads it as an escape, Oracle does not);
 //  - a -- comment is dropped (MariaDB needs a space after --).
-// The (+) outer join and other Oracle-only syntax are passed as they are.
+// Then the (+) outer join and INSTR with a start position are written over (OracleJoinText.cs);
+// other Oracle-only syntax is passed as it is.
 using System.Collections.Generic;
 using System.Text;
 
@@ -154,7 +155,7 @@ namespace Oracle.ManagedDataAccess.Client
                     i++;
                 }
             }
-            loResult.gcText = loText.ToString();
+            loResult.gcText = OracleJoinText.Rewrite(loText.ToString());
             return loResult;
         }
 

@@ -10,5 +10,12 @@ namespace Backend.Tests
         {
             Assert.Equal("ErLicense Not Found", Service.Call("GetInitSettings"));
         }
+
+        [Fact]
+        public void Initconnection_with_the_session_row_connects_as_the_LD_user()
+        {
+            Db.Script("ldbo", "a1login.sql");
+            Assert.Equal("99", Service.Call("Initconnection", "lcFirmnumber", "A1-000001", "lcFinancialYear", "20252026", "lcBranchId", "HO", "lcDataString", "a1-db"));
+        }
     }
 }

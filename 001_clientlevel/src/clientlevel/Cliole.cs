@@ -552,7 +552,7 @@ namespace clientlevel
         {
             try
             {
-                if (gcConn.State == ConnectionState.Open)
+                if (gcConn?.State == ConnectionState.Open)
                 {
                     gcConn.Close();
                 }
@@ -576,11 +576,7 @@ namespace clientlevel
 
                     loDataadapter = new OracleDataAdapter(lcSqlstring, gcConn);
                     loDataadapter.Fill(loDatatable);
-                    if (gcConn.State == ConnectionState.Open)
-                    {
-                        gcConn.Close();
-                    }
-                    gcErrormessage = "Records = " + loDatatable.Rows.Count.ToString();
+                    gcErrormessage = "99~Records = " + loDatatable.Rows.Count.ToString();
                     loDataadapter?.Dispose();
                     return loDatatable;
                 }

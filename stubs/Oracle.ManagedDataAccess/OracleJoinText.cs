@@ -1,0 +1,335 @@
+// Part of the ODP.NET stand-in (see OracleConnection.cs): two Oracle-only forms that MariaDB 10.11
+// does not take, written over after OracleSqlText has done its rewrite:
+//  - the (+) outer join: in each query block whose FROM list is comma-separated and whose WHERE
+//    clause is a chain of AND conditions, a table whose columns carry (+) becomes
+//    LEFT JOIN table ON (its (+) conditions, marker removed); the other tables are CROSS JOINed in
+//    their order, the remaining conditions stay in WHERE. A block with a top-level OR or with
+//    ANSI joins already is left as it is;
+//  - INSTR(string, substring, position[, 1]) becomes LOCATE(substring, string, position);
+//  - TO_DATE(string) gets the default format: TO_DATE(string, NULL) (the schema's TO_DATE takes two arguments).
+// String literals and quoted identifiers are skipped when looking for keywords.
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Oracle.ManagedDataAccess.Client
+{
+    internal static class OracleJoinText
+    {
+        private static readonly Regex moMarker = new Regex(@"\(\s*\+\s*\)");
+
+        internal static string Rewrite(string tcSql)
+        {
+            string lcSql = tcSql;
+            if (lcSql.IndexOf("instr", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                lcSql = RewriteInstr(lcSql);
+            }
+            if (lcSql.IndexOf("to_date", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                lcSql = RewriteToDate(lcSql);
+            }
+            return moMarker.IsMatch(lcSql) ? RewriteJoins(lcSql) : lcSql;
+        }
+
+        // Depth of each character (0 = top level), -1 inside a literal or quoted name.
+        private static int[] Depths(string tcSql)
+        {
+            var laDepth = new int[tcSql.Length];
+            int lnDepth = 0;
+            char lcQuote = '\0';
+            for (int i = 0; i < tcSql.Length; i++)
+            {
+                char c = tcSql[i];
+                if (lcQuote != '\0')
+                {
+                    laDepth[i] = -1;
+                    if (c == lcQuote)
+                    {
+                        lcQuote = '\0';
+                    }
+                    continue;
+                }
+                if (c == '\'' || c == '"')
+                {
+                    lcQuote = c;
+                    laDepth[i] = -1;
+                    continue;
+                }
+                if (c == ')')
+                {
+                    lnDepth--;
+                }
+                laDepth[i] = lnDepth;
+                if (c == '(')
+                {
+                    lnDepth++;
+                }
+            }
+            return laDepth;
+        }
+
+        private static bool IsWord(char c)
+        {
+            return char.IsLetterOrDigit(c) || c == '_' || c == '$' || c == '#' || c == '@';
+        }
+
+        // Top-level (depth tnDepth) positions of a keyword (a word, or words separated by blanks).
+        private static List<int> Find(string tcSql, int[] taDepth, string tcWord, int tnDepth)
+        {
+            var laFound = new List<int>();
+            var loWord = new Regex(@"(?<![\w$#@])" + tcWord.Replace(" ", @"\s+") + @"(?![\w$#@])", RegexOptions.IgnoreCase);
+            foreach (Match loMatch in loWord.Matches(tcSql))
+            {
+                if (taDepth[loMatch.Index] == tnDepth)
+                {
+                    laFound.Add(loMatch.Index);
+                }
+            }
+            return laFound;
+        }
+
+        // Splits at top-level commas (or at the given keyword positions of tnLength characters).
+        private static List<string> Split(string tcSql, int[] taDepth, int tnFrom, int tnTo, List<int> taAt, int tnLength)
+        {
+            var laParts = new List<string>();
+            int lnStart = tnFrom;
+            foreach (int lnAt in taAt)
+            {
+                if (lnAt < tnFrom || lnAt >= tnTo)
+                {
+                    continue;
+                }
+                laParts.Add(tcSql.Substring(lnStart, lnAt - lnStart));
+                lnStart = lnAt + tnLength;
+            }
+            laParts.Add(tcSql.Substring(lnStart, tnTo - lnStart));
+            return laParts;
+        }
+
+        private static string RewriteJoins(string tcSql)
+        {
+            // Subqueries first, innermost by recursion.
+            int[] laDepth = Depths(tcSql);
+            var loText = new StringBuilder();
+            int lnCopied = 0;
+            for (int i = 0; i < tcSql.Length; i++)
+            {
+                if (tcSql[i] != '(' || laDepth[i] != 0)
+                {
+                    continue;
+                }
+                int j = i + 1;
+                while (j < tcSql.Length && !(tcSql[j] == ')' && laDepth[j] == 0))
+                {
+                    j++;
+                }
+                string lcInner = tcSql.Substring(i + 1, Math.Max(0, Math.Min(j, tcSql.Length) - i - 1));
+                if (lcInner.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase) && moMarker.IsMatch(lcInner))
+                {
+                    loText.Append(tcSql, lnCopied, i + 1 - lnCopied).Append(RewriteJoins(lcInner));
+                    lnCopied = Math.Min(j, tcSql.Length);
+                }
+                i = j;
+            }
+            loText.Append(tcSql, lnCopied, tcSql.Length - lnCopied);
+            string lcSql = loText.ToString();
+
+            // Then each block of a UNION / MINUS / INTERSECT at this level.
+            laDepth = Depths(lcSql);
+            var loSets = new Regex(@"(?<![\w$#@])(union\s+all|union|minus|intersect)(?![\w$#@])", RegexOptions.IgnoreCase);
+            var loResult = new StringBuilder();
+            int lnStart = 0;
+            foreach (Match loMatch in loSets.Matches(lcSql))
+            {
+                if (laDepth[loMatch.Index] != 0)
+                {
+                    continue;
+                }
+                loResult.Append(RewriteBlock(lcSql.Substring(lnStart, loMatch.Index - lnStart))).Append(loMatch.Value);
+                lnStart = loMatch.Index + loMatch.Length;
+            }
+            loResult.Append(RewriteBlock(lcSql.Substring(lnStart)));
+            return loResult.ToString();
+        }
+
+        private static string RewriteBlock(string tcBlock)
+        {
+            int[] laDepth = Depths(tcBlock);
+            bool llMarked = false;
+            foreach (Match loMatch in moMarker.Matches(tcBlock))
+            {
+                llMarked |= laDepth[loMatch.Index] == 0;
+            }
+            List<int> laFrom = Find(tcBlock, laDepth, "from", 0);
+            List<int> laWhere = Find(tcBlock, laDepth, "where", 0);
+            if (!llMarked || laFrom.Count != 1 || laWhere.Count != 1 || laWhere[0] < laFrom[0]
+                || Find(tcBlock, laDepth, "or", 0).Count > 0 || Find(tcBlock, laDepth, "join", 0).Count > 0)
+            {
+                return tcBlock;
+            }
+            int lnFrom = laFrom[0] + 4;
+            int lnWhere = laWhere[0];
+            int lnEnd = tcBlock.Length;
+            foreach (string lcEnd in new[] { "group by", "order by", "having", "connect by", "start with", "for update" })
+            {
+                foreach (int lnAt in Find(tcBlock, laDepth, lcEnd, 0))
+                {
+                    if (lnAt > lnWhere && lnAt < lnEnd)
+                    {
+                        lnEnd = lnAt;
+                    }
+                }
+            }
+            var laCommas = new List<int>();
+            for (int i = lnFrom; i < lnWhere; i++)
+            {
+                if (tcBlock[i] == ',' && laDepth[i] == 0)
+                {
+                    laCommas.Add(i);
+                }
+            }
+            List<string> laTables = Split(tcBlock, laDepth, lnFrom, lnWhere, laCommas, 1);
+            List<string> laConditions = Split(tcBlock, laDepth, lnWhere + 5, lnEnd, Find(tcBlock, laDepth, "and", 0), 3);
+
+            // The alias of each FROM item is its last word.
+            var laAliases = new List<string>();
+            foreach (string lcTable in laTables)
+            {
+                string lcItem = lcTable.Trim();
+                int k = lcItem.Length;
+                while (k > 0 && IsWord(lcItem[k - 1]))
+                {
+                    k--;
+                }
+                laAliases.Add(lcItem.Substring(k).ToUpperInvariant());
+            }
+            var laOn = new List<string>[laTables.Count];
+            var laWhereKept = new List<string>();
+            foreach (string lcCondition in laConditions)
+            {
+                Match loMarker = moMarker.Match(lcCondition);
+                if (!loMarker.Success)
+                {
+                    laWhereKept.Add(lcCondition.Trim());
+                    continue;
+                }
+                // The column written just before (+) is alias.column: its alias is the outer table.
+                string lcBefore = lcCondition.Substring(0, loMarker.Index).TrimEnd();
+                int k = lcBefore.Length;
+                while (k > 0 && (IsWord(lcBefore[k - 1]) || lcBefore[k - 1] == '.'))
+                {
+                    k--;
+                }
+                string lcColumn = lcBefore.Substring(k);
+                int lnDot = lcColumn.LastIndexOf('.');
+                int lnTable = lnDot > 0 ? laAliases.IndexOf(lcColumn.Substring(0, lnDot).ToUpperInvariant()) : -1;
+                if (lnTable < 0)
+                {
+                    return tcBlock;
+                }
+                (laOn[lnTable] = laOn[lnTable] ?? new List<string>()).Add(moMarker.Replace(lcCondition, " ").Trim());
+            }
+            var loFrom = new StringBuilder(" ");
+            bool llFirst = true;
+            for (int t = 0; t < laTables.Count; t++)
+            {
+                if (laOn[t] == null)
+                {
+                    loFrom.Append(llFirst ? "" : " CROSS JOIN ").Append(laTables[t].Trim());
+                    llFirst = false;
+                }
+            }
+            if (llFirst)
+            {
+                return tcBlock;
+            }
+            for (int t = 0; t < laTables.Count; t++)
+            {
+                if (laOn[t] != null)
+                {
+                    loFrom.Append(" LEFT JOIN ").Append(laTables[t].Trim()).Append(" ON (").Append(string.Join(" and ", laOn[t])).Append(')');
+                }
+            }
+            loFrom.Append(laWhereKept.Count > 0 ? " where " + string.Join(" and ", laWhereKept) + " " : " ");
+            return tcBlock.Substring(0, lnFrom) + loFrom + tcBlock.Substring(lnEnd);
+        }
+
+        // INSTR(s, sub, pos[, 1]) -> LOCATE(sub, s, pos); other forms stay.
+        private static string RewriteInstr(string tcSql)
+        {
+            int[] laDepth = Depths(tcSql);
+            var loCall = new Regex(@"(?<![\w$#@.])instr\s*\(", RegexOptions.IgnoreCase);
+            var loText = new StringBuilder();
+            int lnCopied = 0;
+            foreach (Match loMatch in loCall.Matches(tcSql))
+            {
+                if (laDepth[loMatch.Index] < 0 || loMatch.Index < lnCopied)
+                {
+                    continue;
+                }
+                int lnOpen = loMatch.Index + loMatch.Length - 1;
+                int lnLevel = laDepth[lnOpen] + 1;
+                int lnClose = lnOpen + 1;
+                var laCommas = new List<int>();
+                while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && laDepth[lnClose] == lnLevel - 1))
+                {
+                    if (tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel)
+                    {
+                        laCommas.Add(lnClose);
+                    }
+                    lnClose++;
+                }
+                if (lnClose >= tcSql.Length || laCommas.Count < 2 || laCommas.Count > 3)
+                {
+                    continue;
+                }
+                List<string> laArgs = Split(tcSql, laDepth, lnOpen + 1, lnClose, laCommas, 1);
+                if (laArgs.Count == 4 && laArgs[3].Trim() != "1")
+                {
+                    continue;
+                }
+                loText.Append(tcSql, lnCopied, loMatch.Index - lnCopied)
+                    .Append("LOCATE(").Append(RewriteInstr(laArgs[1])).Append(',').Append(RewriteInstr(laArgs[0]))
+                    .Append(',').Append(RewriteInstr(laArgs[2])).Append(')');
+                lnCopied = lnClose + 1;
+            }
+            loText.Append(tcSql, lnCopied, tcSql.Length - lnCopied);
+            return loText.ToString();
+        }
+    
+        // TO_DATE(s) -> TO_DATE(s, NULL); calls with a format stay.
+        private static string RewriteToDate(string tcSql)
+        {
+            int[] laDepth = Depths(tcSql);
+            var loCall = new Regex(@"(?<![\w$#@.])to_date\s*\(", RegexOptions.IgnoreCase);
+            var loText = new StringBuilder();
+            int lnCopied = 0;
+            foreach (Match loMatch in loCall.Matches(tcSql))
+            {
+                if (laDepth[loMatch.Index] < 0)
+                {
+                    continue;
+                }
+                int lnOpen = loMatch.Index + loMatch.Length - 1;
+                int lnLevel = laDepth[lnOpen] + 1;
+                int lnClose = lnOpen + 1;
+                bool llFormat = false;
+                while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && laDepth[lnClose] == lnLevel - 1))
+                {
+                    llFormat |= tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel;
+                    lnClose++;
+                }
+                if (lnClose >= tcSql.Length || llFormat)
+                {
+                    continue;
+                }
+                loText.Append(tcSql, lnCopied, lnClose - lnCopied).Append(", NULL");
+                lnCopied = lnClose;
+            }
+            loText.Append(tcSql, lnCopied, tcSql.Length - lnCopied);
+            return loText.ToString();
+        }
+    }
+}

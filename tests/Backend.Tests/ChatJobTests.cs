@@ -1,0 +1,60 @@
+using System.IO;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>J17: chat (generateChatToken, getChatDetails, SendChatMessage, ChatCloseStatus).</summary>
+    public class ChatJobTests
+    {
+        const string Firm = "E5";
+
+        public ChatJobTests()
+        {
+            Db.Script("ldbo", "e5common.sql");
+            Db.Script("ldbo", "e5chat.sql");
+        }
+
+        [Fact]
+        public void GenerateChatToken_answers_the_next_token_number()
+        {
+            string result = Service.Call("generateChatToken", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+            Assert.Matches(@"^99~\d+$", result);
+        }
+
+        [Fact]
+        public void GetChatDetails_lists_the_conversation_and_writes_its_attachment()
+        {
+            string file = Path.Combine(E5Site.Root, "ChatFiles", "e5chatfile.txt");
+            if (File.Exists(file)) File.Delete(file);
+
+            string summary = Service.Call("getChatDetails", "tcClientcode", "E5C001", "nTokenNumber", 9500, "ReportType", "Summary", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+            Assert.StartsWith("99~", summary);
+            Assert.Contains("\"NTOKENNUMBER\":9500.0", summary);
+            Assert.DoesNotContain("9501", summary);
+
+            string detail = Service.Call("getChatDetails", "tcClientcode", "E5C001", "nTokenNumber", 9500, "ReportType", "Detail", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+            Assert.Contains("\"FLAG\":\"CL\",\"NPARENTTOKENNUMBER\":9500.0,\"CMOBILE\":\"9999900001\",\"NIMEINUMBER\":1.0,\"CSENDERMESSAGE\":\"with a file\"", detail);
+            Assert.Contains("\"FLAG\":\"RM\",\"NPARENTTOKENNUMBER\":9500.0,\"CMOBILE\":\"9999900001\",\"NIMEINUMBER\":1.0,\"CSENDERMESSAGE\":\"the answer\"", detail);
+            Assert.DoesNotContain("PSENDERIMAGE", detail);
+            Assert.Equal("chat file body", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void ChatCloseStatus_closes_the_token()
+        {
+            Assert.Equal("99~", Service.Call("ChatCloseStatus", "lcClientcode", "E5C001", "nTokenNumber", 9500, "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
+            var rows = Db.Query("ldbo", "SELECT ntokennumber, cstatus FROM tblclientrequestdetails WHERE cfirmnumber = 'E5' ORDER BY ntokennumber");
+            Assert.Equal("CLOSED", rows.Rows[0]["cstatus"]);
+            Assert.Equal("OPEN", rows.Rows[1]["cstatus"]);
+        }
+
+        [Fact]
+        public void SendChatMessage_refuses_an_attachment_outside_its_folder()
+        {
+            string result = Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",
+                "csendermessage", "see file", "AttachmentUrl", "../e5outside.txt", "lcBase64", "ZTU=", "CalledBy", "Client", "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+            Assert.Equal("01~Invalid file name", result);
+            Assert.False(File.Exists(Path.Combine(E5Site.Root, "e5outside.txt")));
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.IO;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>
+    /// J15: buy-back offers. None of the three reaches its result (see the report): the company list
+    /// is a cut-off PL/SQL block, the offer query is hidden (StringDecoder), and the save's 001 step
+    /// reads another file layout. These tests hold where each stops.
+    /// </summary>
+    public class OfferJobTests
+    {
+        const string Firm = "D4F", Year = "2026", Branch = "HO", DataString = "127.0.0.1/loadmin";
+
+        public OfferJobTests()
+        {
+            Db.Script("ldbo", "d4common.sql");
+        }
+
+        [Fact]
+        public void setOfferForBuyMktInst_writes_the_request_file_and_stops_at_the_001_save()
+        {
+            string result = Service.Call("setOfferForBuyMktInst", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcPoaDate", "15/12/2026",
+                "lcMenuName", "Offer For Buy", "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch,
+                "lcData", "D4C1~D4S~DP1~IN300000~INE000D40001~D4 Scrip~HO~100~10~0~N");
+
+            string request = File.ReadAllText(Path.Combine(ContractJobTests.SiteRoot, "OfferForBuy.xml"));
+            Assert.Contains("<cClientcode>D4C1</cClientcode>", request);
+            Assert.Contains("<nRequestedQty>10</nRequestedQty>", request);
+            // Clientlogin.setOfferforbuyupdate reads Source, Offer_sale_qty, ... which the file does not have
+            Assert.Contains("Column 'Source' does not belong to table tblCstdTrdRq", result);
+        }
+
+        [Fact]
+        public void getCompanyListable_stops_at_the_cut_off_company_list_block()
+        {
+            string result = Service.Call("getCompanyListable", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcMenuName", "Offer For Buy",
+                "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch);
+
+            Assert.Contains("ORA-01008: not all variables bound", result);
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>J3: password and account (ForgetPassword, ChangePassword, UnlockAccount).</summary>
+    public class PasswordJobTests
+    {
+        const string Firm = "A1-000001";
+
+        public PasswordJobTests()
+        {
+            Db.Script("ldbo", "a1login.sql");
+        }
+
+        static string ChangePassword(string client, string current, string next)
+        {
+            return Service.Call("ChangePassword", "lcFirmNumber", Firm, "lcClientCode", client, "lcCurPassword", current, "lcNewPassword", next, "lcSoftware", "LD", "lcConnectTo", "a1-db");
+        }
+
+        static string Reset(string client, string mobile)
+        {
+            return Service.Call("ForgetPassword", "lcFirmNumber", Firm, "lcClientCode", client, "lcEmailId", "", "lcPanId", "", "lcDateOfBirth", "",
+                "lcUserMobile", mobile, "lcSendPwdVia", "SMS", "lcSoftware", "LD", "lcConnectTo", "a1-db");
+        }
+
+        static string Unlock(string client, string email, string pan, string dateOfBirth)
+        {
+            return Service.Call("UnlockAccount", "lcFirmNumber", Firm, "lcClientCode", client, "lcEmailId", email, "lcPanId", pan, "lcDateOfBirth", dateOfBirth,
+                "lcUserMobile", "", "lcSendPwdVia", "SMS", "lcSoftware", "LD", "lcConnectTo", "a1-db");
+        }
+
+        [Fact]
+        public void ChangePassword_gives_a_password_that_the_next_login_accepts()
+        {
+            Assert.Equal("99~Password Changed Successfully... Please login with your New Password", ChangePassword("A1CL001", "a1pass", "a1new"));
+            Assert.StartsWith("99|", LoginJobTests.CheckAccess("A1CL001", "a1new"));
+            Assert.StartsWith("01~Invalid Password", LoginJobTests.CheckAccess("A1CL001", "a1pass"));
+        }
+
+        [Fact]
+        public void ChangePassword_refuses_a_wrong_current_password_and_an_unknown_user()
+        {
+            Assert.Equal("01~Current Password is Incorrect ", ChangePassword("A1CL001", "wrong", "a1new"));
+            Assert.Equal("01~Message : Invalid User ID ", ChangePassword("A1CL999", "a1pass", "a1new"));
+        }
+
+        [Fact]
+        public void ForgetPassword_sends_a_new_password_by_SMS_and_email_that_must_then_be_changed()
+        {
+            string sms = null, mail = null;
+            var http = new HttpListener();
+            int port = FreePort();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            var smtp = new TcpListener(IPAddress.Loopback, 2525);
+            smtp.Start();
+            try
+            {
+                Db.Exec("ldbo", "UPDATE tblsmsprovider SET csmsproviderlink = @p0 WHERE nsmsprovider = 4101", "http://127.0.0.1:" + port + "/sms");
+                Task smsTask = Task.Run(() =>
+                {
+                    var context = http.GetContext();
+                    sms = context.Request.QueryString["text"];
+                    context.Response.Close();
+                });
+                Task mailTask = Task.Run(() => mail = ReceiveMail(smtp));
+
+                Assert.Equal("99~OTP is sent to your Registered Mobile Number and Email Id", Reset("A1CL002", "9100000002"));
+                Assert.True(smsTask.Wait(10000) && mailTask.Wait(10000));
+            }
+            finally
+            {
+                http.Close();
+                smtp.Stop();
+            }
+            string otp = (string)Db.Query("ldbo", "SELECT cmobilepassword FROM tblmobilelogin WHERE cclientcode = 'A1CL002'").Rows[0][0];
+            Assert.NotEqual("a1pass", otp);
+            Assert.Contains("has been reset as " + otp + " for user id A1CL002", sms);
+            Assert.Contains("a1cl002@localhost", mail);
+            Assert.Contains("has been reset as  " + otp + "  for user id  A1CL002", mail);
+
+            Assert.StartsWith("01~Message : You have recently generated a new Password", LoginJobTests.CheckAccess("A1CL002", otp));
+            Assert.StartsWith("99~", ChangePassword("A1CL002", otp, "a1mine"));
+            Assert.StartsWith("99|", LoginJobTests.CheckAccess("A1CL002", "a1mine"));
+        }
+
+        [Fact]
+        public void ForgetPassword_refuses_a_mobile_number_that_is_not_the_registered_one()
+        {
+            Assert.Equal("01~Message : Incorrect Mobile Number, Mobile Number registered is 91*****002, Can not reset password", Reset("A1CL002", "9199999999"));
+            Assert.Equal("01~Message : Invalid User ID ", Reset("A1CL999", "9100000002"));
+        }
+
+        [Fact]
+        public void UnlockAccount_with_the_email_PAN_and_date_of_birth_lets_the_locked_client_log_in()
+        {
+            Assert.Equal("01~Message : Your Account is Locked, Unlock Your Account", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
+            Assert.Equal("99~Your Account is unlocked", Unlock("A1CL003", "A1CL003@LOCALHOST", "AAAPA1003A", "17/05/1980"));
+            Assert.StartsWith("99|", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
+        }
+
+        [Fact]
+        public void UnlockAccount_refuses_a_wrong_email_PAN_or_date_of_birth()
+        {
+            Assert.Equal("01~Message : Invalid Email Id, Can not Unlock Account...", Unlock("A1CL003", "other@localhost", "AAAPA1003A", "17/05/1980"));
+            Assert.Equal("01~Message : Invalid PAN Id, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA9999A", "17/05/1980"));
+            Assert.Equal("01~Message : Invalid Date Of Birth, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA1003A", "18/05/1980"));
+            Assert.Equal("01~Message : Your Account is Locked, Unlock Your Account", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        // speaks just enough SMTP to accept one message; returns its headers and body
+        static string ReceiveMail(TcpListener listener)
+        {
+            using (var client = listener.AcceptTcpClient())
+            using (var stream = client.GetStream())
+            using (var reader = new StreamReader(stream, Encoding.ASCII))
+            using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+            {
+                var message = new StringBuilder();
+                bool inData = false;
+                writer.WriteLine("220 a1 ready");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    if (inData)
+                    {
+                        if (line == ".") { inData = false; writer.WriteLine("250 queued"); }
+                        else message.AppendLine(line.StartsWith("..") ? line.Substring(1) : line);
+                        continue;
+                    }
+                    string command = line.ToUpperInvariant();
+                    if (command.StartsWith("DATA")) { inData = true; writer.WriteLine("354 go on"); }
+                    else if (command.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
+                    else writer.WriteLine("250 ok");
+                }
+                return message.ToString();
+            }
+        }
+    }
+}

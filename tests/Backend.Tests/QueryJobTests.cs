@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+using System.IO;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>J4: raw query (LD_DataTable).</summary>
+    public class QueryJobTests
+    {
+        public QueryJobTests()
+        {
+            Db.Script("ldbo", "a1login.sql");
+        }
+
+        [Fact]
+        public void LD_DataTable_writes_the_rows_of_the_query_into_the_file_it_names()
+        {
+            string result = Service.Call("LD_DataTable", "p_SQL", "A1-000001|HO||a1-db|20252026||select oowncode, ctermcode from ldfibs where oowncode like 'A1CL%' order by oowncode");
+            Assert.StartsWith("99~Result", result);
+            string file = Path.Combine(A1Site.Root, "Download", result.Split('~')[1]);
+            var table = new DataSet();
+            table.ReadXml(file);
+            var rows = table.Tables["Ldtbl"].Rows;
+            Assert.Equal(3, rows.Count);
+            Assert.Equal(new object[] { "A1CL001", "A1T001" }, rows[0].ItemArray);
+            Assert.Equal(new object[] { "A1CL003", "A1T003" }, rows[2].ItemArray);
+        }
+
+        [Fact]
+        public void LD_DataTable_writes_no_file_for_a_failing_query()
+        {
+            string result = Service.Call("LD_DataTable", "p_SQL", "A1-000001|HO||a1-db|20252026||select nocolumn from ldfibs");
+            Assert.StartsWith("99~Cumulative|Details|", result);
+        }
+    }
+
+    /// <summary>The hosted site root (the tests run on the machine that serves it).</summary>
+    static class A1Site
+    {
+        public static readonly string Root = Find();
+
+        static string Find()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "003_ZendaDor"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
+        }
+    }
+}

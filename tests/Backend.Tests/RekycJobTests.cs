@@ -1,0 +1,236 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace Backend.Tests
+{
+    /// <summary>J21: re-KYC and client changes (firm F6, clients F6C001..; data/f6rekyc.sql).</summary>
+    public class RekycJobTests
+    {
+        const string Firm = "F6";
+
+        public RekycJobTests()
+        {
+            Db.Script("ldbo", "f6rekyc.sql");
+        }
+
+        static object[] With(object[] head, params object[] more)
+        {
+            var all = new object[head.Length + more.Length];
+            head.CopyTo(all, 0);
+            more.CopyTo(all, head.Length);
+            return all;
+        }
+
+        static object[] Client(int angle, string client) => new object[] { "tnAngleselection", angle, "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcClientCode", client, "lcDataString", "x" };
+
+        static readonly string Site = SiteRoot();
+
+        static string SiteRoot()
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                string site = Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
+                if (Directory.Exists(site)) return site;
+            }
+            throw new DirectoryNotFoundException("site root");
+        }
+
+        static int FreePort()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>Opens a listener on 127.0.0.1, answers one request with tcReply, gives the request line and body.</summary>
+        static Task<string> Listen(HttpListener listener, string tcReply)
+        {
+            return Task.Run(() =>
+            {
+                var context = listener.GetContext();
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream)) body = reader.ReadToEnd();
+                byte[] reply = Encoding.UTF8.GetBytes(tcReply);
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+                return context.Request.RawUrl + " " + body;
+            });
+        }
+
+        [Fact]
+        public void Ckyc_reconciliation_lists_pending_fields_and_stores_the_clients_choice()
+        {
+            string pending = Service.Call("getcKycDetails", "lcClientcode", "F6C001", "lcCdslBoId", "1200000000000001", "lcNsdlBoId", "");
+            Assert.StartsWith("99~{\"GT\":[{\"CRECORDID\":\"F6R1\"", pending);
+            Assert.Contains("\"CFIELDNAME\":\"EMAIL\",\"CLDVALUE\":\"c1@f6.example\",\"CCKYCVALUE\":\"new@f6.example\",\"CSTATUS\":\"P\"", pending);
+            Assert.DoesNotContain("F6R2", pending);   // another BO id
+
+            Assert.Equal("99~2 field(s) updated", Service.Call("updatecKycDetails", "lcClientcode", "F6C001", "lcCdslBoId", "1200000000000001", "lcNsdlBoId", "",
+                "lcRecordString", "F6R1*EMAIL~new@f6.example|MOBILE~9000000001"));
+            var rows = Db.Query("ldccm", "select cfieldname, cacceptedvalue, cstatus from tblckycreconcile where crecordid = 'F6R1' order by cfieldname");
+            Assert.Equal("new@f6.example", rows.Rows[0]["cacceptedvalue"]);
+            Assert.Equal("9000000001", rows.Rows[1]["cacceptedvalue"]);
+            Assert.Equal("U", rows.Rows[1]["cstatus"]);
+            Assert.Equal("99~{\"GT\":[]}", Service.Call("getcKycDetails", "lcClientcode", "F6C001", "lcCdslBoId", "1200000000000001", "lcNsdlBoId", ""));
+        }
+
+        [Fact]
+        public void A_ckyc_field_that_is_not_pending_rolls_the_update_back()
+        {
+            Assert.Equal("01~Field STATE is not pending in record F6R1", Service.Call("updatecKycDetails", "lcClientcode", "F6C001", "lcCdslBoId", "", "lcNsdlBoId", "",
+                "lcRecordString", "F6R1*EMAIL~new@f6.example|STATE~GOA"));
+            Assert.Equal(2, Db.Query("ldccm", "select * from tblckycreconcile where crecordid = 'F6R1' and cstatus = 'P'").Rows.Count);
+        }
+
+        [Fact]
+        public void Mobile_and_email_changes_are_saved_and_a_number_or_address_in_use_is_refused()
+        {
+            Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000001", "tlLdccmlink", false)));
+            Assert.NotEqual(DBNull.Value, Db.Query("ldbo", "select ldc_exthldmobileupddt from ekyc.ewftstldcdetails where ldc_firm_no = 'F6' and ldc_accno = 'F6C001'").Rows[0][0]);
+            Assert.Equal("01~Employee Identity Card Number already registered for other client",
+                Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000002", "tlLdccmlink", false)));
+
+            Assert.Equal("99~Seccess", Service.Call("UpdateEmail", With(Client(1, "F6C001"), "lcEmail", "changed@f6.example", "tlLdccmlink", false)));
+            var ledger = Db.Query("ldbo", "select email, mlastremarks from ledger where firmnumber = 'F6' and accountnumber = 'F6C001'");
+            Assert.Equal("changed@f6.example", ledger.Rows[0]["email"]);
+            Assert.Equal("Email has been Changed", ledger.Rows[0]["mlastremarks"]);
+            Assert.Equal("01~Email Id already Exists", Service.Call("UpdateEmail", With(Client(1, "F6C001"), "lcEmail", "kept@f6.example", "tlLdccmlink", false)));
+        }
+
+        [Fact]
+        public void Duplicate_checks_list_other_accounts_or_confirm_the_clients_own()
+        {
+            Db.Exec("ldbo", "delete from vw_users_account_info where firm_number = 'F6';\n" +
+                "insert into vw_users_account_info (firm_number, account, accountname1, email, phoneno, userid) values ('F6', 'F6C002', 'F6 TWO', 'c2@f6.example', '9000000002', 'F6U2'), ('F6', 'F6C004', 'F6 FOUR', 'c2@f6.example', '9000000002', 'F6U4');\n" +
+                "delete from userinfo where bank_number = 'F6';\n" +
+                "insert into userinfo (bank_number, userid, email) values ('F6', 'F6U2', 'c2@f6.example');\n" +
+                "delete from vw_users_info where dummy = 'F';\n" +
+                "insert into vw_users_info (dummy) values ('F')");
+            Assert.Equal("99~{\"GT\":[{\"ACCOUNT\":\"F6C004\",\"ACCOUNTNAME1\":\"F6 FOUR\",\"REMARKS\":\"USER PROFILE\"}]}",
+                Service.Call("CheckDuplicateMobile", With(Client(1, "F6C002"), "lcMobile", "9000000002")));
+            Assert.Equal("99~{\"GT\":[{\"ACCOUNT\":\"F6C004\",\"REMARKS\":\"USER PROFILE\"}]}",
+                Service.Call("CheckDuplicateEmail", With(Client(1, "F6C002"), "lcEmail", "c2@f6.example")));
+            Assert.Equal("99~{\"GT\":[{\"REMARKS\":\"SMS\"}]}", Service.Call("CheckDuplicateEmail", With(Client(2, "F6C002"), "lcEmail", "c2@f6.example")));
+            Assert.Equal("99~{\"GT\":[]}", Service.Call("CheckDuplicateMobile", With(Client(2, "F6C002"), "lcMobile", "9000000004")));
+        }
+
+        [Fact]
+        public void EkycOtp_sends_the_otp_to_the_clients_mobile_and_answers_it()
+        {
+            int port = FreePort();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Db.Exec("ldbo", "update tblsmsprovider set csmsproviderlink = @p0 where nsmsprovider = 7", "http://127.0.0.1:" + port + "/sms");
+                Task<string> sms = Listen(listener, "sent");
+
+                string[] parts = Service.Call("EkycOtp", "tcClientcode", "F6C001", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
+                    "tcNewMobile", "", "tcNewEmailid", "", "tcOption", "MOBILE").Split('~');
+
+                Assert.Equal("99", parts[0]);
+                Assert.Matches(@"^\d{1,6}$", parts[1]);
+                Assert.Equal("9000000001", parts[2]);
+                Assert.True(sms.Wait(10000));
+                Assert.StartsWith("/sms?uid=f6sms&pwd=f6pwd&to=9000000001&sender=F6SNDR&text=", sms.Result);
+                Assert.Contains("R-Ekyc%20OTP%20" + parts[1] + "%20for%20user%20id%20F6C001", sms.Result);
+            }
+        }
+
+        [Fact]
+        public void EkycOtp_for_a_client_without_mobile_and_email_is_refused()
+        {
+            Assert.Equal("01~Client Mobile/Email details does not exist", Service.Call("EkycOtp", "tcClientcode", "F6C003", "lcFirmnumber", Firm, "lcFinancialYear", "2025",
+                "lcBranchId", "HO", "lcDataString", "x", "tcNewMobile", "", "tcNewEmailid", "", "tcOption", "MOBILE"));
+            Assert.Equal("01~Client Mobile/Email details does not exist", Service.Call("EkycOtp", "tcClientcode", "F6C404", "lcFirmnumber", Firm, "lcFinancialYear", "2025",
+                "lcBranchId", "HO", "lcDataString", "x", "tcNewMobile", "", "tcNewEmailid", "", "tcOption", "EMAIL"));
+        }
+
+        [Fact]
+        public void Document_images_are_written_into_EkycDocimages_and_a_name_outside_is_refused()
+        {
+            string images = Path.Combine(Site, "EkycDocimages");
+            Assert.Equal("99~File has been Uploaded", Service.Call("UploadDocimageData",
+                "lcBase64", Convert.ToBase64String(Encoding.UTF8.GetBytes("f6 pan")) + "~" + Convert.ToBase64String(Encoding.UTF8.GetBytes("f6 sign")),
+                "tcFileName", "f6pan.jpg~f6sign.jpg"));
+            Assert.Equal("f6 pan", File.ReadAllText(Path.Combine(images, "f6pan.jpg")));
+            Assert.Equal("f6 sign", File.ReadAllText(Path.Combine(images, "f6sign.jpg")));
+            Assert.Equal("01~Invalid file name : ../f6out.jpg", Service.Call("UploadDocimageData", "lcBase64", Convert.ToBase64String(Encoding.UTF8.GetBytes("x")), "tcFileName", "../f6out.jpg"));
+            Assert.False(File.Exists(Path.Combine(Site, "f6out.jpg")));
+        }
+
+        [Fact]
+        public void UpdateEsignbdet_fetches_the_NSDL_signed_pdf_into_EkycDocimages()
+        {
+            string store = Path.Combine(Site, "App_Data", "LdEkycService");
+            Directory.CreateDirectory(store);
+            File.WriteAllText(Path.Combine(store, "f6signed.pdf"), "%PDF f6 signed");
+            string fetched = Path.Combine(Site, "EkycDocimages", "f6signed.pdf");
+            if (File.Exists(fetched)) File.Delete(fetched);
+
+            Assert.Equal("99~Seccess", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", 1,
+                "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "NSDL", "tcEsignPdffilename", "f6signed.pdf", "tcEsignfileinfo", ""));
+            Assert.Equal("%PDF f6 signed", File.ReadAllText(fetched));
+            Assert.Equal("01~Invalid file name.", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", 1,
+                "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "NSDL", "tcEsignPdffilename", "../f6signed.pdf", "tcEsignfileinfo", ""));
+        }
+
+        [Fact]
+        public void getDownloadPDF_without_an_esign_method_answers_N()
+        {
+            // the service passes no e-sign method, and only DIGIO or EMUDHRA documents are fetched
+            Assert.Equal("N", Service.Call("getDownloadPDF", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "tcClientcode", "F6C001", "lcDataString", "x",
+                "tnAngleselection", 1, "tcDocumentID", "F6DOC1", "tnEkycDocumentno", 5));
+        }
+
+        [Fact]
+        public void getKradetails_answers_the_KRA_record_of_the_PAN_or_its_inquiry_when_none()
+        {
+            // getKradetails asks the NDML stand-in about its own fixed PAN AAAPA1234A
+            string record = Path.Combine(Site, "App_Data", "NdmlPan", "AAAPA1234A.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(record));
+            object[] args = { "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tcUserid", "u", "tcPassword", "p", "tcMemberid", "m", "tcClientcode", "F6C001" };
+
+            if (File.Exists(record)) File.Delete(record);
+            string none = Service.Call("getKradetails", args);
+            Assert.Contains("<APP_PAN_NO>AAAPA1234A</APP_PAN_NO>", none);
+            Assert.Contains("<APP_STATUS>NOT AVAILABLE</APP_STATUS>", none);
+
+            File.WriteAllText(record, "<APP_PAN_REC><APP_NAME>F6 KRA CLIENT</APP_NAME><APP_DOB_INCORP>01/01/1980</APP_DOB_INCORP><APP_STATUS>KRA VALIDATED</APP_STATUS></APP_PAN_REC>");
+            Assert.Equal("99~{\"GT\":[{\"APP_PAN_NO\":\"AAAPA1234A\",\"APP_REQ_NO\":\"1234512345\",\"APP_STATUS\":\"KRA VALIDATED\",\"ERROR\":null,\"APP_NAME\":\"F6 KRA CLIENT\",\"APP_DOB_INCORP\":\"01/01/1980\"}]}",
+                Service.Call("getKradetails", args));
+        }
+
+        [Fact]
+        public void getdocumentid_sends_the_document_to_Digio()
+        {
+            int port = FreePort();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                Db.Exec("ldbo", "delete from settings where firm_number = 'F6';\n" +
+                    "insert into settings (firm_number, digio_keyid, digio_key, digio_hot, digio_esignhot, digio_signner1, digio_signner2, digio_signner3) values ('F6', 'f6kid', 'f6key', @p0, @p0, 's1', 's2', 's3');\n" +
+                    "insert into verticals.settings (firm, cmdesc, company_code, strval) select ' ', 'LD_PROD', 'ALL', 'P' from dual where not exists (select 1 from verticals.settings where firm = ' ' and cmdesc = 'LD_PROD' and company_code = 'ALL')",
+                    "http://127.0.0.1:" + port + "/upload");
+                Task<string> digio = Listen(listener, "{\"id\":\"DID-F6-1\"}");
+
+                string result = Service.Call("getdocumentid", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcClientCode", "F6C001", "lcDataString", "x",
+                    "tcFilename", "f6.pdf", "tcidentifier", "c1@f6.example", "tcFiledata", "QUJD");
+
+                Assert.True(digio.Wait(10000));
+                Assert.Equal("/upload {\"identifier\" : [\"c1@f6.example\"], \"display_on_page\" : \"last\", \"file_name\" : \"f6.pdf\", \"file_data\" : \"QUJD\" }", digio.Result);
+                // Digio's answer is read by JsonStringToDataTable, whose separators are hidden strings: the id is not read
+                Assert.Equal("01~", result);
+            }
+        }
+    }
+}

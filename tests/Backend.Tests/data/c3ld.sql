@@ -1,0 +1,13 @@
+delete from "v$session" where audsid = -1;
+insert into "v$session" (audsid, username, machine, program) values (-1, 'C3HOST', 'c3', 'ZendaDor');
+delete from tblproduct where cfirmnumber = 'C3';
+insert into tblproduct (cfirmnumber, nproductcode, cproductdescription) values ('C3', 1, 'C3 Equity');
+insert into tblproduct (cfirmnumber, nproductcode, cproductdescription) values ('C3', 2, 'C3 Derivatives');
+delete from ldfibs where firmnumber = 'C3';
+insert into ldfibs (firmnumber, oowncode, code, fibsacct, brcode) values ('C3', 'C3A001', 'C3A001', 'C3 Client One', 'HO');
+insert into ldfibs (firmnumber, oowncode, code, fibsacct, brcode) values ('C3', 'C3INC', 'C3INC', 'C3 Brokerage Income', 'HO');
+delete from journal where firmnumber = 'C3';
+insert into journal (firmnumber, jvnumber, jvdate, branchcode, exchange, booktype, vallan, nincomeflag, chsnsaccode, njournaltype, nentrytype, nproductcode, nfinancialyear) values ('C3', 'JVC3001', '2026-04-10', 'HO', 'NSE', 'RM', '2026070', '0', '997152', 2, '1', '1', '2026');
+delete from journdc where firmnumber = 'C3';
+insert into journdc (firmnumber, jvnumber, jvdate, jorder, jvoowncode, jvpos, jvdebit, jvcredit, jvdesc1, jvdesc2, jvdesc3, jvdesc4, nfinancialyear) values ('C3', 'JVC3001', '2026-04-10', '1', 'C3A001', 'D', '500', '0', 'C3 brokerage for April', '', '', '', '2026');
+insert into journdc (firmnumber, jvnumber, jvdate, jorder, jvoowncode, jvpos, jvdebit, jvcredit, jvdesc1, jvdesc2, jvdesc3, jvdesc4, nfinancialyear) values ('C3', 'JVC3001', '2026-04-10', '2', 'C3INC', 'C', '0', '500', 'C3 brokerage for April', '', '', '', '2026');

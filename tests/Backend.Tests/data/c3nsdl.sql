@@ -1,0 +1,16 @@
+delete from tblclmast where nfirmnumber = 33;
+insert into tblclmast (nfirmnumber, cclientboid, cclientname, cldclientcode, cbranchcode, cfamilycode) values (33, 'C3000001', 'C3 Nsdl Holder', 'C3A001', 'C3B', 'C3F');
+insert into tblclmast (nfirmnumber, cclientboid, cclientname, cldclientcode, cbranchcode, cfamilycode) values (33, 'C3000002', 'C3 Other Holder', 'C3A002', 'C3B', 'C3F');
+delete from tblisin where cisincode = 'INEC30000001';
+insert into tblisin (cisincode, cisinshortname) values ('INEC30000001', 'C3 INDUSTRIES');
+delete from tblholding where nfirmnumber = 33;
+insert into tblholding (nfirmnumber, cclientboid, cisincode, dholdingdate, nbalqty, nfreeqty, npledgeqty) values (33, 'C3000001', 'INEC30000001', '2026-03-31', 40, 40, 0);
+insert into tblholding (nfirmnumber, cclientboid, cisincode, dholdingdate, nbalqty, nfreeqty, npledgeqty) values (33, 'C3000002', 'INEC30000001', '2026-03-31', 7, 7, 0);
+delete from tblclosingrate where cisincode = 'INEC30000001';
+insert into tblclosingrate (cisincode, dratedate, nrate) values ('INEC30000001', '2026-03-30', 12.5);
+insert into tblclosingrate (cisincode, dratedate, nrate) values ('INEC30000001', '2026-03-31', 13);
+delete from tbltransaction where nfirmnumber = 33;
+insert into tbltransaction (nfirmnumber, cclientboid, cisincode, dtransactiondate, ctransactionno, ctransactiontype, cnarration, ncrqty, ndrqty) values (33, 'C3000001', 'INEC30000001', '2026-03-10', 'C3T1', 'CR', 'C3 market buy', 40, 0);
+delete from tblledger where nfirmnumber = 33;
+insert into tblledger (nfirmnumber, cclientboid, dledgerdate, cvoucherno, cnarration, ndebitamt, ncreditamt) values (33, 'C3000001', '2026-02-27', 'C3N1', 'C3 AMC charges', 30, 0);
+insert into tblledger (nfirmnumber, cclientboid, dledgerdate, cvoucherno, cnarration, ndebitamt, ncreditamt) values (33, 'C3000001', '2026-03-20', 'C3N2', 'C3 receipt', 0, 100);

@@ -1,0 +1,12 @@
+DELETE FROM ldbo.contract WHERE code = 'D4C1';
+INSERT INTO ldbo.contract (firmnumber, code, exchange, egroup, vallan, contract, contractdate, nproductcode) VALUES ('D4F', 'D4C1', 'N', 'EQ', '2026240', '1001', DATE '2026-12-10', '1');
+INSERT INTO ldbo.contract (firmnumber, code, exchange, egroup, vallan, contract, contractdate, nproductcode) VALUES ('D4F', 'D4C1', 'N', 'EQ', '2026241', '-1002', DATE '2026-12-11', '1');
+INSERT INTO ldbo.contract (firmnumber, code, exchange, egroup, vallan, contract, contractdate, nproductcode) VALUES ('D4F', 'D4C1', 'N', 'EQ', '2026245', '1003', DATE '2027-01-05', '1');
+DELETE FROM ldbo.exgroup WHERE code = 'N' AND groupcode = 'EQ' AND booktype = 'D4';
+INSERT INTO ldbo.exgroup (code, groupcode, booktype) VALUES ('N', 'EQ', 'D4');
+DELETE FROM ldbo.tblproduct WHERE cfirmnumber = 'D4F';
+INSERT INTO ldbo.tblproduct (cfirmnumber, nproductcode, cproductdescription) VALUES ('D4F', 1, 'D4 Cash');
+DELETE FROM ldbo.clemaildetail WHERE oowncode LIKE 'D4%';
+INSERT INTO ldbo.clemaildetail (firmnumber, oowncode, email) VALUES ('D4F', 'D4C1', 'd4c1@localhost');
+DELETE FROM lddigital.tblscannedimage WHERE cclientcode LIKE 'D4%';
+INSERT INTO lddigital.tblscannedimage (cclientcode, cfirmnumber, cfilename, pscannedimage) VALUES ('D4C1', 'D4F', 'CN_20261210_D4C1_1001.zip', X'504B0304140000000800C5438F5D7EBA5F4A290000002700000019000000434E5F32303236313231305F443443315F313030312E706466530D7071D335D433E1525570315148CECF2B294A4C2E51C8CB2F495530343030E4525575F577E30200504B01021403140000000800C5438F5D7EBA5F4A2900000027000000190000000000000000000000800100000000434E5F32303236313231305F443443315F313030312E706466504B0506000000000100010047000000600000000000');

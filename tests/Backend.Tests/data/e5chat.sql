@@ -1,0 +1,4 @@
+DELETE FROM tblclientrequestdetails WHERE cfirmnumber = 'E5';
+INSERT INTO tblclientrequestdetails (cfirmnumber, cclientcode, ntokennumber, nparenttokennumber, cmobile, nimeinumber, csendermessage, ddateofreceipt, cfilename, cstatus) VALUES ('E5', 'E5C001', 9500, 9500, '9999900001', 1, 'first question', SYSDATE(), ' ', 'OPEN');
+INSERT INTO tblclientrequestdetails (cfirmnumber, cclientcode, ntokennumber, nparenttokennumber, cmobile, nimeinumber, csendermessage, ddateofreceipt, cfilename, psenderimage, cstatus) VALUES ('E5', 'E5C001', 9501, 9500, '9999900001', 1, 'with a file', SYSDATE(), 'e5chatfile.txt', 'chat file body', 'OPEN');
+INSERT INTO tblclientrequestdetails (cfirmnumber, cclientcode, ntokennumber, nparenttokennumber, cmobile, nimeinumber, creturnmessage, dreturndate, crmfilename, cstatus) VALUES ('E5', 'E5C001', 9502, 9500, '9999900001', 1, 'the answer', SYSDATE(), ' ', 'OPEN');

@@ -1,0 +1,13 @@
+DELETE FROM tblipvdetails WHERE cfirmnumber = 'E5';
+INSERT INTO tblipvdetails (cfirmnumber, cclientcode, cmobile, ddateofreceipt, ccheckername, ccheckerremarks, cstatus) VALUES ('E5', 'E5C010    ', '9999900010', SYSDATE(), 'CHECKER1', 'documents seen', 'ACCEPTED');
+INSERT INTO tblipvdetails (cfirmnumber, cclientcode, cmobile, ddateofreceipt, cstatus) VALUES ('E5', 'E5C011    ', '9999900011', SYSDATE(), 'PENDING');
+DELETE FROM accountaddressdetail WHERE firmnumber = 'E5';
+INSERT INTO accountaddressdetail (firmnumber, oowncode, mobile) VALUES ('E5', 'E5C012    ', '9999900012');
+INSERT INTO accountaddressdetail (firmnumber, oowncode, mobile) VALUES ('E5', 'E5C013    ', '9999900013');
+DELETE FROM clemaildetail WHERE firmnumber = 'E5';
+INSERT INTO clemaildetail (firmnumber, oowncode, email) VALUES ('E5', 'E5C012', ' ');
+INSERT INTO clemaildetail (firmnumber, oowncode, email) VALUES ('E5', 'E5C013', ' ');
+DELETE FROM cldetail WHERE firmnumber = 'E5';
+INSERT INTO cldetail (firmnumber, oowncode, active) VALUES ('E5', 'E5C012    ', 'N');
+INSERT INTO cldetail (firmnumber, oowncode, active) VALUES ('E5', 'E5C013    ', 'Y');
+DELETE FROM tblsmsprovider WHERE nsmsprovider = 95;

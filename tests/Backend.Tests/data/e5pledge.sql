@@ -1,0 +1,1 @@
+DELETE FROM tbldematdeliveryrequest WHERE cfirmnumber = 'E5';
