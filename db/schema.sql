@@ -1121,7 +1121,20 @@ CREATE TABLE IF NOT EXISTS ldbo.dpinstruction (
   documentno VARCHAR(255),
   documenttype VARCHAR(255),
   firmnumber VARCHAR(255),
-  requesttype VARCHAR(255)
+  requesttype VARCHAR(255),
+  esigndoneby VARCHAR(255),
+  esigndoneon DATETIME,
+  ipaddress VARCHAR(255),
+  useragent VARCHAR(255),
+  enrollmentid VARCHAR(255),
+  ipvflag VARCHAR(255),
+  ipvproceed VARCHAR(255),
+  createdon DATETIME,
+  createdby VARCHAR(255),
+  modifiedon DATETIME,
+  modifiedby VARCHAR(255),
+  walletbalance DECIMAL(20,4),
+  docstatus VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.dpmaster (
   address1 VARCHAR(255),

@@ -49,6 +49,17 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void SendChatMessage_saves_the_message_and_its_attachment()
+        {
+            Assert.Equal("99~", Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",
+                "csendermessage", "see file", "AttachmentUrl", "e5send.txt", "lcBase64", "ZTU=", "CalledBy", "Client", "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
+            var rows = Db.Query("ldbo", "SELECT nparenttokennumber, cmobile, csendermessage, CAST(psenderimage AS CHAR) AS image, cfilename, dreturndate FROM tblclientrequestdetails WHERE cfirmnumber = 'E5' AND ntokennumber NOT IN (9500, 9501, 9502)");
+            Assert.Single(rows.Rows);
+            Assert.Equal(new object[] { 9500L, "9999900001", "see file", "e5", "e5send.txt", System.DBNull.Value }, rows.Rows[0].ItemArray);
+            Assert.Equal("e5", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5send.txt")));
+        }
+
+        [Fact]
         public void SendChatMessage_refuses_an_attachment_outside_its_folder()
         {
             string result = Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",

@@ -14,17 +14,23 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void LD_DataTable_writes_the_rows_of_the_query_into_the_file_it_names()
+        public void LD_DataTable_writes_the_rows_of_each_query_into_the_files_it_names()
         {
-            string result = Service.Call("LD_DataTable", "p_SQL", "A1-000001|HO||a1-db|20252026||select oowncode, ctermcode from ldfibs where oowncode like 'A1CL%' order by oowncode");
+            string result = Service.Call("LD_DataTable", "p_SQL", "A1-000001|HO||a1-db|20252026||select oowncode, ctermcode from ldfibs where oowncode like 'A1CL%' order by oowncode"
+                                                                  + "~select count(*) as n from ldfibs where oowncode like 'A1CL%'");
             Assert.StartsWith("99~Result", result);
-            string file = Path.Combine(A1Site.Root, "Download", result.Split('~')[1]);
-            var table = new DataSet();
-            table.ReadXml(file);
-            var rows = table.Tables["Ldtbl"].Rows;
+            var rows = Read(result.Split('~')[1]);
             Assert.Equal(3, rows.Count);
             Assert.Equal(new object[] { "A1CL001", "A1T001" }, rows[0].ItemArray);
             Assert.Equal(new object[] { "A1CL003", "A1T003" }, rows[2].ItemArray);
+            Assert.Equal(new object[] { "3" }, Read(result.Split('~')[2])[0].ItemArray);
+        }
+
+        static DataRowCollection Read(string fileName)
+        {
+            var table = new DataSet();
+            table.ReadXml(Path.Combine(A1Site.Root, "Download", fileName));
+            return table.Tables["Ldtbl"].Rows;
         }
 
         [Fact]

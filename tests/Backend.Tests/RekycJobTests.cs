@@ -183,6 +183,37 @@ namespace Backend.Tests
                 "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "NSDL", "tcEsignPdffilename", "../f6signed.pdf", "tcEsignfileinfo", ""));
         }
 
+        static object[] KycUpdate(string tcDeviceinfo, string tcAddressasperKRA, string tnUpdateMobile) => new object[] {
+            "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", "1", "tcClientcode", "F6C001", "tcRequstType", "R",
+            "tcMobile", "9000000021", "tcEmailaddress", "c1@f6.example", "tcKYCstring", "", "tcCorrAddressstring", "", "tcPfrAddressstring", "", "tcFatcastring", "",
+            "tpDocimageforAddress", "", "tpDocimageforKYC", "", "tpDocimageforFatca", "", "tcBankdetails", "", "tcBankdocument", "", "tcDematdetails", "", "tcDematdocument", "",
+            "tnUpdateKYC", "0", "tnUpdateperaddress", "0", "tnUpdateCorraddress", "0", "tnUpadateFatca", "0", "tnUpdateMobile", tnUpdateMobile, "tnUpdatEmail", "0",
+            "tnUpdateBank", "0", "tnUpdateDemat", "0", "tcuserid", "F6U1", "tcDeviceinfo", tcDeviceinfo, "tcIdentifier", "c1@f6.example", "tcAddressasperKRA", tcAddressasperKRA,
+            "tnEkycDocreferenceno", "0", "tcEsignmethod", "DIGIO" };
+
+        [Fact]
+        public void updateKycdata_saves_the_change_request_with_its_rekyc_form()
+        {
+            string result = Service.Call("updateKycdata", KycUpdate("f6device", "F", "1"));
+            var match = System.Text.RegularExpressions.Regex.Match(result, @"^99(\d+)~~(ReKYC_F6C001\d{8}\.pdf)$");
+            Assert.True(match.Success, result);
+            var request = Db.Query("ldbo", "select documenttype, requesttype, ipaddress, useragent, docstatus from dpinstruction where firmnumber = 'F6' and clientcode = 'F6C001' and documentno = @p0",
+                match.Groups[1].Value);
+            Assert.Equal("DIGIO", request.Rows[0]["documenttype"]);
+            Assert.Equal("MOBILE", request.Rows[0]["requesttype"]);
+            Assert.Equal("f6device", request.Rows[0]["ipaddress"]);
+            Assert.Equal("NEW", request.Rows[0]["docstatus"]);
+            Assert.True(File.Exists(Path.Combine(Site, "Download", match.Groups[2].Value)));
+        }
+
+        [Fact]
+        public void updateKycdata_refuses_a_request_without_device_info_or_with_a_bad_kra_address_flag()
+        {
+            Assert.Equal("01~Device info required0~~", Service.Call("updateKycdata", KycUpdate("", "F", "0")));
+            Assert.Equal("01~Validation Result: Address as per Kyc accepted values are true/false. 0~~", Service.Call("updateKycdata", KycUpdate("f6device", "N", "0")));
+            Assert.Equal(0, Db.Query("ldbo", "select * from dpinstruction where firmnumber = 'F6'").Rows.Count);
+        }
+
         [Fact]
         public void getDownloadPDF_without_an_esign_method_answers_N()
         {

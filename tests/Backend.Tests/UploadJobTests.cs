@@ -56,6 +56,19 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void IPVSave_saves_the_request_and_its_files_and_IPVStatus_reads_it_back()
+        {
+            Assert.Equal("99~IPV Request has been register successfully", Service.Call("IPVSave", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
+                "cMobile", "9999900012", "cQuestions", "a|b|c", "pVedioclip", Base64("video"), "pVedioclipFileName", "e5video.mp4", "cDocumenttype", "PAN Card", "pUploadeddoc", Base64("pan"), "pUploadeddocFileName", "e5pan.jpg"));
+            var row = Db.Query("ldbo", "SELECT cquestions, CAST(pvideoclip AS CHAR) AS video, cdocumenttype, CAST(puploadeddoc AS CHAR) AS doc, cimagefiletype FROM tblipvdetails WHERE cfirmnumber = 'E5' AND cclientcode = 'E5C012'").Rows[0];
+            Assert.Equal(new object[] { "a|b|c", "video", "PAN Card", "pan", ".jpg" }, row.ItemArray);
+            Assert.Equal("video", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5video.mp4")));
+            Assert.Equal("pan", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "E5C012e5pan.jpg")));
+            Assert.StartsWith("99~{\"GT\":[{\"CCLIENTCODE\":\"E5C012\",\"CMOBILE\":\"9999900012\",",
+                Service.Call("IPVStatus", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
+        }
+
+        [Fact]
         public void IPVStatus_lists_the_clients_verification_rows()
         {
             string result = Service.Call("IPVStatus", "tcClientcode", "E5C010", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");

@@ -28,3 +28,4 @@ delete from ldccm.tblckycreconcile where cclientcode like 'F6%';
 insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid, cfieldname, cldvalue, cckycvalue, cstatus) values ('F6R1', 'F6C001', '1200000000000001', '', 'EMAIL', 'c1@f6.example', 'new@f6.example', 'P');
 insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid, cfieldname, cldvalue, cckycvalue, cstatus) values ('F6R1', 'F6C001', '1200000000000001', '', 'MOBILE', '9000000001', '9000000011', 'P');
 insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid, cfieldname, cldvalue, cckycvalue, cstatus) values ('F6R2', 'F6C001', '1200000000000009', '', 'CITY', 'PUNE', 'MUMBAI', 'P');
+delete from ldbo.dpinstruction where firmnumber = 'F6';
