@@ -24,7 +24,7 @@ namespace Backend.Tests
         [Fact]
         public void GetChatDetails_lists_the_conversation_and_writes_its_attachment()
         {
-            string file = Path.Combine(E5Site.Root, "ChatFiles", "e5chatfile.txt");
+            string file = Path.Combine(Site.Root, "ChatFiles", "e5chatfile.txt");
             if (File.Exists(file)) File.Delete(file);
 
             string summary = Service.Call("getChatDetails", "tcClientcode", "E5C001", "nTokenNumber", 9500, "ReportType", "Summary", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
@@ -56,7 +56,7 @@ namespace Backend.Tests
             var rows = Db.Query("ldbo", "SELECT nparenttokennumber, cmobile, csendermessage, CAST(psenderimage AS CHAR) AS image, cfilename, dreturndate FROM tblclientrequestdetails WHERE cfirmnumber = 'E5' AND ntokennumber NOT IN (9500, 9501, 9502)");
             Assert.Single(rows.Rows);
             Assert.Equal(new object[] { 9500L, "9999900001", "see file", "e5", "e5send.txt", System.DBNull.Value }, rows.Rows[0].ItemArray);
-            Assert.Equal("e5", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5send.txt")));
+            Assert.Equal("e5", File.ReadAllText(Path.Combine(Site.Root, "Download", "e5send.txt")));
         }
 
         [Fact]
@@ -65,7 +65,7 @@ namespace Backend.Tests
             string result = Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",
                 "csendermessage", "see file", "AttachmentUrl", "../e5outside.txt", "lcBase64", "ZTU=", "CalledBy", "Client", "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
             Assert.Equal("01~Invalid file name", result);
-            Assert.False(File.Exists(Path.Combine(E5Site.Root, "e5outside.txt")));
+            Assert.False(File.Exists(Path.Combine(Site.Root, "e5outside.txt")));
         }
     }
 }

@@ -1,11 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Backend.Tests
@@ -20,20 +15,6 @@ namespace Backend.Tests
         {
             Db.Script("ldbo", "d4common.sql");
             Db.Script("ldbo", "d4contracts.sql");
-        }
-
-        /// <summary>The site root the service runs in (003_ZendaDor/src/ZendaDor), found above the test's folder.</summary>
-        internal static string SiteRoot
-        {
-            get
-            {
-                for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-                {
-                    string site = Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
-                    if (Directory.Exists(site)) return site;
-                }
-                throw new DirectoryNotFoundException("003_ZendaDor/src/ZendaDor");
-            }
         }
 
         [Fact]
@@ -65,7 +46,7 @@ namespace Backend.Tests
                 "lcSelctedList", Selected, "lcMenuName", "Digital Contract");
 
             Assert.StartsWith("99~CN_20261210_D4C1_1001", result);
-            string file = Path.Combine(SiteRoot, "Contract", result.Substring(3));
+            string file = Path.Combine(Site.Root, "Contract", result.Substring(3));
             Assert.Contains("D4 contract note 1001", File.ReadAllText(file));
             File.Delete(file);
         }
@@ -91,7 +72,7 @@ namespace Backend.Tests
         public void sendForm10DB_mails_the_named_Form10DB_file()
         {
             string name = "Form10db_D4C1_N_D4C1.pdf";
-            File.WriteAllText(Path.Combine(SiteRoot, "Form10DB", name), "%PDF-1.4 D4 Form 10DB");
+            File.WriteAllText(Path.Combine(Site.Root, "Form10DB", name), "%PDF-1.4 D4 Form 10DB");
             using (var smtp = new SmtpSink())
             {
                 string result = Service.Call("sendForm10DB", "lcFirmNumber", Firm, "lcFinancialYear", Year, "lcBranchId", Branch, "lcClientcode", "D4C1",
@@ -119,93 +100,6 @@ namespace Backend.Tests
                 "lcDataString", DataString, "lcMenuName", "Form 10 DB");
             Assert.StartsWith("01~", made);
             Assert.Contains("CommandText must be specified", made);
-        }
-
-        /// <summary>
-        /// An SMTP listener on 127.0.0.1:2525 (Web.config's mailSettings) for one test: takes every mail
-        /// sent to it while it lives. The port is shared with other tests, so it waits for it to be free.
-        /// </summary>
-        private sealed class SmtpSink : IDisposable
-        {
-            readonly TcpListener listener;
-            readonly List<string> mails = new List<string>();
-            readonly Thread thread;
-
-            public SmtpSink()
-            {
-                for (int i = 0; ; i++)
-                {
-                    try
-                    {
-                        listener = new TcpListener(IPAddress.Loopback, 2525);
-                        listener.Start();
-                        break;
-                    }
-                    catch (SocketException) when (i < 240)
-                    {
-                        Thread.Sleep(500);
-                    }
-                }
-                thread = new Thread(Serve) { IsBackground = true };
-                thread.Start();
-            }
-
-            void Serve()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        using (TcpClient client = listener.AcceptTcpClient())
-                        using (var stream = client.GetStream())
-                        using (var reader = new StreamReader(stream, Encoding.ASCII))
-                        using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
-                        {
-                            writer.WriteLine("220 d4 ready");
-                            var mail = new StringBuilder();
-                            string line;
-                            while ((line = reader.ReadLine()) != null)
-                            {
-                                string command = line.ToUpperInvariant();
-                                if (command.StartsWith("DATA"))
-                                {
-                                    writer.WriteLine("354 go on");
-                                    while ((line = reader.ReadLine()) != null && line != ".") mail.AppendLine(line);
-                                    lock (mails) mails.Add(mail.ToString());
-                                    writer.WriteLine("250 queued");
-                                }
-                                else if (command.StartsWith("RCPT TO:")) { mail.AppendLine(line); writer.WriteLine("250 ok"); }
-                                else if (command.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
-                                else writer.WriteLine("250 ok");
-                            }
-                        }
-                    }
-                }
-                catch (Exception)
-                {
-                    // the listener was stopped
-                }
-            }
-
-            /// <summary>The mail sent to the address (envelope and text), waiting up to 30 seconds for it.</summary>
-            public string MailTo(string address)
-            {
-                for (int i = 0; i < 300; i++)
-                {
-                    lock (mails)
-                    {
-                        string mail = mails.FirstOrDefault(m => m.IndexOf("<" + address + ">", StringComparison.OrdinalIgnoreCase) >= 0);
-                        if (mail != null) return mail;
-                    }
-                    Thread.Sleep(100);
-                }
-                throw new TimeoutException("no mail to " + address);
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
-            }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Backend.Tests
         static string ReportFile(string answer)
         {
             Assert.StartsWith("99~", answer);
-            string folder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../003_ZendaDor/src/ZendaDor/pdfReports"));
+            string folder = Path.Combine(Site.Root, "pdfReports");
             string name = answer.Substring(3);
             string file = Directory.GetFiles(folder).Single(f => string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase));
             return File.ReadAllText(file);

@@ -24,7 +24,7 @@ namespace Backend.Tests
                 "lcMenuName", "Offer For Buy", "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch,
                 "lcData", "D4C1~D4S~DP1~IN300000~INE000D40001~D4 Scrip~HO~100~10~0~N");
 
-            string request = File.ReadAllText(Path.Combine(ContractJobTests.SiteRoot, "OfferForBuy.xml"));
+            string request = File.ReadAllText(Path.Combine(Site.Root, "OfferForBuy.xml"));
             Assert.Contains("<cClientcode>D4C1</cClientcode>", request);
             Assert.Contains("<nRequestedQty>10</nRequestedQty>", request);
             // Clientlogin.setOfferforbuyupdate reads Source, Offer_sale_qty, ... which the file does not have

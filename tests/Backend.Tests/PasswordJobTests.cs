@@ -1,9 +1,4 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Backend.Tests
@@ -53,31 +48,17 @@ namespace Backend.Tests
         [Fact]
         public void ForgetPassword_sends_a_new_password_by_SMS_and_email_that_must_then_be_changed()
         {
-            string sms = null, mail = null;
-            var http = new HttpListener();
-            int port = FreePort();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            http.Start();
-            var smtp = new TcpListener(IPAddress.Loopback, 2525);
-            smtp.Start();
-            try
+            string sms, mail;
+            using (var http = new HttpSink(request => ""))
+            using (var smtp = new SmtpSink())
             {
-                Db.Exec("ldbo", "UPDATE tblsmsprovider SET csmsproviderlink = @p0 WHERE nsmsprovider = 4101", "http://127.0.0.1:" + port + "/sms");
-                Task smsTask = Task.Run(() =>
-                {
-                    var context = http.GetContext();
-                    sms = context.Request.QueryString["text"];
-                    context.Response.Close();
-                });
-                Task mailTask = Task.Run(() => mail = ReceiveMail(smtp));
+                Db.Exec("ldbo", "UPDATE tblsmsprovider SET csmsproviderlink = @p0 WHERE nsmsprovider = 4101", http.Url + "sms");
 
                 Assert.Equal("99~OTP is sent to your Registered Mobile Number and Email Id", Reset("A1CL002", "9100000002"));
-                Assert.True(smsTask.Wait(10000) && mailTask.Wait(10000));
-            }
-            finally
-            {
-                http.Close();
-                smtp.Stop();
+                HttpSink.Request request = http.First(10000);
+                Assert.NotNull(request);
+                sms = request.Query["text"];
+                mail = smtp.MailTo("a1cl002@localhost", 10000);
             }
             string otp = (string)Db.Query("ldbo", "SELECT cmobilepassword FROM tblmobilelogin WHERE cclientcode = 'A1CL002'").Rows[0][0];
             Assert.NotEqual("a1pass", otp);
@@ -112,44 +93,6 @@ namespace Backend.Tests
             Assert.Equal("01~Message : Invalid PAN Id, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA9999A", "17/05/1980"));
             Assert.Equal("01~Message : Invalid Date Of Birth, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA1003A", "18/05/1980"));
             Assert.Equal("01~Message : Your Account is Locked, Unlock Your Account", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
-        }
-
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        // speaks just enough SMTP to accept one message; returns its headers and body
-        static string ReceiveMail(TcpListener listener)
-        {
-            using (var client = listener.AcceptTcpClient())
-            using (var stream = client.GetStream())
-            using (var reader = new StreamReader(stream, Encoding.ASCII))
-            using (var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
-            {
-                var message = new StringBuilder();
-                bool inData = false;
-                writer.WriteLine("220 a1 ready");
-                string line;
-                while ((line = reader.ReadLine()) != null)
-                {
-                    if (inData)
-                    {
-                        if (line == ".") { inData = false; writer.WriteLine("250 queued"); }
-                        else message.AppendLine(line.StartsWith("..") ? line.Substring(1) : line);
-                        continue;
-                    }
-                    string command = line.ToUpperInvariant();
-                    if (command.StartsWith("DATA")) { inData = true; writer.WriteLine("354 go on"); }
-                    else if (command.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
-                    else writer.WriteLine("250 ok");
-                }
-                return message.ToString();
-            }
         }
     }
 }

@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
-using System.Threading;
 using Xunit;
 
 namespace Backend.Tests
@@ -133,7 +129,7 @@ namespace Backend.Tests
             // (REQPAYMENTTYPE, PAYMENTID, ...) from tables of another database ([ACHFileWork].CLIENTAD)
             DateTime before = DateTime.Now.AddSeconds(-2);
             Assert.Equal("01~Could not Save the Payment Request Entry", Call("1|HDFC|D4C1|2500|NEFT|NEFT|50100111|D4BANK|HDFC0000001"));
-            string request = new DirectoryInfo(Path.Combine(ContractJobTests.SiteRoot, "Download")).GetFiles("PayReq*.xml")
+            string request = new DirectoryInfo(Path.Combine(Site.Root, "Download")).GetFiles("PayReq*.xml")
                 .Where(f => f.LastWriteTime >= before).Select(f => File.ReadAllText(f.FullName)).Single(t => t.Contains("<ClientCode>D4C1</ClientCode>"));
             Assert.Contains("<ReceivedAmt>2500</ReceivedAmt>", request);
         }
@@ -142,64 +138,6 @@ namespace Backend.Tests
         {
             return Service.Call("setPayementDetails", "lcFirmNumber", Firm, "lcFinancialYear", Year, "lcBranchId", Branch,
                 "lcDataString", DataString, "lcRecordString", record, "lcMenuName", "Payment Request");
-        }
-
-        /// <summary>An HTTP listener for one test on a 127.0.0.1 address; answers each request with the given text and keeps the requests.</summary>
-        private sealed class HttpSink : IDisposable
-        {
-            public sealed class Request
-            {
-                public string Path, Action, Body;
-            }
-
-            HttpListener listener;
-            public readonly List<Request> Requests = new List<Request>();
-
-            public HttpSink(string prefix, Func<Request, string> answer)
-            {
-                for (int i = 0; ; i++)
-                {
-                    listener = new HttpListener();
-                    listener.Prefixes.Add(prefix);
-                    try
-                    {
-                        listener.Start();
-                        break;
-                    }
-                    catch (Exception) when (i < 240)
-                    {
-                        listener.Close();
-                        Thread.Sleep(500);   // another test holds the port
-                    }
-                }
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            HttpListenerContext context = listener.GetContext();
-                            var request = new Request { Path = context.Request.Url.AbsolutePath, Action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"') };
-                            using (var reader = new StreamReader(context.Request.InputStream)) request.Body = reader.ReadToEnd();
-                            lock (Requests) Requests.Add(request);
-                            byte[] bytes = Encoding.UTF8.GetBytes(answer(request));
-                            context.Response.ContentType = request.Action.Length > 0 ? "text/xml; charset=utf-8" : "application/json";
-                            context.Response.ContentLength64 = bytes.Length;
-                            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                            context.Response.Close();
-                        }
-                    }
-                    catch (Exception)
-                    {
-                        // the listener was stopped
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose()
-            {
-                listener.Stop();
-            }
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.IO;
 using Xunit;
@@ -29,7 +28,7 @@ namespace Backend.Tests
         static DataRowCollection Read(string fileName)
         {
             var table = new DataSet();
-            table.ReadXml(Path.Combine(A1Site.Root, "Download", fileName));
+            table.ReadXml(Path.Combine(Site.Root, "Download", fileName));
             return table.Tables["Ldtbl"].Rows;
         }
 
@@ -38,19 +37,6 @@ namespace Backend.Tests
         {
             string result = Service.Call("LD_DataTable", "p_SQL", "A1-000001|HO||a1-db|20252026||select nocolumn from ldfibs");
             Assert.StartsWith("99~Cumulative|Details|", result);
-        }
-    }
-
-    /// <summary>The hosted site root (the tests run on the machine that serves it).</summary>
-    static class A1Site
-    {
-        public static readonly string Root = Find();
-
-        static string Find()
-        {
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "003_ZendaDor"))) dir = dir.Parent;
-            return Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
         }
     }
 }

@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Backend.Tests
@@ -27,43 +24,6 @@ namespace Backend.Tests
         }
 
         static object[] Client(int angle, string client) => new object[] { "tnAngleselection", angle, "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcClientCode", client, "lcDataString", "x" };
-
-        static readonly string Site = SiteRoot();
-
-        static string SiteRoot()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string site = Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
-                if (Directory.Exists(site)) return site;
-            }
-            throw new DirectoryNotFoundException("site root");
-        }
-
-        static int FreePort()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        /// <summary>Opens a listener on 127.0.0.1, answers one request with tcReply, gives the request line and body.</summary>
-        static Task<string> Listen(HttpListener listener, string tcReply)
-        {
-            return Task.Run(() =>
-            {
-                var context = listener.GetContext();
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream)) body = reader.ReadToEnd();
-                byte[] reply = Encoding.UTF8.GetBytes(tcReply);
-                context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-                return context.Request.RawUrl + " " + body;
-            });
-        }
 
         [Fact]
         public void Ckyc_reconciliation_lists_pending_fields_and_stores_the_clients_choice()
@@ -125,13 +85,9 @@ namespace Backend.Tests
         [Fact]
         public void EkycOtp_sends_the_otp_to_the_clients_mobile_and_answers_it()
         {
-            int port = FreePort();
-            using (var listener = new HttpListener())
+            using (var listener = new HttpSink(request => "sent"))
             {
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                listener.Start();
-                Db.Exec("ldbo", "update tblsmsprovider set csmsproviderlink = @p0 where nsmsprovider = 7", "http://127.0.0.1:" + port + "/sms");
-                Task<string> sms = Listen(listener, "sent");
+                Db.Exec("ldbo", "update tblsmsprovider set csmsproviderlink = @p0 where nsmsprovider = 7", listener.Url + "sms");
 
                 string[] parts = Service.Call("EkycOtp", "tcClientcode", "F6C001", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
                     "tcNewMobile", "", "tcNewEmailid", "", "tcOption", "MOBILE").Split('~');
@@ -139,9 +95,10 @@ namespace Backend.Tests
                 Assert.Equal("99", parts[0]);
                 Assert.Matches(@"^\d{1,6}$", parts[1]);
                 Assert.Equal("9000000001", parts[2]);
-                Assert.True(sms.Wait(10000));
-                Assert.StartsWith("/sms?uid=f6sms&pwd=f6pwd&to=9000000001&sender=F6SNDR&text=", sms.Result);
-                Assert.Contains("R-Ekyc%20OTP%20" + parts[1] + "%20for%20user%20id%20F6C001", sms.Result);
+                HttpSink.Request sms = listener.First(10000);
+                Assert.NotNull(sms);
+                Assert.StartsWith("/sms?uid=f6sms&pwd=f6pwd&to=9000000001&sender=F6SNDR&text=", sms.RawUrl + " " + sms.Body);
+                Assert.Contains("R-Ekyc%20OTP%20" + parts[1] + "%20for%20user%20id%20F6C001", sms.RawUrl + " " + sms.Body);
             }
         }
 
@@ -157,23 +114,23 @@ namespace Backend.Tests
         [Fact]
         public void Document_images_are_written_into_EkycDocimages_and_a_name_outside_is_refused()
         {
-            string images = Path.Combine(Site, "EkycDocimages");
+            string images = Path.Combine(Site.Root, "EkycDocimages");
             Assert.Equal("99~File has been Uploaded", Service.Call("UploadDocimageData",
                 "lcBase64", Convert.ToBase64String(Encoding.UTF8.GetBytes("f6 pan")) + "~" + Convert.ToBase64String(Encoding.UTF8.GetBytes("f6 sign")),
                 "tcFileName", "f6pan.jpg~f6sign.jpg"));
             Assert.Equal("f6 pan", File.ReadAllText(Path.Combine(images, "f6pan.jpg")));
             Assert.Equal("f6 sign", File.ReadAllText(Path.Combine(images, "f6sign.jpg")));
             Assert.Equal("01~Invalid file name : ../f6out.jpg", Service.Call("UploadDocimageData", "lcBase64", Convert.ToBase64String(Encoding.UTF8.GetBytes("x")), "tcFileName", "../f6out.jpg"));
-            Assert.False(File.Exists(Path.Combine(Site, "f6out.jpg")));
+            Assert.False(File.Exists(Path.Combine(Site.Root, "f6out.jpg")));
         }
 
         [Fact]
         public void UpdateEsignbdet_fetches_the_NSDL_signed_pdf_into_EkycDocimages()
         {
-            string store = Path.Combine(Site, "App_Data", "LdEkycService");
+            string store = Path.Combine(Site.Root, "App_Data", "LdEkycService");
             Directory.CreateDirectory(store);
             File.WriteAllText(Path.Combine(store, "f6signed.pdf"), "%PDF f6 signed");
-            string fetched = Path.Combine(Site, "EkycDocimages", "f6signed.pdf");
+            string fetched = Path.Combine(Site.Root, "EkycDocimages", "f6signed.pdf");
             if (File.Exists(fetched)) File.Delete(fetched);
 
             Assert.Equal("99~Seccess", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", 1,
@@ -203,7 +160,7 @@ namespace Backend.Tests
             Assert.Equal("MOBILE", request.Rows[0]["requesttype"]);
             Assert.Equal("f6device", request.Rows[0]["ipaddress"]);
             Assert.Equal("NEW", request.Rows[0]["docstatus"]);
-            Assert.True(File.Exists(Path.Combine(Site, "Download", match.Groups[2].Value)));
+            Assert.True(File.Exists(Path.Combine(Site.Root, "Download", match.Groups[2].Value)));
         }
 
         [Fact]
@@ -226,7 +183,7 @@ namespace Backend.Tests
         public void getKradetails_answers_the_KRA_record_of_the_PAN_or_its_inquiry_when_none()
         {
             // getKradetails asks the NDML stand-in about its own fixed PAN AAAPA1234A
-            string record = Path.Combine(Site, "App_Data", "NdmlPan", "AAAPA1234A.xml");
+            string record = Path.Combine(Site.Root, "App_Data", "NdmlPan", "AAAPA1234A.xml");
             Directory.CreateDirectory(Path.GetDirectoryName(record));
             object[] args = { "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tcUserid", "u", "tcPassword", "p", "tcMemberid", "m", "tcClientcode", "F6C001" };
 
@@ -243,22 +200,19 @@ namespace Backend.Tests
         [Fact]
         public void getdocumentid_sends_the_document_to_Digio()
         {
-            int port = FreePort();
-            using (var listener = new HttpListener())
+            using (var listener = new HttpSink(request => "{\"id\":\"DID-F6-1\"}"))
             {
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                listener.Start();
                 Db.Exec("ldbo", "delete from settings where firm_number = 'F6';\n" +
                     "insert into settings (firm_number, digio_keyid, digio_key, digio_hot, digio_esignhot, digio_signner1, digio_signner2, digio_signner3) values ('F6', 'f6kid', 'f6key', @p0, @p0, 's1', 's2', 's3');\n" +
                     "insert into verticals.settings (firm, cmdesc, company_code, strval) select ' ', 'LD_PROD', 'ALL', 'P' from dual where not exists (select 1 from verticals.settings where firm = ' ' and cmdesc = 'LD_PROD' and company_code = 'ALL')",
-                    "http://127.0.0.1:" + port + "/upload");
-                Task<string> digio = Listen(listener, "{\"id\":\"DID-F6-1\"}");
+                    listener.Url + "upload");
 
                 string result = Service.Call("getdocumentid", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcClientCode", "F6C001", "lcDataString", "x",
                     "tcFilename", "f6.pdf", "tcidentifier", "c1@f6.example", "tcFiledata", "QUJD");
 
-                Assert.True(digio.Wait(10000));
-                Assert.Equal("/upload {\"identifier\" : [\"c1@f6.example\"], \"display_on_page\" : \"last\", \"file_name\" : \"f6.pdf\", \"file_data\" : \"QUJD\" }", digio.Result);
+                HttpSink.Request digio = listener.First(10000);
+                Assert.NotNull(digio);
+                Assert.Equal("/upload {\"identifier\" : [\"c1@f6.example\"], \"display_on_page\" : \"last\", \"file_name\" : \"f6.pdf\", \"file_data\" : \"QUJD\" }", digio.RawUrl + " " + digio.Body);
                 // Digio's answer is read by JsonStringToDataTable, whose separators are hidden strings: the id is not read
                 Assert.Equal("01~", result);
             }

@@ -1,28 +1,9 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>The site root the hosted service writes into (003_ZendaDor/src/ZendaDor).</summary>
-    static class E5Site
-    {
-        public static readonly string Root = Find();
-
-        static string Find()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string site = Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
-                if (Directory.Exists(site)) return site;
-            }
-            throw new DirectoryNotFoundException("site root");
-        }
-    }
-
     /// <summary>J18: uploads and in-person verification (UploadData, ConvertBase64toFile, IPVStatus, IPVOtp, IPVSave).</summary>
     public class UploadJobTests
     {
@@ -40,9 +21,9 @@ namespace Backend.Tests
         public void UploadData_and_ConvertBase64toFile_write_the_file_into_Download()
         {
             Assert.Equal("99~File has been Uploaded", Service.Call("UploadData", "lcBase64", Base64("uploaded"), "lcFileName", "e5upload.txt"));
-            Assert.Equal("uploaded", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5upload.txt")));
+            Assert.Equal("uploaded", File.ReadAllText(Path.Combine(Site.Root, "Download", "e5upload.txt")));
             Assert.Equal("99~File has been Upload Successfully", Service.Call("ConvertBase64toFile", "lcBase64", Base64("converted"), "lcFileName", "e5convert.txt"));
-            Assert.Equal("converted", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5convert.txt")));
+            Assert.Equal("converted", File.ReadAllText(Path.Combine(Site.Root, "Download", "e5convert.txt")));
         }
 
         [Fact]
@@ -52,7 +33,7 @@ namespace Backend.Tests
             Assert.Equal("01~Invalid file name", Service.Call("ConvertBase64toFile", "lcBase64", Base64("x"), "lcFileName", "../e5outside.txt"));
             Assert.Equal("01~Invalid file name", Service.Call("IPVSave", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
                 "cMobile", "9999900012", "cQuestions", "a|b|c", "pVedioclip", Base64("video"), "pVedioclipFileName", "../e5outside.txt", "cDocumenttype", "PAN Card", "pUploadeddoc", "", "pUploadeddocFileName", ""));
-            Assert.False(File.Exists(Path.Combine(E5Site.Root, "e5outside.txt")));
+            Assert.False(File.Exists(Path.Combine(Site.Root, "e5outside.txt")));
         }
 
         [Fact]
@@ -62,8 +43,8 @@ namespace Backend.Tests
                 "cMobile", "9999900012", "cQuestions", "a|b|c", "pVedioclip", Base64("video"), "pVedioclipFileName", "e5video.mp4", "cDocumenttype", "PAN Card", "pUploadeddoc", Base64("pan"), "pUploadeddocFileName", "e5pan.jpg"));
             var row = Db.Query("ldbo", "SELECT cquestions, CAST(pvideoclip AS CHAR) AS video, cdocumenttype, CAST(puploadeddoc AS CHAR) AS doc, cimagefiletype FROM tblipvdetails WHERE cfirmnumber = 'E5' AND cclientcode = 'E5C012'").Rows[0];
             Assert.Equal(new object[] { "a|b|c", "video", "PAN Card", "pan", ".jpg" }, row.ItemArray);
-            Assert.Equal("video", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "e5video.mp4")));
-            Assert.Equal("pan", File.ReadAllText(Path.Combine(E5Site.Root, "Download", "E5C012e5pan.jpg")));
+            Assert.Equal("video", File.ReadAllText(Path.Combine(Site.Root, "Download", "e5video.mp4")));
+            Assert.Equal("pan", File.ReadAllText(Path.Combine(Site.Root, "Download", "E5C012e5pan.jpg")));
             Assert.StartsWith("99~{\"GT\":[{\"CCLIENTCODE\":\"E5C012\",\"CMOBILE\":\"9999900012\",",
                 Service.Call("IPVStatus", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
         }
@@ -77,25 +58,12 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public async Task IPVOtp_sends_the_otp_by_sms_and_answers_it_with_the_questions()
+        public void IPVOtp_sends_the_otp_by_sms_and_answers_it_with_the_questions()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            using (var listener = new HttpListener())
+            using (var listener = new HttpSink(request => ""))
             {
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                listener.Start();
                 Db.Exec("ldbo", "INSERT INTO tblsmsprovider (nsmsprovider, csmsproviderlink, csmsuseridcaption, csmsuserid, csmsuserpwdcaption, csmsuserpwd, cmessagesender, ctextcaption) VALUES (95, @p0, 'user', 'e5user', 'pwd', 'e5pwd', 'E5SEND', 'text')",
-                    "http://127.0.0.1:" + port + "/sms");
-                Task<string> sms = Task.Run(() =>
-                {
-                    var context = listener.GetContext();
-                    string query = context.Request.RawUrl;
-                    context.Response.Close();
-                    return query;
-                });
+                    listener.Url + "sms");
 
                 string result = Service.Call("IPVOtp", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
 
@@ -104,8 +72,9 @@ namespace Backend.Tests
                 Assert.Matches(@"^\d{1,6}$", parts[1]);
                 Assert.Equal("PAN Card|Aadhar Card|Voter Id|Passport", parts[3]);
                 Assert.Equal("9999900012", parts[4]);
-                Assert.Same(sms, await Task.WhenAny(sms, Task.Delay(10000)));
-                string url = await sms;
+                HttpSink.Request sms = listener.First(10000);
+                Assert.NotNull(sms);
+                string url = sms.RawUrl;
                 Assert.StartsWith("/sms?user=e5user&pwd=e5pwd&from=E5SEND&text=", url);
                 Assert.Contains("OTP%20" + parts[1] + "%20for%20user%20id%20E5C012", url);
             }
