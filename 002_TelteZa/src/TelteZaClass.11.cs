@@ -397,10 +397,12 @@ namespace TelteZa
             SmtpSection smpt = null;
             try
             {
-                // The site's mail settings (system.net/mailSettings/smtp). Read through the
-                // application's configuration: opening "~/web.config" by path needs the request's
-                // HttpContext, which a service operation does not have under Mono.
-                smpt = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                System.Configuration.Configuration config = null;
+                // the application root's config: "~/web.config" needs a current HttpContext, which a WCF call lacks on Mono
+                config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(HttpRuntime.AppDomainAppVirtualPath);
+                // This takes the first section of the first group under system.net and casts it to
+                // SmtpSection. A different layout throws here, and the outer catch reports it.
+                smpt = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
 
                 // Without a From address in the mail settings, no mail is attempted.
                 if (string.IsNullOrEmpty(smpt.From))

@@ -108,7 +108,7 @@ namespace TelteZa
                 // string and logged, so the caller never sees the raw login result.
                 if (lcResult.Substring(0, 2) != "99")
                 {
-                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConn.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
+                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConnCCM.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
                     WriteMessageLog(lcResult);
                 }
             }
@@ -179,7 +179,7 @@ namespace TelteZa
 
                 if (lcResult.Substring(0, 2) != "99")
                 {
-                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConn.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
+                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConnCCM.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
                     WriteMessageLog(lcResult);
                 }
             }
@@ -246,7 +246,7 @@ namespace TelteZa
 
                 if (lcResult.Substring(0, 2) != "99")
                 {
-                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConn.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
+                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConnCCM.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
                     WriteMessageLog(lcResult);
                 }
             }
@@ -315,7 +315,7 @@ namespace TelteZa
 
                 if (lcResult.Substring(0, 2) != "99")
                 {
-                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConn.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
+                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConnCCM.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
                     WriteMessageLog(lcResult);
                 }
             }
@@ -383,7 +383,7 @@ namespace TelteZa
 
                 if (lcResult.Substring(0, 2) != "99")
                 {
-                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConn.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
+                    lcResult = "01~Error in Method : Initconnection " + Environment.NewLine + "Error Message : " + oConnCCM.gcErrormessage + " Login Date : " + DateTime.Now.ToString();
                     WriteMessageLog(lcResult);
                 }
             }

@@ -9,7 +9,7 @@ namespace Backend.Tests
     {
         static string Connect(Cliole connection, string user, string password, string branch)
         {
-            return connection.Initconnection("10.0.0.9/any", user, password, "1", "20252026", "", "", 1, DateTime.Today, branch, true, "");
+            return connection.Initconnection("127.0.0.1/any", user, password, "1", "20252026", "", "", 1, DateTime.Today, branch, true, "");
         }
 
         [Fact]

@@ -47,6 +47,7 @@ namespace clientlevel
             {
                 string lcConnstring = null;
                 lcConnstring = "Data Source=" + tcSqlsource + ";User Id=" + tcSqluser + ";Password=" + tcSqlUsercredential + ";";
+                if (gcConn?.State == ConnectionState.Open) { gcConn.Close(); }
                 gcConn = new OracleConnection(UnscrambleText(lcConnstring.ToString()));
                 gcConn.Open();
 
@@ -221,6 +222,7 @@ namespace clientlevel
             {
                 string lcConnstring = null;
                 lcConnstring = "Data Source=" + tcSqlsource + ";User Id=" + tcSqluser + ";Password=" + tcSqlUsercredential + ";";
+                if (gcConn?.State == ConnectionState.Open) { gcConn.Close(); }
                 gcConn = new OracleConnection(UnscrambleText(lcConnstring.ToString()));
 
 
