@@ -4,7 +4,8 @@ namespace Backend.Tests
 {
     /// <summary>
     /// J11: client master, products, bills. getClientMaster stops at Clientlogin.Clientmaster, whose query text
-    /// comes from the hidden strings; the bill of a settlement stops at Clientlogin.getBilldata (no query text).
+    /// comes from the hidden strings; the bill of a settlement stops at Clientlogin.getBilldata (no query text);
+    /// JV and RE/PY vouchers reach their header and lines.
     /// </summary>
     public class ClientJobTests
     {
@@ -27,6 +28,34 @@ namespace Backend.Tests
                 "lcFirmNumber", "C3", "lcUserName", "u", "lcPassword", "p", "lcDataString", "x", "lcFinancialYear", "2026", "lcBranchId", "HO",
                 "lcClientCode", "C3A001", "VoucherNumber", "JVC3999", "Exchange", "", "Booktype", "", "Settlement", 0, "TransactionDate", "",
                 "tnProductcode", 1, "lcMenuName", "Bill"));
+        }
+
+        [Fact]
+        public void getClientBill_of_a_journal_voucher_returns_its_header_and_lines()
+        {
+            Db.Script("ldbo", "h8bill.sql");
+            string result = Service.Call("getClientBill",
+                "lcFirmNumber", "H8", "lcUserName", "u", "lcPassword", "p", "lcDataString", "x", "lcFinancialYear", "2026", "lcBranchId", "HO",
+                "lcClientCode", "H8A001", "VoucherNumber", "JVH8001", "Exchange", "", "Booktype", "", "Settlement", 0, "TransactionDate", "",
+                "tnProductcode", 1, "lcMenuName", "Bill");
+            Assert.StartsWith("99~{\"GT\":[{\"CBNUMBER\":\"JVH8001\",\"VOUCHERDATE\":\"12/05/2026\",\"BRANCHCODE\":\"HO\",\"EXCHANGE\":\"NSE\",\"BOOKTYPE\":\"RM\",\"SETTLEMENT\":\"2026090\",\"CPRODUCTDESCRIPTION\":\"H8 Equity\",\"CASHBANK\":\"0\",\"CHEQUE\":\" \",\"PAYMODE\":\" \",\"CPURPOSE\":\"997152\",\"NCASHBANKTYPE\":2}]}~", result);
+            Assert.Contains("{\"ACCOUNTCODE\":\"H8A001\",\"ACCOUNTNAME\":\"H8 Client One\",\"DRCR\":\"D\",\"DRAMOUNT\":\"250\",\"CRAMOUNT\":\"0\"", result);
+            Assert.Contains("{\"ACCOUNTCODE\":\"H8INC\",\"ACCOUNTNAME\":\"H8 Brokerage Income\",\"DRCR\":\"C\",\"DRAMOUNT\":\"0\",\"CRAMOUNT\":\"250\"", result);
+        }
+
+        [Fact]
+        public void getClientBill_of_a_receipt_voucher_returns_its_lines_with_the_bank_name()
+        {
+            Db.Script("ldbo", "h8bill.sql");
+            string result = Service.Call("getClientBill",
+                "lcFirmNumber", "H8", "lcUserName", "u", "lcPassword", "p", "lcDataString", "x", "lcFinancialYear", "2026", "lcBranchId", "HO",
+                "lcClientCode", "H8A001", "VoucherNumber", "REH8001", "Exchange", "", "Booktype", "", "Settlement", 0, "TransactionDate", "",
+                "tnProductcode", 1, "lcMenuName", "Bill");
+            Assert.StartsWith("99~{\"GT\":[{\"CBNUMBER\":\"REH8001\",\"VOUCHERDATE\":\"14/05/2026\",\"BRANCHCODE\":\"HO\",\"EXCHANGE\":\"NSE\",\"BOOKTYPE\":\" \",\"SETTLEMENT\":\" \",\"CPRODUCTDESCRIPTION\":\"H8 Equity\",\"CASHBANK\":\"H8HDFC\",\"CHEQUE\":\"445566\",\"PAYMODE\":\"CHEQUE\",\"CPURPOSE\":\"H8 Margin money\",\"NCASHBANKTYPE\":2}]}~", result);
+            // The line with a bank code gets the bank's name; the line without one still comes (outer join).
+            Assert.Contains("\"CRAMOUNT\":\"1000\",\"CBANKCODE\":\"H8HDFC\"", result);
+            Assert.Contains("\"CODE\":\"H8A001\",\"BANKNAME\":\"H8 HDFC Bank\"", result);
+            Assert.Contains("\"CODE\":\"H8SUS\",\"BANKNAME\":null", result);
         }
     }
 }
