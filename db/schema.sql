@@ -1015,7 +1015,9 @@ CREATE TABLE IF NOT EXISTS ldbo.delivery_detail (
 CREATE TABLE IF NOT EXISTS ldbo.digilockerkycrequeststatus10 (
   formcode VARCHAR(255),
   identifier VARCHAR(255),
-  kycrequestid VARCHAR(255)
+  kycrequestid VARCHAR(255),
+  kyre_modf_tms TIMESTAMP NULL,
+  kyre_stat VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.dpclimodhold (
   aadharlastdigits TEXT,
@@ -1493,6 +1495,11 @@ CREATE TABLE IF NOT EXISTS ldbo.genmst (
   empfkey VARCHAR(255),
   lockflag VARCHAR(255),
   shortval VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS ldbo.h_data_hdr01 (
+  digitalv3timestamp TIMESTAMP NULL,
+  formcode VARCHAR(255),
+  identifier VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.ie (
   autobranch VARCHAR(255),
@@ -2115,7 +2122,21 @@ CREATE TABLE IF NOT EXISTS ldbo.tblbankbranchreq (
   cfirmnumber VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.tblbills (
-  xbilldate DATETIME
+  xbalanceafterpaymentperiod DECIMAL(20,4),
+  xbalancewithinpaymentperiod DECIMAL(20,4),
+  xbillamt DECIMAL(20,4),
+  xbillcode VARCHAR(255),
+  xbilldate DATETIME,
+  xbillmonth INT,
+  xbillyear INT,
+  xbranchcode VARCHAR(255),
+  xcategorycode VARCHAR(255),
+  xclientcode VARCHAR(255),
+  xduedate DATETIME,
+  xfirmnumber VARCHAR(255),
+  xmachineno VARCHAR(255),
+  xrecordtype VARCHAR(255),
+  xzonecode VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.tblbranches (
   xbranchname VARCHAR(255),
@@ -2523,8 +2544,23 @@ CREATE TABLE IF NOT EXISTS ldbo.useraccess (
   vfpusrcred VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.userbankaccount (
+  accountholdername VARCHAR(255),
   accountnumber VARCHAR(255),
-  lockflag VARCHAR(255)
+  accounttype VARCHAR(255),
+  bankname VARCHAR(255),
+  branchaddress VARCHAR(255),
+  branchname VARCHAR(255),
+  bsebankcode VARCHAR(255),
+  bsebankname VARCHAR(255),
+  bsename VARCHAR(255),
+  formcode VARCHAR(255),
+  ifsc VARCHAR(255),
+  isprimarybank VARCHAR(255),
+  isverifiedthrough VARCHAR(255),
+  lockflag VARCHAR(255),
+  micr VARCHAR(255),
+  ocrdone VARCHAR(255),
+  shortval VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldbo.userinfo (
   bank_number VARCHAR(255),
@@ -3166,7 +3202,9 @@ CREATE TABLE IF NOT EXISTS ldccm.delivery_detail (
 CREATE TABLE IF NOT EXISTS ldccm.digilockerkycrequeststatus10 (
   formcode VARCHAR(255),
   identifier VARCHAR(255),
-  kycrequestid VARCHAR(255)
+  kycrequestid VARCHAR(255),
+  kyre_modf_tms TIMESTAMP NULL,
+  kyre_stat VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.ekyc_gst_state_code (
   gst_state_code VARCHAR(255),
@@ -3300,6 +3338,11 @@ CREATE TABLE IF NOT EXISTS ldccm.genmst (
   empfkey VARCHAR(255),
   lockflag VARCHAR(255),
   shortval VARCHAR(255)
+);
+CREATE TABLE IF NOT EXISTS ldccm.h_data_hdr01 (
+  digitalv3timestamp TIMESTAMP NULL,
+  formcode VARCHAR(255),
+  identifier VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.kyc_proofnaturemaster (
   active_flag VARCHAR(255),
@@ -3574,8 +3617,23 @@ CREATE TABLE IF NOT EXISTS ldccm.user_mst (
   usr_code VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.userbankaccount (
+  accountholdername VARCHAR(255),
   accountnumber VARCHAR(255),
-  lockflag VARCHAR(255)
+  accounttype VARCHAR(255),
+  bankname VARCHAR(255),
+  branchaddress VARCHAR(255),
+  branchname VARCHAR(255),
+  bsebankcode VARCHAR(255),
+  bsebankname VARCHAR(255),
+  bsename VARCHAR(255),
+  formcode VARCHAR(255),
+  ifsc VARCHAR(255),
+  isprimarybank VARCHAR(255),
+  isverifiedthrough VARCHAR(255),
+  lockflag VARCHAR(255),
+  micr VARCHAR(255),
+  ocrdone VARCHAR(255),
+  shortval VARCHAR(255)
 );
 CREATE TABLE IF NOT EXISTS ldccm.vw_cntrynm (
   authority_code VARCHAR(255),
@@ -3901,7 +3959,12 @@ CREATE TABLE IF NOT EXISTS ccm.client_edocuments (
 -- ---------------------------------------------------------------- clientlevel
 CREATE TABLE IF NOT EXISTS clientlevel.cl_control_ekyc (
   app_source_code VARCHAR(255),
+  firmno VARCHAR(255),
   formcode VARCHAR(255),
+  oauthtoken VARCHAR(255),
+  serviceauthkey VARCHAR(255),
+  servicephrase VARCHAR(255),
+  serviceurl VARCHAR(255),
   stamptype VARCHAR(255),
   status VARCHAR(255),
   tableid VARCHAR(255)
@@ -4044,6 +4107,7 @@ CREATE TABLE IF NOT EXISTS esda.newekycifscmaster (
 CREATE TABLE IF NOT EXISTS esda.newekycvaluedetails (
   code VARCHAR(255),
   edcode VARCHAR(255),
+  sactive VARCHAR(255),
   type VARCHAR(255),
   uniqueno VARCHAR(255),
   value VARCHAR(255)
@@ -5055,6 +5119,7 @@ CREATE OR REPLACE VIEW loadmin.fir_oic_master_new AS SELECT * FROM ldbo.fir_oic_
 CREATE OR REPLACE VIEW loadmin.firm_years AS SELECT * FROM ldbo.firm_years;
 CREATE OR REPLACE VIEW loadmin.firminfo AS SELECT * FROM ldbo.firminfo;
 CREATE OR REPLACE VIEW loadmin.genmst AS SELECT * FROM ldbo.genmst;
+CREATE OR REPLACE VIEW loadmin.h_data_hdr01 AS SELECT * FROM ldbo.h_data_hdr01;
 CREATE OR REPLACE VIEW loadmin.ie AS SELECT * FROM ldbo.ie;
 CREATE OR REPLACE VIEW loadmin.iejrl AS SELECT * FROM ldbo.iejrl;
 CREATE OR REPLACE VIEW loadmin.imgastdata AS SELECT * FROM ldbo.imgastdata;
