@@ -3959,6 +3959,7 @@ CREATE TABLE IF NOT EXISTS ccm.client_edocuments (
 -- ---------------------------------------------------------------- clientlevel
 CREATE TABLE IF NOT EXISTS clientlevel.cl_control_ekyc (
   app_source_code VARCHAR(255),
+  control_group VARCHAR(255),
   firmno VARCHAR(255),
   formcode VARCHAR(255),
   oauthtoken VARCHAR(255),

@@ -16,7 +16,7 @@ namespace Backend.Tests
     /// Keeps db/schema.sql whole: every table and column that the plain SQL of the built code names
     /// (the string literals of the three built assemblies, read method by method) stands in the database stand-in.
     /// Columns are checked where the SQL ties them to a table: alias.column, INSERT column lists,
-    /// UPDATE ... SET and the columns of a select over one table; sequences where the SQL takes their nextval or currval.  SQL behind the hidden strings is not known.
+    /// UPDATE ... SET and the plain columns of a select whose tables are all known; sequences where the SQL takes their nextval or currval.  SQL behind the hidden strings is not known.
     /// </summary>
     public class SchemaTests
     {
@@ -26,7 +26,7 @@ namespace Backend.Tests
         const string Table = "(" + Name + @"(?:\." + Name + @")?)";
         const string Alias = @"(?:\s+(?:as\s+)?(?!(?:where|on|set|inner|left|right|full|outer|cross|join|group|order|union|minus|values|select|connect|start|having|using|partition|for|with)\b)(" + Name + @"))?(?![\w$#.])";
         static readonly Regex Statement = new Regex(@"^\s*(select|insert|update|delete|with|merge|begin|declare)\b");
-        static readonly Regex Sqlish = new Regex(@"\bselect\b[\s\S]*\bfrom\b|\binsert\s+into\b|\bupdate\s+" + Table + @"(\s+\w+)?\s+set\b|\bdelete\s+from\b|^\s*from\s+\S+\s+\S|^\s*((left|right|inner|full)\s+)?(outer\s+)?join\s");
+        static readonly Regex Sqlish = new Regex(@"\bselect\b[\s\S]*\bfrom\b|\binsert\s+into\b|\bupdate\s+" + Table + @"(\s+\w+)?\s+set\b|\bdelete\s+from\b|^\s*from\s+\S+\s+\S|^\s*,.*\bfrom\s+\S|^\s*((left|right|inner|full)\s+)?(outer\s+)?join\s");
         static readonly Regex Continuation = new Regex(@"^\s*([()]|(from|join|left|right|inner|full|where|and|or|on|set|values|order|group|having|union|minus)\b)");
         static readonly Regex TableRef = new Regex(@"\b(from|join|into|update)\s+" + Table + Alias);
         static readonly Regex NextTable = new Regex(@"\G\s*,\s*" + Table + @"(?!\s*\()" + Alias);
@@ -34,6 +34,7 @@ namespace Backend.Tests
         static readonly Regex Subquery = new Regex(@"\bwith\s+(" + Name + @")\s+as\b|(" + Name + @")\s+as\s*\(\s*select\b");
         static readonly Regex Dotted = new Regex(@"(?<![\w$#.:])(" + Name + @")\.(" + Name + @")(?![\w$#.]|\s*\()");
         static readonly Regex Sequence = new Regex(@"(?<![\w$#.:])(" + Table + @")\.(nextval|currval)\b");
+        static readonly HashSet<string> NotTables = new HashSet<string>("dual set left right inner full outer cross join where on select group order".Split(' '));
         static readonly HashSet<string> NotColumns = new HashSet<string>(("sysdate systimestamp rownum rowid user uid level null nextval currval " +
             "and or not in is like between as distinct all exists case when then else end").Split(' '));
         static readonly Dictionary<short, OperandType> Operands = typeof(OpCodes).GetFields()
@@ -108,8 +109,11 @@ namespace Backend.Tests
         static IEnumerable<List<(string Text, bool Sql)>> Statements(List<string> literals)
         {
             var statement = new List<(string, bool)>();
-            foreach (string literal in literals.Select(Unquote))
+            foreach (string piece in literals.Select(Unquote))
             {
+                // a piece after one that ends with "from" or "join" goes on from that word
+                Match after = statement.Count > 0 ? Regex.Match(statement[statement.Count - 1].Item1, @"\b(from|join)\s*$") : Match.Empty;
+                string literal = after.Success ? after.Groups[1].Value + " " + piece : piece;
                 bool starts = Statement.IsMatch(literal);
                 if (starts && statement.Count > 0) { yield return statement; statement = new List<(string, bool)>(); }
                 bool sql = starts || Sqlish.IsMatch(literal) || statement.Count > 0 && Continuation.IsMatch(literal);
@@ -134,7 +138,7 @@ namespace Backend.Tests
                 foreach (Match match in TableRef.Matches(statement[piece].Sql ? statement[piece].Text : ""))
                 {
                     string sql = statement[piece].Text, table = match.Groups[2].Value;
-                    if (table == "dual" || table == "set" || match.Groups[1].Value == "into" && SelectInto.IsMatch(sql.Substring(0, match.Index))) continue;
+                    if (NotTables.Contains(table) || match.Groups[1].Value == "into" && SelectInto.IsMatch(sql.Substring(0, match.Index))) continue;
                     string rest = string.Join(" ", new[] { sql.Substring(match.Groups[2].Index + table.Length) }.Concat(statement.Skip(piece + 1).Select(next => next.Text)));
                     Match set = Regex.Match(rest, @"^(\s+\w+)?\s+set\s+(.*?)(\bwhere\b|;|$)");
                     if (match.Groups[1].Value != "into" && rest.TrimStart().StartsWith("(")) continue;   // a function, not a table
@@ -169,14 +173,16 @@ namespace Backend.Tests
                     if (aliases.TryGetValue(match.Groups[1].Value, out var bound) && !aliases.ContainsKey(match.Value) && !NotColumns.Contains(match.Groups[2].Value))
                         names.Add(string.Join("|", bound) + " " + match.Groups[2].Value);
 
-            // a select over one table: its plain columns and the columns its conditions compare
-            string text = string.Join(" ", pieces);
-            Match single = Regex.Match(string.Join(" ", statement.Select(piece => piece.Text)), @"^\s*select\s+(?:distinct\s+)?(.*?)\s+from\s+" + Table);
+            // a select whose tables are all known (none in a piece that may be a message, none a select of its own):
+            // its plain columns and the columns its conditions compare stand in one of them
+            string text = string.Join(" ", pieces), whole = string.Join(" ", statement.Select(piece => piece.Text));
+            Match select = Regex.Match(whole, @"^\s*select\s+(?:distinct\s+)?(.*?)\s+from\s+" + Table);
             Match where = Regex.Match(text, @"\bfrom\s+" + Table + @"(\s+(?!where\b)\w+)?\s*(\bwhere\b(.*))?");
-            if (single.Success && where.Success && single.Groups[2].Value != "dual" && names.Count(name => !name.Contains(' ')) == 1 && !text.Contains("(select"))
+            if (select.Success && where.Success && select.Groups[2].Value != "dual" && !Regex.IsMatch(whole, @"\b(from|join)\s*\(")
+                && !statement.Any(piece => !piece.Sql && Regex.IsMatch(piece.Text, @"\b(from|join)\b")))
             {
-                string table = single.Groups[2].Value;
-                foreach (string item in single.Groups[1].Value.Split(','))
+                string table = string.Join("|", names.Where(name => !name.Contains(' ')).Distinct());
+                foreach (string item in select.Groups[1].Value.Split(','))
                 {
                     Match column = Regex.Match(item, @"^\s*(" + Name + @")(\s+(as\s+)?\w+)?\s*$");
                     if (column.Success && !NotColumns.Contains(column.Groups[1].Value)) names.Add(table + " " + column.Groups[1].Value);
