@@ -16,7 +16,8 @@ namespace Backend.Tests
     /// Keeps db/schema.sql whole: every table and column that the plain SQL of the built code names
     /// (the string literals of the three built assemblies, read method by method) stands in the database stand-in.
     /// Columns are checked where the SQL ties them to a table: alias.column, INSERT column lists,
-    /// UPDATE ... SET and the plain columns of a select whose tables are all known; sequences where the SQL takes their nextval or currval.  SQL behind the hidden strings is not known.
+    /// UPDATE ... SET and the plain columns of a select whose tables are all known; sequences where the SQL takes their nextval or currval;
+    /// routines called by their schema's name.  SQL behind the hidden strings is not known.
     /// </summary>
     public class SchemaTests
     {
@@ -34,6 +35,7 @@ namespace Backend.Tests
         static readonly Regex Subquery = new Regex(@"\bwith\s+(" + Name + @")\s+as\b|(" + Name + @")\s+as\s*\(\s*select\b");
         static readonly Regex Dotted = new Regex(@"(?<![\w$#.:])(" + Name + @")\.(" + Name + @")(?![\w$#.]|\s*\()");
         static readonly Regex Sequence = new Regex(@"(?<![\w$#.:])(" + Table + @")\.(nextval|currval)\b");
+        static readonly Regex Routine = new Regex(@"(?<![\w$#.:])(" + Name + @")\.(" + Name + @")(?=(\." + Name + @")?\s*\(|(\." + Name + @")?\s*$)");
         static readonly HashSet<string> NotTables = new HashSet<string>("dual set left right inner full outer cross join where on select group order".Split(' '));
         static readonly HashSet<string> NotColumns = new HashSet<string>(("sysdate systimestamp rownum rowid user uid level null nextval currval " +
             "and or not in is like between as distinct all exists case when then else end").Split(' '));
@@ -68,6 +70,17 @@ namespace Backend.Tests
                     if (named.Count == 0) continue;
                     if (parts.Length == 1) { if (!tables.ContainsKey(named[0])) missing[named[0]] = context; }
                     else if (!named.Any(table => !tables.ContainsKey(table) || tables[table].Contains(parts[1]))) missing[parts[0] + "." + parts[1]] = context;
+                }
+            // routines called by their schema's name ("ldbo.fn_x(", "ldbo.pk_x.sp_y(", a stored procedure's command text;
+            // not in a PL/SQL block, which the stand-in can't run)
+            var routines = new HashSet<string>(Db.Query("ldbo", "select lower(routine_schema), lower(routine_name) from information_schema.routines").Rows
+                .Cast<DataRow>().Select(row => row[0] + "." + row[1]));
+            var databases = new HashSet<string>(tables.Keys.Where(key => key.Contains(".")).Select(key => key.Split('.')[0]));
+            foreach (string literal in methods.SelectMany(literals => literals).Where(literal => !Regex.IsMatch(literal, @"^\s*(begin|declare)\b")))
+                foreach (Match match in Routine.Matches(literal))
+                {
+                    string routine = match.Groups[1].Value + "." + match.Groups[2].Value;
+                    if (databases.Contains(match.Groups[1].Value) && !tables.ContainsKey(routine) && !routines.Contains(routine)) missing[routine + "()"] = literal.Trim();
                 }
             Assert.True(missing.Count == 0, "not in db/schema.sql:\n" + string.Join("\n", missing.Select(name => name.Key + "    in: " + name.Value)));
         }
