@@ -65,11 +65,10 @@ namespace Backend.Tests
                 {
                     string[] parts = name.Split(' ');
                     var named = parts[0].Split('|').Where(table => !subqueries.Contains(table)).ToList();
-                    string context = Regex.Replace(string.Join(" ", statement.Select(piece => piece.Text)), @"\s+", " ").Trim();
-                    context = context.Substring(0, Math.Min(context.Length, 90));
                     if (named.Count == 0) continue;
-                    if (parts.Length == 1) { if (!tables.ContainsKey(named[0])) missing[named[0]] = context; }
-                    else if (!named.Any(table => !tables.ContainsKey(table) || tables[table].Contains(parts[1]))) missing[parts[0] + "." + parts[1]] = context;
+                    if (parts.Length == 1 ? tables.ContainsKey(named[0]) : named.Any(table => !tables.ContainsKey(table) || tables[table].Contains(parts[1]))) continue;
+                    string context = Regex.Replace(string.Join(" ", statement.Select(piece => piece.Text)), @"\s+", " ").Trim();
+                    missing[parts.Length == 1 ? named[0] : parts[0] + "." + parts[1]] = context.Substring(0, Math.Min(context.Length, 90));
                 }
             // routines called by their schema's name ("ldbo.fn_x(", "ldbo.pk_x.sp_y(", a stored procedure's command text;
             // not in a PL/SQL block, which the stand-in can't run)
@@ -139,7 +138,6 @@ namespace Backend.Tests
         /// for either) that one statement names.</summary>
         static IEnumerable<string> Names(List<(string Text, bool Sql)> statement)
         {
-            var pieces = statement.Where(piece => piece.Sql).Select(piece => piece.Text).ToList();
             var aliases = new Dictionary<string, HashSet<string>>();
             void Bind(string alias, string table)
             {
@@ -147,6 +145,13 @@ namespace Backend.Tests
                 bound.Add(table);
             }
             var names = new List<string>();
+            void AddTable(string table, Group alias)
+            {
+                names.Add(table);
+                Bind(table, table);
+                Bind(table.Substring(table.LastIndexOf('.') + 1), table);
+                if (alias.Success) Bind(alias.Value, table);
+            }
             for (int piece = 0; piece < statement.Count; piece++)
                 foreach (Match match in TableRef.Matches(statement[piece].Sql ? statement[piece].Text : ""))
                 {
@@ -156,10 +161,7 @@ namespace Backend.Tests
                     Match set = Regex.Match(rest, @"^(\s+\w+)?\s+set\s+(.*?)(\bwhere\b|;|$)");
                     if (match.Groups[1].Value != "into" && rest.TrimStart().StartsWith("(")) continue;   // a function, not a table
                     if (match.Groups[1].Value == "update" && !set.Success) continue;   // a word of a message, not a table
-                    names.Add(table);
-                    Bind(table, table);
-                    Bind(table.Substring(table.LastIndexOf('.') + 1), table);
-                    if (match.Groups[3].Success) Bind(match.Groups[3].Value, table);
+                    AddTable(table, match.Groups[3]);
                     if (match.Groups[1].Value == "into")
                     {
                         Match list = Regex.Match(rest, @"^\s*\(([^()]*)\)\s*(values|select)\b");
@@ -172,11 +174,7 @@ namespace Backend.Tests
                             names.Add(table + " " + column.Groups[1].Value);
                     else if (match.Groups[1].Value == "from")
                         for (Match next = NextTable.Match(sql, match.Index + match.Length); next.Success; next = NextTable.Match(sql, next.Index + next.Length))
-                        {
-                            names.Add(next.Groups[1].Value);
-                            Bind(next.Groups[1].Value, next.Groups[1].Value);
-                            if (next.Groups[2].Success) Bind(next.Groups[2].Value, next.Groups[1].Value);
-                        }
+                            AddTable(next.Groups[1].Value, next.Groups[2]);
                 }
             foreach (var piece in statement)
                 foreach (Match match in Sequence.Matches(piece.Text))
@@ -188,7 +186,7 @@ namespace Backend.Tests
 
             // a select whose tables are all known (none in a piece that may be a message, none a select of its own):
             // its plain columns and the columns its conditions compare stand in one of them
-            string text = string.Join(" ", pieces), whole = string.Join(" ", statement.Select(piece => piece.Text));
+            string text = string.Join(" ", statement.Where(piece => piece.Sql).Select(piece => piece.Text)), whole = string.Join(" ", statement.Select(piece => piece.Text));
             Match select = Regex.Match(whole, @"^\s*select\s+(?:distinct\s+)?(.*?)\s+from\s+" + Table);
             Match where = Regex.Match(text, @"\bfrom\s+" + Table + @"(\s+(?!where\b)\w+)?\s*(\bwhere\b(.*))?");
             if (select.Success && where.Success && select.Groups[2].Value != "dual" && !Regex.IsMatch(whole, @"\b(from|join)\s*\(")
