@@ -3697,6 +3697,54 @@ CREATE TABLE IF NOT EXISTS ldrakshak.tblrkclientcommon (
 -- the same tables as the LDBO login on the Rakshak data source sees them (TelteZaClass.setDirectLimit)
 CREATE OR REPLACE VIEW ldbo.tblrkbranch AS SELECT * FROM ldrakshak.tblrkbranch;
 CREATE OR REPLACE VIEW ldbo.tblrkclientcommon AS SELECT * FROM ldrakshak.tblrkclientcommon;
+-- the client snapshot rows per client and transaction date (stubs/LDRakshakDll ClsClientSnapShot, for
+-- TelteZaClass.MoClientSnapShot): margins, holdings, balances, stock totals and flags
+CREATE TABLE IF NOT EXISTS ldrakshak.tblrksnapmargin (
+  cclientcode VARCHAR(255),
+  dtransactiondate DATETIME,
+  mtmmargin DECIMAL(20,4),
+  spanmargin DECIMAL(20,4),
+  mvmmargin DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS ldrakshak.tblrksnapholding (
+  cclientcode VARCHAR(255),
+  dtransactiondate DATETIME,
+  cisincode VARCHAR(255),
+  nhaircut DECIMAL(20,4),
+  nlogicalstock DECIMAL(20,4),
+  nlogicalvaluation DECIMAL(20,4),
+  npoastock DECIMAL(20,4),
+  ncollateralvaluation DECIMAL(20,4),
+  ntotalstock DECIMAL(20,4),
+  nopeningvalue DECIMAL(20,4),
+  nbserate DECIMAL(20,4),
+  nnserate DECIMAL(20,4),
+  dbsemoddate DATETIME,
+  dnsemoddate DATETIME,
+  npoavaluation DECIMAL(20,4),
+  nmarketvalue DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS ldrakshak.tblrksnapbalance (
+  cclientcode VARCHAR(255),
+  dtransactiondate DATETIME,
+  nclearbalance DECIMAL(20,4),
+  nfinancialbalance DECIMAL(20,4)
+);
+CREATE TABLE IF NOT EXISTS ldrakshak.tblrksnapstock (
+  cclientcode VARCHAR(255),
+  dtransactiondate DATETIME,
+  nuseclearbalance BIGINT,
+  nignorehaircut BIGINT,
+  ncollateral DECIMAL(20,4),
+  ncolbstocks DECIMAL(20,4),
+  npoastocks DECIMAL(20,4),
+  npoabstocks DECIMAL(20,4),
+  nbenstocks DECIMAL(20,4),
+  nbenbstocks DECIMAL(20,4),
+  ntodaystocks DECIMAL(20,4),
+  nadhocdrcr DECIMAL(20,4),
+  nlogicalmtm DECIMAL(20,4)
+);
 
 -- ---------------------------------------------------------------- advisor_open_demat
 CREATE TABLE IF NOT EXISTS advisor_open_demat.ek_sent_details (

@@ -18,8 +18,8 @@ namespace Backend.Tests
             "lcClientCode", "B2C1", "tcScripfilter", "", "lcFirmNumber", "B2", "lcFinancialYear", "2024-2025", "lcBranchId", "HO",
             "lcDataString", "Oracle", "lcMenuName", menu };
 
-        static object[] SnapShot(string filter) => new object[] {
-            "p_UserId", "", "p_UserPass", "", "p_ConnectionString", "", "p_DataString", "", "p_TransactionDate", "02/04/2024", "ClientCode", "B2C1",
+        static object[] SnapShot(string filter, string client = "B2C1") => new object[] {
+            "p_UserId", "", "p_UserPass", "", "p_ConnectionString", "", "p_DataString", "", "p_TransactionDate", "02/04/2024", "ClientCode", client,
             "p_BranchCode", "HO", "ComputerName", "B2PC", "Includespan", false, "UseFoQuery", false, "p_Called", "M", "p_Type", "S", "p_sql", filter };
 
         [Fact]
@@ -40,10 +40,23 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void MoClientSnapShot_logs_in_to_the_risk_program_which_is_not_installed()
+        public void MoClientSnapShot_computes_the_client_details_from_the_Rakshak_snapshot()
         {
-            Assert.Equal("01~Client snap shot is not available: the Rakshak program is not installed",
-                Service.Call("MoClientSnapShot", SnapShot("select 1 from dual|||B2|2024-2025")));
+            Db.Script("ldrakshak", "b2snapshot.sql");
+            string[] parts = Service.Call("MoClientSnapShot", SnapShot("select 1 from dual|||B2|2024-2025")).Split('~');
+
+            Assert.Equal("99", parts[0]);
+            Assert.Contains("\"ISIN_x0020_Code\":\"INE000B2C011\"", parts[5]);   // table 3
+            // clear balances -10000; stocks 3000 + 1000 + 2000, then today's 500; MtM 800, span 1000 + 200, adhoc 100, logical MtM 50
+            Assert.Equal("{\"GT\":[{\"ClientCode\":\"B2C1\",\"FinBalance\":-10000.0,\"Stock\":6500.0,\"POA\":1,\"UtilOnNetMargin\":5.0,"
+                + "\"UtilOnFinbalance\":8.0,\"Util\":2.73,\"NetMargin\":-16000.0,\"DematStocks\":2000.0,\"POAStocks\":1000.0,\"Collateral\":3000.0}]}", parts[8]);
+        }
+
+        [Fact]
+        public void MoClientSnapShot_answers_the_refusal_for_a_client_without_a_snapshot()
+        {
+            Assert.Equal("01~No snap shot data for client B2C9 on 02/04/2024",
+                Service.Call("MoClientSnapShot", SnapShot("select 1 from dual|||B2|2024-2025", "B2C9")));
         }
 
         [Fact]

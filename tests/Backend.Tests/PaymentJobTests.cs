@@ -94,28 +94,34 @@ namespace Backend.Tests
                 "lcPaymentMethod", "UPI", "lcMerchantId", "D4MERCH", "lcDataString", DataString);
         }
 
-        [Fact]
-        public void SetReceiptEntry_books_the_voucher_and_sends_the_limit_to_the_FT_API()
-        {
-            // FtApiUrl (Web.config) is http://127.0.0.1:8089/: the FT user API answers each call with success
-            using (var ft = new HttpSink("http://127.0.0.1:8089/", request =>
-            {
-                string action = request.Action.Substring(request.Action.LastIndexOf('/') + 1);
-                return "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + action + "Response xmlns=\"http://tempuri.org/\"><"
-                    + action + "Result>Status=Success</" + action + "Result></" + action + "Response></s:Body></s:Envelope>";
-            }))
-            {
-                string result = Service.Call("SetReceiptEntry", "ClientCode", "D4C1", "Exchange", "N", "BankTranId", "BT4", "Bankcode", "HDFC",
-                    "AccountNo", "50100111", "AccountType", "SB", "Amount", 1500.0, "lcFirmnumber", Firm, "lcFinancialYear", Year,
-                    "lcBranchId", "D4B", "lcDataString", DataString, "AtomBankTranId", "ABT4", "AtomMerchId", "AM4");
+        static readonly string FtLimit = Path.Combine(Site.Root, "App_Data", "FTApi", "D4C1.txt");
 
-                Assert.Equal("99~RE     0000001", result);
-                DataTable voucher = Db.Query("ldbo", "select ccashbankmain, ccashbankdetail from tblcashbankvoucher where cfirmnumber = 'D4F' and cvouchernumber = 'RE     0000001'");
-                Assert.StartsWith(DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "~RE     0000001~D4BANK~N~D4B~ ~1500~Dr~", (string)voucher.Rows[0]["ccashbankmain"]);
-                Assert.StartsWith("D4C1~0~1500~Cr~R~~HDFC~50100111~Amt Rcd From Atom Tx ABT4~ With Bank Ref AM4~", (string)voucher.Rows[0]["ccashbankdetail"]);
-                Assert.Equal(new[] { "Login", "UpdatePGLimits", "LogOff" }, ft.Requests.Select(r => r.Action.Substring(r.Action.LastIndexOf('/') + 1)).ToArray());
-                Assert.Contains("|ClientCode=D4C1|Periodicity=DAILY|GroupId=D4G|Limit=1500.00", ft.Requests[1].Body);
-            }
+        static string CallSetReceiptEntry()
+        {
+            File.Delete(FtLimit);
+            return Service.Call("SetReceiptEntry", "ClientCode", "D4C1", "Exchange", "N", "BankTranId", "BT4", "Bankcode", "HDFC",
+                "AccountNo", "50100111", "AccountType", "SB", "Amount", 1500.0, "lcFirmnumber", Firm, "lcFinancialYear", Year,
+                "lcBranchId", "D4B", "lcDataString", DataString, "AtomBankTranId", "ABT4", "AtomMerchId", "AM4");
+        }
+
+        [Fact]
+        public void SetReceiptEntry_books_the_voucher_and_sets_the_limit_in_the_FT_API()
+        {
+            Assert.Equal("99~RE     0000001", CallSetReceiptEntry());
+            DataTable voucher = Db.Query("ldbo", "select ccashbankmain, ccashbankdetail from tblcashbankvoucher where cfirmnumber = 'D4F' and cvouchernumber = 'RE     0000001'");
+            Assert.StartsWith(DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "~RE     0000001~D4BANK~N~D4B~ ~1500~Dr~", (string)voucher.Rows[0]["ccashbankmain"]);
+            Assert.StartsWith("D4C1~0~1500~Cr~R~~HDFC~50100111~Amt Rcd From Atom Tx ABT4~ With Bank Ref AM4~", (string)voucher.Rows[0]["ccashbankdetail"]);
+            // the FT stand-in (FtApiUrl, Web.config) keeps the limit it was sent
+            Assert.Equal("ClientCode=D4C1|Periodicity=DAILY|GroupId=D4G|Limit=1500.00", File.ReadAllText(FtLimit));
+        }
+
+        [Fact]
+        public void SetReceiptEntry_answers_the_FT_API_refusal_after_booking_the_voucher()
+        {
+            // the client's branch has no CTCL group: the limit goes without one
+            Db.Exec("ldrakshak", "UPDATE tblrkbranch SET cctclbranchcode = NULL WHERE cbranchcode = 'D4B'");
+            Assert.Equal("01~FT API limit update failed : GroupId is requiredRE     0000001", CallSetReceiptEntry());
+            Assert.False(File.Exists(FtLimit));
         }
 
         [Fact]
