@@ -66,6 +66,14 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void UpdateMobile_over_the_CCM_link_marks_the_clients_link_rows()
+        {
+            Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000021", "tlLdccmlink", true)));
+            Assert.Equal("F6C001", Db.Query("ldbo", "select group_concat(cp_code) from ldccmlink.any2addewftstlink where firm_no = 'F6' and mob_upd_sts = 'Y'").Rows[0][0]);
+            Assert.Equal("Y", Db.Query("ldbo", "select mob_del_flg from ldccmlink.ewftstmobdtl where firm_no = 'F6' and cp_code = 'F6C001'").Rows[0][0]);
+        }
+
+        [Fact]
         public void Duplicate_checks_list_other_accounts_or_confirm_the_clients_own()
         {
             Db.Exec("ldbo", "delete from vw_users_account_info where firm_number = 'F6';\n" +

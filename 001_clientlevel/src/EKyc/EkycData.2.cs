@@ -186,6 +186,7 @@ namespace EKyc
 
                     lo2comm.CommandText = "Update ldccmlink.any2addewftstlink set mob_upd_dt = SYSDATE,mob_upd_sts = 'Y',mob_upd_ref = null ";
                     lo2comm.CommandText += "Where ( ( mob_no = :aTemp0 and tran_type = 'DEL')";
+                    lo2comm.CommandText += " and (firm_no = :aTemp1 and cp_code = :aTemp2 ) )";
                     lo2comm.CommandType = CommandType.Text;
                     lo2comm.BindByName = true;
                     lo2comm.ArrayBindCount = 1;

@@ -29,3 +29,8 @@ insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid
 insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid, cfieldname, cldvalue, cckycvalue, cstatus) values ('F6R1', 'F6C001', '1200000000000001', '', 'MOBILE', '9000000001', '9000000011', 'P');
 insert into ldccm.tblckycreconcile (crecordid, cclientcode, ccdslboid, cnsdlboid, cfieldname, cldvalue, cckycvalue, cstatus) values ('F6R2', 'F6C001', '1200000000000009', '', 'CITY', 'PUNE', 'MUMBAI', 'P');
 delete from ldbo.dpinstruction where firmnumber = 'F6';
+delete from ldccmlink.any2addewftstlink where firm_no = 'F6';
+insert into ldccmlink.any2addewftstlink (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C001', '9000000021', 'ADD');
+insert into ldccmlink.any2addewftstlink (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C002', '9000000021', 'ADD');
+delete from ldccmlink.ewftstmobdtl where firm_no = 'F6';
+insert into ldccmlink.ewftstmobdtl (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C001', '9000000021', 'ADD');
