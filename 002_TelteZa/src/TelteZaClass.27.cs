@@ -642,6 +642,7 @@ namespace TelteZa
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
+            oConnCCM.gcFirmnumber = lcFirmNumber;
 
             if (lcResult.Substring(0, 2) == "99")
             {
@@ -691,6 +692,7 @@ namespace TelteZa
             Cliole oConnCCM = new Cliole();
 
             lcResult = oConnCCM.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
+            oConnCCM.gcFirmnumber = lcFirmNumber;
 
             if (lcResult.Substring(0, 2) == "99")
             {

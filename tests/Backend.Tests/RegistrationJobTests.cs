@@ -51,8 +51,8 @@ namespace Backend.Tests
             Db.Script("ldccm", "g7registration.sql");
 
             Assert.Equal("99~Success", Step("UpdateKYCCheckDetails", "tcFormcode", "G7F001", "tcPannumber", "ABCDE1234F", "tcBirthdate", "19900131",
-                "tcIsUSCitizen", "N", "tcIsKRAVerified", "Y", "tcKraresponse", "", "tcMobileFamily", "2", "tcEmailFamily", "2"));
-            Assert.Equal("ABCDE1234F|1990-01-31|1", Scalar("select concat(e.pan, '|', date_format(e.datebirth, '%Y-%m-%d'), '|', c.ekycsteps) from ekyccheck e join contract c on c.formnumber = 'G7F001' where e.formnumber = 'G7F001'"));
+                "tcIsUSCitizen", "N", "tcIsKRAVerified", "Y", "tcKraresponse", "G7 KRA VALIDATED", "tcMobileFamily", "2", "tcEmailFamily", "2"));
+            Assert.Equal("ABCDE1234F|1990-01-31|G7 KRA VALIDATED|1", Scalar("select concat(e.pan, '|', date_format(e.datebirth, '%Y-%m-%d'), '|', e.kraresponse, '|', c.ekycsteps) from ekyccheck e join contract c on c.formnumber = 'G7F001' where e.formnumber = 'G7F001'"));
 
             Assert.Equal("99~Success", Profile("G7F001"));
             Assert.Equal("Ravi|Shah|G7OC1|1", Scalar("select concat(a.ffirstname, '|', a.flastname, '|', a.occupation, '|', t.tskfrmappprocessflag) from newekyc.application a join raise_backofficetsk t on t.formcode = 'G7F001' where a.formid = 'G7F001'"));
@@ -86,6 +86,12 @@ namespace Backend.Tests
             Assert.Contains("\"G701-G7 Residential\"", Service.Call("getAddresstype"));
             Assert.Contains("\"BANKCODE\":\"G7BK\"", Service.Call("getBrokSchemeMaster"));
             Assert.Equal("Record Not found !!", Service.Call("getAnnualincome", "lcAicode", "G7NONE"));
+            // the options row of the firm asked for chooses the list
+            Assert.Equal("{\"GT\":[{\"UNIQUENO\":\"1\",\"CODE\":\"G7C1\",\"VALUE\":\"G7 CAN graduate\"}]}", Service.Call("getEducationcode", "lcFirmNumber", "G7", "lcEducationcode", ""));
+            Assert.Equal("{\"GT\":[{\"UNIQUENO\":\"2\",\"CODE\":\"G7E1\",\"VALUE\":\"G7 graduate\"}]}", Service.Call("getEducationcode", "lcFirmNumber", "G8", "lcEducationcode", ""));
+            // one introducer each (the margin value is left to the to_char of the stand-in)
+            Assert.Matches(@"^\{""GT"":\[\{""UNIQUENO"":""1"",""INTRODUCER"":""G7I1"",""INTRODUCERNAME"":""G7 Introducer One"",[^{]*\}\]\}$", Service.Call("getIntroducerMaster", "lcFirmNumber", "G7", "tcIntroducer", ""));
+            Assert.Matches(@"^\{""GT"":\[\{""UNIQUENO"":""2"",""INTRODUCER"":""G7I2"",""INTRODUCERNAME"":""G7 Introducer Two"",[^{]*\}\]\}$", Service.Call("getIntroducerMaster", "lcFirmNumber", "G8", "tcIntroducer", ""));
         }
 
         [Fact]
@@ -96,6 +102,7 @@ namespace Backend.Tests
             Assert.Equal("The following are mandatory ~contract number~PAN number is not matching the proper format",
                 Step("UpdateKYCCheckDetails", "tcFormcode", "", "tcPannumber", "12345", "tcBirthdate", "19900131"));
             Assert.Equal("Missing or Incorrect Parameters: form id detail not found ~", Profile(""));
+            Assert.Equal("Missing or Incorrect Parameters: form code detail not found in our records ~", Profile("G7X999"));
             Assert.Equal("DBA002~Validation Error:ERRDEL100: FormCode cannot be Blank!~", Segment(""));
             Assert.Equal("newekyc:Invalid Formcode.", Step("DeleteDocuments", "tcFormcode", "G7X999", "tnDcoumentid", 1));
             Assert.StartsWith("Error !!  Form Number Not Found !!", Step("Updateformstatus", "tcFormcode", "", "tcStatus", "S"));
@@ -112,9 +119,6 @@ namespace Backend.Tests
             Assert.Equal("01~CommandText must be specified", Service.Call("getEkycData", "tnAngleselection", 2, "tnoption", 0, "tcFormcode", "G7F001"));
             Assert.StartsWith("CommandText must be specified", Step("Updateotp", "tcFormcode", "G7F001", "tcSendotp", 123456));
             Assert.Contains("ORA-00900", Step("Confirmotp", "tcFormcode", "G7F001", "tcConfirmotp", 654321));
-            // getEducationcode and getIntroducerMaster: "select ... from options where firmno=" has no value after "="
-            Assert.StartsWith("01~ORA-00900", Service.Call("getEducationcode", "lcEducationcode", "G7"));
-            Assert.StartsWith("01~ORA-00900", Service.Call("getIntroducerMaster", "tcIntroducer", "G7"));
             // UpdateSegmentDPDetails: MariaDB has no MERGE
             Assert.Contains("INTO DPIOS.QUAVEVIK_NEWEKYC_REL", Segment("G7F001"));
             // UpdateDocumentDetails: the clfdo insert names :p2..:p4, which are never bound

@@ -67,7 +67,7 @@ namespace NewEkyc
                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add("FormCode", tcFormcode);
                     loLdcommon.moDataadapter.Fill(loDatatablecheck);
 
-                    if (loDatatablecheck.Rows.Count == 0)
+                    if (Convert.ToInt32(loDatatablecheck.Rows[0]["FormDetailCnt"]) == 0)
                     {
                         lcErrormsg += "form code detail not found in our records ~";
                     }

@@ -41,8 +41,8 @@ namespace NewEkyc
             string lcSql = "";
             // This options lookup is outside the try. An exception here reaches the caller
             // directly: it is not logged, and the connection is neither closed nor disposed.
-            lcSql = "select Canmaster from options where firmno=";
-            loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSql, loLdcommon.gcConn);
+            lcSql = "select Canmaster from options where firmno=:pfirmno";
+            loLdcommon.moDataadapter = CreateBoundAdapter(new Oracle.ManagedDataAccess.Client.OracleCommand(lcSql, loLdcommon.gcConn), new[] { new Oracle.ManagedDataAccess.Client.OracleParameter("pfirmno", loLdcommon.gcFirmnumber) });
             loLdcommon.moDataadapter.Fill(dt);
             if (dt.Rows.Count > 0)
             {
@@ -178,8 +178,8 @@ namespace NewEkyc
             {
                 DataTable loDt = new DataTable();
                 string canifscmasterallowall = string.Empty;
-                lcSqlstr = "select  canifscmasterallowall from options where firmno = ";
-                loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstr, loLdcommon.gcConn);
+                lcSqlstr = "select  canifscmasterallowall from options where firmno = :pfirmno";
+                loLdcommon.moDataadapter = CreateBoundAdapter(new Oracle.ManagedDataAccess.Client.OracleCommand(lcSqlstr, loLdcommon.gcConn), new[] { new Oracle.ManagedDataAccess.Client.OracleParameter("pfirmno", loLdcommon.gcFirmnumber) });
                 loLdcommon.moDataadapter.Fill(loDt);
                 if (loDt.Rows.Count > 0)
                 {
@@ -211,7 +211,8 @@ namespace NewEkyc
                 {
                     lcSqlstr = "select uniqueno,mstate,mdistrict,mbranch,ifsccode,micrcode,bankcode,address from esda.newekycifscmaster";
                     lcSqlstr = lcSqlstr + " where slocked ='0'";
-                    lcSqlstr = lcSqlstr + " and validtill >= (select valdate  from options where firmno=";
+                    lcSqlstr = lcSqlstr + " and validtill >= (select valdate  from options where firmno=:pfirmno";
+                    loParams.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("pfirmno", loLdcommon.gcFirmnumber));
                     // decode maps every IFSC beginning with RBIS to the single value RBIS0000000
                     // before the comparison. All such branches therefore match or fail :pallowall
                     // together, while other branches must equal it exactly.
@@ -220,7 +221,7 @@ namespace NewEkyc
                     // empty string is bound.
                     loParams.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("pallowall", canifscmasterallowall));
                     lcSqlstr = lcSqlstr + ")";
-                    lcSqlstr = lcSqlstr + " and bankcode in ( select bankcode from microbankdetails where firmno = ";
+                    lcSqlstr = lcSqlstr + " and bankcode in ( select bankcode from microbankdetails where firmno = :pfirmno";
                     lcSqlstr = lcSqlstr + ")";
                     // IFSC and MICR filters are independent, so both may narrow the same query.
                     // Each one is added only when its value is not blank.
@@ -401,8 +402,8 @@ namespace NewEkyc
             DataTable dt = new DataTable();
             string lcClientcategory = string.Empty;
             // The value read from canifscmasterallowall is used here as a client-category filter.
-            string lcSqlstr = "select  canifscmasterallowall from options where firmno = ";
-            loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstr, loLdcommon.gcConn);
+            string lcSqlstr = "select  canifscmasterallowall from options where firmno = :pfirmno";
+            loLdcommon.moDataadapter = CreateBoundAdapter(new Oracle.ManagedDataAccess.Client.OracleCommand(lcSqlstr, loLdcommon.gcConn), new[] { new Oracle.ManagedDataAccess.Client.OracleParameter("pfirmno", loLdcommon.gcFirmnumber) });
             loLdcommon.moDataadapter.Fill(dt);
             if (dt.Rows.Count > 0)
             {
@@ -517,8 +518,8 @@ namespace NewEkyc
             string lcUplrate = string.Empty;
             // The same options column is read again here, and its value is used as the uplratecode
             // filter.
-            lcSqlstr = "select  canifscmasterallowall from options where firmno = ";
-            loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstr, loLdcommon.gcConn);
+            lcSqlstr = "select  canifscmasterallowall from options where firmno = :pfirmno";
+            loLdcommon.moDataadapter = CreateBoundAdapter(new Oracle.ManagedDataAccess.Client.OracleCommand(lcSqlstr, loLdcommon.gcConn), new[] { new Oracle.ManagedDataAccess.Client.OracleParameter("pfirmno", loLdcommon.gcFirmnumber) });
             loLdcommon.moDataadapter.Fill(dt);
             if (dt.Rows.Count > 0)
             {

@@ -211,7 +211,7 @@ namespace NewEkyc
                 lcPannumber.Add((tcPannumber));
                 lcIsUSCitizen.Add(tcIsUSCitizen);
                 lcIsKRAVerified.Add(tcIsKRAVerified);
-                lcKraresponse.Add(tcIpVIV);
+                lcKraresponse.Add(tcKraresponse);
                 lcMobileFamily.Add(tcMobileFamily);
                 lcEmailFamily.Add(tcEmailFamily);
                 lcConsentforEsign.Add(tcConsentforEsign);

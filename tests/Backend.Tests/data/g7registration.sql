@@ -36,3 +36,13 @@ delete from ldccm.country where countrycode = 'G7';
 insert into ldccm.country (countrycode, active_flag) values ('G7', 'Y');
 delete from ldccm.kyc_proofnaturemaster where proofnatureid like 'G7%';
 insert into ldccm.kyc_proofnaturemaster (proofnatureid, active_flag) values ('G7P1', 'Y');
+-- options lookups of two firms: G7 lists the CAN codes and introducers of rate U7, G8 the education codes and rate U8
+delete from ldccm.options where firmno in ('G7', 'G8');
+insert into ldccm.options (firmno, canmaster, canifscmasterallowall) values ('G7', '1', 'U7');
+insert into ldccm.options (firmno, canmaster, canifscmasterallowall) values ('G8', '0', 'U8');
+delete from esda.newekycvaluedetails where code like 'G7%';
+insert into esda.newekycvaluedetails (uniqueno, code, value, type, sactive) values ('1', 'G7C1', 'G7 CAN graduate', 'E_CANCODE', '1');
+insert into esda.newekycvaluedetails (uniqueno, code, value, type, sactive) values ('2', 'G7E1', 'G7 graduate', 'EDCODE', '1');
+delete from ldccm.contractuplmaster where introducer like 'G7%';
+insert into ldccm.contractuplmaster (uniqueno, introducer, introducername, smarginval, uplratecode, sactive) values ('1', 'G7I1', 'G7 Introducer One', '10', 'U7', '1');
+insert into ldccm.contractuplmaster (uniqueno, introducer, introducername, smarginval, uplratecode, sactive) values ('2', 'G7I2', 'G7 Introducer Two', '20', 'U8', '1');
