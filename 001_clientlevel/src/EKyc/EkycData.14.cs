@@ -96,7 +96,7 @@ namespace EKyc
                 var lcauthorization = string.Empty;
 
                 // This is to check whether the firms has requested for the other services using ekyc provider, if so then go ahead with ekyc otherwise exit
-                sqlstring = @"select reqtype,reqvalue from unitable where reqtype in ('EKYCPROVIDER')  and reqname in (:accessfrom,'*') order by reqname  ";
+                sqlstring = @"select reqtype,reqvalue from unitable where reqtype in ('EKYCPROVIDER','PENNYDROPPROVIDER')  and reqname in (:accessfrom,'*') order by reqname  ";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(sqlstring, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;

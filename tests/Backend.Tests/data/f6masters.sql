@@ -41,3 +41,11 @@ delete from ldbo.ccmstatemaster where countrycode like 'F6%';
 insert into ldbo.ccmstatemaster (countrycode, description, status) values ('F6IN', 'F6 MAHARASHTRA', 'A');
 insert into ldbo.ccmstatemaster (countrycode, description, status) values ('F6IN', 'F6 GOA', 'A');
 insert into ldbo.ccmstatemaster (countrycode, description, status) values ('F6NP', 'F6 BAGMATI', 'A');
+-- getbankresponce: the e-KYC and penny-drop providers, and Digio keys of the firm
+delete from ldbo.unitable where reqtype in ('EKYCPROVIDER', 'PENNYDROPPROVIDER');
+insert into ldbo.unitable (reqname, reqtype, reqvalue) values ('*', 'EKYCPROVIDER', 'EKYC');
+insert into ldbo.unitable (reqname, reqtype, reqvalue) values ('*', 'PENNYDROPPROVIDER', 'NSDL');
+delete from ldbo.settings where firm_number = 'F6';
+insert into ldbo.settings (firm_number, digio_keyid, digio_key, digio_hot, digio_esignhot, digio_signner1, digio_signner2, digio_signner3) values ('F6', 'f6kid', 'f6key', 'http://127.0.0.1:1/', 'http://127.0.0.1:1/', 's1', 's2', 's3');
+delete from verticals.settings where firm = ' ' and cmdesc = 'LD_PROD' and company_code = 'ALL';
+insert into verticals.settings (firm, cmdesc, company_code, strval) values (' ', 'LD_PROD', 'ALL', 'P');
