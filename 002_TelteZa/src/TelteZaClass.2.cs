@@ -58,7 +58,7 @@ namespace TelteZa
                             }
                             if (!isFingerPrint)
                             {
-                                lcValids = CheckAccountStatus(lcUserId, lcPassword, true, "");
+                                lcValids = CheckAccountStatus(lcUserId, lcPassword, true, lcFirmNumber);
                                 if (lcValids.Substring(0, 2) == "01")
                                 {
                                     Kill(oConn);

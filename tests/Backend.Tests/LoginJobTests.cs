@@ -33,6 +33,13 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void CheckAccess_accepts_a_first_login_without_a_mobile_login_row()
+        {
+            Db.Exec("ldbo", "DELETE FROM tblmobilelogin WHERE cclientcode = 'A1CL002'");
+            Assert.StartsWith("99|A1 Broking~A1F~20252026||A1T002|", CheckAccess("A1CL002", "a1cl"));
+        }
+
+        [Fact]
         public void SingleLoginAccess_accepts_a_terminal_code_with_the_right_password()
         {
             Assert.StartsWith("99|A1 Broking~A1F~20252026|A1T001~A1CL001|", SingleLogin("A1T001", "a1pass"));
