@@ -478,9 +478,9 @@ namespace TelteZa
                         vSettlement = (long)0;
                         cTable = "Sauda";
 
-                        vExchange = Convert.ToString(row["EXCHCODE"]).Trim();
-                        vSettlement = Convert.ToInt64(row["VALLAN"]);
-                        vBookType = Convert.ToString(row["GROUPCODE"]).Trim();
+                        vExchange = Convert.ToString(row["EXCHANGE_CODE"]).Trim();
+                        vSettlement = Convert.ToInt64(row["SETTLEMENTNO"]);
+                        vBookType = Convert.ToString(row["BOOK_TYPE"]).Trim();
                         if (vBookType == "FU" || vBookType == "YA" || vBookType == "YF" || vBookType == "FB")
                             cTable = "FoSauda";
 

@@ -27,9 +27,10 @@ namespace Backend.Tests
         [Fact]
         public void Netoutstandingposition_records_the_access_and_stops_at_the_hidden_position_query()
         {
-            // Clientlogin.cashplusfonetoutstandingposition is built from StringDecoder texts (""): no answer
+            // the day's settlement (b2jobs.sql) gives the cash filter; Clientlogin.cashplusfonetoutstandingposition
+            // then builds its query from StringDecoder texts (""), and String.Replace refuses an empty text
             int before = StatementJobTests.Access("B2C1", "LD Notional Cash Segment");
-            Assert.Equal("", Service.Call("Netoutstandingposition", Netos("LD Notional Cash Segment")));
+            Assert.StartsWith("Error : String cannot be of zero length.", Service.Call("Netoutstandingposition", Netos("LD Notional Cash Segment")));
             Assert.Equal(before + 1, StatementJobTests.Access("B2C1", "LD Notional Cash Segment"));
             // PDF: the service's own catch answers that it could not build the report
             Assert.StartsWith("01~ Could not Generate PDF", Service.Call("getNotionalProfitLoss", Netos("LD Notional Cash Segment PDF")));
