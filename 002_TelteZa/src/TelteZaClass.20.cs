@@ -104,10 +104,11 @@ namespace TelteZa
                     // and closed.
                     if (this.oConn.gcErrormessage.Substring(0, 2) != "99")
                     {
+                        lsErrormessage = this.oConn.gcErrormessage;
                         Kill(oConn);
                         oClientlogin = null;
                         oConnDisconnnect();
-                        return this.oConn.gcErrormessage;
+                        return lsErrormessage;
                     }
                     // Export menus need raw tables for the report layout rather than JSON.
                     if (lcMenuName.ToUpper().Contains("PDF") || lcMenuName.ToUpper().Contains("XLS"))
@@ -137,10 +138,11 @@ namespace TelteZa
                         DataTable dtExch = LD_DataTable(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, "select tblexchangeparameters.cexchangecode as EXCHANGE,tblexchangeparameters.CSEBIREGISTRATIONNUMBER as SEBINO  from tblexchangeparameters where cfirmnumber='" + EscapeSqlValue(lcFirmNumber) + "' and cfayear='" + EscapeSqlValue(lcFinancialYear) + "'");
                         if (this.oConn.gcErrormessage.Substring(0, 2) != "99")
                         {
+                            lsErrormessage = this.oConn.gcErrormessage;
                             oClientlogin = null;
                             Kill(oConn);
                             oConnDisconnnect();
-                            return this.oConn.gcErrormessage;
+                            return lsErrormessage;
                         }
                         WriteMessageLog(lcMenuName + '~' + this.oConn.gcErrormessage + "~2");
                         // The connection is opened again before each data call.
@@ -150,10 +152,11 @@ namespace TelteZa
                         oDataTable2 = oClientlogin.getbillsummaryinformation(4, lcClientCode, oConn);
                         if (this.oConn.gcErrormessage.Substring(0, 2) != "99")
                         {
+                            lsErrormessage = this.oConn.gcErrormessage;
                             Kill(oConn);
                             oConnDisconnnect();
                             oClientlogin = null;
-                            return this.oConn.gcErrormessage;
+                            return lsErrormessage;
                         }
                         DataTable oDataTable3 = new DataTable();
                         oDataTable3.Columns.Add("OOWNCODE");

@@ -21,13 +21,21 @@ namespace Backend.Tests
                 Service.Call("getProductdetails", "lcFirmNumber", "C3", "lcFinancialYear", "2026", "lcBranchId", "HO", "lcDataString", "x"));
         }
 
+        static string C3Bill(string voucher, string exchange, string booktype, int settlement, string date) => Service.Call("getClientBill",
+            "lcFirmNumber", "C3", "lcUserName", "u", "lcPassword", "p", "lcDataString", "x", "lcFinancialYear", "2026", "lcBranchId", "HO",
+            "lcClientCode", "C3A001", "VoucherNumber", voucher, "Exchange", exchange, "Booktype", booktype, "Settlement", settlement, "TransactionDate", date,
+            "tnProductcode", 1, "lcMenuName", "Bill");
+
         [Fact]
         public void getClientBill_of_an_unknown_journal_voucher_is_refused()
         {
-            Assert.Equal("01~Voucher details does not exist", Service.Call("getClientBill",
-                "lcFirmNumber", "C3", "lcUserName", "u", "lcPassword", "p", "lcDataString", "x", "lcFinancialYear", "2026", "lcBranchId", "HO",
-                "lcClientCode", "C3A001", "VoucherNumber", "JVC3999", "Exchange", "", "Booktype", "", "Settlement", 0, "TransactionDate", "",
-                "tnProductcode", 1, "lcMenuName", "Bill"));
+            Assert.Equal("01~Voucher details does not exist", C3Bill("JVC3999", "", "", 0, ""));
+        }
+
+        [Fact]
+        public void getClientBill_of_a_settlement_bill_answers_why_it_cannot_be_made()
+        {
+            Assert.StartsWith("Error : getBilldata cannot run", C3Bill("C3B001", "NSE", "RM", 2026090, "12/05/2026"));
         }
 
         [Fact]
