@@ -1,6 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
+using System.Net;
 using Xunit;
 
 namespace Backend.Tests
@@ -16,14 +16,11 @@ namespace Backend.Tests
             Db.Script("dpnsdl", "c3nsdl.sql");
         }
 
-        /// <summary>The text of a report file the service wrote into pdfReports (its answer names it "99~name").</summary>
+        /// <summary>The report file the service wrote into pdfReports (its answer names it "99~name"), as the site serves it.</summary>
         static string ReportFile(string answer)
         {
             Assert.StartsWith("99~", answer);
-            string folder = Path.Combine(Site.Root, "pdfReports");
-            string name = answer.Substring(3);
-            string file = Directory.GetFiles(folder).Single(f => string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase));
-            return File.ReadAllText(file);
+            using (var web = new WebClient()) return web.DownloadString(new Uri(new Uri(Service.Url), "pdfReports/" + answer.Substring(3)));
         }
 
         static object[] Cdsl(params object[] rest) =>

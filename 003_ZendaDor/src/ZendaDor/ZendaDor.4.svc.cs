@@ -142,9 +142,7 @@ namespace ZendaDor
                             objRpt.CreateDocument();
 
 
-                            // The extension is uppercase here, while the Form 10DB method returns
-                            // lowercase extensions.
-                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".XLS" : ".PDF");
+                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".xls" : ".pdf");
                         }
                     }
 
@@ -267,7 +265,7 @@ namespace ZendaDor
                             objRpt.Dispose();
 
 
-                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".XLS" : ".PDF");
+                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".xls" : ".pdf");
                         }
                     }
 
@@ -383,7 +381,7 @@ namespace ZendaDor
                             objRpt.Dispose();
 
 
-                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".XLS" : ".PDF");
+                            lcReturn = "99~" + lcFileName + (lcMenuName.Contains("xls") ? ".xls" : ".pdf");
 
                         }
                     }
