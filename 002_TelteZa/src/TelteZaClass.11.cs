@@ -347,8 +347,6 @@ namespace TelteZa
             string lcErrorMessage;
             lcParameters = lcFirmNumber + "," + lcFinancialYear + "," + lcBranchId + "," + lcClientcode + "," + lcLoginDate + "," + lcStartDate + "," + lcEndDate + "," + lcExchangeOperation + "," + lcDataString + lcMenuName;
             lcErrorMessage = "";
-            // The option-history result is overwritten only when an address is found. Otherwise it
-            // is what gets logged and returned.
             lcErrorMessage = OptionHistory(lcFirmNumber, lcClientcode, "Query Data", "Send Form 10 DB", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
             String ldEmail = "";
             ldEmail = getEmailId(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcDataString);
@@ -360,6 +358,7 @@ namespace TelteZa
             }
             else
             {
+                lcErrorMessage = ldEmail;
                 WriteMessageLog("Method : " + MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Result : " + lcErrorMessage);
             }
             Kill(oConn);

@@ -94,6 +94,11 @@ namespace Backend.Tests
                 "lcFinancialYear", Year, "lcBranchId", Branch, "lcClientcode", "D4C1", "lcLoginDate", "15/12/2026", "lcStartDate", "01/04/2026",
                 "lcEndDate", "31/03/2027", "lcExchangeOperation", "N", "lcDataString", DataString, "lcFileName", "../Web.config", "lcMenuName", "Form 10 DB"));
 
+            // a client without an e-mail address is told so
+            Assert.Equal("01~Email Id Not found in Database.", Service.Call("sendForm10DB", "lcFirmNumber", Firm, "lcFinancialYear", Year, "lcBranchId", Branch,
+                "lcClientcode", "D4C9", "lcLoginDate", "15/12/2026", "lcStartDate", "01/04/2026", "lcEndDate", "31/03/2027", "lcExchangeOperation", "N",
+                "lcDataString", DataString, "lcFileName", "Form10db_D4C9_N_D4C9.pdf", "lcMenuName", "Form 10 DB"));
+
             // making the file stops at Clientlogin.Sttcalculation, whose query text is hidden (StringDecoder): no file is made
             string made = Service.Call("getForm10DBDetails", "lcFirmNumber", Firm, "lcFinancialYear", Year, "lcBranchId", Branch, "lcClientcode", "D4C1",
                 "lcLoginDate", "15/12/2026", "lcStartdate", "01/04/2026", "lcEnddate", "31/03/2027", "lcExchangeOperation", "N",
