@@ -354,9 +354,9 @@ namespace TelteZa
                     {
                         xmlresponse = oLogin.UpdatePoatoMarginPledge(oConn, tcPledgeeDpcode, tcPledgeeDpid, tcXML, tcMachineIP, tcEntryDoneAt, false);
 
-                        if (String.IsNullOrEmpty(xmlresponse) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                        if (xmlresponse == null)
                         {
-                            xmlresponse = oConn.gcErrormessage;
+                            xmlresponse = "01~" + oConn.gcErrormessage;
                             WriteMessageLog(xmlresponse);
                         }
                         else

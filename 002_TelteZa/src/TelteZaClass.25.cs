@@ -47,7 +47,7 @@ namespace TelteZa
                         {
                             if ((Convert.ToDateTime(lcCls.Rows[1][0])) > Convert.ToDateTime(lcCls.Rows[0][0]))
                             {
-                                value = DateTime.ParseExact(lcCls.Rows[1]["dnexttrndt"].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
+                                value = DateTime.ParseExact(lcCls.Rows[1][2].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                             }
                             else
                             {

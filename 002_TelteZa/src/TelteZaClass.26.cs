@@ -61,13 +61,10 @@ namespace TelteZa
                     // reply.
                     lcReturnStr = loEkyc.getPDFDocDownload(oConn, tnAngleselection, tcClientcode, tcDocumentId, Convert.ToInt64(tnEkycDocumentrefno), lcImgpath1, oControlConn, tcEsignmethod, tcEsignPdffilename, tcEsignfileinfo, out _, false);
 
-                    // An empty result counts as failure only when the connection's error message
-                    // starts with "01". That message must be at least two characters, or this test
-                    // throws.
-                    if (String.IsNullOrEmpty(lcReturnStr) && oConn.gcErrormessage.Substring(0, 2) == "01")
+                    if (lcReturnStr == null)
                     {
                         WriteMessageLog(oConn.gcErrormessage);
-                        lcReturnStr = oConn.gcErrormessage;
+                        lcReturnStr = "01~" + oConn.gcErrormessage;
                     }
                     else
                     {
@@ -568,7 +565,7 @@ namespace TelteZa
                     // Selecting nextval from the sequence uses up one request number for each
                     // returned row, even if the caller never sends the request. Two calls for the
                     // same client therefore give different numbers.
-                    lcquery = "select Accountaddressdetail.pangir as cPannumber, accountaddresdetail.Mobile as cMobile, to_char(tblclientuccdetail.ddateofbirth,'ddMMyyyy') as cdob, Ldbo.sq_KRArequestno.nextval as nKycrequestrefno ";
+                    lcquery = "select Accountaddressdetail.pangir as cPannumber, accountaddressdetail.Mobile as cMobile, to_char(tblclientuccdetail.ddateofbirth,'ddMMyyyy') as cdob, Ldbo.sq_KRArequestno.nextval as nKycrequestrefno ";
                     lcquery += " from Accountaddressdetail, tblclientuccdetail ";
 
                     // Single quotes are doubled because the client code is joined straight into

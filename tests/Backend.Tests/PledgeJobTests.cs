@@ -32,6 +32,23 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void SaveDematdelrequest_after_the_cut_off_time_takes_the_next_trading_day()
+        {
+            Db.Exec("ldbo", "UPDATE tblsetupparameters SET cdelrequestendtime = '00:00:00' WHERE cfirmnumber = 'E5'");
+            Assert.Equal("99~Success", Save("1~E5C040~SCRIP1~100~10~55.5~CDSL~1200000000000001~CDSL~1200000000000002~first~pending~Yes"));
+            Assert.Single(Db.Query("ldbo", "SELECT * FROM tbldematdeliveryrequest WHERE cfirmnumber = 'E5' AND drequestdate = fn_nexttradedate(DATE_FORMAT(SYSDATE(), '%d%b%Y'), 1, 0)").Rows);
+        }
+
+        [Fact]
+        public void updatepoatomarginpledge_answers_the_failure_of_the_pledge_update()
+        {
+            // UpdatePoatoMarginPledge reads columns (isin, pledgedate, ...) that the holdings file it is given does not have
+            Assert.StartsWith("01~Error : Cannot find column isin.", Service.Call("updatepoatomarginpledge", "lcFirmNumber", "E5", "lcFinancialYear", "2025", "lcBranchId", "HO",
+                "lcDataString", "x", "tcPledgeeDpcode", "CDSL", "tcPledgeeDpid", "1200000000000009", "tcMarginreqfile", "E5C040~SCRIP1~INE000E50001~CDSL~1200000000000001~15/12/2025~10~100~E5 Scrip",
+                "tcMachineIP", "", "tcEntryDoneAt", "", "tcClientcode", "E5C040"));
+        }
+
+        [Fact]
         public void SaveDematdelrequest_refuses_a_blank_request_string()
         {
             Assert.Equal("01~ Request string is blank ", Save(""));

@@ -140,6 +140,15 @@ namespace Backend.Tests
                 "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "NSDL", "tcEsignPdffilename", "../f6signed.pdf", "tcEsignfileinfo", ""));
         }
 
+        [Fact]
+        public void UpdateEsignbdet_answers_a_failure_as_one()
+        {
+            // EMUDHRA takes the signed PDF from EkycDocimages, where there is none of that name
+            Assert.StartsWith("01~Error : Could not find file", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
+                "tnAngleselection", 1, "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "EMUDHRA", "tcEsignPdffilename", "f6none.pdf",
+                "tcEsignfileinfo", "t0~t1~s~01-01-2026 10:00:00~signed~01-01-2026 10:00:00"));
+        }
+
         static object[] KycUpdate(string tcDeviceinfo, string tcAddressasperKRA, string tnUpdateMobile) => new object[] {
             "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", "1", "tcClientcode", "F6C001", "tcRequstType", "R",
             "tcMobile", "9000000021", "tcEmailaddress", "c1@f6.example", "tcKYCstring", "", "tcCorrAddressstring", "", "tcPfrAddressstring", "", "tcFatcastring", "",
@@ -174,27 +183,31 @@ namespace Backend.Tests
         [Fact]
         public void getDownloadPDF_without_an_esign_method_answers_N()
         {
-            // the service passes no e-sign method, and only DIGIO or EMUDHRA documents are fetched
+            // the service passes the Esignmethod setting (none in Web.config), and only DIGIO or EMUDHRA documents are fetched
             Assert.Equal("N", Service.Call("getDownloadPDF", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "tcClientcode", "F6C001", "lcDataString", "x",
                 "tnAngleselection", 1, "tcDocumentID", "F6DOC1", "tnEkycDocumentno", 5));
         }
 
         [Fact]
-        public void getKradetails_answers_the_KRA_record_of_the_PAN_or_its_inquiry_when_none()
+        public void getKradetails_answers_the_KRA_record_of_the_clients_PAN_or_its_inquiry_when_none()
         {
-            // getKradetails asks the NDML stand-in about its own fixed PAN AAAPA1234A
-            string record = Path.Combine(Site.Root, "App_Data", "NdmlPan", "AAAPA1234A.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(record));
-            object[] args = { "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tcUserid", "u", "tcPassword", "p", "tcMemberid", "m", "tcClientcode", "F6C001" };
+            // the PAN, mobile and birth date are the client's (f6rekyc.sql); the NDML stand-in keeps a KRA record per PAN
+            string folder = Path.Combine(Site.Root, "App_Data", "NdmlPan");
+            Directory.CreateDirectory(folder);
+            Func<string, string> kra = client => Service.Call("getKradetails", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
+                "tcUserid", "f6user", "tcPassword", "f6pwd", "tcMemberid", "f6member", "tcClientcode", client);
 
-            if (File.Exists(record)) File.Delete(record);
-            string none = Service.Call("getKradetails", args);
-            Assert.Contains("<APP_PAN_NO>AAAPA1234A</APP_PAN_NO>", none);
+            File.Delete(Path.Combine(folder, "AAAPF6001A.xml"));
+            string none = kra("F6C001");
+            Assert.Contains("<APP_PAN_NO>AAAPF6001A</APP_PAN_NO>", none);
             Assert.Contains("<APP_STATUS>NOT AVAILABLE</APP_STATUS>", none);
 
-            File.WriteAllText(record, "<APP_PAN_REC><APP_NAME>F6 KRA CLIENT</APP_NAME><APP_DOB_INCORP>01/01/1980</APP_DOB_INCORP><APP_STATUS>KRA VALIDATED</APP_STATUS></APP_PAN_REC>");
-            Assert.Equal("99~{\"GT\":[{\"APP_PAN_NO\":\"AAAPA1234A\",\"APP_REQ_NO\":\"1234512345\",\"APP_STATUS\":\"KRA VALIDATED\",\"ERROR\":null,\"APP_NAME\":\"F6 KRA CLIENT\",\"APP_DOB_INCORP\":\"01/01/1980\"}]}",
-                Service.Call("getKradetails", args));
+            foreach (string n in new[] { "1", "3" })
+                File.WriteAllText(Path.Combine(folder, "AAAPF600" + n + "A.xml"), "<APP_PAN_REC><APP_NAME>F6 KRA CLIENT " + n + "</APP_NAME><APP_DOB_INCORP>1" + n + "0" + n + "198" + n
+                    + "</APP_DOB_INCORP><APP_STATUS>KRA VALIDATED</APP_STATUS></APP_PAN_REC>");
+            foreach (string n in new[] { "1", "3" })
+                Assert.Matches("^99~\\{\"GT\":\\[\\{\"APP_PAN_NO\":\"AAAPF600" + n + "A\",\"APP_REQ_NO\":\"\\d+\",\"APP_STATUS\":\"KRA VALIDATED\",\"ERROR\":null,\"APP_NAME\":\"F6 KRA CLIENT " + n + "\"",
+                    kra("F6C00" + n));
         }
 
         [Fact]

@@ -184,7 +184,7 @@ namespace ZendaDor
         public string getDownloadPDF(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string tcClientcode, string lcDataString, int tnAngleselection, string tcDocumentID, int tnEkycDocumentno)
         {
             TelteZaClass lo = new TelteZaClass();
-            return lo.getDownloadPDF(lcFirmNumber, lcFinancialYear, lcBranchId, tcClientcode, lcDataString, tnAngleselection, tcDocumentID, tnEkycDocumentno, "");
+            return lo.getDownloadPDF(lcFirmNumber, lcFinancialYear, lcBranchId, tcClientcode, lcDataString, tnAngleselection, tcDocumentID, tnEkycDocumentno, lo.lcEsignmethod);
         }
 
         public string getBankmasterdetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcBankcode)
@@ -341,13 +341,11 @@ namespace ZendaDor
             string lcResult = string.Empty, lcPANNUMBER = string.Empty, lcPANDOB = string.Empty, lcMOBILE_NO = string.Empty,
                    lcCode = "123456", lcCheckSum = string.Empty, lcDetailsRequest = string.Empty;
             long lnRefno = 0;
-            DataTable ldtresult = new DataTable();
-            tcUserid = "<NDML_USER_ID>";
-            tcPassword = "<NDML_PASSWORD>";
-            tcMemberid = "<NDML_MEMBER_ID>";
-            lcMOBILE_NO = "9000000000";
-            lcPANNUMBER = "AAAPA1234A";            
-            lnRefno = 1234512345;
+            DataTable ldtresult = getPannumber(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, tcClientcode);
+            lcMOBILE_NO = Convert.ToString(ldtresult.Rows[0]["cMobile"]);
+            lcPANNUMBER = Convert.ToString(ldtresult.Rows[0]["cPannumber"]);
+            lcPANDOB = Convert.ToString(ldtresult.Rows[0]["cdob"]);
+            lnRefno = Convert.ToInt64(ldtresult.Rows[0]["nKycrequestrefno"]);
             TelteZaClass objclass = new TelteZaClass();
 
             PANServiceImplClient nsdl = new PANServiceImplClient();

@@ -1,11 +1,13 @@
 -- J21 re-KYC and client changes (firm F6, clients F6C001 / F6C002): the session row Initconnection needs,
--- the clients' contact rows, their e-KYC detail rows, the CKYC reconciliation and the SMS provider row
+-- the clients' contact rows (with PAN and birth date), their e-KYC detail rows, the CKYC reconciliation and the SMS provider row
 -- (its link is set by the test to the listener it opens).
 delete from ldbo."v$session" where audsid = -1 and username = 'F6HOST';
 insert into ldbo."v$session" (username, audsid) values ('F6HOST', -1);
 delete from ldbo.accountaddressdetail where firmnumber = 'F6';
-insert into ldbo.accountaddressdetail (firmnumber, oowncode, mobile, address1, city) values ('F6', 'F6C001    ', '9000000001', 'F6 STREET', 'MUMBAI');
-insert into ldbo.accountaddressdetail (firmnumber, oowncode, mobile, address1, city) values ('F6', 'F6C003    ', '', 'F6 LANE', 'PUNE');
+insert into ldbo.accountaddressdetail (firmnumber, oowncode, mobile, address1, city, pangir) values ('F6', 'F6C001    ', '9000000001', 'F6 STREET', 'MUMBAI', 'AAAPF6001A');
+insert into ldbo.accountaddressdetail (firmnumber, oowncode, mobile, address1, city, pangir) values ('F6', 'F6C003    ', '', 'F6 LANE', 'PUNE', 'AAAPF6003A');
+delete from ldbo.tblclientuccdetail where cfirmnumber = 'F6';
+insert into ldbo.tblclientuccdetail (cfirmnumber, cclientcode, ddateofbirth) values ('F6', 'F6C001', '1981-01-11'), ('F6', 'F6C003', '1983-03-13');
 delete from ldbo.clemaildetail where firmnumber = 'F6';
 insert into ldbo.clemaildetail (firmnumber, oowncode, email) values ('F6', 'F6C001    ', 'c1@f6.example');
 insert into ldbo.clemaildetail (firmnumber, oowncode, email) values ('F6', 'F6C003    ', '');
