@@ -2253,7 +2253,7 @@ CREATE TABLE IF NOT EXISTS ldbo.tblipvdetails (
   cimagefiletype VARCHAR(255),
   cmobile VARCHAR(255),
   cquestions VARCHAR(255),
-  cstatus VARCHAR(255),
+  cstatus VARCHAR(255) DEFAULT 'PENDING',
   dcheckerdate DATETIME,
   ddateofreceipt DATETIME,
   puploadeddoc LONGBLOB,
@@ -3464,15 +3464,6 @@ CREATE TABLE IF NOT EXISTS ldccm.quavevik_exchmst (
   cmbpseg VARCHAR(255),
   exch VARCHAR(255)
 );
-CREATE TABLE IF NOT EXISTS ldccm.quavevik_newekyc_rel (
-  address VARCHAR(255),
-  address1 VARCHAR(255),
-  address2 VARCHAR(255),
-  address3 VARCHAR(255),
-  module_code VARCHAR(255),
-  pincd VARCHAR(255),
-  relcode VARCHAR(255)
-);
 CREATE TABLE IF NOT EXISTS ldccm.raise_backofficetsk (
   bostatus VARCHAR(255),
   formcode VARCHAR(255),
@@ -4040,6 +4031,10 @@ CREATE TABLE IF NOT EXISTS dpios.quavevik_newekyc_detailsform (
 );
 CREATE TABLE IF NOT EXISTS dpios.quavevik_newekyc_rel (
   acpt_pledge_instruct VARCHAR(255),
+  address VARCHAR(255),
+  address1 VARCHAR(255),
+  address2 VARCHAR(255),
+  address3 VARCHAR(255),
   annualreport_dp VARCHAR(255),
   appl_status VARCHAR(255),
   auto_credit_confirm VARCHAR(255),
@@ -4065,6 +4060,7 @@ CREATE TABLE IF NOT EXISTS dpios.quavevik_newekyc_rel (
   new_poa_check VARCHAR(255),
   new_trdtype VARCHAR(255),
   nsccl_flag VARCHAR(255),
+  pincd VARCHAR(255),
   recvcredit_secu VARCHAR(255),
   relcode VARCHAR(255),
   share_email_rta VARCHAR(255),
@@ -4072,6 +4068,10 @@ CREATE TABLE IF NOT EXISTS dpios.quavevik_newekyc_rel (
   stmt_email_notprint VARCHAR(255),
   uptime DATETIME
 );
+-- the CCM login's QUAVEVIK_NEWEKYC_REL is this table: UpdateSegmentDPDetails merges into DPIOS.'s and
+-- checks and updates the form through the unqualified name (a table there in older data folders is dropped)
+DROP TABLE IF EXISTS ldccm.quavevik_newekyc_rel;
+CREATE OR REPLACE VIEW ldccm.quavevik_newekyc_rel AS SELECT * FROM dpios.quavevik_newekyc_rel;
 
 -- ---------------------------------------------------------------- ekyc
 CREATE TABLE IF NOT EXISTS ekyc.ewftstldcdetails (
@@ -4391,8 +4391,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION ldbo.trunc(p_date DATETIME) RETURN DATETIME
@@ -4461,8 +4463,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION loadmin.trunc(p_date DATETIME) RETURN DATETIME
@@ -4538,8 +4542,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION belmera.trunc(p_date DATETIME) RETURN DATETIME
@@ -4608,8 +4614,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION dpnsdl.trunc(p_date DATETIME) RETURN DATETIME
@@ -4678,8 +4686,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION ldccm.trunc(p_date DATETIME) RETURN DATETIME
@@ -4756,8 +4766,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION lddigital.trunc(p_date DATETIME) RETURN DATETIME
@@ -4826,8 +4838,10 @@ BEGIN
   -- Oracle takes any separator where the format has one: both sides use "/" here;
   -- and its MM also takes a month name (01/Dec/2026 with dd/mm/yyyy)
   v_fmt := REGEXP_REPLACE(v_fmt, '[-/.,;: ]+', '/');
+  -- and a DATE, which comes here as its text YYYY-MM-DD HH:MI:SS, it reads in its default format: its day
   RETURN COALESCE(STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), v_fmt),
-                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')));
+                  STR_TO_DATE(REGEXP_REPLACE(TRIM(p_str), '[-/.,;: ]+', '/'), REPLACE(v_fmt, '%m', '%b')),
+                  CASE WHEN p_str REGEXP '^[0-9]{4}-[0-9]{2}-[0-9]{2} [0-9]{2}:[0-9]{2}:[0-9]{2}' THEN CAST(CAST(p_str AS DATE) AS DATETIME) END);
 END;
 $$
 CREATE OR REPLACE FUNCTION ldrakshak.trunc(p_date DATETIME) RETURN DATETIME

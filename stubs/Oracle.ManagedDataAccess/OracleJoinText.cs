@@ -1,12 +1,17 @@
-// Part of the ODP.NET stand-in (see OracleConnection.cs): two Oracle-only forms that MariaDB 10.11
-// does not take, written over after OracleSqlText has done its rewrite:
+// Part of the ODP.NET stand-in (see OracleConnection.cs): Oracle-only forms that MariaDB 10.11
+// does not take, or runs otherwise, written over after OracleSqlText has done its rewrite:
 //  - the (+) outer join: in each query block whose FROM list is comma-separated and whose WHERE
 //    clause is a chain of AND conditions, a table whose columns carry (+) becomes
 //    LEFT JOIN table ON (its (+) conditions, marker removed); the other tables are CROSS JOINed in
 //    their order, the remaining conditions stay in WHERE. A block with a top-level OR or with
 //    ANSI joins already is left as it is;
 //  - INSTR(string, substring, position[, 1]) becomes LOCATE(substring, string, position);
-//  - TO_DATE(string) gets the default format: TO_DATE(string, NULL) (the schema's TO_DATE takes two arguments).
+//  - TO_DATE(string) gets the default format: TO_DATE(string, NULL) (the schema's TO_DATE takes two arguments);
+//  - TO_CHAR(x) becomes CONCAT(x), the text of x (MariaDB's TO_CHAR refuses a number and answers NULL for a string);
+//  - SYSDATE, TO_DATE(...) or TRUNC(...) +/- a number adds days: (date +/- INTERVAL number DAY);
+//  - MERGE INTO target USING DUAL [alias]|table alias|(select ...) alias ON (condition) WHEN MATCHED THEN UPDATE SET ...
+//    [WHERE ...] WHEN NOT MATCHED THEN INSERT (columns) VALUES (values) becomes the UPDATE of the target rows
+//    that match, then the INSERT of each source row that matches none (MariaDB has no MERGE).
 // String literals and quoted identifiers are skipped when looking for keywords.
 using System;
 using System.Collections.Generic;
@@ -18,6 +23,9 @@ namespace Oracle.ManagedDataAccess.Client
     internal static class OracleJoinText
     {
         private static readonly Regex moMarker = new Regex(@"\(\s*\+\s*\)");
+        private static readonly Regex moDate = new Regex(@"(?<![\w$#@.])(sysdate(?![\w$#@])|to_date\s*\(|trunc\s*\()", RegexOptions.IgnoreCase);
+        private static readonly Regex moDays = new Regex(@"\G\s*([-+])\s*(\d+(\.\d+)?)(?![\w$#@.*/])");
+        private static readonly Regex moMerge = new Regex(@"^\s*merge\s+into\s+([\w$#@.]+)(\s+[\w$#@]+)??\s+using\s", RegexOptions.IgnoreCase);
 
         internal static string Rewrite(string tcSql)
         {
@@ -28,9 +36,18 @@ namespace Oracle.ManagedDataAccess.Client
             }
             if (lcSql.IndexOf("to_date", StringComparison.OrdinalIgnoreCase) >= 0)
             {
-                lcSql = RewriteToDate(lcSql);
+                lcSql = RewriteOneArgument(lcSql, "to_date", "TO_DATE", ", NULL");
             }
-            return moMarker.IsMatch(lcSql) ? RewriteJoins(lcSql) : lcSql;
+            if (lcSql.IndexOf("to_char", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                lcSql = RewriteOneArgument(lcSql, "to_char", "CONCAT", "");
+            }
+            lcSql = RewriteDays(lcSql);
+            if (moMarker.IsMatch(lcSql))
+            {
+                lcSql = RewriteJoins(lcSql);
+            }
+            return moMerge.IsMatch(lcSql) ? RewriteMerge(lcSql) : lcSql;
         }
 
         // Depth of each character (0 = top level), -1 inside a literal or quoted name.
@@ -299,37 +316,126 @@ namespace Oracle.ManagedDataAccess.Client
             return loText.ToString();
         }
     
-        // TO_DATE(s) -> TO_DATE(s, NULL); calls with a format stay.
-        private static string RewriteToDate(string tcSql)
+        // A one-argument call of tcFunction becomes tcCall(argument tcAdded); calls with more arguments stay.
+        private static string RewriteOneArgument(string tcSql, string tcFunction, string tcCall, string tcAdded)
         {
             int[] laDepth = Depths(tcSql);
-            var loCall = new Regex(@"(?<![\w$#@.])to_date\s*\(", RegexOptions.IgnoreCase);
+            var loCall = new Regex(@"(?<![\w$#@.])" + tcFunction + @"\s*\(", RegexOptions.IgnoreCase);
             var loText = new StringBuilder();
             int lnCopied = 0;
             foreach (Match loMatch in loCall.Matches(tcSql))
             {
-                if (laDepth[loMatch.Index] < 0)
+                if (laDepth[loMatch.Index] < 0 || loMatch.Index < lnCopied)
                 {
                     continue;
                 }
                 int lnOpen = loMatch.Index + loMatch.Length - 1;
                 int lnLevel = laDepth[lnOpen] + 1;
                 int lnClose = lnOpen + 1;
-                bool llFormat = false;
+                bool llMore = false;
                 while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && laDepth[lnClose] == lnLevel - 1))
                 {
-                    llFormat |= tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel;
+                    llMore |= tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel;
                     lnClose++;
                 }
-                if (lnClose >= tcSql.Length || llFormat)
+                if (lnClose >= tcSql.Length || llMore)
                 {
                     continue;
                 }
-                loText.Append(tcSql, lnCopied, lnClose - lnCopied).Append(", NULL");
+                loText.Append(tcSql, lnCopied, loMatch.Index - lnCopied).Append(tcCall)
+                    .Append(tcSql, lnOpen, lnClose - lnOpen).Append(tcAdded);
                 lnCopied = lnClose;
             }
             loText.Append(tcSql, lnCopied, tcSql.Length - lnCopied);
             return loText.ToString();
+        }
+
+        // SYSDATE, TO_DATE(...) or TRUNC(...) followed by +/- a number -> (date +/- INTERVAL number DAY).
+        private static string RewriteDays(string tcSql)
+        {
+            int[] laDepth = Depths(tcSql);
+            var loText = new StringBuilder();
+            int lnCopied = 0;
+            foreach (Match loMatch in moDate.Matches(tcSql))
+            {
+                if (laDepth[loMatch.Index] < 0 || loMatch.Index < lnCopied)
+                {
+                    continue;
+                }
+                int lnEnd = loMatch.Index + loMatch.Length;
+                if (tcSql[lnEnd - 1] == '(')
+                {
+                    while (lnEnd < tcSql.Length && !(tcSql[lnEnd] == ')' && laDepth[lnEnd] == laDepth[loMatch.Index]))
+                    {
+                        lnEnd++;
+                    }
+                    lnEnd = Math.Min(lnEnd + 1, tcSql.Length);
+                }
+                Match loDays = moDays.Match(tcSql, lnEnd);
+                if (!loDays.Success)
+                {
+                    continue;
+                }
+                loText.Append(tcSql, lnCopied, loMatch.Index - lnCopied).Append('(')
+                    .Append(RewriteDays(tcSql.Substring(loMatch.Index, lnEnd - loMatch.Index)))
+                    .Append(' ').Append(loDays.Groups[1].Value).Append(" INTERVAL ").Append(loDays.Groups[2].Value).Append(" DAY)");
+                lnCopied = loDays.Index + loDays.Length;
+            }
+            loText.Append(tcSql, lnCopied, tcSql.Length - lnCopied);
+            return loText.ToString();
+        }
+
+        // MERGE -> UPDATE target[, source] SET ... WHERE (on) [AND (where)]; then
+        // INSERT INTO target (columns) SELECT values FROM source WHERE NOT EXISTS (SELECT 1 FROM target WHERE (on)).
+        private static string RewriteMerge(string tcSql)
+        {
+            Match loHead = moMerge.Match(tcSql);
+            int[] laDepth = Depths(tcSql);
+            int lnOn = Find(tcSql, laDepth, "on", 0).Find(i => i > loHead.Length);
+            List<int> laUpdate = Find(tcSql, laDepth, "when matched then", 0);
+            List<int> laInsert = Find(tcSql, laDepth, "when not matched then", 0);
+            if (lnOn == 0 || laUpdate.Count + laInsert.Count == 0)
+            {
+                return tcSql;
+            }
+            string lcTarget = loHead.Groups[1].Value + loHead.Groups[2].Value;
+            string lcSource = tcSql.Substring(loHead.Length, lnOn - loHead.Length).Trim();
+            bool llDual = Regex.IsMatch(lcSource, @"^dual(?![\w$#@])", RegexOptions.IgnoreCase);
+            lcSource = llDual ? "DUAL" : lcSource;
+            int lnUpdate = laUpdate.Count > 0 ? laUpdate[0] : tcSql.Length;
+            int lnInsert = laInsert.Count > 0 ? laInsert[0] : tcSql.Length;
+            string lcOn = tcSql.Substring(lnOn + 2, Math.Min(lnUpdate, lnInsert) - lnOn - 2).Trim();
+            var laStatements = new List<string>();
+            if (lnUpdate < tcSql.Length)
+            {
+                string lcUpdate = Clause(tcSql, lnUpdate, lnInsert);
+                int[] laClause = Depths(lcUpdate);
+                int lnSet = Find(lcUpdate, laClause, "set", 0)[0] + 3;
+                List<int> laWhere = Find(lcUpdate, laClause, "where", 0);
+                int lnWhere = laWhere.Count > 0 ? laWhere[0] : lcUpdate.Length;
+                laStatements.Add("UPDATE " + lcTarget + (llDual ? "" : ", " + lcSource)
+                    + " SET " + lcUpdate.Substring(lnSet, lnWhere - lnSet).Trim() + " WHERE " + lcOn
+                    + (lnWhere < lcUpdate.Length ? " AND (" + lcUpdate.Substring(lnWhere + 5).Trim() + ")" : ""));
+            }
+            if (lnInsert < tcSql.Length)
+            {
+                string lcInsert = Clause(tcSql, lnInsert, lnUpdate);
+                int lnValues = Find(lcInsert, Depths(lcInsert), "values", 0)[0];
+                int lnColumns = lcInsert.IndexOf('(');
+                string lcValues = lcInsert.Substring(lnValues + 6).Trim();
+                laStatements.Add("INSERT INTO " + loHead.Groups[1].Value + " "
+                    + Regex.Replace(lcInsert.Substring(lnColumns, lnValues - lnColumns), @"[\w$#@]+\.", "")
+                    + " SELECT " + lcValues.Substring(1, lcValues.Length - 2) + " FROM " + lcSource
+                    + " WHERE NOT EXISTS (SELECT 1 FROM " + lcTarget + " WHERE " + lcOn + ")");
+            }
+            return string.Join("; ", laStatements);
+        }
+
+        // The text of a MERGE clause after its WHEN ... THEN, up to the other clause (or the end).
+        private static string Clause(string tcSql, int tnAt, int tnOther)
+        {
+            string lcClause = tcSql.Substring(tnAt, (tnOther > tnAt ? tnOther : tcSql.Length) - tnAt);
+            return lcClause.Substring(lcClause.IndexOf("then", StringComparison.OrdinalIgnoreCase) + 4);
         }
     }
 }

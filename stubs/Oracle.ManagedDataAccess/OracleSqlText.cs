@@ -5,10 +5,12 @@
 //    a literal subscript :name(3) picks element 3 of an array value;
 //  - the USER pseudo-column becomes the connection's Oracle user name as a literal (as a select-list
 //    item it keeps the column name USER);
+//  - SYSTIMESTAMP becomes CURRENT_TIMESTAMP (MariaDB has no SYSTIMESTAMP);
 //  - an identifier holding # (SERIAL#) is double-quoted in upper case, since # starts a comment in MariaDB;
 //  - a backslash in a string literal is doubled (MariaDB reads it as an escape, Oracle does not);
 //  - a -- comment is dropped (MariaDB needs a space after --).
-// Then the (+) outer join and INSTR with a start position are written over (OracleJoinText.cs);
+// Then the (+) outer join, INSTR with a start position, one-argument TO_DATE and TO_CHAR, date +/- days
+// and MERGE are written over (OracleJoinText.cs);
 // other Oracle-only syntax is passed as it is.
 using System.Collections.Generic;
 using System.Text;
@@ -121,7 +123,7 @@ namespace Oracle.ManagedDataAccess.Client
                     }
                     else
                     {
-                        loText.Append(lcWord);
+                        loText.Append(lcWord.ToUpperInvariant() == "SYSTIMESTAMP" ? "CURRENT_TIMESTAMP" : lcWord);
                     }
                     lcPrev = lcWord.ToLowerInvariant();
                     i = j;
