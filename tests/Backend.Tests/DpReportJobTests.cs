@@ -86,11 +86,25 @@ namespace Backend.Tests
         }
 
         static object[] Nsdl(string from, string to, params object[] rest) =>
-            new object[] { "p_UserName", "dpnsdl", "p_Password", "dpnsdl", "p_DataString", "NSDLDB",
-                "p_FromTransactionDate", from, "p_ToTransactionDate", to, "p_EntireClient", false, "p_BranchCode", "",
+            Nsdl(new object[] { "p_FromTransactionDate", from, "p_ToTransactionDate", to }, rest);
+
+        static object[] Nsdl(object[] dates, object[] rest) =>
+            new object[] { "p_UserName", "dpnsdl", "p_Password", "dpnsdl", "p_DataString", "NSDLDB" }.Concat(dates).Concat(new object[] {
+                "p_EntireClient", false, "p_BranchCode", "",
                 "p_FromFamilyCode", "", "p_ToFamilyCode", "", "p_GroupCode", "", "p_UDSClientId", "", "p_FromClientName", "", "p_ToClientName", "",
                 "p_FromClientCode", "C3000001", "p_ToClientCode", "C3000001", "p_FirmNumber", 33, "p_SortOrder", 0, "p_FinYear", "2025",
-                "p_FiredFrom", "Mobile" }.Concat(rest).ToArray();
+                "p_FiredFrom", "Mobile" }).Concat(rest).ToArray();
+
+        [Fact]
+        public void ClientWiseHolding_values_the_nsdl_holding_at_the_rate_of_the_day_before()
+        {
+            string rows = Service.Call("ClientWiseHolding", Nsdl(new object[] { "p_HoldingDate", "31/03/2026", "p_ClosingDate", "", "p_IsClosingDate", false },
+                new object[] { "p_Ledgerbal", false, "p_NoHolding", false, "p_ReportOption", "" }));
+            Assert.StartsWith("99~ClHolding", rows);
+            Assert.Contains("\"CISINCODE\":\"INEC30000001\"", rows);
+            Assert.Contains("\"NRATE\":12.5000,\"NAMT\":500.", rows);              // 40 x the rate of 30/03
+            Assert.DoesNotContain("C3000002", rows);
+        }
 
         [Fact]
         public void ClientWiseTransaction_returns_the_nsdl_transactions_of_the_period()

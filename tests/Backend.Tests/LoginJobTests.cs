@@ -33,9 +33,11 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void SingleLoginAccess_accepts_a_terminal_code_with_the_right_password()
+        public void SingleLoginAccess_accepts_a_terminal_code_with_the_right_password_and_gives_the_days_message()
         {
-            Assert.StartsWith("99|A1 Broking~A1F~20252026|A1T001~A1CL001|", SingleLogin("A1T001", "a1pass"));
+            string answer = SingleLogin("A1T001", "a1pass");
+            Assert.StartsWith("99|A1 Broking~A1F~20252026|A1T001~A1CL001|", answer);
+            Assert.EndsWith("|A1 message of the day", answer);
             Assert.Equal("01~Invalid Password, Attempts Left 4", SingleLogin("A1T001", "wrong"));
         }
 

@@ -33,10 +33,10 @@ namespace Backend.Tests
                 "tcAddressasperkra", "Y");
         }
 
-        static string Segment(string formcode)
+        static string Segment(string formcode, string fo = "Y")
         {
             return Step("UpdateSegmentDPDetails", "tcFormcode", formcode, "tcIntroducercode", "", "tcEquityFlag", "Y", "tcCommodityFlag", "N",
-                "tcCurrencyFlag", "N", "tcFutureoptionflag", "Y", "tcMutualfundflag", "N", "tcExistingdpflag", "N", "tcDPdetails", "",
+                "tcCurrencyFlag", "N", "tcFutureoptionflag", fo, "tcMutualfundflag", "N", "tcExistingdpflag", "N", "tcDPdetails", "",
                 "tcNewdpopenflag", "Y", "tcSelectdp", "NSDL", "tcPoaflag", "N", "tcBrokerageScheme", "");
         }
 
@@ -64,6 +64,12 @@ namespace Backend.Tests
                 "tcOrgpersonipv", "", "tcPriorexperienceflag", "N", "tnYearsincommodities", 2, "tnYearsinotherinvestment", 3,
                 "tcDocsubmissioncode", "", "tnUpdateBank", 0, "tcBankdetails", ""));
             Assert.Equal("27ABCDE1234F1Z5|500000|Mumbai|f30000", Scalar("select concat(gstnumber, '|', networth, '|', declarationplace, '|', finalformstate) from employeeinformation where formcode = 'G7F001'"));
+
+            string segments = "select concat(count(*), '|', max(module_code), '|', max(block_flag_fo), '|', max(filler9)) from quavevik_newekyc_rel where relcode = 'G7F001' and uptime is not null";
+            Assert.Equal("99~Success", Segment("G7F001"));
+            Assert.Equal("1|IAPPF|Y|Explicit Client", Scalar(segments));
+            Assert.Equal("99~Success", Segment("G7F001", "N"));
+            Assert.Equal("1|IAPPF|N|Explicit Client", Scalar(segments));
 
             Assert.Equal("99~Success", Step("DeleteDocuments", "tcFormcode", "G7F001", "tnDcoumentid", 2));
             Assert.Equal("1", Scalar("select group_concat(seq) from clfdo where formcode = 'G7F001'"));
@@ -115,8 +121,6 @@ namespace Backend.Tests
             // getEducationcode and getIntroducerMaster: "select ... from options where firmno=" has no value after "="
             Assert.StartsWith("01~ORA-00900", Service.Call("getEducationcode", "lcEducationcode", "G7"));
             Assert.StartsWith("01~ORA-00900", Service.Call("getIntroducerMaster", "tcIntroducer", "G7"));
-            // UpdateSegmentDPDetails: MariaDB has no MERGE
-            Assert.Contains("INTO DPIOS.QUAVEVIK_NEWEKYC_REL", Segment("G7F001"));
             // UpdateDocumentDetails: the clfdo insert names :p2..:p4, which are never bound
             string folder = Path.Combine(Path.GetTempPath(), "g7docs");
             Directory.CreateDirectory(folder);

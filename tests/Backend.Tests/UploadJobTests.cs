@@ -47,6 +47,9 @@ namespace Backend.Tests
             Assert.Equal("pan", File.ReadAllText(Path.Combine(Site.Root, "Download", "E5C012e5pan.jpg")));
             Assert.StartsWith("99~{\"GT\":[{\"CCLIENTCODE\":\"E5C012\",\"CMOBILE\":\"9999900012\",",
                 Service.Call("IPVStatus", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
+            // the saved request is pending: IPVOtp sends no new OTP
+            Assert.Equal("01~You have already uploaded record. Please wait for Rejection or Acceptance for further Information",
+                Service.Call("IPVOtp", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
         }
 
         [Fact]

@@ -27,3 +27,5 @@ DELETE FROM tblmobilelogin WHERE cclientcode LIKE 'A1CL%';
 INSERT INTO tblmobilelogin (cclientcode, cmobilepassword, npasswordattempt, nattemptsleft, clastlogin, dlogindate) VALUES ('A1CL001', 'a1pass', 0, 5, 'Y', SYSDATE());
 INSERT INTO tblmobilelogin (cclientcode, cmobilepassword, npasswordattempt, nattemptsleft, clastlogin, dlogindate) VALUES ('A1CL002', 'a1pass', 0, 5, 'Y', SYSDATE());
 INSERT INTO tblmobilelogin (cclientcode, cmobilepassword, npasswordattempt, nattemptsleft, clastlogin, dlogindate) VALUES ('A1CL003', 'a1pass', -1, 0, 'Y', SYSDATE());
+DELETE FROM sy_app_messages WHERE cfirm = 'A1-000001';
+INSERT INTO sy_app_messages (cfirm, cmessages, ddate) VALUES ('A1-000001', 'A1 message of the day', SYSDATE());
