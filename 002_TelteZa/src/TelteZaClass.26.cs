@@ -846,6 +846,7 @@ namespace TelteZa
             else if (tnAngleselection == 2)
             {
                 lcConn = oControlConn.CCMInitconnection(lcCCMDataString, lcCCMUserName, lcCCMPassword);
+                oControlConn.gcFirmnumber = lcFirmNumber;
 
                 if (lcConn.Substring(0, 2) != "99")
                 {
