@@ -4529,6 +4529,14 @@ BEGIN
   RETURN CAST(TRIM(p_str) AS DOUBLE);
 END;
 $$
+-- BTRIM(str), which NewEkyc UpdateKYCCheckDetails calls on the connection of either angle: the
+-- string without leading and trailing spaces
+CREATE OR REPLACE FUNCTION loadmin.btrim(p_str VARCHAR2) RETURN VARCHAR2
+AS
+BEGIN
+  RETURN TRIM(p_str);
+END;
+$$
 CREATE OR REPLACE FUNCTION loadmin.initcap(p_str VARCHAR2) RETURN VARCHAR2
 AS
   v_out VARCHAR2(4000) := '';
@@ -4752,8 +4760,7 @@ BEGIN
   RETURN CAST(TRIM(p_str) AS DOUBLE);
 END;
 $$
--- BTRIM(str), which NewEkyc UpdateKYCCheckDetails calls on the CCM database: the string without
--- leading and trailing spaces
+-- BTRIM(str), as loadmin's
 CREATE OR REPLACE FUNCTION ldccm.btrim(p_str VARCHAR2) RETURN VARCHAR2
 AS
 BEGIN

@@ -52,6 +52,8 @@ namespace Backend.Tests
 
             Assert.Equal("99~Success", Step("UpdateKYCCheckDetails", "tcFormcode", "G7F001", "tcPannumber", "ABCDE1234F", "tcBirthdate", "19900131",
                 "tcIsUSCitizen", "N", "tcIsKRAVerified", "Y", "tcKraresponse", "G7 KRA VALIDATED", "tcMobileFamily", "2", "tcEmailFamily", "2"));
+            // the LD angle (1) finds the form in loadmin's contract and only validates
+            Assert.Equal("99~Success", Service.Call("UpdateKYCCheckDetails", "tnAngleselection", 1, "tcFormcode", "G7F001", "tcPannumber", "ABCDE1234F", "tcBirthdate", "19900131"));
             Assert.Equal("ABCDE1234F|1990-01-31|G7 KRA VALIDATED|1", Scalar("select concat(e.pan, '|', date_format(e.datebirth, '%Y-%m-%d'), '|', e.kraresponse, '|', c.ekycsteps) from ekyccheck e join contract c on c.formnumber = 'G7F001' where e.formnumber = 'G7F001'"));
 
             Assert.Equal("99~Success", Profile("G7F001"));

@@ -14,6 +14,11 @@ insert into ldccm.broker_esign_cert_master (brokerno, bankcode, bankname, alive)
 -- the form: contract, back-office task, KYC header, income row, DP relation, application status
 delete from ldccm.contract where formnumber like 'G7%';
 insert into ldccm.contract (formnumber, ekycsteps) values ('G7F001', '0');
+-- the LD angle's form, and the session row its Initconnection needs
+delete from ldbo."v$session" where audsid = -1 and username = 'G7HOST';
+insert into ldbo."v$session" (username, audsid) values ('G7HOST', -1);
+delete from ldbo.contract where formnumber like 'G7%';
+insert into ldbo.contract (formnumber) values ('G7F001');
 delete from ldccm.ekyccheck where formnumber like 'G7%';
 delete from ldccm.raise_backofficetsk where formcode like 'G7%';
 insert into ldccm.raise_backofficetsk (formcode, tskfrmappprocessflag) values ('G7F001', '0');
