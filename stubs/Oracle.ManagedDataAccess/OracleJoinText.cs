@@ -107,6 +107,21 @@ namespace Oracle.ManagedDataAccess.Client
             return laFound;
         }
 
+        // The ')' that closes the '(' at tnOpen (tcSql.Length where none does); the commas at its own level go into taCommas.
+        private static int Close(string tcSql, int[] taDepth, int tnOpen, List<int> taCommas = null)
+        {
+            int lnClose = tnOpen + 1;
+            while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && taDepth[lnClose] == taDepth[tnOpen]))
+            {
+                if (taCommas != null && tcSql[lnClose] == ',' && taDepth[lnClose] == taDepth[tnOpen] + 1)
+                {
+                    taCommas.Add(lnClose);
+                }
+                lnClose++;
+            }
+            return lnClose;
+        }
+
         // Splits at top-level commas (or at the given keyword positions of tnLength characters).
         private static List<string> Split(string tcSql, int[] taDepth, int tnFrom, int tnTo, List<int> taAt, int tnLength)
         {
@@ -137,11 +152,7 @@ namespace Oracle.ManagedDataAccess.Client
                 {
                     continue;
                 }
-                int j = i + 1;
-                while (j < tcSql.Length && !(tcSql[j] == ')' && laDepth[j] == 0))
-                {
-                    j++;
-                }
+                int j = Close(tcSql, laDepth, i);
                 string lcInner = tcSql.Substring(i + 1, Math.Max(0, Math.Min(j, tcSql.Length) - i - 1));
                 if (lcInner.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase) && moMarker.IsMatch(lcInner))
                 {
@@ -287,17 +298,8 @@ namespace Oracle.ManagedDataAccess.Client
                     continue;
                 }
                 int lnOpen = loMatch.Index + loMatch.Length - 1;
-                int lnLevel = laDepth[lnOpen] + 1;
-                int lnClose = lnOpen + 1;
                 var laCommas = new List<int>();
-                while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && laDepth[lnClose] == lnLevel - 1))
-                {
-                    if (tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel)
-                    {
-                        laCommas.Add(lnClose);
-                    }
-                    lnClose++;
-                }
+                int lnClose = Close(tcSql, laDepth, lnOpen, laCommas);
                 if (lnClose >= tcSql.Length || laCommas.Count < 2 || laCommas.Count > 3)
                 {
                     continue;
@@ -330,15 +332,9 @@ namespace Oracle.ManagedDataAccess.Client
                     continue;
                 }
                 int lnOpen = loMatch.Index + loMatch.Length - 1;
-                int lnLevel = laDepth[lnOpen] + 1;
-                int lnClose = lnOpen + 1;
-                bool llMore = false;
-                while (lnClose < tcSql.Length && !(tcSql[lnClose] == ')' && laDepth[lnClose] == lnLevel - 1))
-                {
-                    llMore |= tcSql[lnClose] == ',' && laDepth[lnClose] == lnLevel;
-                    lnClose++;
-                }
-                if (lnClose >= tcSql.Length || llMore)
+                var laCommas = new List<int>();
+                int lnClose = Close(tcSql, laDepth, lnOpen, laCommas);
+                if (lnClose >= tcSql.Length || laCommas.Count > 0)
                 {
                     continue;
                 }
@@ -365,11 +361,7 @@ namespace Oracle.ManagedDataAccess.Client
                 int lnEnd = loMatch.Index + loMatch.Length;
                 if (tcSql[lnEnd - 1] == '(')
                 {
-                    while (lnEnd < tcSql.Length && !(tcSql[lnEnd] == ')' && laDepth[lnEnd] == laDepth[loMatch.Index]))
-                    {
-                        lnEnd++;
-                    }
-                    lnEnd = Math.Min(lnEnd + 1, tcSql.Length);
+                    lnEnd = Math.Min(Close(tcSql, laDepth, lnEnd - 1) + 1, tcSql.Length);
                 }
                 Match loDays = moDays.Match(tcSql, lnEnd);
                 if (!loDays.Success)
