@@ -190,8 +190,8 @@ namespace Ekyc
                 }
 
                 OracleParameter param = new OracleParameter("p_blob", OracleDbType.Blob, ParameterDirection.Input);
-                // The BLOB select, the signing-details update and the audit delete all run on
-                // Ldctrn, so they commit or roll back together.
+                // The BLOB select, the signing-details update and the audit delete run on
+                // Ldctrn (the BLOB select on ccmtrn when tnAngleselection is 2).
                 Ldctrn = loLdcommon.gcConn.BeginTransaction();
                 Ldcommand.Transaction = Ldctrn;
                 strsql = string.Empty;
@@ -249,9 +249,9 @@ namespace Ekyc
                     strsql = strsql + " and nvl(x.base64string,'NA') = '" + "'";
                     OracleCommand CcmCommand = loCCMcon.gcConn.CreateCommand();
                     ccmtrn = loCCMcon.gcConn.BeginTransaction();
-                    // When tnAngleselection is 2, ccmtrn is started on loCCMcon, but this command
-                    // is given Ldctrn, the transaction of the other connection.
-                    CcmCommand.Transaction = Ldctrn;
+                    // When tnAngleselection is 2, ccmtrn is started on loCCMcon, and this command
+                    // runs on ccmtrn.
+                    CcmCommand.Transaction = ccmtrn;
                     CcmCommand.CommandType = CommandType.Text;
                     CcmCommand.CommandText = strsql;
                     CcmCommand.BindByName = true;
@@ -378,23 +378,22 @@ namespace Ekyc
             catch (Exception ex)
             {
                 int lnErrorline = 0;
-                // The line number is taken from the first ":line N" in the stack trace. Six
-                // characters skip ":line ". If text follows the digits, Convert.ToInt32 throws
-                // inside the catch.
+                // The line number is taken from the digits of the first ":line N" in the stack
+                // trace.
                 if (Regex.IsMatch(ex.StackTrace, @":line\s+\d+"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line\s+\d+").Index > 0)
                     {
-                        lnErrorline = Convert.ToInt32(((ex.StackTrace).Substring(((ex.StackTrace).IndexOf(":line", 0)) + 6)));
+                        lnErrorline = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
                 loLdcommon.gcErrormessage = "Error : " + ex.Message + Environment.NewLine + "Function Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line : " + lnErrorline;
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, strsql);
-                // The connection is closed before Rollback is called on Ldctrn.
+                // Ldctrn is rolled back before the connection is closed.
+                if (Ldctrn != null) { Ldctrn.Rollback(); }
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 { loLdcommon.gcConn.Close(); }
-                if (Ldctrn != null) { Ldctrn.Rollback(); }
                 if (tnAngleselection == 2)
                 {
                     // On failure the CCM transaction is committed, not rolled back.
