@@ -115,10 +115,9 @@ namespace clientlevel.Thinclientlevel
                         loSW = new StreamWriter(tcWritefilename + tcFilename);
                     }
 
-                    // The whole file is read into memory as text and rewritten through
-                    // StreamWriter's default encoding, so the output is a text copy rather than a
-                    // byte-for-byte one.
-                    loSW.Write(new StreamReader(lcoftpwebResponse.GetResponseStream()).ReadToEnd().ToString());
+                    // The response bytes are copied straight to the underlying file stream, so the
+                    // output is a byte-for-byte copy.
+                    lcoS.CopyTo(loSW.BaseStream);
                     loSW.Close();
 
                     // Cleared only after a complete write, so callers can treat an empty message
