@@ -286,7 +286,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(ex.StackTrace, "line").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace, @"line (\d+)").Groups[1].Value, out lnLinenumber);
                     }
                 }
 
