@@ -219,9 +219,10 @@ namespace TelteZa
                         if ((Convert.ToDouble(dr["NCRAMOUNT"]) > 0 || Convert.ToDouble(dr["NCRQUANTITY"]) > 0)
                             && (Convert.ToDouble(dr["NDRAMOUNT"]) > 0 || Convert.ToDouble(dr["NDRQUANTITY"]) > 0)) //for equal rate Buy\Sell blank column show
                         {
-                            // drNex points to the same DataRow as dr, not a copy. The debit values
-                            // written below replace the credit values set just above on that row.
-                            DataRow drNex = dr;
+                            // drNex is a separate copy of dr in dtgetBilldata1's schema. The debit
+                            // values written below go on that copy, so dr keeps its credit values.
+                            DataRow drNex = dtgetBilldata1.NewRow();
+                            drNex.ItemArray = dr.ItemArray;
                             dr["DrCrQty"] = Convert.ToDouble(dr["NCRQUANTITY"]) * (-1);
                             dr["DrCrRate"] = Convert.ToDouble(dr["NCRRATE"]) * (-1);
                             dr["DrCrAmount"] = Convert.ToDouble(dr["NCRAMOUNT"]) * (-1);
@@ -232,9 +233,9 @@ namespace TelteZa
                             drNex["DrCrAmount"] = Convert.ToDouble(dr["NDRAMOUNT"]);
                             drNex["DrCrMarker"] = Convert.ToString(dr["CDRMARKER"]);
                             drNex["RowId"] = liCnt += 1;
-                            // ImportRow copies the row into dtgetBilldata1, which has the same
-                            // schema because it was cloned after the new columns were added.
-                            dtgetBilldata1.ImportRow(drNex);
+                            // The row is added to dtgetBilldata1, which has the same schema
+                            // because it was cloned after the new columns were added.
+                            dtgetBilldata1.Rows.Add(drNex);
                         }
                         else if (Convert.ToDouble(dr["NCRAMOUNT"]) > 0)
                         {
@@ -550,10 +551,14 @@ namespace TelteZa
 
                 DataTable dtIPV = oConn.Ld_Datatable(_LsqlCommand);
                 tcResult = "99~" + DataTableToJSONWithJSONNet(dtIPV);
+                Kill(oConn);
+                oConnDisconnnect();
 
             }
             catch (Exception ex)
             {
+                oConnDisconnnect();
+                Kill(oConn);
                 WriteMessageLog("Method : " + MethodBase.GetCurrentMethod().Name + "  " + ex.Message + " = " + ex.StackTrace);
                 return "01~" + ex.Message;
             }
