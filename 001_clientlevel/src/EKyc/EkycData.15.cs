@@ -116,7 +116,7 @@ namespace EKyc
                 {
                     if (Regex.Match(e.StackTrace, @":line ([0-9]*)").Index > 0)
                     {
-                        linenumber = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line ", 0) + 6));
+                        linenumber = Convert.ToInt32(Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error stack trace.Error is : " + e.Message
@@ -232,7 +232,7 @@ namespace EKyc
                 {
                     if (Regex.Match(e.StackTrace, @":line ([0-9]*)").Index > 0)
                     {
-                        linenumber = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line ", 0) + 6));
+                        linenumber = Convert.ToInt32(Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error stack trace.Error is : " + e.Message

@@ -191,7 +191,7 @@ namespace EKyc
             {
                 int linenum = 0;
                 // linenum stays 0 when the stack trace carries no ":line" information.
-                if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, "\\:line")) { if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "\\:line").Index > 0) { linenum = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6)); } }
+                if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, "\\:line")) { if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "\\:line").Index > 0) { linenum = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value); } }
 
                 loLdcommon.gcErrormessage = "Encountered an error in function:" + ex.Message + System.Environment.NewLine + "Failed in Method:" + MethodBase.GetCurrentMethod().Name + " Line number:" + linenum.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }

@@ -277,7 +277,7 @@ namespace EKyc
                 {
                     if (Regex.Match(ex.StackTrace, @":\w+ \d+").Index > 0)
                     {
-                        lnMethod = Convert.ToInt32((ex.StackTrace).Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnMethod = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // The message names this method and the parsed line, and it is also written to the

@@ -78,7 +78,7 @@ namespace EKyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, "\\b(line)\\b") == true)
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "\\b(line)\\b").Index > 0)
-                        liLine_no = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        liLine_no = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 loLdcommon.gcErrormessage = "Program Error  Msg :" + ex.Message +

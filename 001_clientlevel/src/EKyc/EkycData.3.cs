@@ -340,7 +340,7 @@ namespace EKyc
                     {
                         // A number is read from the stack trace only when "line" occurs after its
                         // first character. Otherwise the Line# value stays 0.
-                        lnStart = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf("line", 0) + 6));
+                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -431,7 +431,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line").Index > 0)
                     {
-                        lnStart = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf("line", 0) + 6));
+                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnStart.ToString();
@@ -512,7 +512,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line").Index > 0)
                     {
-                        lnStart = Convert.ToInt32(loe.StackTrace.Substring(loe.StackTrace.IndexOf("line", 0) + 6));
+                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnStart.ToString();

@@ -111,7 +111,7 @@ namespace EKyc
                     // The number is read after the first ":line" in the trace and stays 0 when the
                     // trace has no digit or begins with one.
                     if (Regex.Match(ex.StackTrace, @"[0-9]+").Index > 0)
-                        nLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        nLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Class Name::"
                         + ex.Message + System.Environment.NewLine

@@ -453,7 +453,7 @@ namespace EKyc
                     if (Regex.Match(loEx.StackTrace, @":line \d+").Index > 0)
                     {
 
-                        errorLine = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(":line", 0) + 6));
+                        errorLine = Convert.ToInt32(Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // The SQL text of the last statement built goes to the error log, so it shows

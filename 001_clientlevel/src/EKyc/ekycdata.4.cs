@@ -78,7 +78,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -157,7 +157,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -227,7 +227,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -301,7 +301,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -392,7 +392,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -504,7 +504,7 @@ namespace EKyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
-                        lnlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnlineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

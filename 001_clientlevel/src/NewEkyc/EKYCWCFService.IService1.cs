@@ -837,8 +837,8 @@ values (:FormId,:PrefixId,:FFirstname,:FSecondname,:FLastname,:NameAsPerPan, :Fa
                 {
                     if (Regex.Match(lopException.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        // This takes the digits after ":line " at the end of the trace.
-                        lnlinenumber = Convert.ToInt32(lopException.StackTrace.Substring(lopException.StackTrace.IndexOf(":line ") + 6));
+                        // This takes the digits after the first ":line " in the trace.
+                        lnlinenumber = Convert.ToInt32(Regex.Match(lopException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

@@ -142,14 +142,13 @@ namespace NewEkyc
                 catch (Exception ex)
                 {
                     int lnerrLineno = 0;
-                    // Only the text after the first ":line " is converted. If further frames
-                    // follow, ToInt32 throws and the number stays 0.
+                    // The digits after the first ":line " are converted.
                     if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, @":line [0-9]+"))
                     {
                         try
                         {
                             if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line [0-9]+").Index > 0)
-                                lnerrLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                                lnerrLineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                         }
                         catch (Exception)
                         {
@@ -630,7 +629,7 @@ namespace NewEkyc
                     try
                     {
                         if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line [0-9]+").Index > 0)
-                            lnerrLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                            lnerrLineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
 
                     }
                     catch (Exception ex1)

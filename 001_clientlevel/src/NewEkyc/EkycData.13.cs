@@ -221,7 +221,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(tnEx.StackTrace, @":line \d+$").Index > 0)
                     {
-                        ln_Linenumber = Convert.ToInt32(tnEx.StackTrace.Substring(tnEx.StackTrace.IndexOf(":line", 0) + 6));
+                        ln_Linenumber = Convert.ToInt32(Regex.Match(tnEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "ERROR ON MODULE :" + tnEx.Message + Environment.NewLine + "Method Name :" + MethodBase.GetCurrentMethod().Name + ".And Error Happened in Line no." + ln_Linenumber.ToString();
@@ -406,7 +406,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        ln_Linenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        ln_Linenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 if (lcTn != null)

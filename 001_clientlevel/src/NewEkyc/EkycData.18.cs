@@ -184,7 +184,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
@@ -300,7 +300,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
@@ -464,7 +464,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
@@ -604,7 +604,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;

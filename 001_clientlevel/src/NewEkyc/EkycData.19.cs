@@ -159,7 +159,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(e.StackTrace, @" :line \d+$").Index > 0)
                     {
-                        lnErrorLineNo = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line", 0) + 6));
+                        lnErrorLineNo = Convert.ToInt32(Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -314,7 +314,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(e.StackTrace, @" :line \d+$").Index > 0)
                     {
-                        lnErrorLineNo = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line", 0) + 6));
+                        lnErrorLineNo = Convert.ToInt32(Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -521,7 +521,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(e1.StackTrace, @" :line \d+$").Index > 0)
                     {
-                        lnErrorLineNo = Convert.ToInt32(e1.StackTrace.Substring(e1.StackTrace.IndexOf(":line", 0) + 6));
+                        lnErrorLineNo = Convert.ToInt32(Regex.Match(e1.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 if (loLdcommon.gcConn.State == ConnectionState.Open)

@@ -336,7 +336,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, "line [1-9]"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line [1-9]").Index > 0)
-                        lnline = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        lnline = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 // The message has two lines: the exception text, then the method name and the line

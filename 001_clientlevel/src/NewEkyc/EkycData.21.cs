@@ -89,7 +89,7 @@ namespace NewEkyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(loE.StackTrace.Substring(loE.StackTrace.IndexOf("line", 0) + 6));
+                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -265,7 +265,7 @@ namespace NewEkyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(loE.StackTrace.Substring(loE.StackTrace.IndexOf("line", 0) + 6));
+                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -362,7 +362,7 @@ namespace NewEkyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(loE.StackTrace.Substring(loE.StackTrace.IndexOf("line", 0) + 6));
+                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -452,7 +452,7 @@ namespace NewEkyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(loE.StackTrace.Substring(loE.StackTrace.IndexOf("line", 0) + 6));
+                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

@@ -295,7 +295,7 @@ namespace NewEkyc
 
 					if(lcStackTrace>0)
 					{
-						lnError=Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(":line",0)+6));
+						lnError=Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
 					}
 
 				}

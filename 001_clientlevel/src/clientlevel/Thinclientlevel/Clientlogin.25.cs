@@ -117,7 +117,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(loException.StackTrace, @"\d{1,10}").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf("line ", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(loException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "SYSTEM32 Clientlogin -  Message : " + loException.Message
@@ -197,7 +197,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(loException.StackTrace, @"\d{1,10}").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf("line ", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(loException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "SYSTEM32 Clientlogin -  Message : " + loException.Message
