@@ -460,9 +460,9 @@ namespace EKyc
                 // which step failed.
                 loLdcommon.gcErrormessage = "Error : " + loEx.Message + Environment.NewLine + "Module Name: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Error at line :" + errorLine.ToString();
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, loEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, gcSql);
+                loTran?.Rollback();
                 if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                     loLdcommon.gcConn.Close();
-                loTran?.Rollback();
                 if (tnAngleselection == 2)
                 {
                     loTranCCM?.Commit();
