@@ -90,8 +90,8 @@ namespace clientlevel.Thinclientlevel
                             writer = new StreamWriter(tcWritefilename + tcFilename);
                         }
 
-                        //Convert the Byte data to string and write it  
-                        writer.Write((new StreamReader(response.GetResponseStream()).ReadToEnd()).ToString());
+                        // The response bytes are copied straight to the file, byte for byte.
+                        responseStream.CopyTo(writer.BaseStream);
 
                         //Close Stream  
                         writer.Close();
