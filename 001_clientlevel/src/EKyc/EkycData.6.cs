@@ -48,8 +48,8 @@ namespace EKyc
 
       tceSigndocumentid = "";
 
-      OracleTransaction loRsbl = null;
-      OracleTransaction loRscbl = null;
+      OracleTransaction loTransaction = null;
+      OracleTransaction loCCMtransaction = null;
 
       tnEkycDocumentno = 0;
 
@@ -716,9 +716,9 @@ namespace EKyc
         }
 
         loDatatable = new DataTable();
-        var loRsqlc = loLdcommon.gcConn.CreateCommand();
-        loRsbl = loLdcommon.gcConn.BeginTransaction();
-        loRsqlc.Transaction = loRsbl;
+        var loCommand = loLdcommon.gcConn.CreateCommand();
+        loTransaction = loLdcommon.gcConn.BeginTransaction();
+        loCommand.Transaction = loTransaction;
 
         long lnDocumentno = 0;
 
@@ -795,27 +795,27 @@ namespace EKyc
           lcSqlcmd += " '',null,'PENDING','',";
           lcSqlcmd += " sysdate )";
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          loRsqlc.Parameters.Add("t1requesttype", tcRequstType);
-          loRsqlc.Parameters.Add("t1fatcaproof", tcFatcaProofofaddress);
-          loRsqlc.Parameters.Add("t1fatcaidnumber", tcFatcaIdnumber);
-          loRsqlc.Parameters.Add("t1fatcataxresidence", tcFatcataxresidence);
-          loRsqlc.Parameters.Add("t1countryofbirth", tcCountryofbirth);
-          loRsqlc.Parameters.Add("t1cityofbirth", tcCityofbirth);
-          loRsqlc.Parameters.Add("t1Annualincome", tnAnnualincome);
-          loRsqlc.Parameters.Add("t1Networth", tnNetworth);
-          loRsqlc.Parameters.Add("t1Networthdate", tdNetworth);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          loRsqlc.Parameters.Add("t1createdby", tcUserid);
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          loCommand.Parameters.Add("t1requesttype", tcRequstType);
+          loCommand.Parameters.Add("t1fatcaproof", tcFatcaProofofaddress);
+          loCommand.Parameters.Add("t1fatcaidnumber", tcFatcaIdnumber);
+          loCommand.Parameters.Add("t1fatcataxresidence", tcFatcataxresidence);
+          loCommand.Parameters.Add("t1countryofbirth", tcCountryofbirth);
+          loCommand.Parameters.Add("t1cityofbirth", tcCityofbirth);
+          loCommand.Parameters.Add("t1Annualincome", tnAnnualincome);
+          loCommand.Parameters.Add("t1Networth", tnNetworth);
+          loCommand.Parameters.Add("t1Networthdate", tdNetworth);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          loCommand.Parameters.Add("t1createdby", tcUserid);
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
 
         if ((tnUpdateaddress == 1))
@@ -869,46 +869,46 @@ namespace EKyc
             lcSqlcmd += " sysdate )";
           }
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
 
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          var lcupdatetypeparameter = loRsqlc.Parameters.Add("t1updatetype", tcRequstType);
-          var lccoraddrline1 = loRsqlc.Parameters.Add("t1Corraddressline1", tcCorraddressline1);
-          var lccoraddrline2 = loRsqlc.Parameters.Add("t1Corraddressline2", tcCorraddressline2);
-          var lccoraddrline3 = loRsqlc.Parameters.Add("t1Corraddressline3", tcCorraddressline3);
-          loRsqlc.Parameters.Add("t1Corraddresscity", tcCorraddresscity);
-          var lccorrpin = loRsqlc.Parameters.Add("t1Corrpin", tnCorrpin);
-          var lncorrstateparam = loRsqlc.Parameters.Add("t1Corrstate", tcCorrstate);
-          var lccorrstateother = loRsqlc.Parameters.Add("t1Corrstateother", tcCorrstateother);
-          loRsqlc.Parameters.Add("t1Corrcountry", tcCorrcountry);
-          loRsqlc.Parameters.Add("t1Corraddressproof", tcCorraddressproof);
-          var lccorraddrprfref = loRsqlc.Parameters.Add("t1Corraddressrefid", tcCorraddressrefid);
-          var lccorraddrproofissuedt = loRsqlc.Parameters.Add("t1Corraddressproofissuedt", tdCorraddressproofissuedt);
-          var lccorraddrproofexpirydt = loRsqlc.Parameters.Add("t1Corraddressproofexpirydt", tdCorraddressproofexpirydt);
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lcupdatetypeparameter = loCommand.Parameters.Add("t1updatetype", tcRequstType);
+          var lccoraddrline1 = loCommand.Parameters.Add("t1Corraddressline1", tcCorraddressline1);
+          var lccoraddrline2 = loCommand.Parameters.Add("t1Corraddressline2", tcCorraddressline2);
+          var lccoraddrline3 = loCommand.Parameters.Add("t1Corraddressline3", tcCorraddressline3);
+          loCommand.Parameters.Add("t1Corraddresscity", tcCorraddresscity);
+          var lccorrpin = loCommand.Parameters.Add("t1Corrpin", tnCorrpin);
+          var lncorrstateparam = loCommand.Parameters.Add("t1Corrstate", tcCorrstate);
+          var lccorrstateother = loCommand.Parameters.Add("t1Corrstateother", tcCorrstateother);
+          loCommand.Parameters.Add("t1Corrcountry", tcCorrcountry);
+          loCommand.Parameters.Add("t1Corraddressproof", tcCorraddressproof);
+          var lccorraddrprfref = loCommand.Parameters.Add("t1Corraddressrefid", tcCorraddressrefid);
+          var lccorraddrproofissuedt = loCommand.Parameters.Add("t1Corraddressproofissuedt", tdCorraddressproofissuedt);
+          var lccorraddrproofexpirydt = loCommand.Parameters.Add("t1Corraddressproofexpirydt", tdCorraddressproofexpirydt);
 
-          var lcpfractaddrline1 = loRsqlc.Parameters.Add("t1Pfraddressline1", tcPfraddressline1);
-          var lcpfractaddrline2 = loRsqlc.Parameters.Add("t1Pfraddressline2", tcPfraddressline2);
-          loRsqlc.Parameters.Add("t1Pfraddressline3", tcPfraddressline3);
-          var lcpfractaddrcity = loRsqlc.Parameters.Add("t1Pfraddresscity", tcPfraddresscity);
-          var lcpfrpin = loRsqlc.Parameters.Add("t1Pfrpin", tnPfrpin);
-          var lcpfrstate = loRsqlc.Parameters.Add("t1Pfrstate", tcPfrstate);
-          loRsqlc.Parameters.Add("t1Pfrstateother", tcPfrstateother);
-          loRsqlc.Parameters.Add("t1Pfrcountry", tcPfrcountry);
-          var lcpfrproof = loRsqlc.Parameters.Add("t1Pfraddressproof", tcPfraddressproof);
-          var lcpfraddrprfref = loRsqlc.Parameters.Add("t1Pfraddressproofrefid", tcPfraddressproofrefid);
-          loRsqlc.Parameters.Add("t1Pfraddressproofissuedt", tdPfraddressproofissuedt);
-          loRsqlc.Parameters.Add("t1Pfraddressproofexpirydt", tdPfraddressproofexpirydt);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
-          loRsqlc.Parameters.Add("t1kraaddress", tcKRAAddressIPV);
+          var lcpfractaddrline1 = loCommand.Parameters.Add("t1Pfraddressline1", tcPfraddressline1);
+          var lcpfractaddrline2 = loCommand.Parameters.Add("t1Pfraddressline2", tcPfraddressline2);
+          loCommand.Parameters.Add("t1Pfraddressline3", tcPfraddressline3);
+          var lcpfractaddrcity = loCommand.Parameters.Add("t1Pfraddresscity", tcPfraddresscity);
+          var lcpfrpin = loCommand.Parameters.Add("t1Pfrpin", tnPfrpin);
+          var lcpfrstate = loCommand.Parameters.Add("t1Pfrstate", tcPfrstate);
+          loCommand.Parameters.Add("t1Pfrstateother", tcPfrstateother);
+          loCommand.Parameters.Add("t1Pfrcountry", tcPfrcountry);
+          var lcpfrproof = loCommand.Parameters.Add("t1Pfraddressproof", tcPfraddressproof);
+          var lcpfraddrprfref = loCommand.Parameters.Add("t1Pfraddressproofrefid", tcPfraddressproofrefid);
+          loCommand.Parameters.Add("t1Pfraddressproofissuedt", tdPfraddressproofissuedt);
+          loCommand.Parameters.Add("t1Pfraddressproofexpirydt", tdPfraddressproofexpirydt);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
+          loCommand.Parameters.Add("t1kraaddress", tcKRAAddressIPV);
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
 
         if ((tnUpdateemail == 1))
@@ -953,22 +953,22 @@ namespace EKyc
             lcSqlcmd += " sysdate ) ";
           }
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          var lcupdatetypeparameter = loRsqlc.Parameters.Add("t1requestType", tcRequstType);
-          var lcemailidparameter = loRsqlc.Parameters.Add("t2Email", tcEmailaddress);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1userid", tcUserid);
-          var lcfamilyparameter = loRsqlc.Parameters.Add("t1emailfamily", tcEmailFamily);
-          var lcconfirmparameter = loRsqlc.Parameters.Add("t1emailconfirm", tcEconfirmation);
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lcupdatetypeparameter = loCommand.Parameters.Add("t1requestType", tcRequstType);
+          var lcemailidparameter = loCommand.Parameters.Add("t2Email", tcEmailaddress);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1userid", tcUserid);
+          var lcfamilyparameter = loCommand.Parameters.Add("t1emailfamily", tcEmailFamily);
+          var lcconfirmparameter = loCommand.Parameters.Add("t1emailconfirm", tcEconfirmation);
 
-          loRsqlc.ExecuteNonQuery();
+          loCommand.ExecuteNonQuery();
         }
 
         if ((tnUpdateKYC == 1))
@@ -1032,39 +1032,39 @@ namespace EKyc
             lcSqlcmd += " '',null,'PENDING','',:t1kraaddress,";
             lcSqlcmd += " sysdate )";
           }
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          var lcupdatetypeparameter = loRsqlc.Parameters.Add("t1requesttype", tcRequstType);
-          var lcclientnameparameter = loRsqlc.Parameters.Add("t1Clientname", tcClientname);
-          var lcfirstnameparameter = loRsqlc.Parameters.Add("t1Firstname", tcFirstname);
-          var lcsecondnameparameter = loRsqlc.Parameters.Add("t1Secondname", tcSecondname);
-          var lclastnameparameter = loRsqlc.Parameters.Add("t1Lastname", tcLastname);
-          loRsqlc.Parameters.Add("t1Residentstatuscode", tcResdstatuscode);
-          var lncustrparameter = loRsqlc.Parameters.Add("t1Gender", tcGender);
-          var sncustrparameter = loRsqlc.Parameters.Add("t1Maritalstatus", tcMaritalstatus);
-          var lcfatherspousenameparameter = loRsqlc.Parameters.Add("t1Fatherhusbandname", tcFatherSpousename);
-          var lcnationaliparameter = loRsqlc.Parameters.Add("t1Nationality", tcNationality);
-          loRsqlc.Parameters.Add("t1prefixmaidenname", tcPrefixmaidenname);
-          var lccustapplicantmaidennameparameter = loRsqlc.Parameters.Add("t1applicantmaidenname", tcApplicantMaidenname);
-          var lcprefixfatherspouseparameter = loRsqlc.Parameters.Add("t1Prefixfatherspouse", tcPrefixfatherspouse);
-          var lcprefixmotherparameter = loRsqlc.Parameters.Add("t1prefixmothername", tcPrefixmothername);
-          loRsqlc.Parameters.Add("t1mothername", tcMothername);
-          loRsqlc.Parameters.Add("t1Mothermaidenname", tcMothermaidenname);
-          var lcoccuparameter = loRsqlc.Parameters.Add("t1Occupation", tcOccupation);
-          loRsqlc.Parameters.Add("t1fatherhusbandflag", tcFatherHusbandflag);
-          loRsqlc.Parameters.Add("t1Annualincome", tnAnnualincome);
-          var lcnetworthdateparameter = loRsqlc.Parameters.Add("t1Networthdate", tdNetworth);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
-          loRsqlc.Parameters.Add("t1kraaddress", tcKRAAddressIPV);
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
+          var lcclientnameparameter = loCommand.Parameters.Add("t1Clientname", tcClientname);
+          var lcfirstnameparameter = loCommand.Parameters.Add("t1Firstname", tcFirstname);
+          var lcsecondnameparameter = loCommand.Parameters.Add("t1Secondname", tcSecondname);
+          var lclastnameparameter = loCommand.Parameters.Add("t1Lastname", tcLastname);
+          loCommand.Parameters.Add("t1Residentstatuscode", tcResdstatuscode);
+          var lncustrparameter = loCommand.Parameters.Add("t1Gender", tcGender);
+          var sncustrparameter = loCommand.Parameters.Add("t1Maritalstatus", tcMaritalstatus);
+          var lcfatherspousenameparameter = loCommand.Parameters.Add("t1Fatherhusbandname", tcFatherSpousename);
+          var lcnationaliparameter = loCommand.Parameters.Add("t1Nationality", tcNationality);
+          loCommand.Parameters.Add("t1prefixmaidenname", tcPrefixmaidenname);
+          var lccustapplicantmaidennameparameter = loCommand.Parameters.Add("t1applicantmaidenname", tcApplicantMaidenname);
+          var lcprefixfatherspouseparameter = loCommand.Parameters.Add("t1Prefixfatherspouse", tcPrefixfatherspouse);
+          var lcprefixmotherparameter = loCommand.Parameters.Add("t1prefixmothername", tcPrefixmothername);
+          loCommand.Parameters.Add("t1mothername", tcMothername);
+          loCommand.Parameters.Add("t1Mothermaidenname", tcMothermaidenname);
+          var lcoccuparameter = loCommand.Parameters.Add("t1Occupation", tcOccupation);
+          loCommand.Parameters.Add("t1fatherhusbandflag", tcFatherHusbandflag);
+          loCommand.Parameters.Add("t1Annualincome", tnAnnualincome);
+          var lcnetworthdateparameter = loCommand.Parameters.Add("t1Networthdate", tdNetworth);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
+          loCommand.Parameters.Add("t1kraaddress", tcKRAAddressIPV);
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
 
         if ((tnUpdateMobile == 1))
@@ -1109,21 +1109,21 @@ namespace EKyc
             lcSqlcmd += " sysdate )";
           }
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          var lcupdatetypeparameter = loRsqlc.Parameters.Add("t1requesttype", tcRequstType);
-          var lcmobileparameter = loRsqlc.Parameters.Add("t2Mobile", tcMobile);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
-          var lcconfirmparameter = loRsqlc.Parameters.Add("t1mobilefamily", tcMobilefamily);
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
+          var lcmobileparameter = loCommand.Parameters.Add("t2Mobile", tcMobile);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
+          var lcconfirmparameter = loCommand.Parameters.Add("t1mobilefamily", tcMobilefamily);
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
 
         if ((tnUpdateOtherdetails == 1))
@@ -1179,27 +1179,27 @@ namespace EKyc
             lcSqlcmd += " ,sysdate )";
           }
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          var lcupdatetypeparameter = loRsqlc.Parameters.Add("t1requesttype", tcRequstType);
-          loRsqlc.Parameters.Add("t1DOB", tdDOB);
-          var lcaadharnumber = loRsqlc.Parameters.Add("t1aadharlastdigits", tcAadharnumber);
-          loRsqlc.Parameters.Add("t1education", tceducation);
-          var lbeneficiaryholdingfeesparameter = loRsqlc.Parameters.Add("t1BENHOLDING", lcBENHOLDING);
-          var lcdemataccountsparameter = loRsqlc.Parameters.Add("t1DPHOLDING", lcDPHOLDING);
-          loRsqlc.Parameters.Add("t1INTERNETTRADINGFLAG", tcInternettradingflag);
-          var lnisparameter = loRsqlc.Parameters.Add("t1internetsoftware", tnInternetsoftware);
-          var ibtparameter = loRsqlc.Parameters.Add("t1IBT", tcIBTdetails);
-          loRsqlc.Parameters.Add("t1userdevice", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
+          loCommand.Parameters.Add("t1DOB", tdDOB);
+          var lcaadharnumber = loCommand.Parameters.Add("t1aadharlastdigits", tcAadharnumber);
+          loCommand.Parameters.Add("t1education", tceducation);
+          var lbeneficiaryholdingfeesparameter = loCommand.Parameters.Add("t1BENHOLDING", lcBENHOLDING);
+          var lcdemataccountsparameter = loCommand.Parameters.Add("t1DPHOLDING", lcDPHOLDING);
+          loCommand.Parameters.Add("t1INTERNETTRADINGFLAG", tcInternettradingflag);
+          var lnisparameter = loCommand.Parameters.Add("t1internetsoftware", tnInternetsoftware);
+          var ibtparameter = loCommand.Parameters.Add("t1IBT", tcIBTdetails);
+          loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
 
         if (tnUpdateBank == 1)
@@ -1329,29 +1329,29 @@ namespace EKyc
                   lcSqlcmd += " ,sysdate )";
                 }
 
-                loRsqlc.CommandText = lcSqlcmd;
-                loRsqlc.CommandType = CommandType.Text;
-                loRsqlc.BindByName = true;
-                loRsqlc.ArrayBindCount = 0;
-                loRsqlc.Parameters.Clear();
-                loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-                var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-                var lndocparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-                var lcbankparameter = loRsqlc.Parameters.Add("t1BANKNAME", lcBankname);
-                var seqnoparameter = loRsqlc.Parameters.Add("t1sequenceno", lcBankorder1);
-                var lcifscparameter = loRsqlc.Parameters.Add("t1ifsccode", lcBankifsc);
-                var lcbankmicrparameter = loRsqlc.Parameters.Add("t1bankmicr", lcMicrcode);
-                loRsqlc.Parameters.Add("t1accnotype", lcBankacctype);
-                var lcaccnoparameter = loRsqlc.Parameters.Add("t1accno", lcBankaccount);
-                loRsqlc.Parameters.Add("t1BANKBRANCHNAME", lcBankbranch);
-                var lcproofparameter = loRsqlc.Parameters.Add("t1bankproof", lcBankproofofaddress);
-                var bankdefaultparameter = loRsqlc.Parameters.Add("t1bankdefault", lcBankisdefault);
-                var lcbanaddrparameter = loRsqlc.Parameters.Add("t1bankaddr1", lcBankaddress1);
-                var lcbankcityparameter = loRsqlc.Parameters.Add("t1bankcity", lcBankcity);
-                var lcbankstateparameter = loRsqlc.Parameters.Add("t1bankstate", lcBankstate);
-                var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
+                loCommand.CommandText = lcSqlcmd;
+                loCommand.CommandType = CommandType.Text;
+                loCommand.BindByName = true;
+                loCommand.ArrayBindCount = 0;
+                loCommand.Parameters.Clear();
+                loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+                var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+                var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+                var lcbankparameter = loCommand.Parameters.Add("t1BANKNAME", lcBankname);
+                var seqnoparameter = loCommand.Parameters.Add("t1sequenceno", lcBankorder1);
+                var lcifscparameter = loCommand.Parameters.Add("t1ifsccode", lcBankifsc);
+                var lcbankmicrparameter = loCommand.Parameters.Add("t1bankmicr", lcMicrcode);
+                loCommand.Parameters.Add("t1accnotype", lcBankacctype);
+                var lcaccnoparameter = loCommand.Parameters.Add("t1accno", lcBankaccount);
+                loCommand.Parameters.Add("t1BANKBRANCHNAME", lcBankbranch);
+                var lcproofparameter = loCommand.Parameters.Add("t1bankproof", lcBankproofofaddress);
+                var bankdefaultparameter = loCommand.Parameters.Add("t1bankdefault", lcBankisdefault);
+                var lcbanaddrparameter = loCommand.Parameters.Add("t1bankaddr1", lcBankaddress1);
+                var lcbankcityparameter = loCommand.Parameters.Add("t1bankcity", lcBankcity);
+                var lcbankstateparameter = loCommand.Parameters.Add("t1bankstate", lcBankstate);
+                var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
                 int lnI;
-                lnI = loRsqlc.ExecuteNonQuery();
+                lnI = loCommand.ExecuteNonQuery();
               }
             }
           }
@@ -1454,23 +1454,23 @@ namespace EKyc
                   lcSqlcmd += " ,sysdate )";
                 }
 
-                loRsqlc.Parameters.Clear();
-                loRsqlc.CommandText = lcSqlcmd;
-                loRsqlc.CommandType = CommandType.Text;
-                loRsqlc.BindByName = true;
-                loRsqlc.ArrayBindCount = 0;
-                loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-                var lcclientparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-                loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-                var lcdematboparameter = loRsqlc.Parameters.Add("t1depositorybo", lcDematbo);
-                loRsqlc.Parameters.Add("t1dpname", lcDpname);
-                var lcdpidparameter = loRsqlc.Parameters.Add("t1dpid", lcDpid);
-                var lcdemataccountparameter = loRsqlc.Parameters.Add("t1demataccountno", lcDemataccount);
-                var lcisdefparameter = loRsqlc.Parameters.Add("t1isdefault", lcDpisdefault);
-                var lcholdingparameter = loRsqlc.Parameters.Add("t1holdingnature", lcHolding);
-                var lcuserparameter = loRsqlc.Parameters.Add("t1createdby", tcUserid);
-                var ldpprimaryparameter = loRsqlc.Parameters.Add("t1dpprimary", lcDpisprimary);
-                loRsqlc.ExecuteNonQuery();
+                loCommand.Parameters.Clear();
+                loCommand.CommandText = lcSqlcmd;
+                loCommand.CommandType = CommandType.Text;
+                loCommand.BindByName = true;
+                loCommand.ArrayBindCount = 0;
+                loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+                var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+                loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+                var lcdematboparameter = loCommand.Parameters.Add("t1depositorybo", lcDematbo);
+                loCommand.Parameters.Add("t1dpname", lcDpname);
+                var lcdpidparameter = loCommand.Parameters.Add("t1dpid", lcDpid);
+                var lcdemataccountparameter = loCommand.Parameters.Add("t1demataccountno", lcDemataccount);
+                var lcisdefparameter = loCommand.Parameters.Add("t1isdefault", lcDpisdefault);
+                var lcholdingparameter = loCommand.Parameters.Add("t1holdingnature", lcHolding);
+                var lcuserparameter = loCommand.Parameters.Add("t1createdby", tcUserid);
+                var ldpprimaryparameter = loCommand.Parameters.Add("t1dpprimary", lcDpisprimary);
+                loCommand.ExecuteNonQuery();
               }
             }
           }
@@ -1653,48 +1653,48 @@ namespace EKyc
           lcSqlcmd += lcNomineecolumns + ",prefinal,createdon) VALUES(";
           lcSqlcmd += lcNomineevalues + ",'NEW',sysdate)";
 
-          loRsqlc.Parameters.Clear();
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = lafirmnumbernominee.Count;
-          loRsqlc.Parameters.Add("t1firmnumber", lafirmnumbernominee.ToArray());
-          loRsqlc.Parameters.Add("t1clientcode", laclientcodenominee.ToArray());
-          loRsqlc.Parameters.Add("t1documentno", ladocumentnonominee.ToArray());
-          loRsqlc.Parameters.Add("t1createdby", lacreatedbynominee.ToArray());
+          loCommand.Parameters.Clear();
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = lafirmnumbernominee.Count;
+          loCommand.Parameters.Add("t1firmnumber", lafirmnumbernominee.ToArray());
+          loCommand.Parameters.Add("t1clientcode", laclientcodenominee.ToArray());
+          loCommand.Parameters.Add("t1documentno", ladocumentnonominee.ToArray());
+          loCommand.Parameters.Add("t1createdby", lacreatedbynominee.ToArray());
           for (int l2 = 0; l2 <= 58; l2++)
           {
             string lcNomineeparameter = "t1nomineefield" + l2.ToString();
             switch (l2)
             {
               case 0:
-                loRsqlc.Parameters.Add(lcNomineeparameter, lasrnonominee.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, lasrnonominee.ToArray());
                 break;
               case 10:
-                loRsqlc.Parameters.Add(lcNomineeparameter, lapincodenominee.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, lapincodenominee.ToArray());
                 break;
               case 20:
-                loRsqlc.Parameters.Add(lcNomineeparameter, laminornominee.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, laminornominee.ToArray());
                 break;
               case 23:
-                loRsqlc.Parameters.Add(lcNomineeparameter, lapercentagenominee.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, lapercentagenominee.ToArray());
                 break;
               case 32:
-                loRsqlc.Parameters.Add(lcNomineeparameter, laguardianpincode.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, laguardianpincode.ToArray());
                 break;
               case 54:
-                loRsqlc.Parameters.Add(lcNomineeparameter, laminorpercentage.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, laminorpercentage.ToArray());
                 break;
               case 55:
-                loRsqlc.Parameters.Add(lcNomineeparameter, lafield55nominee.ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, lafield55nominee.ToArray());
                 break;
               default:
-                loRsqlc.Parameters.Add(lcNomineeparameter, latextnominee[l2].ToArray());
+                loCommand.Parameters.Add(lcNomineeparameter, latextnominee[l2].ToArray());
                 break;
             }
           }
           int lnI;
-          lnI = loRsqlc.ExecuteNonQuery();
+          lnI = loCommand.ExecuteNonQuery();
         }
         // NOMINEE PROCESSING END
 
@@ -1870,22 +1870,22 @@ namespace EKyc
             lcSqlcmd += ":t1activated,:t1item,:t1subcategory,:t1derconsent,:t1scheme,";
             lcSqlcmd += "'NEW',sysdate,'PENDING',sysdate)";
 
-            loRsqlc.Parameters.Clear();
-            loRsqlc.CommandText = lcSqlcmd;
-            loRsqlc.CommandType = CommandType.Text;
-            loRsqlc.BindByName = true;
-            loRsqlc.ArrayBindCount = lasegment.Count;
-            loRsqlc.Parameters.Add("t1firmnumber", lafirmnumbersegment.ToArray());
-            loRsqlc.Parameters.Add("t1clientcode", laclientcodesegment.ToArray());
-            loRsqlc.Parameters.Add("t1documentno", ladocumentnosegment.ToArray());
-            loRsqlc.Parameters.Add("t1segment", lasegment.ToArray());
-            loRsqlc.Parameters.Add("t1schemecode", laschemecodesegment.ToArray());
-            loRsqlc.Parameters.Add("t1activated", laactivated.ToArray());
-            loRsqlc.Parameters.Add("t1item", laitem.ToArray());
-            loRsqlc.Parameters.Add("t1subcategory", lasubcategory.ToArray());
-            loRsqlc.Parameters.Add("t1derconsent", laconsent.ToArray());
-            loRsqlc.Parameters.Add("t1scheme", laschemesegment.ToArray());
-            loRsqlc.ExecuteNonQuery();
+            loCommand.Parameters.Clear();
+            loCommand.CommandText = lcSqlcmd;
+            loCommand.CommandType = CommandType.Text;
+            loCommand.BindByName = true;
+            loCommand.ArrayBindCount = lasegment.Count;
+            loCommand.Parameters.Add("t1firmnumber", lafirmnumbersegment.ToArray());
+            loCommand.Parameters.Add("t1clientcode", laclientcodesegment.ToArray());
+            loCommand.Parameters.Add("t1documentno", ladocumentnosegment.ToArray());
+            loCommand.Parameters.Add("t1segment", lasegment.ToArray());
+            loCommand.Parameters.Add("t1schemecode", laschemecodesegment.ToArray());
+            loCommand.Parameters.Add("t1activated", laactivated.ToArray());
+            loCommand.Parameters.Add("t1item", laitem.ToArray());
+            loCommand.Parameters.Add("t1subcategory", lasubcategory.ToArray());
+            loCommand.Parameters.Add("t1derconsent", laconsent.ToArray());
+            loCommand.Parameters.Add("t1scheme", laschemesegment.ToArray());
+            loCommand.ExecuteNonQuery();
           }
         }
         // segment processing end
@@ -2351,58 +2351,58 @@ namespace EKyc
             lcSqlcmd = "INSERT INTO ekycrefimages(REFIMAGE,SEGMENTNO,SEQUENCENO,ATTACHMENT,original,scheme,FIRMNUMBER,CLIENTCODE,DOCUMENTNO) ";
             lcSqlcmd += "VALUES(:t1refimage,:t1segmentno,:t1sequenceno,:t1attachment,:t1original,:t1scheme,:t1firmnumber,:t1clientcode,:t1documentno)";
 
-            loRsqlc.Parameters.Clear();
-            loRsqlc.CommandText = GetChar(lcSqlcmd);
-            loRsqlc.CommandType = CommandType.Text;
-            loRsqlc.BindByName = true;
-            loRsqlc.ArrayBindCount = larefimages.Count;
+            loCommand.Parameters.Clear();
+            loCommand.CommandText = GetChar(lcSqlcmd);
+            loCommand.CommandType = CommandType.Text;
+            loCommand.BindByName = true;
+            loCommand.ArrayBindCount = larefimages.Count;
 
             larefimagesparameter.Value = larefimages.ToArray();
             lasegmentnoparameter.Value = lasegmentnoimage.ToArray();
             lasequencenoparameter.Value = lasequencenoimage.ToArray();
             laattachmentparameter.Value = laattachment.ToArray();
 
-            loRsqlc.Parameters.Add("t1firmnumber", lafirmnumber.ToArray());
-            loRsqlc.Parameters.Add("t1clientcode", laclientcode.ToArray());
-            loRsqlc.Parameters.Add("t1documentno", ladocumentno.ToArray());
-            loRsqlc.Parameters.Add(larefimagesparameter);
-            loRsqlc.Parameters.Add(lasegmentnoparameter);
-            loRsqlc.Parameters.Add(lasequencenoparameter);
-            loRsqlc.Parameters.Add(laattachmentparameter);
-            loRsqlc.Parameters.Add("t1original", laoriginal.ToArray());
-            loRsqlc.Parameters.Add("t1scheme", lascheme.ToArray());
+            loCommand.Parameters.Add("t1firmnumber", lafirmnumber.ToArray());
+            loCommand.Parameters.Add("t1clientcode", laclientcode.ToArray());
+            loCommand.Parameters.Add("t1documentno", ladocumentno.ToArray());
+            loCommand.Parameters.Add(larefimagesparameter);
+            loCommand.Parameters.Add(lasegmentnoparameter);
+            loCommand.Parameters.Add(lasequencenoparameter);
+            loCommand.Parameters.Add(laattachmentparameter);
+            loCommand.Parameters.Add("t1original", laoriginal.ToArray());
+            loCommand.Parameters.Add("t1scheme", lascheme.ToArray());
             int lnI;
-            lnI = loRsqlc.ExecuteNonQuery();
+            lnI = loCommand.ExecuteNonQuery();
           }
           else
           {
             lcSqlcmd = "INSERT INTO bse.ekycrefimages@ccmsbseslays(REFIMAGE,SEGMENTNO,SEQUENCENO,ATTACHMENT,original,scheme,FIRMNUMBER,CLIENTCODE,DOCUMENTNO) ";
             lcSqlcmd += "VALUES(:t1refimage,:t1segmentno,:t1sequenceno,:t1attachment,:t1original,:t1scheme,:t1firmnumber,:t1clientcode,:t1documentno)";
 
-            var loRscqlc = loCCMcon.gcConn.CreateCommand();
-            loRscbl = loCCMcon.gcConn.BeginTransaction();
-            loRscqlc.Transaction = loRscbl;
-            loRscqlc.Parameters.Clear();
-            loRscqlc.CommandText = GetChar(lcSqlcmd);
-            loRscqlc.CommandType = CommandType.Text;
-            loRscqlc.BindByName = true;
-            loRscqlc.ArrayBindCount = larefimages.Count;
+            var loCCMcommand = loCCMcon.gcConn.CreateCommand();
+            loCCMtransaction = loCCMcon.gcConn.BeginTransaction();
+            loCCMcommand.Transaction = loCCMtransaction;
+            loCCMcommand.Parameters.Clear();
+            loCCMcommand.CommandText = GetChar(lcSqlcmd);
+            loCCMcommand.CommandType = CommandType.Text;
+            loCCMcommand.BindByName = true;
+            loCCMcommand.ArrayBindCount = larefimages.Count;
 
             larefimagesparameter.Value = larefimages.ToArray();
             lasegmentnoparameter.Value = lasegmentnoimage.ToArray();
             lasequencenoparameter.Value = lasequencenoimage.ToArray();
             laattachmentparameter.Value = laattachment.ToArray();
 
-            loRscqlc.Parameters.Add("t1firmnumber", lafirmnumber.ToArray());
-            loRscqlc.Parameters.Add("t1clientcode", laclientcode.ToArray());
-            loRscqlc.Parameters.Add("t1documentno", ladocumentno.ToArray());
-            loRscqlc.Parameters.Add(larefimagesparameter);
-            loRscqlc.Parameters.Add(lasegmentnoparameter);
-            loRscqlc.Parameters.Add(lasequencenoparameter);
-            loRscqlc.Parameters.Add(laattachmentparameter);
-            loRscqlc.Parameters.Add("t1original", laoriginal.ToArray());
-            loRscqlc.Parameters.Add("t1scheme", lascheme.ToArray());
-            loRscqlc.ExecuteNonQuery();
+            loCCMcommand.Parameters.Add("t1firmnumber", lafirmnumber.ToArray());
+            loCCMcommand.Parameters.Add("t1clientcode", laclientcode.ToArray());
+            loCCMcommand.Parameters.Add("t1documentno", ladocumentno.ToArray());
+            loCCMcommand.Parameters.Add(larefimagesparameter);
+            loCCMcommand.Parameters.Add(lasegmentnoparameter);
+            loCCMcommand.Parameters.Add(lasequencenoparameter);
+            loCCMcommand.Parameters.Add(laattachmentparameter);
+            loCCMcommand.Parameters.Add("t1original", laoriginal.ToArray());
+            loCCMcommand.Parameters.Add("t1scheme", lascheme.ToArray());
+            loCCMcommand.ExecuteNonQuery();
           }
         }
         // DOCIMAGE PROCESSING END
@@ -2490,32 +2490,32 @@ namespace EKyc
           lcSqlcmd += "VALUES(:t1firmnumber,:t1clientcode,:t1documentno,:t1documenttype,:t1documentid,:t1requesttype,:t1esigndoneby,sysdate,";
           lcSqlcmd += ":t1ipaddress,:t1useragent,:t1enrollmentid,:t1ipvflag,:t1ipvproceed,sysdate,:t1useragent,null,null,0,'NEW')";
 
-          loRsqlc.CommandText = lcSqlcmd;
-          loRsqlc.CommandType = CommandType.Text;
-          loRsqlc.BindByName = true;
-          loRsqlc.ArrayBindCount = 0;
-          loRsqlc.Parameters.Clear();
-          var lcfirmnumberparameter = loRsqlc.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
-          var lcclientcodeparameter = loRsqlc.Parameters.Add("t1clientcode", tcClientcode);
-          var lnreferencenoparameter = loRsqlc.Parameters.Add("t1documentno", tnEkycDocumentno);
-          loRsqlc.Parameters.Add("t1documentid", tceSigndocumentid);
-          var lcrequesttypeparameter = loRsqlc.Parameters.Add("t1requesttype", tcRequstType);
-          var lcesignmethodparameter = loRsqlc.Parameters.Add("t1documenttype", tcEsignmethod);
-          loRsqlc.Parameters.Add("t1ipaddress", tcDeviceinfo);
-          var lcuserparameter = loRsqlc.Parameters.Add("t1useragent", tcUserid);
-          var lcnomineeoptedparameter = loRsqlc.Parameters.Add("t1enrollmentid", tcNomineeopted);
-          var lcnomineeoptoutparameter = loRsqlc.Parameters.Add("t1ipvflag", tcNomineeoptout);
-          var lcvalidparameter = loRsqlc.Parameters.Add("t1esigndoneby", lcEsignmessage);
-          var lchoth = loRsqlc.Parameters.Add("t1ipvproceed", lcEsignflag);
-          loRsqlc.ExecuteNonQuery();
+          loCommand.CommandText = lcSqlcmd;
+          loCommand.CommandType = CommandType.Text;
+          loCommand.BindByName = true;
+          loCommand.ArrayBindCount = 0;
+          loCommand.Parameters.Clear();
+          var lcfirmnumberparameter = loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
+          var lcclientcodeparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
+          var lnreferencenoparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          loCommand.Parameters.Add("t1documentid", tceSigndocumentid);
+          var lcrequesttypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
+          var lcesignmethodparameter = loCommand.Parameters.Add("t1documenttype", tcEsignmethod);
+          loCommand.Parameters.Add("t1ipaddress", tcDeviceinfo);
+          var lcuserparameter = loCommand.Parameters.Add("t1useragent", tcUserid);
+          var lcnomineeoptedparameter = loCommand.Parameters.Add("t1enrollmentid", tcNomineeopted);
+          var lcnomineeoptoutparameter = loCommand.Parameters.Add("t1ipvflag", tcNomineeoptout);
+          var lcvalidparameter = loCommand.Parameters.Add("t1esigndoneby", lcEsignmessage);
+          var lchoth = loCommand.Parameters.Add("t1ipvproceed", lcEsignflag);
+          loCommand.ExecuteNonQuery();
         }
 
-        loRsbl.Commit();
-        loRsbl?.Dispose();
+        loTransaction.Commit();
+        loTransaction?.Dispose();
 
-        loRsqlc?.Parameters?.Clear();
-        loRsqlc?.Dispose();
-        loRsqlc = null;
+        loCommand?.Parameters?.Clear();
+        loCommand?.Dispose();
+        loCommand = null;
         loDatatable?.Dispose();
         loDatatable = null;
         larefimages?.Clear();
@@ -2529,11 +2529,11 @@ namespace EKyc
         lasequencenoparameter?.Dispose();
         laattachmentparameter?.Dispose();
 
-        if ((tnAngleselection == 2) & (loRscbl != null))
+        if ((tnAngleselection == 2) & (loCCMtransaction != null))
         {
-          loRscbl.Commit();
-          loRscbl?.Dispose();
-          loRscbl = null;
+          loCCMtransaction.Commit();
+          loCCMtransaction?.Dispose();
+          loCCMtransaction = null;
           loCCMcon?.Dispose();
           loCCMcon = null;
         }
@@ -2550,7 +2550,7 @@ namespace EKyc
         int lmethodlineno = 0;
         if ((Regex.IsMatch(ex.StackTrace, "<line number"))) if (Regex.Match(ex.StackTrace, "<line number").Index > 0) lmethodlineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("<line number", 0) + 6));
         loLdcommon.gcErrormessage = "Error: " + ex.Message + Environment.NewLine + "Occured In: " + MethodBase.GetCurrentMethod().Name + " At Line Number " + lmethodlineno.ToString();
-        loRsbl?.Rollback();
+        loTransaction?.Rollback();
         if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
         {
           loLdcommon.gcConn.Close();
