@@ -482,13 +482,13 @@ namespace EKyc
             {
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, oLdEx.StackTrace, loLdcommon.gcErrormessage, "", sqlstring);
 
-                int ln = 0;
+                int lnLinenumber = 0;
 
                 if (Regex.IsMatch(oLdEx.StackTrace, @"\.cs:"))
                 {
                     if (Regex.Match(oLdEx.StackTrace, @"\.cs:").Index > 0)
                     {
-                        ln = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
                     }
                 }
 
@@ -509,7 +509,7 @@ namespace EKyc
 
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, oLdEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, pennydrop + Environment.NewLine + lcJsonString);
 
-                loLdcommon.gcErrormessage = "Error : " + oLdEx.Message + Environment.NewLine + "Method Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Line No : " + ln.ToString(); ;
+                loLdcommon.gcErrormessage = "Error : " + oLdEx.Message + Environment.NewLine + "Method Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Line No : " + lnLinenumber.ToString(); ;
                 return null;
             }
             finally
@@ -603,17 +603,17 @@ namespace EKyc
             }
             catch (Exception oLdEx)
             {
-                int ln = 0;
+                int lnLinenumber = 0;
 
                 if (Regex.IsMatch(oLdEx.StackTrace, @"\.cs:"))
                 {
                     if (Regex.Match(oLdEx.StackTrace, @"\.cs:").Index > 0)
                     {
-                        ln = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
                     }
                 }
 
-                loLdcommon.gcErrormessage = "Unable to perform operation." + oLdEx.Message + Environment.NewLine + "Method Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Line No : " + ln.ToString(); ;
+                loLdcommon.gcErrormessage = "Unable to perform operation." + oLdEx.Message + Environment.NewLine + "Method Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Line No : " + lnLinenumber.ToString(); ;
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {

@@ -227,17 +227,17 @@ namespace EKyc
             catch (System.Exception ex)
             {
 
-                Int32 liStartpos = 0;
+                Int32 lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        liStartpos = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6)));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6)));
                     }
                 }
 
                 loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + StringDecoder.ReadResourceString(65933) +
-                        System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + liStartpos.ToString();
+                        System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
                
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {

@@ -269,20 +269,20 @@ namespace EKyc
             }
             catch (Exception ex)
             {
-                int lnMethod = 0;
-                // lnMethod stays 0 when the stack trace carries no ":line" text, for example when
+                int lnLinenumber = 0;
+                // lnLinenumber stays 0 when the stack trace carries no ":line" text, for example when
                 // no line information is available.
                 bool lbIsMatch = Regex.IsMatch(ex.StackTrace, @":\w+ \d+");
                 if (lbIsMatch == true)
                 {
                     if (Regex.Match(ex.StackTrace, @":\w+ \d+").Index > 0)
                     {
-                        lnMethod = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // The message names this method and the parsed line, and it is also written to the
                 // error log together with the duplicate-check query text.
-                loLdcommon.gcErrormessage = "Error Processing Query" + ex.Message + System.Environment.NewLine + "Error Occured in " + (System.Reflection.MethodBase.GetCurrentMethod().Name) + " at " + lnMethod.ToString();
+                loLdcommon.gcErrormessage = "Error Processing Query" + ex.Message + System.Environment.NewLine + "Error Occured in " + (System.Reflection.MethodBase.GetCurrentMethod().Name) + " at " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, FValidqry);
                 // Rollback undoes any updates already run in this call, so a failure partway
                 // leaves no half-changed rows.

@@ -453,16 +453,16 @@ namespace EKyc
             }
             catch (Exception ex)
             {
-                int loErr = 0;
-                // loErr stays 0 unless the stack trace contains "ln" followed by digits at a
+                int lnLinenumber = 0;
+                // lnLinenumber stays 0 unless the stack trace contains "ln" followed by digits at a
                 // position after its first character. The number is then read from six characters
                 // past the first " ln" to the end of the trace.
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, @"ln\d+"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"ln\d+").Index > 0)
-                        loErr = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(" ln", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(" ln", 0) + 6));
                 }
-                loLdcommon.gcErrormessage = "Error" + Environment.NewLine + ex.Message + Environment.NewLine + "Function/Procedure " + MethodBase.GetCurrentMethod().Name + " in Line " + loErr.ToString();
+                loLdcommon.gcErrormessage = "Error" + Environment.NewLine + ex.Message + Environment.NewLine + "Function/Procedure " + MethodBase.GetCurrentMethod().Name + " in Line " + lnLinenumber.ToString();
 
                 if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open) loLdcommon.gcConn.Close();
                 // lcStr is passed so the log shows the SQL. It is still empty if the failure came

@@ -333,21 +333,21 @@ namespace EKyc
             catch (Exception loe)
             {
 
-                int lnStart = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(loe.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line").Index > 0)
                     {
                         // A number is read from the stack trace only when "line" occurs after its
                         // first character. Otherwise the Line# value stays 0.
-                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
                 // The message takes the form "Error: <message>", a newline, then "Module:
                 // Updateemail Line# <n>". lSql still holds the Mspf select text here, because the
                 // updates are built in cmdIns.CommandText instead.
-                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnStart.ToString();
+                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, loe.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lSql);
                 if (loTrans != null)
                 {
@@ -426,15 +426,15 @@ namespace EKyc
             catch (Exception loe)
             {
 
-                int lnStart = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(loe.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line").Index > 0)
                     {
-                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnStart.ToString();
+                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
@@ -507,15 +507,15 @@ namespace EKyc
             catch (Exception loe)
             {
 
-                int lnStart = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(loe.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loe.StackTrace, "line").Index > 0)
                     {
-                        lnStart = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loe.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnStart.ToString();
+                loLdcommon.gcErrormessage = "Error: " + loe.Message + System.Environment.NewLine + "Module: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line# " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
