@@ -175,7 +175,7 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int loLnLineNumberError = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     // A match found at index 0 is ignored, which leaves the line number at 0.
@@ -183,10 +183,10 @@ namespace NewEkyc
                     {
                         // The line number is read from six characters past the start of the
                         // marker.
-                        loLnLineNumberError = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + loLnLineNumberError.ToString();
+                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
@@ -349,15 +349,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int loLnLineNumberError = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     if (Regex.Match(ex.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        loLnLineNumberError = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + loLnLineNumberError.ToString();
+                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();

@@ -299,15 +299,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int kount = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, "tcxml.cs"))
                 {
                     if (Regex.Match(ex.StackTrace, "tcxml.cs").Index > 0)
                     {
-                        kount = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("tcxml.cs:line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("tcxml.cs:line", 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = "Error accessed " + ex.Message + Environment.NewLine + "Subroutine Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line Number : " + kount.ToString();
+                loLdcommon.gcErrormessage = "Error accessed " + ex.Message + Environment.NewLine + "Subroutine Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line Number : " + lnLinenumber.ToString();
                 // After Commit or Rollback the transaction's Connection is null. So a failure
                 // after Commit does not try to roll back again.
                 if (loDataTrans != null)

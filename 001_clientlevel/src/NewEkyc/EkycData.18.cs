@@ -179,15 +179,15 @@ namespace NewEkyc
             // ----------------------------------------------------
             catch (Exception ex)
             {
-                int liPos = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+$"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
+                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + lnLinenumber;
 
                 // Transaction.Connection becomes null once the transaction is committed or rolled
                 // back, so a failure raised after Commit skips the rollback.
@@ -295,15 +295,15 @@ namespace NewEkyc
             // ----------------------------------------------------
             catch (Exception ex)
             {
-                int liPos = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+$"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
+                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + lnLinenumber;
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
@@ -459,15 +459,15 @@ namespace NewEkyc
             // ----------------------------------------------------
             catch (Exception ex)
             {
-                int liPos = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+$"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
+                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + lnLinenumber;
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
@@ -599,15 +599,15 @@ namespace NewEkyc
             // ----------------------------------------------------
             catch (Exception ex)
             {
-                int liPos = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+$"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0)
                     {
-                        liPos = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + liPos;
+                loLdcommon.gcErrormessage = "Message :" + ex.Message + Environment.NewLine + "StackTrace :" + MethodBase.GetCurrentMethod().Name + " Line : " + lnLinenumber;
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();

@@ -303,13 +303,13 @@ namespace NewEkyc
             }
             catch (Exception loerror)
             {
-                Int32 lcSlNum = 0;
-                // lcSlNum stays 0 when the stack trace carries no file and line information.
+                Int32 lnLinenumber = 0;
+                // lnLinenumber stays 0 when the stack trace carries no file and line information.
                 if (Regex.IsMatch(loerror.StackTrace, @".cs:line"))
                 {
                     if (Regex.Match(loerror.StackTrace, @".cs:line").Index > 0)
                     {
-                        lcSlNum = Convert.ToInt32(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
                 // odbTrans is set only once BeginTransaction has run. A failure in the contract
@@ -322,7 +322,7 @@ namespace NewEkyc
                 {
                     loLdcommon.gcConn.Close();
                 }
-                loLdcommon.gcErrormessage = "Error in newekycdata -" + loerror.Message + ", in the source: " + MethodBase.GetCurrentMethod().Name + " ~Line no.: " + lcSlNum.ToString();
+                loLdcommon.gcErrormessage = "Error in newekycdata -" + loerror.Message + ", in the source: " + MethodBase.GetCurrentMethod().Name + " ~Line no.: " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loerror.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "E");
                 return null;
             }

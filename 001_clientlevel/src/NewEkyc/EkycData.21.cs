@@ -80,7 +80,7 @@ namespace NewEkyc
             }
             catch (Exception loE)
             {
-                int lnOutString = 0;
+                int lnLinenumber = 0;
 
                 // The number appended to the message stays 0 unless the stack trace contains
                 // "addrow" after its first character. It is then read from the text following the
@@ -89,7 +89,7 @@ namespace NewEkyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -98,7 +98,7 @@ namespace NewEkyc
                     loLdcommon.gcConn.Close();
                 }
 
-                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + " : " + MethodBase.GetCurrentMethod().Name + " - " + lnOutString.ToString();
+                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + " : " + MethodBase.GetCurrentMethod().Name + " - " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loE.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "");
 
                 return false;
@@ -259,13 +259,13 @@ namespace NewEkyc
             }
             catch (Exception loE)
             {
-                int lnOutString = 0;
+                int lnLinenumber = 0;
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(loE.StackTrace, "addrow"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -274,7 +274,7 @@ namespace NewEkyc
                     loLdcommon.gcConn.Close();
                 }
 
-                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + " : " + MethodBase.GetCurrentMethod().Name + " - " + lnOutString.ToString();
+                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + " : " + MethodBase.GetCurrentMethod().Name + " - " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loE.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, loSql);
 
                 return null;
@@ -356,17 +356,17 @@ namespace NewEkyc
             }
             catch (Exception loE)
             {
-                int lnOutString = 0;
+                int lnLinenumber = 0;
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(loE.StackTrace, "addrow"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
-                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + Environment.NewLine + MethodBase.GetCurrentMethod().Name + " - " + lnOutString.ToString();
+                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + Environment.NewLine + MethodBase.GetCurrentMethod().Name + " - " + lnLinenumber.ToString();
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
@@ -446,17 +446,17 @@ namespace NewEkyc
             }
             catch (Exception loE)
             {
-                int lnOutString = 0;
+                int lnLinenumber = 0;
 
                 if (System.Text.RegularExpressions.Regex.IsMatch(loE.StackTrace, "addrow"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loE.StackTrace, "addrow").Index > 0)
                     {
-                        lnOutString = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loE.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
-                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + Environment.NewLine + MethodBase.GetCurrentMethod().Name + " - " + lnOutString.ToString();
+                loLdcommon.gcErrormessage = "Error!!!" + loE.Message + Environment.NewLine + MethodBase.GetCurrentMethod().Name + " - " + lnLinenumber.ToString();
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {

@@ -88,19 +88,19 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int lnStackTrace = 0;
+                int lnLinenumber = 0;
 
                 if (Regex.IsMatch(ex.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     if (Regex.Match(ex.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        lnStackTrace = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
                 
 
                 loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message
-                   + Environment.NewLine + StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnStackTrace.ToString();
+                   + Environment.NewLine + StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
 
                 if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                 {
@@ -181,18 +181,18 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                string lnStackTrace = string.Empty;
+                string lcLinenumber = string.Empty;
 
                 if (Regex.IsMatch(ex.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     if (Regex.Match(ex.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        lnStackTrace = Convert.ToString(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lcLinenumber = Convert.ToString(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
 
                 loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + ex.Message
-                   + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(195407) + lnStackTrace;
+                   + Environment.NewLine + StringDecoder.ReadResourceString(65933) + MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(195407) + lcLinenumber;
 
                 loLdcommon.WriteToErrorLog(StringDecoder.ReadResourceString(198077), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSql);
 

@@ -448,7 +448,7 @@ namespace NewEkyc
                     Match loMatchln = System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "(Eowlevel_|DYNAMIC_|ButtonClick)");
                     if (loMatchln.Index > 0)
                     {
-                        int lnColnum = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        int lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

@@ -291,9 +291,9 @@ namespace NewEkyc
 				int lnError=0;
 				if(System.Text.RegularExpressions.Regex.IsMatch(loEx.StackTrace,@":line(.+?)"))
 				{
-					var lcStackTrace= System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, @":line(.+?)").Index;
+					var lnMatchindex= System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, @":line(.+?)").Index;
 
-					if(lcStackTrace>0)
+					if(lnMatchindex>0)
 					{
 						lnError=Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
 					}

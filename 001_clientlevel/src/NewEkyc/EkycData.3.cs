@@ -608,7 +608,7 @@ public partial class EkycData : BllDisposable
             }
             catch (Exception lohandler)
             {
-                int nlinenoclass = 0;
+                int lnLinenumber = 0;
                 // The reported line number stays 0 unless the resource pattern matches at an index
                 // past 0. When it does, the number is read starting 6 characters after the
                 // resource marker text.
@@ -616,7 +616,7 @@ public partial class EkycData : BllDisposable
                 {
                     if (System.Text.RegularExpressions.Regex.Match(lohandler.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        nlinenoclass = Convert.ToInt32(lohandler.StackTrace.Substring(lohandler.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(lohandler.StackTrace.Substring(lohandler.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
                 // lotra is null when the failure happened before BeginTransaction, and then there
@@ -626,7 +626,7 @@ public partial class EkycData : BllDisposable
                     lotra.Rollback();
                 }
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(2041) + lohandler.Message + " Methodname " + MethodBase.GetCurrentMethod().Name + " Linenumber: " + nlinenoclass.ToString();
+                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(2041) + lohandler.Message + " Methodname " + MethodBase.GetCurrentMethod().Name + " Linenumber: " + lnLinenumber.ToString();
                 // lcSql holds the last statement built, so the error log shows which step was
                 // running when the failure occurred.
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, lohandler.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSql);

@@ -809,14 +809,14 @@ namespace NewEkyc
             catch (Exception Ex)
             {
                 // The line number stays 0 when the stack trace carries no ":line" information.
-                int lcErrorLineNumber = 0;
+                int lnErrorLineNumber = 0;
 
                 if (Regex.IsMatch(Ex.StackTrace, @":line \d+"))
                 {
 
                     if (Regex.Match(Ex.StackTrace, @":line \d+").Index > 0)
                     {
-                        lcErrorLineNumber = Convert.ToInt32(Ex.StackTrace.Substring(Ex.StackTrace.IndexOf(@":line ", 0) + 6));
+                        lnErrorLineNumber = Convert.ToInt32(Ex.StackTrace.Substring(Ex.StackTrace.IndexOf(@":line ", 0) + 6));
                     }
                 }
                 // The transaction is null when the failure happened before BeginTransaction, so
@@ -833,7 +833,7 @@ namespace NewEkyc
 
                 // The message format is "DBA002~<exception message> At.. UpdateSegmentDPDetails
                 // line number N", the same prefix used for validation failures.
-                loLdcommon.gcErrormessage = "DBA002~" + Ex.Message + " At.. " + MethodBase.GetCurrentMethod().Name + " line number " + lcErrorLineNumber.ToString();
+                loLdcommon.gcErrormessage = "DBA002~" + Ex.Message + " At.. " + MethodBase.GetCurrentMethod().Name + " line number " + lnErrorLineNumber.ToString();
                 
                 // lcSql holds the text of the last statement prepared before the failure, which is
                 // logged alongside the stack trace.

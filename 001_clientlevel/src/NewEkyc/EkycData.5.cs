@@ -419,13 +419,13 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int i = 0;
+                int lnLinenumber = 0;
                 // The line number in the message stays 0 unless the stack trace carries a
                 // "lineno." marker.
                 if (Regex.IsMatch(ex.StackTrace, "lineno.\\s*(\\w+)"))
                 {
                     if (Regex.Match(ex.StackTrace, "lineno.\\s*(\\w+)").Index > 0)
-                        i = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf("lineno.", 0)) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf("lineno.", 0)) + 6));
                 }
 
                 if (loTransaction != null)
@@ -440,7 +440,7 @@ namespace NewEkyc
                     loLdcommon.gcConn.Close();
                 }
 
-                loLdcommon.gcErrormessage = "newekyc:" + ex.Message + ".Method Name=" + MethodBase.GetCurrentMethod().Name + ".Lineno=" + i;
+                loLdcommon.gcErrormessage = "newekyc:" + ex.Message + ".Method Name=" + MethodBase.GetCurrentMethod().Name + ".Lineno=" + lnLinenumber;
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "0");
                 return null;
             }
@@ -593,11 +593,11 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int i = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, "lineno.\\s*(\\w+)"))
                 {
                     if (Regex.Match(ex.StackTrace, "lineno.\\s*(\\w+)").Index > 0)
-                        i = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf("lineno.", 0)) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf("lineno.", 0)) + 6));
                 }
 
                 if (loTransaction != null)
@@ -610,7 +610,7 @@ namespace NewEkyc
                     loLdcommon.gcConn.Close();
                 }
 
-                loLdcommon.gcErrormessage = "newekyc:" + ex.Message + ".Method Name=" + MethodBase.GetCurrentMethod().Name + ".Lineno=" + i;
+                loLdcommon.gcErrormessage = "newekyc:" + ex.Message + ".Method Name=" + MethodBase.GetCurrentMethod().Name + ".Lineno=" + lnLinenumber;
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "0");
 
                 return null;

@@ -256,15 +256,15 @@ namespace NewEkyc
             }
             catch (Exception loError)
             {
-                Int32 regexindex = 0;
+                Int32 lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(loError.StackTrace, StringDecoder.ReadResourceString(6008)))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loError.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        regexindex = Convert.ToInt32(loError.StackTrace.Substring(loError.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(loError.StackTrace.Substring(loError.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + loError.Message + System.Environment.NewLine + StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + regexindex.ToString();
+                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(65886) + loError.Message + System.Environment.NewLine + StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();

@@ -148,19 +148,19 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int col = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line([\s\S]+)"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        col = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
                 // The rollback happens before the connection is closed, because the transaction is
                 // tied to that open connection.
                 if (loTra != null) { loTra.Rollback(); }
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.gcErrormessage = "Error !! " + ex.Message + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + col.ToString();
+                loLdcommon.gcErrormessage = "Error !! " + ex.Message + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Firm Connected ");
                 return null;
             }
@@ -224,15 +224,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int col = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line([\s\S]+)"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        col = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + col.ToString();
+                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
@@ -303,15 +303,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int col = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line([\s\S]+)"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        col = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + col.ToString();
+                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
@@ -386,15 +386,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int col = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line([\s\S]+)"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        col = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + col.ToString();
+                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
@@ -457,15 +457,15 @@ namespace NewEkyc
             }
             catch (Exception ex)
             {
-                int col = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line([\s\S]+)"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        col = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
                     }
                 }
-                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + col.ToString();
+                loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;

@@ -151,10 +151,10 @@ namespace NewEkyc
       }
       catch (Exception ex)
       {
-        int num = 0;
+        int lnLinenumber = 0;
         if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, Resources.StringDecoder.ReadResourceString(6008)) && System.Text.RegularExpressions.Regex.Match(ex.StackTrace, Resources.StringDecoder.ReadResourceString(6008)).Index > 0)
-          num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(Resources.StringDecoder.ReadResourceString(6019), 0) + 6));
-        loLdcommon.gcErrormessage = Resources.StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + Resources.StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + Resources.StringDecoder.ReadResourceString(65952) + num.ToString();
+          lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(Resources.StringDecoder.ReadResourceString(6019), 0) + 6));
+        loLdcommon.gcErrormessage = Resources.StringDecoder.ReadResourceString(65886) + ex.Message + Environment.NewLine + Resources.StringDecoder.ReadResourceString(65933) + System.Reflection.MethodBase.GetCurrentMethod().Name + Resources.StringDecoder.ReadResourceString(65952) + lnLinenumber.ToString();
         if (loLdcommon.gcConn.State == ConnectionState.Open)
           loLdcommon.gcConn.Close();
         loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, Resources.StringDecoder.ReadResourceString(4495));
