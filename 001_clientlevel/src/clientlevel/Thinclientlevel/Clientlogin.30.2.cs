@@ -433,10 +433,10 @@ namespace clientlevel.Thinclientlevel
             }
             catch (Exception ex)
             {
-                // colon holds a number cut from the stack trace and printed in the message. It
+                // lnLinenumber holds a number cut from the stack trace and printed in the message. It
                 // stays 0 when the pattern is missing from the trace or is found only at position
                 // 0.
-                int colon = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, StringLookup.GetString(6075)))
                 {
                     if (Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
@@ -444,13 +444,13 @@ namespace clientlevel.Thinclientlevel
                         // The number is read from 6 characters past the first place the marker
                         // text occurs, up to the end of the trace. The conversion needs that
                         // remainder to be a plain integer.
-                        colon = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
                     }
                 }
 
                 // The message puts together the exception text, this method's name and the number
                 // taken from the trace. The caller receives this text through gcErrormessage.
-                loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + Environment.NewLine + StringLookup.GetString(42321) + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + colon.ToString();
+                loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + Environment.NewLine + StringLookup.GetString(42321) + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + lnLinenumber.ToString();
                 // The connection may already be closed, for example when Fill threw after a close,
                 // so the state is checked before Close is called.
                 if (loLdcommon.gcConn.State == ConnectionState.Open)

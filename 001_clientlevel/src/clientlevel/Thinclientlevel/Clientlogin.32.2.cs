@@ -478,7 +478,7 @@ namespace clientlevel.Thinclientlevel
             }
             catch (Exception ex)
             {
-                int loLine = 0;
+                int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @"line \d+"))
                 {
                     // need to fetch the line number
@@ -486,11 +486,11 @@ namespace clientlevel.Thinclientlevel
                     if (Regex.Match(lcTemp1, @"line \d+").Index > 0)
                     {
                         var lcTemp2 = ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line", 0) + 6);
-                        loLine = Convert.ToInt32(lcTemp2);
+                        lnLinenumber = Convert.ToInt32(lcTemp2);
                     }
                 }
 
-                loLdcommon.gcErrormessage = "Error in method(common) : " + ex.Message + System.Environment.NewLine + @"Function :" + MethodBase.GetCurrentMethod().Name + "" + @" Line : " + loLine;
+                loLdcommon.gcErrormessage = "Error in method(common) : " + ex.Message + System.Environment.NewLine + @"Function :" + MethodBase.GetCurrentMethod().Name + "" + @" Line : " + lnLinenumber;
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {
                     loLdcommon.gcConn.Close();
