@@ -253,7 +253,7 @@ namespace NewEkyc
             bool tbCalledfromccm)        
         {
             var lcSql = string.Empty;
-            OracleTransaction lcTn = null;
+            OracleTransaction loTransaction = null;
             if (loLdcommon.gcConn.State != ConnectionState.Open)
             {
                 loLdcommon.gcErrormessage = ConnectionNotOpenMessage;
@@ -296,16 +296,16 @@ namespace NewEkyc
                 {
                     loLdcommon.gcErrormessage = "Error Message Happened: " + lcErrmsg.TrimStart('~');
                     if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }                    
-                    lcTn?.Dispose();
-                    lcTn = null;
+                    loTransaction?.Dispose();
+                    loTransaction = null;
                     ldtDtDetails?.Rows?.Clear();
                     ldtDtDetails?.Dispose();
                     ldtDtDetails = null;
                     return null;
                 }
                 OracleCommand lcCmd = loLdcommon.gcConn.CreateCommand();
-                lcTn = loLdcommon.gcConn.BeginTransaction();
-                lcCmd.Transaction = lcTn;
+                loTransaction = loLdcommon.gcConn.BeginTransaction();
+                lcCmd.Transaction = loTransaction;
 
                 List<int> lnArrSL_Number = new List<int>();
                 List<string> lcArrTableName = new List<string>();
@@ -384,11 +384,11 @@ namespace NewEkyc
 
                 OracleParameter lcFormcode = lcCmd.Parameters.Add("v4", lcArrFormCode.ToArray());                                                                                                                                                                                  
                 lcCmd.ExecuteNonQuery();//exectute the code                             
-                lcTn.Commit();//commit the transaction
+                loTransaction.Commit();//commit the transaction
                 
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                lcTn?.Dispose();
-                lcTn = null;
+                loTransaction?.Dispose();
+                loTransaction = null;
 
                 lcCmd?.Parameters?.Clear();
                 lcCmd?.Dispose();
@@ -409,9 +409,9 @@ namespace NewEkyc
                         ln_Linenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
-                if (lcTn != null)
+                if (loTransaction != null)
                 {
-                    lcTn.Rollback();
+                    loTransaction.Rollback();
                 }
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {

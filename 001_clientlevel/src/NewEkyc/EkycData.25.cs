@@ -35,7 +35,7 @@ namespace NewEkyc
             string tcDocumentid = string.Empty;
 
             OracleCommand lcCmdupdate = loLdcommon.gcConn.CreateCommand();
-            OracleTransaction lcmTran = null;
+            OracleTransaction loTransaction = null;
 
 
             // The connection must already be open on entry. These early returns come before the
@@ -59,8 +59,8 @@ namespace NewEkyc
                             loLdcommon.gcConn.Close();
                         }
 
-                        lcmTran?.Dispose();
-                        lcmTran = null;
+                        loTransaction?.Dispose();
+                        loTransaction = null;
                         lcCmdupdate?.Parameters?.Clear();
 
                         lcCmdupdate?.Dispose();
@@ -82,8 +82,8 @@ namespace NewEkyc
                         loLdcommon.gcConn.Close();
                     }
 
-                    lcmTran?.Dispose();
-                    lcmTran = null;
+                    loTransaction?.Dispose();
+                    loTransaction = null;
                     lcCmdupdate?.Parameters?.Clear();
 
                     lcCmdupdate?.Dispose();
@@ -99,8 +99,8 @@ namespace NewEkyc
                         loLdcommon.gcConn.Close();
                     }
 
-                    lcmTran?.Dispose();
-                    lcmTran = null;
+                    loTransaction?.Dispose();
+                    loTransaction = null;
                     lcCmdupdate?.Parameters?.Clear();
 
                     lcCmdupdate?.Dispose();
@@ -159,8 +159,8 @@ namespace NewEkyc
                             loLdcommon.gcConn.Close();
                         }
 
-                        lcmTran?.Dispose();
-                        lcmTran = null;
+                        loTransaction?.Dispose();
+                        loTransaction = null;
                         lcCmdupdate?.Parameters?.Clear();
 
                         lcCmdupdate?.Dispose();
@@ -181,8 +181,8 @@ namespace NewEkyc
                         loLdcommon.gcConn.Close();
                     }
 
-                    lcmTran?.Dispose();
-                    lcmTran = null;
+                    loTransaction?.Dispose();
+                    loTransaction = null;
                     lcCmdupdate?.Parameters?.Clear();
 
                     lcCmdupdate?.Dispose();
@@ -328,8 +328,8 @@ namespace NewEkyc
                 {
                     loLdcommon.gcErrormessage = "Unable To Get Signed Paper Stamp. Pls Contact Selvilor Customer Support..";
 
-                    lcmTran?.Dispose();
-                    lcmTran = null;
+                    loTransaction?.Dispose();
+                    loTransaction = null;
                     lcCmdupdate?.Parameters?.Clear();
 
                     lcCmdupdate?.Dispose();
@@ -357,8 +357,8 @@ namespace NewEkyc
 
                     // The transaction starts only after the server has returned an id, so no
                     // database transaction stays open during the HTTP call.
-                    lcmTran = loLdcommon.gcConn.BeginTransaction();
-                    lcCmdupdate.Transaction = lcmTran;
+                    loTransaction = loLdcommon.gcConn.BeginTransaction();
+                    lcCmdupdate.Transaction = loTransaction;
 
                     List<string> loLstrecordid = new List<string> { };
                     List<string> loLstDocumentstring = new List<string> { };
@@ -403,7 +403,7 @@ namespace NewEkyc
 
                     int loRtOrders = lcCmdupdate.ExecuteNonQuery();
 
-                    lcmTran.Commit();
+                    loTransaction.Commit();
 
                 }
                 else
@@ -418,8 +418,8 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = "OK";
 
-                lcmTran?.Dispose();
-                lcmTran = null;
+                loTransaction?.Dispose();
+                loTransaction = null;
                 lcCmdupdate?.Parameters?.Clear();
 
                 lcCmdupdate?.Dispose();
@@ -455,9 +455,9 @@ namespace NewEkyc
                 loLdcommon.gcErrormessage = "Catched Exeption In: " + ex.Message + Environment.NewLine + "Method Name..:" + MethodBase.GetCurrentMethod().Name + " " + ex.StackTrace;
 
                 // Rolls back only when the exception came after BeginTransaction.
-                if (lcmTran != null)
+                if (loTransaction != null)
                 {
-                    lcmTran.Rollback();
+                    loTransaction.Rollback();
                 }
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
