@@ -123,10 +123,10 @@ namespace clientlevel.Thinclientlevel
                 }
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(pcsql, loLdcommon.gcConn);
-                DataTable L0data = new DataTable();
-                loLdcommon.moDataadapter.Fill(L0data);
+                DataTable loDatatable = new DataTable();
+                loLdcommon.moDataadapter.Fill(loDatatable);
 
-                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(5998) + L0data.Rows.Count.ToString();
+                loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(5998) + loDatatable.Rows.Count.ToString();
            
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
@@ -135,7 +135,7 @@ namespace clientlevel.Thinclientlevel
                 }
                 pcsql = null;
 
-                return L0data;
+                return loDatatable;
             }
             catch (Exception ex)
             {

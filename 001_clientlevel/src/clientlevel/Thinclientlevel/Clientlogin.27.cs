@@ -37,16 +37,16 @@ namespace clientlevel.Thinclientlevel
                 }
                 string lcFirmFilter = (tcFirmFilter ?? string.Empty).Replace("'", "''");
                 string lcFirmnumberFilter = string.Empty;
-                string hhhg = string.Empty;
+                string lcFirmnumberFilter2 = string.Empty;
                 if (!(string.IsNullOrEmpty(tcFirmFilter)))
                 {
                     lcFirmnumberFilter = lcFirmnumberFilter + StringDecoder.ReadResourceString(2020344) + lcFirmFilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(417862)) + StringDecoder.ReadResourceString(233000);
-                    hhhg = hhhg + StringDecoder.ReadResourceString(2020387) + lcFirmFilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1377013)) + StringDecoder.ReadResourceString(233000);
+                    lcFirmnumberFilter2 = lcFirmnumberFilter2 + StringDecoder.ReadResourceString(2020387) + lcFirmFilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1377013)) + StringDecoder.ReadResourceString(233000);
                 }
                 else
                 {
                     lcFirmnumberFilter = lcFirmnumberFilter + StringDecoder.ReadResourceString(2020428) + loLdcommon.gcFirmnumber + StringDecoder.ReadResourceString(568);
-                    hhhg = hhhg + StringDecoder.ReadResourceString(2020469) + loLdcommon.gcFirmnumber + StringDecoder.ReadResourceString(568);
+                    lcFirmnumberFilter2 = lcFirmnumberFilter2 + StringDecoder.ReadResourceString(2020469) + loLdcommon.gcFirmnumber + StringDecoder.ReadResourceString(568);
                 }
 
                 string lcmenufilter = string.Empty;
@@ -262,7 +262,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(669171);
                     SQL += StringDecoder.ReadResourceString(2028356);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028490);
                     SQL += StringDecoder.ReadResourceString(2028599);
                     SQL += StringDecoder.ReadResourceString(2028722);
@@ -270,7 +270,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(672401);
                     SQL += StringDecoder.ReadResourceString(2028916);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028991);
                     SQL += StringDecoder.ReadResourceString(2028599);
                     SQL += StringDecoder.ReadResourceString(2028722);
@@ -278,7 +278,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(672401);
                     SQL += StringDecoder.ReadResourceString(2029100);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028490);
                     SQL += StringDecoder.ReadResourceString(2029179);
                     SQL += StringDecoder.ReadResourceString(2029302);
@@ -286,7 +286,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(433232);
                     SQL += StringDecoder.ReadResourceString(2029494);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028991);
                     SQL += StringDecoder.ReadResourceString(2029575);
                     SQL += StringDecoder.ReadResourceString(2028722);
@@ -447,7 +447,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(2040365);
                     SQL += StringDecoder.ReadResourceString(2040476);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028490);
                     SQL += StringDecoder.ReadResourceString(2028599);
                     SQL += StringDecoder.ReadResourceString(2040587);
@@ -455,7 +455,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(672401);
                     SQL += StringDecoder.ReadResourceString(2028916);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028991);
                     SQL += StringDecoder.ReadResourceString(2028599);
                     SQL += StringDecoder.ReadResourceString(2040587);
@@ -463,7 +463,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(672401);
                     SQL += StringDecoder.ReadResourceString(2029100);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028490);
                     SQL += StringDecoder.ReadResourceString(2029179);
                     SQL += StringDecoder.ReadResourceString(2040795);
@@ -471,7 +471,7 @@ namespace clientlevel.Thinclientlevel
                     SQL += StringDecoder.ReadResourceString(433232);
                     SQL += StringDecoder.ReadResourceString(2029494);
                     SQL += StringDecoder.ReadResourceString(717404);
-                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + hhhg + StringDecoder.ReadResourceString(393874);
+                    SQL = SQL + StringDecoder.ReadResourceString(2028445) + lcFirmnumberFilter2 + StringDecoder.ReadResourceString(393874);
                     SQL += StringDecoder.ReadResourceString(2028991);
                     SQL += StringDecoder.ReadResourceString(2029575);
                     SQL += StringDecoder.ReadResourceString(2040587);

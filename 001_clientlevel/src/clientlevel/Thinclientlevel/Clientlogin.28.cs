@@ -170,15 +170,15 @@ namespace clientlevel.Thinclientlevel
 
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(sql, loLdcommon.gcConn);
-                DataTable aax = new DataTable();
-                loLdcommon.moDataadapter.Fill(aax);
-                if(aax.Rows.Count==0)
+                DataTable loDatatable = new DataTable();
+                loLdcommon.moDataadapter.Fill(loDatatable);
+                if(loDatatable.Rows.Count==0)
                 {
                     loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(2056322);
                 }
                 else
                 {
-                    loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(5998) + aax.Rows.Count.ToString() ;
+                    loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(5998) + loDatatable.Rows.Count.ToString() ;
                 }
 
                 
@@ -186,7 +186,7 @@ namespace clientlevel.Thinclientlevel
 
 
 
-                return aax;
+                return loDatatable;
             }
             catch (Exception ex)
             {
