@@ -616,8 +616,8 @@ namespace clientlevel
                 string computerName = System.Environment.MachineName;
                 int processorCount = System.Environment.ProcessorCount;
                 string osOperation = System.Environment.OSVersion.ToString();
-                long workkingset = System.Environment.WorkingSet;
-                bool crutialprocesskilled = System.Environment.HasShutdownStarted;
+                long workingSet = System.Environment.WorkingSet;
+                bool shutdownStarted = System.Environment.HasShutdownStarted;
                 string currentlyloginuserName = System.Environment.UserName;
 
                 lcFileStream = new FileStream(lcPath + @"TempError\connectionLog.Txt", FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
@@ -630,8 +630,8 @@ namespace clientlevel
                 lcStreamWriter.WriteLine("Type : " + computerName);
                 lcStreamWriter.WriteLine("Source : " + processorCount);
                 lcStreamWriter.WriteLine("TargetSite : " + osOperation);
-                lcStreamWriter.WriteLine("Data : " + workkingset);
-                lcStreamWriter.WriteLine("HelpLink : " + (crutialprocesskilled ? "true" : "false"));
+                lcStreamWriter.WriteLine("Data : " + workingSet);
+                lcStreamWriter.WriteLine("HelpLink : " + (shutdownStarted ? "true" : "false"));
                 lcStreamWriter.WriteLine("Data : " + currentlyloginuserName);
                 lcStreamWriter.WriteLine("Date : " + DateTime.Now);
                 lcStreamWriter.WriteLine("Db Conn State : " + gcConn.State);
