@@ -22,12 +22,12 @@ namespace NewEkyc
       string tcCallingfrom = "")
     {
       string selectCommandText = string.Empty;
-      OracleParameter currentStageParameter = (OracleParameter) null;
+      OracleParameter currentStageParameter = null;
       DataTable ekyclogindetails = new DataTable();
       if (loLdcommon.gcConn.State != ConnectionState.Open)
       {
         loLdcommon.gcErrormessage = EkycData.ConnectionNotOpenMessage;
-        return (DataTable) null;
+        return null;
       }
       try
       {
@@ -158,16 +158,16 @@ namespace NewEkyc
         if (loLdcommon.gcConn.State == ConnectionState.Open)
           loLdcommon.gcConn.Close();
         loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, Resources.StringDecoder.ReadResourceString(4495));
-        return (DataTable) null;
+        return null;
       }
       finally
       {
         loLdcommon.moDataadapter?.Dispose();
-        loLdcommon.moDataadapter = (OracleDataAdapter) null;
+        loLdcommon.moDataadapter = null;
         if (string.IsNullOrWhiteSpace(tcCallingfrom))
         {
           loLdcommon.gcConn.Dispose();
-          loLdcommon.gcConn = (OracleConnection) null;
+          loLdcommon.gcConn = null;
         }
       }
     }

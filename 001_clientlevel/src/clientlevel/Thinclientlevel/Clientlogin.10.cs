@@ -52,14 +52,14 @@ namespace clientlevel.Thinclientlevel
                 if (loLdcommon.gcConn.State != ConnectionState.Open)
                 {
                     loLdcommon.gcErrormessage = ConnectionClosedMessage;
-                    return (DataTable)null;
+                    return null;
                 }
                 if (Environment.Is64BitOperatingSystem && !Environment.Is64BitProcess)
                 {
                     loLdcommon.gcErrormessage = Not64BitProcessMessage;
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                         loLdcommon.gcConn.Close();
-                    return (DataTable)null;
+                    return null;
                 }
                 dataTable2 = new DataTable();
                 cmdText = Join(666399, 666500, 666611, 666736);
@@ -72,7 +72,7 @@ namespace clientlevel.Thinclientlevel
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                         loLdcommon.gcConn.Close();
                     dataTable2?.Dispose();
-                    return (DataTable)null;
+                    return null;
                 }
 
                 cmdText = string.Empty;
@@ -314,7 +314,7 @@ namespace clientlevel.Thinclientlevel
                         loLdcommon.gcConn.Close();
                     dataTable2?.Dispose();
                     dataTable1?.Dispose();
-                    return (DataTable)null;
+                    return null;
                 }
 
                 int[] quantityColumns = { 461437, 1424582, 1424607, 1424634, 1424663 };
@@ -355,7 +355,7 @@ namespace clientlevel.Thinclientlevel
                         foreach (int column in quantityColumns)
                         {
                             double num = this.Qtytounitconversion(Convert.ToDouble(row[Text(column)]), Convert.ToString(row[Text(461456)]).Trim(), Convert.ToString(row[Text(461485)]).Trim(), Convert.ToDouble(row[Text(461522)]), Convert.ToString(row[Text(461411)]), loLdcommon);
-                            row[Text(column)] = (object)num;
+                            row[Text(column)] = num;
                         }
                     }
                     else if (conversion == 2)
@@ -363,7 +363,7 @@ namespace clientlevel.Thinclientlevel
                         foreach (int column in rateColumns)
                         {
                             double num = Convert.ToDouble(row[Text(column)]) * Convert.ToDouble(row[Text(461541)]) / (Convert.ToDouble(row[Text(461580)]) * Convert.ToDouble(row[Text(461615)]));
-                            row[Text(column)] = (object)num;
+                            row[Text(column)] = num;
                         }
                     }
                     else if (conversion == 3)
@@ -371,7 +371,7 @@ namespace clientlevel.Thinclientlevel
                         foreach (int column in rateColumns)
                         {
                             double num = Convert.ToDouble(row[Text(column)]) * Convert.ToDouble(row[Text(461541)]) * Convert.ToDouble(row[Text(461642)]) / (Convert.ToDouble(row[Text(461580)]) * Convert.ToDouble(row[Text(461615)]) * Convert.ToDouble(row[Text(461677)]));
-                            row[Text(column)] = (object)num;
+                            row[Text(column)] = num;
                         }
                     }
                 }
@@ -380,21 +380,21 @@ namespace clientlevel.Thinclientlevel
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                     loLdcommon.gcConn.Close();
                 dataTable2?.Dispose();
-                dataTable2 = (DataTable)null;
-                cmdText = (string)null;
+                dataTable2 = null;
+                cmdText = null;
                 return dataTable1;
             }
             catch (Exception ex)
             {
                 loLdcommon.ExceptionError(ex, Text(4495), Text(1424688));
-                return (DataTable)null;
+                return null;
             }
             finally
             {
                 loLdcommon.moDataadapter?.Dispose();
-                loLdcommon.moDataadapter = (OracleDataAdapter)null;
+                loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
-                loLdcommon.gcConn = (OracleConnection)null;
+                loLdcommon.gcConn = null;
             }
         }
 
