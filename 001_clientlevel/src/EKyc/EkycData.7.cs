@@ -52,10 +52,10 @@ namespace EKyc
                 List<long> Ekycdocrefno = new List<long>();
 
 
-                firmid.Add((string)loLdcommon.gcFirmnumber);
-                clientcode.Add((string)tcClientcode);
-                Ekycdocid.Add((string)tcDocumentID);
-                Ekycdocrefno.Add((long)tnEkycDocumentrefno);
+                firmid.Add(loLdcommon.gcFirmnumber);
+                clientcode.Add(tcClientcode);
+                Ekycdocid.Add(tcDocumentID);
+                Ekycdocrefno.Add(tnEkycDocumentrefno);
 
 
                 cmd.CommandType = CommandType.Text;
