@@ -161,7 +161,7 @@ namespace NewEkyc
                 if (loTra != null) { loTra.Rollback(); }
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Firm Connected ");
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Firm Connected ");
                 return null;
             }
             finally
@@ -234,7 +234,7 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
             }
             finally
@@ -313,7 +313,7 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
             }
             finally
@@ -396,7 +396,7 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
             }
             finally
@@ -467,7 +467,7 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name.ToString(), ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlCommand);
                 return null;
             }
             finally

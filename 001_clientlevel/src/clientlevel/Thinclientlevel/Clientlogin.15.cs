@@ -156,7 +156,7 @@ namespace clientlevel.Thinclientlevel
                 // Frame 1 is the direct caller. When it is the one named by CallerMethodNameToKeepOpen the connection is
                 // left open so that caller can run further queries on it. Any other caller gets it
                 // closed here.
-                if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                     {
@@ -179,7 +179,7 @@ namespace clientlevel.Thinclientlevel
                 // loLdcommon so later null-conditional checks skip them. For the
                 // caller named by CallerMethodNameToKeepOpen, both the adapter and the connection survive this
                 // call.
-                if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;

@@ -344,7 +344,7 @@ namespace clientlevel.Thinclientlevel
                 loDatatable.AcceptChanges();
 
 
-                if (new StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                     {
@@ -364,7 +364,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                if (new StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;

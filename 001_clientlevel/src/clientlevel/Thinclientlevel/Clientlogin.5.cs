@@ -576,7 +576,7 @@ namespace clientlevel.Thinclientlevel
 
 
 
-                if (new StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                     {
@@ -597,7 +597,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                if (new StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != CallerMethodNameToKeepOpen)
+                if (new StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
                     loLdcommon.moDataadapter.Dispose();
                     loLdcommon.moDataadapter = null;
