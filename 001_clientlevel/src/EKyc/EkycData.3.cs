@@ -167,9 +167,9 @@ namespace EKyc
                 cmdIns.BindByName = true;
                 cmdIns.ArrayBindCount = 1;
 
-                OracleParameter lcEmailAG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
-                OracleParameter lcFirmnumberG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                OracleParameter lcClientCodeG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
+                cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
                 int liRes = cmdIns.ExecuteNonQuery();
 
 
@@ -182,10 +182,10 @@ namespace EKyc
                 cmdIns.BindByName = true;
                 cmdIns.ArrayBindCount = 1;
                 cmdIns.Parameters.Clear();
-                OracleParameter lcEmailfamilyAGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailfamilyA.ToArray());
-                OracleParameter lcFirmnumberGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                OracleParameter lcClientCodeGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                int liRess = cmdIns.ExecuteNonQuery();
+                cmdIns.Parameters.Add("Neftaccountnumber", lcEmailfamilyA.ToArray());
+                cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                cmdIns.ExecuteNonQuery();
 
                 // The confirmation flag is stored in dlastcignore together with SYSDATE stamps and
                 // a fixed remark. An empty flag passes the earlier check and is written as given.
@@ -198,10 +198,10 @@ namespace EKyc
                 cmdIns.BindByName = true;
                 cmdIns.ArrayBindCount = 1;
                 cmdIns.Parameters.Clear();
-                OracleParameter lcEconfirmationGGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEconfirmation.ToArray());
-                OracleParameter lcFirmnumberGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                OracleParameter lcClientCodeGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                int liRessd = cmdIns.ExecuteNonQuery();
+                cmdIns.Parameters.Add("Neftaccountnumber", lcEconfirmation.ToArray());
+                cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                cmdIns.ExecuteNonQuery();
 
 
 
@@ -224,10 +224,10 @@ namespace EKyc
                     cmdIns.BindByName = true;
                     cmdIns.ArrayBindCount = 0;
                     cmdIns.Parameters.Clear();
-                    OracleParameter lcEmailAGGGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
-                    OracleParameter lcFirmnumberGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRssd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
 
 
                     //CCM Table Changes
@@ -241,10 +241,10 @@ namespace EKyc
                     cmdIns.BindByName = true;
                     cmdIns.ArrayBindCount = 0;
                     cmdIns.Parameters.Clear();
-                    OracleParameter lcEmailfamilyAGGGGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailfamilyA.ToArray());
-                    OracleParameter lcFirmnumberGGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRessdd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Neftaccountnumber", lcEmailfamilyA.ToArray());
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
 
                     //CCM Table changes
                     cmdIns.CommandText = string.Empty;
@@ -257,10 +257,10 @@ namespace EKyc
                     cmdIns.BindByName = true;
                     cmdIns.ArrayBindCount = 0;
                     cmdIns.Parameters.Clear();
-                    OracleParameter lcEmailAGGGGGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
-                    OracleParameter lcFirmnumberGGGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRessddd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
 
 
                     //CCM Table Changes
@@ -277,9 +277,9 @@ namespace EKyc
                     cmdIns.Parameters.Clear();
                     // MAILF receives the confirmation flag rather than an address.
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEconfirmation.ToArray());
-                    OracleParameter lcFirmnumberGGGGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRessdddd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
 
 
                     //CCM Table Changes
@@ -292,10 +292,10 @@ namespace EKyc
                     cmdIns.BindByName = true;
                     cmdIns.ArrayBindCount = 0;
                     cmdIns.Parameters.Clear();
-                    OracleParameter lcEmailAGGGGGGGG = cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
-                    OracleParameter lcFirmnumberGGGGGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGGGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRessddddd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
 
 
                     //CCM Table Changes
@@ -309,9 +309,9 @@ namespace EKyc
                     cmdIns.ArrayBindCount = 0;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
-                    OracleParameter lcFirmnumberGGGGGGGGG = cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
-                    OracleParameter lcClientCodeGGGGGGGGG = cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
-                    int liRessdddddd = cmdIns.ExecuteNonQuery();
+                    cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
+                    cmdIns.Parameters.Add("Clientcode", lcClientCodeA.ToArray());
+                    cmdIns.ExecuteNonQuery();
                     // The success text is set only on the client-master path. Without the link,
                     // the method commits and returns an empty string, so callers tell failure from
                     // success by null versus non-null.
