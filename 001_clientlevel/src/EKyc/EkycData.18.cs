@@ -483,7 +483,7 @@ namespace EKyc
 
                     OracleParameter p9 = loCmd.Parameters.Add("pcEsdo_document", poESDO_NAME.ToArray());
 
-                    int lnc = loCmd.ExecuteNonQuery();
+                    loCmd.ExecuteNonQuery();
                     poAnglesel.Clear();
                     poESDO_NAME.Clear();
                     poESDO_FILE.Clear();

@@ -54,7 +54,7 @@ namespace NewEkyc
 				
 				loLdcommon.moDataadapter=new OracleDataAdapter(lcSqlstr,loLdcommon.gcConn);
 				DataTable loParamvaluedt=new DataTable();
-				int lni=loLdcommon.moDataadapter.Fill(loParamvaluedt);
+				loLdcommon.moDataadapter.Fill(loParamvaluedt);
 
 				// gcErrormessage must hold at least two characters. A shorter value makes
 				// Substring throw, and the catch block reports that.
@@ -186,7 +186,7 @@ namespace NewEkyc
 								" From ekycdetails_response " +
 								" where cpersoncode=? AND NEKYCDOCUMENTNO=? ";
 					loLdcommon.moDataadapter=new OracleDataAdapter(lcSqlstr,loLdcommon.gcConn);
-					int lni1=loLdcommon.moDataadapter.Fill(dtTemp);
+					loLdcommon.moDataadapter.Fill(dtTemp);
 					if(dtTemp.Rows.Count>0)
 					{
 						loFirmno.Add(Convert.ToString(dtTemp.Rows[0]["CFIRMNO"]));

@@ -1319,7 +1319,7 @@ namespace NewEkyc
                         loCmd.Parameters.Add(StringDecoder.ReadResourceString(218138), ldDocradio.ToArray());
                         loCmd.Parameters.Add(StringDecoder.ReadResourceString(192117), ldUploadfile.ToArray());
 
-                        Int32 lnmcdu = loCmd.ExecuteNonQuery();
+                        loCmd.ExecuteNonQuery();
                     }
 
                     #endregion

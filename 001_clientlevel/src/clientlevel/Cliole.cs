@@ -113,7 +113,7 @@ namespace clientlevel
                 lcSql1 = lcSql1 + "from v$session where audsid =" + lndatasessionid.ToString();
 
                 moDataadapter = new OracleDataAdapter(lcSql1, gcConn);
-                int aa = moDataadapter.Fill(lotable);
+                moDataadapter.Fill(lotable);
                 if (lotable.Rows.Count > 0)
                 {
                     gcLoginipaddress = lotable.Rows[0]["USERNAME"].ToString();
@@ -131,7 +131,7 @@ namespace clientlevel
                 lcSql1 = "";
                 lcSql1 += "select LOGIN_IP_ADDRESS from UDF_CTLCONTROL ";
                 moDataadapter = new OracleDataAdapter(lcSql1, gcConn);
-                int bb = moDataadapter.Fill(lotable2);
+                moDataadapter.Fill(lotable2);
 
                 lotable.Dispose();
                 lotableusr.Dispose();
