@@ -126,11 +126,11 @@ namespace NewEkyc
 
                     if (lcArrayAllPages.Length > 0)
                     {
-                        for (int lnijk = 0; lnijk <= lcArrayAllPages.Length - 1; lnijk++)
+                        for (int lnEntry = 0; lnEntry <= lcArrayAllPages.Length - 1; lnEntry++)
                         {
-                            if (!string.IsNullOrWhiteSpace(lcArrayAllPages[lnijk]))
+                            if (!string.IsNullOrWhiteSpace(lcArrayAllPages[lnEntry]))
                             {
-                                string[] lcArraypaothersdoctypes = lcArrayAllPages[lnijk].Split('~');
+                                string[] lcArraypaothersdoctypes = lcArrayAllPages[lnEntry].Split('~');
 
                                 if (lcArraypaothersdoctypes.Length > 0)
                                 {
@@ -198,7 +198,7 @@ namespace NewEkyc
                                     }//lnpdf
                                 }
                             }
-                        }//lnijk
+                        }//lnEntry
                     }
                 }
                 else  // if single page doc
@@ -207,14 +207,14 @@ namespace NewEkyc
 
                     if (lcArrayAllPages.Length > 0)
                     {
-                        for (int lnijk = 0; lnijk <= lcArrayAllPages.Length - 1; lnijk++)
+                        for (int lnEntry = 0; lnEntry <= lcArrayAllPages.Length - 1; lnEntry++)
                         {
-                            if (!string.IsNullOrWhiteSpace(lcArrayAllPages[lnijk]))
+                            if (!string.IsNullOrWhiteSpace(lcArrayAllPages[lnEntry]))
                             {
                                 // Single-page layout: field 0 type, 1 sequence, 2 file name, 3
                                 // detail. Fewer than four fields raise IndexOutOfRangeException
                                 // and the call fails.
-                                string[] lcArraypaothersdoctypes = lcArrayAllPages[lnijk].Split('~');
+                                string[] lcArraypaothersdoctypes = lcArrayAllPages[lnEntry].Split('~');
 
                                 if (lcArraypaothersdoctypes.Length > 0)
                                 {
@@ -240,7 +240,7 @@ namespace NewEkyc
                                     lcListFormcode.Add(tcFormcode.PadRight(10, ' '));
                                 }
                             }
-                        }//for lnijk
+                        }//for lnEntry
                     }
                 }
 
