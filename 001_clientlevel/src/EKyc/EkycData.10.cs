@@ -238,7 +238,7 @@ namespace EKyc
                 {
                     if (Regex.Match(ex.StackTrace, @"line \d+").Index > 0)
                     {
-                        lnError = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line", 0) + 6));
+                        lnError = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

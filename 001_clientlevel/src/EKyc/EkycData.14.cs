@@ -488,7 +488,7 @@ namespace EKyc
                 {
                     if (Regex.Match(oLdEx.StackTrace, @"\.cs:").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(oLdEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -609,7 +609,7 @@ namespace EKyc
                 {
                     if (Regex.Match(oLdEx.StackTrace, @"\.cs:").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(oLdEx.StackTrace.Substring(oLdEx.StackTrace.IndexOf(".cs:", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(oLdEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 

@@ -80,7 +80,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
@@ -154,7 +154,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
@@ -251,7 +251,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
@@ -339,7 +339,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
@@ -407,7 +407,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
@@ -467,7 +467,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").ToString(), 0) + 6));
+                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }

@@ -309,7 +309,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(loerror.StackTrace, @".cs:line").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loerror.StackTrace.Substring(loerror.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(loerror.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // odbTrans is set only once BeginTransaction has run. A failure in the contract

@@ -90,7 +90,7 @@ namespace NewEkyc
                 if (Regex.IsMatch(ex.StackTrace, @":line (\d+)$"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line (\d+)$").Index > 0)
-                        lnLineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLineNumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 loLdcommon.gcErrormessage = "In Error!Kindly find the error below...." + Environment.NewLine + "Error= " + ex.Message + Environment.NewLine + "Module Function Name=" + System.Reflection.MethodBase.GetCurrentMethod().Name + ";Line#" + lnLineNumber;
@@ -412,7 +412,7 @@ namespace NewEkyc
                 if (Regex.IsMatch(ex5.StackTrace, @":line (\d+)$"))
                 {
                     if (Regex.Match(ex5.StackTrace, @":line (\d+)$").Index > 0)
-                        lnLineNumber = Convert.ToInt32(ex5.StackTrace.Substring(ex5.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLineNumber = Convert.ToInt32(Regex.Match(ex5.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 loLdcommon.gcErrormessage = "In Error!Kindly find the error below...." + Environment.NewLine + "Error= " + ex5.Message + Environment.NewLine + "Module Function Name=" + System.Reflection.MethodBase.GetCurrentMethod().Name + ";Line#" + lnLineNumber;

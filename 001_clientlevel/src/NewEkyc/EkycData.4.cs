@@ -816,7 +816,7 @@ namespace NewEkyc
 
                     if (Regex.Match(Ex.StackTrace, @":line \d+").Index > 0)
                     {
-                        lnErrorLineNumber = Convert.ToInt32(Ex.StackTrace.Substring(Ex.StackTrace.IndexOf(@":line ", 0) + 6));
+                        lnErrorLineNumber = Convert.ToInt32(Regex.Match(Ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // The transaction is null when the failure happened before BeginTransaction, so

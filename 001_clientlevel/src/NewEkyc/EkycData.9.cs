@@ -153,7 +153,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 // The rollback happens before the connection is closed, because the transaction is
@@ -229,7 +229,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
@@ -308,7 +308,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
@@ -391,7 +391,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();
@@ -462,7 +462,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @":line([\s\S]+)").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error !! " + ex.Message + Environment.NewLine + "~ Function : " + MethodBase.GetCurrentMethod().Name + "~ @:line" + lnLinenumber.ToString();

@@ -207,7 +207,7 @@ namespace clientlevel
             string lcLineno = string.Empty;
             if (Regex.IsMatch(tcException.StackTrace, @"line (\d+)", RegexOptions.None, TimeSpan.FromSeconds(2)))
             {
-                lcLineno = (Regex.Match(tcException.StackTrace, @"line (\d+)", RegexOptions.None, TimeSpan.FromSeconds(2)).Index > 0) ? Convert.ToString(tcException.StackTrace.Substring(tcException.StackTrace.IndexOf(@"line (\d+)", 0) + 6)) : "";
+                lcLineno = (Regex.Match(tcException.StackTrace, @"line (\d+)", RegexOptions.None, TimeSpan.FromSeconds(2)).Index > 0) ? Regex.Match(tcException.StackTrace, @"line (\d+)", RegexOptions.None, TimeSpan.FromSeconds(2)).Groups[1].Value : "";
             }
             gcErrormessage = "Error : " + tcException.Message + Environment.NewLine + "   Called Method : " + tcCallingmethod + "   " + "  Line No : " + lcLineno;
             WriteToErrorLog(tcCallingmethod, tcException.StackTrace, gcErrormessage, "", tcSqlstring);
@@ -650,7 +650,7 @@ namespace clientlevel
                 int lnLineno = 0;
                 if (Regex.IsMatch(oo.StackTrace, @"line (\d+)"))
                 {
-                    lnLineno = (Regex.Match(oo.StackTrace, @"line (\d+)").Index > 0) ? Convert.ToInt32(oo.StackTrace.Substring(oo.StackTrace.IndexOf(@"line (\d+)", 0) + 6)) : 0;
+                    lnLineno = (Regex.Match(oo.StackTrace, @"line (\d+)").Index > 0) ? Convert.ToInt32(Regex.Match(oo.StackTrace, @"line (\d+)").Groups[1].Value) : 0;
                 }
 
                 gcErrormessage = "Error : " + oo.Message + Environment.NewLine + "   Called Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "   " + "  Line No : " + lnLineno.ToString();

@@ -485,7 +485,7 @@ namespace clientlevel.Thinclientlevel
                     String lcTemp1 = ex.StackTrace;
                     if (Regex.Match(lcTemp1, @"line \d+").Index > 0)
                     {
-                        var lcTemp2 = ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line", 0) + 6);
+                        var lcTemp2 = Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value;
                         lnLinenumber = Convert.ToInt32(lcTemp2);
                     }
                 }
