@@ -494,10 +494,9 @@ namespace TelteZa
                 if (Query.Substring(0,2) == "99")
                 {
                     dt = oClientLogin.NetFinaldelivery(vMulti, lcFirmnumber, Convert.ToDateTime(ldPoaDate), tnLien, lcClientcode, "", oConn, 1, "", 0, "", 0);
-                    //Changed: #Fianl delivery name changed as requested with comm. request--20185
+                    // The final-delivery columns are renamed to the names the caller reads.
                     if (dt.Columns.Contains("NOSSETTLEMENT")){dt.Columns["NOSSETTLEMENT"].ColumnName = "NTODEL";}
                     if (dt.Columns.Contains("NOSSALES")){dt.Columns["NOSSALES"].ColumnName = "NTOREC";}
-                    //Changed: #Fianl delivery name changed as requested with comm. request--91604
                     if (dt.Columns.Contains("NBENSTOCKS")){dt.Columns["NBENSTOCKS"].ColumnName = "NBENQTY";}
                     if (dt.Columns.Contains("NPOAQTY")){dt.Columns["NPOAQTY"].ColumnName = "NPOASTOCK";}
                     if (dt.Columns.Contains("CSCRIPNAME")){dt.Columns["CSCRIPNAME"].ColumnName = "CSHORTSCRIP";}
@@ -607,7 +606,6 @@ namespace TelteZa
                     dtShort = dt;                    
                     return "99~";
                 }
-                //Changed :#388
                 if (lcMenuName.Contains("Scrip "))
                 {
 
@@ -619,8 +617,7 @@ namespace TelteZa
                     if (dt.Columns.Contains("CCLIENTCODE"))dt.Columns["CCLIENTCODE"].ColumnName = "CSCRIPCODE";
                     if (dt.Columns.Contains("CCLIENTNAME"))dt.Columns["CCLIENTNAME"].ColumnName = "CSCRIPNAME";
                 }
-                //END#388
-                //CHANGED: #10012:To add transaction date with AtWhereAsset Shortagedelivery. Shares left timeline chart.
+                // A text copy of the transaction date for the shares-left timeline chart.
                 dt.Columns.Add("CTRANSACTIONDATE");
                 // Every row must hold a DTRANSACTIONDATE that converts to a date. It is copied as
                 // dd/MM/yyyy text for the chart.
