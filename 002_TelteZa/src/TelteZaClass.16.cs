@@ -42,8 +42,8 @@ namespace TelteZa
             loCompanyDetails = null;                            // Company Details Initialization
             string lcErrorMsg = "";                             // Init Return Method Value
             string lcParamSetUp = string.Empty;                 // Parameter Value for the tblsetup Querying Percentage and NAV Required
-            int lcNav = 1;                                      // Setting in Initialization of parameters in spUltimateDelvStatus     
-            int lcTodate = 0;                                   // Setting in Initialization of parameters in spUltimateDelvStatus
+            int lnAngleselection = 1;                           // Setting in Initialization of parameters in spUltimateDelvStatus     
+            int lnProductgroup = 0;                             // Setting in Initialization of parameters in spUltimateDelvStatus
             DateTime lPodate = new DateTime();                  // Setting in Initialization of parameters in spUltimateDelvStatus
             // The POA date must arrive as dd/MM/yyyy. Any other shape throws here, before the try
             // block, so the caller gets an exception rather than an "01~" string.
@@ -64,7 +64,7 @@ namespace TelteZa
                     // The connection is re-initialised before each database call in this method.
                     // The shown code never reuses oConn across steps without it.
                     loErr = Initconnection(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-                    dtUltDetails = loObj.NetFinaldelivery(lcNav, lcFirmnumber, lPodate, lcTodate, lcClientcode, "", oConn, 1, "", 0, "", 0); // Method Value for Status of Liability Percentage
+                    dtUltDetails = loObj.NetFinaldelivery(lnAngleselection, lcFirmnumber, lPodate, lnProductgroup, lcClientcode, "", oConn, 1, "", 0, "", 0); // Method Value for Status of Liability Percentage
 
                     lcErrorMsg = oConn.gcErrormessage;
                     tcDLLError = oConn.gcErrormessage;
@@ -233,7 +233,7 @@ namespace TelteZa
             #region Variable Declaration
 
             string sl_msg = "";
-            string paramList = "";
+            string lcJsonData = "";
             string lcFirmNumber = "";
             string lcDataString = "";
             string lcFinancialYear = "";
@@ -294,7 +294,7 @@ namespace TelteZa
                     {
                         // Tildes are stripped from the JSON because '~' separates the fields of
                         // the returned status string.
-                        paramList = DataTableToJSONWithJSONNet(ldt, null).ToString().Replace("~", "");
+                        lcJsonData = DataTableToJSONWithJSONNet(ldt, null).ToString().Replace("~", "");
                         // Nulls are filled before writing, so empty columns still appear as
                         // elements in the XML.
                         ldt = GetNullFilledDataTableForXML(ldt);         // Null Empty String Initialization ahead of Writing in the Xml file                  
@@ -309,7 +309,7 @@ namespace TelteZa
                         // Only the base file name is passed, so fnZipData is expected to locate
                         // the .xml under Download itself.
                         fnZipData(p_Filename_1);
-                        sl_msg = "99~" + p_Filename_1 + "~" + paramList + "~";
+                        sl_msg = "99~" + p_Filename_1 + "~" + lcJsonData + "~";
                         Kill(oConn);
                         return sl_msg;
                     }
@@ -378,7 +378,7 @@ namespace TelteZa
             clientlevel.Thinclientlevel.Clientlogin loObj = new clientlevel.Thinclientlevel.Clientlogin();
             string lcParam = ldStartdate + "," + ldEnddate + "," + lnAngleselection + "," + lcClientcode + "," + lcBranchId + "," + lcFinancialYear + "," + lcDataString + "," + lcMenuName;
             string lcError = "";
-            string paramList = "";
+            string lcJsonData = "";
             DataSet dtsTemp = new DataSet();
             DataTable ldTemp = new DataTable();
             DateTime ldFromdate = new DateTime();
@@ -401,7 +401,7 @@ namespace TelteZa
                         // block, in table order.
                         for (int li = 0; li < dtsTemp.Tables.Count; li++)
                         {
-                            paramList = paramList + "~" + DataTableToJSONWithJSONNet(dtsTemp.Tables[li], null).ToString().Replace("~", "");
+                            lcJsonData = lcJsonData + "~" + DataTableToJSONWithJSONNet(dtsTemp.Tables[li], null).ToString().Replace("~", "");
                         }
 
                         lcError = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
@@ -440,13 +440,13 @@ namespace TelteZa
                         // The four report tables follow the portfolio tables in a fixed order:
                         // realized, unrealized, RE/PY, then JV. Callers read them by position
                         // after splitting on '~'.
-                        paramList = paramList + "~" + DataTableToJSONWithJSONNet(loDtPLRealized, null) + "~" + DataTableToJSONWithJSONNet(loDtPLUnRealized, null) + "~" + DataTableToJSONWithJSONNet(loDtRE, null) + "~" + DataTableToJSONWithJSONNet(loDtJV, null);
+                        lcJsonData = lcJsonData + "~" + DataTableToJSONWithJSONNet(loDtPLRealized, null) + "~" + DataTableToJSONWithJSONNet(loDtPLUnRealized, null) + "~" + DataTableToJSONWithJSONNet(loDtRE, null) + "~" + DataTableToJSONWithJSONNet(loDtJV, null);
 
                         string FName = "Portfolio" + GetRandomFileName();
                         string p_filename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", FName + ".xml");
                         dtsTemp.WriteXml(p_filename, XmlWriteMode.WriteSchema);
                         fnZipData(FName);
-                        lcError = "99" + "~" + FName + paramList + "~";
+                        lcError = "99" + "~" + FName + lcJsonData + "~";
 
                         Kill(oConn);
                         oConnDisconnnect();
@@ -498,7 +498,7 @@ namespace TelteZa
             clientlevel.Thinclientlevel.Clientlogin loObj = new clientlevel.Thinclientlevel.Clientlogin();
             string lcParam = lcFirmNumber + "," + lcTransactionDate + "," + lcClientcode + "," + lcBranchId + "," + lcFinancialYear + "," + lcDataString;
             string lcError = "";
-            string paramList = "";
+            string lcJsonData = "";
             DataTable ldTemp = new DataTable();
             // These are default column or grid codes for the ageing report. When the firm uses T+2
             // ageing, most of them move up by one below.
@@ -553,8 +553,8 @@ namespace TelteZa
                         lcError = "99~";
                         // A value other than 1 keeps the default codes. A non-numeric value throws
                         // into the catch.
-                        int ptnCnt = Convert.ToInt16(loDT.Rows[0]["NTPLUS2AGEING"].ToString().Trim());
-                        if (ptnCnt == 1)
+                        int lnTplus2Ageing = Convert.ToInt16(loDT.Rows[0]["NTPLUS2AGEING"].ToString().Trim());
+                        if (lnTplus2Ageing == 1)
                         {
                             lcEquityCode = 6;
                             lcCreditCode = 7;
@@ -594,8 +594,8 @@ namespace TelteZa
                     lcError = oConn.gcErrormessage;
                     if (lcError.Substring(0, 2) == "99")
                     {
-                        paramList = DataTableToJSONWithJSONNet(ldTemp, null);
-                        paramList = paramList.Replace("~", "");
+                        lcJsonData = DataTableToJSONWithJSONNet(ldTemp, null);
+                        lcJsonData = lcJsonData.Replace("~", "");
 
                         string lcFilenameFnal = "AgeingAcrossYear" + GetRandomFileName();
                         string p_filename = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcFilenameFnal + ".xml");
@@ -604,7 +604,7 @@ namespace TelteZa
                         fnZipData(lcFilenameFnal);
                         // The fields are the file, the JSON, message 1, message 2, future
                         // shortage, and the next traded date actually used, each followed by '~'.
-                        lcError = "99~" + lcFilenameFnal + "~" + paramList + "~" + lcMessage1 + "~" + lcMessage2 + "~" + lcFutureShortage + "~" + ldTempDate + "~" ;
+                        lcError = "99~" + lcFilenameFnal + "~" + lcJsonData + "~" + lcMessage1 + "~" + lcMessage2 + "~" + lcFutureShortage + "~" + ldTempDate + "~" ;
                         Kill(oConn);
                         oConnDisconnnect();
                         loObj = null;
