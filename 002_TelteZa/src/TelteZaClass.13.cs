@@ -255,7 +255,7 @@ namespace TelteZa
                         // The JSON is built before the null filling and the XML write, so the
                         // client sees the original values while the saved XML file gets the
                         // null-filled table.
-                        lcInitconnectionresult = DataTableToJSONWithJSONNet(lcResultTable, null).ToString().Replace("~", "");
+                        lcInitconnectionresult = DataTableToJSONWithJSONNet(lcResultTable, null).Replace("~", "");
                         lcResultTable = GetNullFilledDataTableForXML(lcResultTable);
                         string lcfileName = "ShortTermLongTerm" + GetRandomFileName();
                         string lcpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcfileName + ".xml");
@@ -270,7 +270,7 @@ namespace TelteZa
                         // The reply is tilde-delimited as "99~file name~detail JSON~warning~term
                         // summary JSON", so tildes are stripped from both JSON payloads beforehand
                         // to keep a caller's split on "~" at exactly five fields.
-                        lcInitconnectionresult = "99~" + lcfileName + "~" + lcInitconnectionresult + "~" + lcWarning + "~" + DataTableToJSONWithJSONNet(lcResultTableTW, null).ToString().Replace("~", "");
+                        lcInitconnectionresult = "99~" + lcfileName + "~" + lcInitconnectionresult + "~" + lcWarning + "~" + DataTableToJSONWithJSONNet(lcResultTableTW, null).Replace("~", "");
                         oConnDisconnnect();
                         Kill(oConn);
                         oCLasss = null;

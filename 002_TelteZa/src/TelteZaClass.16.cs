@@ -294,7 +294,7 @@ namespace TelteZa
                     {
                         // Tildes are stripped from the JSON because '~' separates the fields of
                         // the returned status string.
-                        lcJsonData = DataTableToJSONWithJSONNet(ldt, null).ToString().Replace("~", "");
+                        lcJsonData = DataTableToJSONWithJSONNet(ldt, null).Replace("~", "");
                         // Nulls are filled before writing, so empty columns still appear as
                         // elements in the XML.
                         ldt = GetNullFilledDataTableForXML(ldt);         // Null Empty String Initialization ahead of Writing in the Xml file                  
@@ -401,7 +401,7 @@ namespace TelteZa
                         // block, in table order.
                         for (int li = 0; li < dtsTemp.Tables.Count; li++)
                         {
-                            lcJsonData = lcJsonData + "~" + DataTableToJSONWithJSONNet(dtsTemp.Tables[li], null).ToString().Replace("~", "");
+                            lcJsonData = lcJsonData + "~" + DataTableToJSONWithJSONNet(dtsTemp.Tables[li], null).Replace("~", "");
                         }
 
                         lcError = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);

@@ -153,7 +153,7 @@ namespace TelteZa
                     loCompanyDetails = getCompanyDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
                     // Write the report data to an XML file in the download folder
-                    string lcXmlFileName = "Port_" + System.Guid.NewGuid().ToString().ToString() + ".xml";
+                    string lcXmlFileName = "Port_" + System.Guid.NewGuid().ToString() + ".xml";
                     string lcPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcXmlFileName);
                     Ds.WriteXml(lcPath, XmlWriteMode.WriteSchema);
                     Portfolio = null;
@@ -296,7 +296,7 @@ namespace TelteZa
                     dtSpanBrk.TableName = "GT";
 
                     // Write the report data to an XML file in the download folder
-                    string lcXmlFileName = "SpanBrk_" + System.Guid.NewGuid().ToString().ToString() + ".xml";
+                    string lcXmlFileName = "SpanBrk_" + System.Guid.NewGuid().ToString() + ".xml";
                     string lcPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcXmlFileName);
                     dtSpanBrk.WriteXml(lcPath, XmlWriteMode.WriteSchema);
                     Margin = null;

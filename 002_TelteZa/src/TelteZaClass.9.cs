@@ -412,7 +412,7 @@ namespace TelteZa
                             }
                         }
 
-                        lcJasonOutput = DataTableToJSONWithJSONNet(ldtbl).ToString().Replace("~", "") + "~" + ldtbl.Rows.Count;
+                        lcJasonOutput = DataTableToJSONWithJSONNet(ldtbl).Replace("~", "") + "~" + ldtbl.Rows.Count;
 
                         ldtbl = GetNullFilledDataTableForXML(ldtbl);
 
