@@ -44,7 +44,7 @@ namespace TelteZa
 
             DataTable datatable = new DataTable();
             string xmlresponse = string.Empty;
-            string lcQ = string.Empty;
+            string lcQuery = string.Empty;
             string lcOrderId = string.Empty;
             string tcSigkeyRequest = string.Empty;
             string tcSigkeyResponse = string.Empty;
@@ -63,22 +63,22 @@ namespace TelteZa
                 }
 
 
-                lcQ = "Select distinct TblAtompaymentgateway.Cfirmnumber as Cfirmnumber,TblAtompaymentgateway.Cmerchantid as Cmerchantid,";
-                lcQ = lcQ + "TblAtompaymentgateway.Ntransactionamt as Ntransactionamt,TblAtompaymentgateway.Cloginid as Cloginid,";
-                lcQ = lcQ + " case when nvl(trim(TblAtompaymentgateway.cPassword), ' ') = ' ' then TblAtompaymentgateway.cPassword else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.cPassword) end As cPassword, ";
-                lcQ = lcQ + "TblAtompaymentgateway.Cproductid as Cproductid,TblAtompaymentgateway.Ccurrency as Ccurrency,TblAtompaymentgateway.Cchannelid as Cchannelid, ";
-                lcQ = lcQ + " case when nvl(trim(TblAtompaymentgateway.Csignature_Request), ' ') = ' ' then TblAtompaymentgateway.Csignature_Request else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.Csignature_Request) end As cSignature_Request, ";
-                lcQ = lcQ + " case when nvl(trim(TblAtompaymentgateway.Csignature_Response), ' ') = ' ' then TblAtompaymentgateway.Csignature_Response else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.Csignature_Response) end As cSignature_Response, ";
-                lcQ = lcQ + "TblAtompaymentgateway.Cdiscriminator as Cdiscriminator, ";
-                lcQ = lcQ + "TblAtompaymentgateway.CURL as CURL, ";
-                lcQ = lcQ + "TblAtompaymentgateway.CUPDATEDIRECTLIMIT as CUPDATEDIRECTLIMIT, ";
-                lcQ = lcQ + "TblAtompaymentgateway.CVOUCHERSERIES as CVOUCHERSERIES, TblAtompaymentgateway.cExchangecode, ";
-                lcQ = lcQ + "TblAtompaymentgateway.CTPVKEY, TblAtompaymentgateway.CNTPVKEY ";
-                lcQ = lcQ + "from TblAtompaymentgateway TblAtompaymentgateway ";
-                lcQ = lcQ + " where TblAtompaymentgateway.Cfirmnumber='" + EscapeSqlLiteral(lcFirmNumber) + "' ";
-                lcQ = lcQ + " and TblAtompaymentgateway.Cmerchantid='" + EscapeSqlLiteral(lcMerchantId) + "' ";              
+                lcQuery = "Select distinct TblAtompaymentgateway.Cfirmnumber as Cfirmnumber,TblAtompaymentgateway.Cmerchantid as Cmerchantid,";
+                lcQuery = lcQuery + "TblAtompaymentgateway.Ntransactionamt as Ntransactionamt,TblAtompaymentgateway.Cloginid as Cloginid,";
+                lcQuery = lcQuery + " case when nvl(trim(TblAtompaymentgateway.cPassword), ' ') = ' ' then TblAtompaymentgateway.cPassword else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.cPassword) end As cPassword, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.Cproductid as Cproductid,TblAtompaymentgateway.Ccurrency as Ccurrency,TblAtompaymentgateway.Cchannelid as Cchannelid, ";
+                lcQuery = lcQuery + " case when nvl(trim(TblAtompaymentgateway.Csignature_Request), ' ') = ' ' then TblAtompaymentgateway.Csignature_Request else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.Csignature_Request) end As cSignature_Request, ";
+                lcQuery = lcQuery + " case when nvl(trim(TblAtompaymentgateway.Csignature_Response), ' ') = ' ' then TblAtompaymentgateway.Csignature_Response else ldbo.fn_getuniqueno('" + rpPassword + "', TblAtompaymentgateway.Csignature_Response) end As cSignature_Response, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.Cdiscriminator as Cdiscriminator, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.CURL as CURL, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.CUPDATEDIRECTLIMIT as CUPDATEDIRECTLIMIT, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.CVOUCHERSERIES as CVOUCHERSERIES, TblAtompaymentgateway.cExchangecode, ";
+                lcQuery = lcQuery + "TblAtompaymentgateway.CTPVKEY, TblAtompaymentgateway.CNTPVKEY ";
+                lcQuery = lcQuery + "from TblAtompaymentgateway TblAtompaymentgateway ";
+                lcQuery = lcQuery + " where TblAtompaymentgateway.Cfirmnumber='" + EscapeSqlLiteral(lcFirmNumber) + "' ";
+                lcQuery = lcQuery + " and TblAtompaymentgateway.Cmerchantid='" + EscapeSqlLiteral(lcMerchantId) + "' ";              
 
-                datatable = LD_DataTable(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcQ);
+                datatable = LD_DataTable(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcQuery);
 
                 if (datatable == null || datatable.Rows.Count == 0)
                 {
@@ -165,13 +165,13 @@ namespace TelteZa
                     return xmlresponse;
                 }
 
-                lcQ = "";
-                lcQ = "select ldfibs.oowncode ";
-                lcQ = lcQ + "from ldfibs ";
-                lcQ = lcQ + "  where ldfibs.ctermcode = rpad('" + EscapeSqlLiteral(lcClientCode) + "',10,' ') ";
-                lcQ = lcQ + "   and ldfibs.firmnumber = '" + EscapeSqlLiteral(lcFirmNumber) + "' ";
+                lcQuery = "";
+                lcQuery = "select ldfibs.oowncode ";
+                lcQuery = lcQuery + "from ldfibs ";
+                lcQuery = lcQuery + "  where ldfibs.ctermcode = rpad('" + EscapeSqlLiteral(lcClientCode) + "',10,' ') ";
+                lcQuery = lcQuery + "   and ldfibs.firmnumber = '" + EscapeSqlLiteral(lcFirmNumber) + "' ";
 
-                datatable = LD_DataTable(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcQ);
+                datatable = LD_DataTable(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcQuery);
                 string clientcode;
                 if (datatable == null || datatable.Rows.Count == 0)
                 {
@@ -182,11 +182,11 @@ namespace TelteZa
                     clientcode = "termcode";
                 }
 
-                lcQ = "Insert into tblclrecorders (cfirmnumber, dorderdate, corderid, cclientcode, cifsccode, caccountnumber, namount,corderstatus) values";
-                lcQ = lcQ + "('" + EscapeSqlLiteral(lcFirmNumber) + "',sysdate,'" + EscapeSqlLiteral(lcOrderId) + "', '" + EscapeSqlLiteral(lcClientCode) + "', '" + EscapeSqlLiteral(lcIFSCCode) + "','" + EscapeSqlLiteral(lcAccountNo) + "', " + lnAmount + ", + 'Initiated')";
+                lcQuery = "Insert into tblclrecorders (cfirmnumber, dorderdate, corderid, cclientcode, cifsccode, caccountnumber, namount,corderstatus) values";
+                lcQuery = lcQuery + "('" + EscapeSqlLiteral(lcFirmNumber) + "',sysdate,'" + EscapeSqlLiteral(lcOrderId) + "', '" + EscapeSqlLiteral(lcClientCode) + "', '" + EscapeSqlLiteral(lcIFSCCode) + "','" + EscapeSqlLiteral(lcAccountNo) + "', " + lnAmount + ", + 'Initiated')";
 
                 datatable = new DataTable();
-                datatable = oConn.Ld_Datatable(lcQ);
+                datatable = oConn.Ld_Datatable(lcQuery);
 
                 string lcData = lcOrderId + "~" + lcFirmNumber + "~" + lcDate + "~" + lcClientCode + "~" + lcAccountNo + "~" + lnAmount + "~" + lcMerchantId + "~" + lcFinancialYear;
                 EncryptionAlgorithm algorithm = new EncryptionAlgorithm();
