@@ -229,17 +229,17 @@ namespace TelteZa
             dataTable = oConn.Ld_Datatable(lcQuery);
             dataTable.TableName = "PoaMargin";
 
-            string[] satrray = tcRecordsstring.Split('|');
+            string[] laRecords = tcRecordsstring.Split('|');
 
-            if (satrray.Length > 0)
+            if (laRecords.Length > 0)
             {
                 //Create a unique Xml filename to hold all the records in a xml          
                 xmlfilename = getDownloadPath() + "PoatoPledge" + System.Guid.NewGuid().ToString() + ".xml";
 
-                for (var index = 0; index < satrray.Count(); index++)
+                for (var index = 0; index < laRecords.Count(); index++)
                 {
-                    var nestedarray = satrray[index].Split('~');
-                    if (!string.IsNullOrWhiteSpace(satrray[index])) //Check not to accept balank rows
+                    var nestedarray = laRecords[index].Split('~');
+                    if (!string.IsNullOrWhiteSpace(laRecords[index])) //Check not to accept balank rows
                     {
                         DateTime DtbFrom = DateTime.ParseExact(nestedarray[5],
                                                       "dd/MM/yyyy",
