@@ -12,7 +12,7 @@ namespace TelteZa
         public String SaveDematdelrequest(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcClientcode, string tdTransactiondate, string tcRequestupdatesting)
         {
             string result = "", lcCheck = "";
-            string message = string.Empty;
+            string lcSql = string.Empty;
             System.DateTime value = DateTime.ParseExact(tdTransactiondate, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
 
             System.Data.Common.DbCommand dbCommand = null;
@@ -33,21 +33,21 @@ namespace TelteZa
                     }
                     else
                     {
-                        message = "Select sys_context('userenv','ip_address') as cIpaddress from dual ";
-                        DataTable lcCls = oConn.Ld_Datatable(message);
-                        string lcIpaddress = Convert.ToString(lcCls.Rows[0]["cIpaddress"]);
-                        lcCls = new DataTable();
+                        lcSql = "Select sys_context('userenv','ip_address') as cIpaddress from dual ";
+                        DataTable lcTable = oConn.Ld_Datatable(lcSql);
+                        string lcIpaddress = Convert.ToString(lcTable.Rows[0]["cIpaddress"]);
+                        lcTable = new DataTable();
 
-                        message = " Select cDelrequestendtime, 1, ' ' from tblsetupparameters where cfirmnumber = '" + EscapeSqlLiteral(lcFirmNumber) + "' and cFayear = '" + EscapeSqlLiteral(lcFinancialYear) + "' ";
-                        message = message + " union all ";
-                        message = message + " Select to_char(Sysdate, 'HH24:MI:SS') as cDate, 2, to_char(LDBO.fn_nexttradedate(to_char(sysdate, 'ddMonyyyy'), 1, 0),'dd/MM/yyyy') as dnexttrndt From Dual  order by 2 ";
+                        lcSql = " Select cDelrequestendtime, 1, ' ' from tblsetupparameters where cfirmnumber = '" + EscapeSqlLiteral(lcFirmNumber) + "' and cFayear = '" + EscapeSqlLiteral(lcFinancialYear) + "' ";
+                        lcSql = lcSql + " union all ";
+                        lcSql = lcSql + " Select to_char(Sysdate, 'HH24:MI:SS') as cDate, 2, to_char(LDBO.fn_nexttradedate(to_char(sysdate, 'ddMonyyyy'), 1, 0),'dd/MM/yyyy') as dnexttrndt From Dual  order by 2 ";
 
-                        lcCls = oConn.Ld_Datatable(message);
-                        if (!string.IsNullOrWhiteSpace(lcCls.Rows[0][0].ToString()))
+                        lcTable = oConn.Ld_Datatable(lcSql);
+                        if (!string.IsNullOrWhiteSpace(lcTable.Rows[0][0].ToString()))
                         {
-                            if ((Convert.ToDateTime(lcCls.Rows[1][0])) > Convert.ToDateTime(lcCls.Rows[0][0]))
+                            if ((Convert.ToDateTime(lcTable.Rows[1][0])) > Convert.ToDateTime(lcTable.Rows[0][0]))
                             {
-                                value = DateTime.ParseExact(lcCls.Rows[1][2].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
+                                value = DateTime.ParseExact(lcTable.Rows[1][2].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                             }
                             else
                             {
@@ -337,7 +337,7 @@ namespace TelteZa
 
         public string EkycOtp(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcNewMobile,string tcNewEmailid,string tcOption)
         {
-            const string lcV = "99~";
+            const string lcSuccessPrefix = "99~";
             string result = "";
             string message = string.Empty;
 
@@ -385,11 +385,11 @@ namespace TelteZa
 
                 if (tcOption == "MOBILE")
                 {
-                    message = lcV + lcOTP + "~" + lcTomobileNumber;
+                    message = lcSuccessPrefix + lcOTP + "~" + lcTomobileNumber;
                 }
                 else if (tcOption == "EMAIL")
                 {
-                    message = lcV + lcOTP + "~" + lcToemailid;
+                    message = lcSuccessPrefix + lcOTP + "~" + lcToemailid;
                 }
 
             }
