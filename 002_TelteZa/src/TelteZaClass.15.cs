@@ -117,14 +117,14 @@ namespace TelteZa
                     {
                         // Only the first row with a non-blank SEBI number is used, because of the
                         // break. lcExch therefore holds at most one exchange prefix.
-                        for (int lcI = 0; lcI <= ldtExchDtl.Rows.Count - 1; lcI++)
+                        for (int i = 0; i <= ldtExchDtl.Rows.Count - 1; i++)
                         {
-                            if (!String.IsNullOrWhiteSpace(Convert.ToString(ldtExchDtl.Rows[lcI]["CSEBINO"])))
+                            if (!String.IsNullOrWhiteSpace(Convert.ToString(ldtExchDtl.Rows[i]["CSEBINO"])))
                             {
                                 // Substring(0, 4) throws when an exchange code has fewer than four
                                 // characters. That exception ends in the catch block.
-                                lcExch = lcExch + ldtExchDtl.Rows[lcI]["CEXCH"].ToString().Substring(0, 4) + ",";
-                                lcSebiNo = Convert.ToString(ldtExchDtl.Rows[lcI]["cSEBINo"]);
+                                lcExch = lcExch + ldtExchDtl.Rows[i]["CEXCH"].ToString().Substring(0, 4) + ",";
+                                lcSebiNo = Convert.ToString(ldtExchDtl.Rows[i]["cSEBINo"]);
                                 break;
 
                             }
