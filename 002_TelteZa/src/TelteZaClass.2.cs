@@ -560,8 +560,8 @@ namespace TelteZa
                     lcPass = "This is Your First Login|" + lcClName + "|";
                     var sql = "Insert into tblmobilelogin (cclientcode,dLogindate,cLastlogin,nattemptsleft,npasswordattempt,CMOBILEPASSWORD) values";
                     sql += "('" + QuoteSql(lcClientCode) + "',sysdate,'Y',5,0,'" + QuoteSql(lcValids) + "')";
-                    DataTable ltd = new DataTable();
-                    ltd = oConn.Ld_Datatable(sql);
+                    DataTable ldt = new DataTable();
+                    ldt = oConn.Ld_Datatable(sql);
                 }
             }
             else
