@@ -239,7 +239,7 @@ namespace TelteZa
             string Retval = "99~";
             try
             {
-                string lcQuery =   OptionHistory(lcFirmnumber, ClientCode, "Query Data","Atom Direct Limit Update", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
+                string lcHistory =   OptionHistory(lcFirmnumber, ClientCode, "Query Data","Atom Direct Limit Update", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
 
                 string lcLDBOUserName = "LDBO", lcRakshakUserName = "RAKSHAK", lcRakshakPassword = lcRakshakString;
                 string lcGroupID= "";
@@ -252,8 +252,8 @@ namespace TelteZa
                 string CTCLIpAddress = GetCTCL_IpAddress(lcLDBOUserName, lcRakshakUserName, lcRakshakPassword, lcBranchId, isCommodityFirm);
                 // The group lookup runs before the IP check. A client with no group still
                 // proceeds, with an empty GroupID.
-                DataTable ccd = GetGroupIDDetails(lcLDBOUserName, lcRakshakUserName, lcRakshakPassword, ClientCode);
-                if (ccd != null && ccd.Rows.Count > 0) lcGroupID = Convert.ToString(ccd.Rows[0]["GroupID"]);
+                DataTable ldtGroupDetails = GetGroupIDDetails(lcLDBOUserName, lcRakshakUserName, lcRakshakPassword, ClientCode);
+                if (ldtGroupDetails != null && ldtGroupDetails.Rows.Count > 0) lcGroupID = Convert.ToString(ldtGroupDetails.Rows[0]["GroupID"]);
                 // An empty terminal address stops the request here, before any Oracle connection
                 // is opened.
                 if (string.IsNullOrWhiteSpace(CTCLIpAddress)) return "01~This Client's CTCL IP Address Not Defined.";
@@ -313,7 +313,7 @@ namespace TelteZa
                     lcFirmNumber = sNewFilters[3];
                     lcFinYear = sNewFilters[4];
                 }
-                string lcQuery1 = OptionHistory(lcQuery, ClientCode, "Query Data", "Rakshak-Client Snap Shot", "0", "5", "", lcFirmNumber, lcFinYear, p_BranchCode);
+                string lcHistory = OptionHistory(lcQuery, ClientCode, "Query Data", "Rakshak-Client Snap Shot", "0", "5", "", lcFirmNumber, lcFinYear, p_BranchCode);
                 tUserMgmt = getRakshakAssembly("LDRakshakDll.Apex.LDRakshak.Dll.ClsClientSnapShot", ref Retval);
 
                 // The date must be exactly dd/MM/yyyy. Any other form throws FormatException and
@@ -477,7 +477,7 @@ namespace TelteZa
         {
             Clientlogin oClientLogin = new Clientlogin();
             string msReturn = "99~";
-            string Query = "";
+            string lcHistory = "";
             DataTable dt = new DataTable();
             int vMulti = 1;
             string lsFileNeme = "";
@@ -488,10 +488,10 @@ namespace TelteZa
             ldPoaDate = DateTime.ParseExact(ldPoaDate, "dd/MM/yyyy", new CultureInfo("en-US")).ToString();
             try
             {
-                Query = OptionHistory(lcFirmnumber, lcClientcode, "Query Data", "Net Final Delivery", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
+                lcHistory = OptionHistory(lcFirmnumber, lcClientcode, "Query Data", "Net Final Delivery", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
                 // The delivery data is fetched only when the option history call returns a "99"
                 // status. Otherwise msReturn stays "99~" with empty file and data parts.
-                if (Query.Substring(0,2) == "99")
+                if (lcHistory.Substring(0,2) == "99")
                 {
                     dt = oClientLogin.NetFinaldelivery(vMulti, lcFirmnumber, Convert.ToDateTime(ldPoaDate), tnLien, lcClientcode, "", oConn, 1, "", 0, "", 0);
                     // The final-delivery columns are renamed to the names the caller reads.
@@ -570,7 +570,7 @@ namespace TelteZa
                 string tcDateRange = "";
                 string tcShareavlbleCmp = "";
 
-                string lcQuery =   OptionHistory(lcFirmNumber, lcClientCode, "Query Data","Net Final Delivery", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
+                string lcHistory =   OptionHistory(lcFirmNumber, lcClientCode, "Query Data","Net Final Delivery", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
                 
                 if (!string.IsNullOrWhiteSpace(lcClientCode))
                 {
