@@ -299,7 +299,7 @@ namespace TelteZa
         public string setPayementDetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcRecordString, string lcMenuName)
         {
             clientlevel.Thinclientlevel.Clientlogin oClientlogin = new clientlevel.Thinclientlevel.Clientlogin();
-            string sLdctln = null;
+            string lcSql = null;
             DataTable dtPayReq = null;
             string[] sParam = (lcRecordString ?? "").Split('|');
             string lcErrormessage = "", lcHabitualerroMessage = "", payRequniqID = "";
@@ -425,8 +425,8 @@ namespace TelteZa
                 catch (Exception e)
                 {
                     oConnDisconnnect();
-                    // sLdctln is never assigned in this method, so the logged query is empty.
-                    WriteMessageLog("Payrequniq : " + Environment.NewLine + e.Message + Environment.NewLine + e.StackTrace.ToString() + Environment.NewLine + "Query : " + sLdctln + Environment.NewLine + "Record String : " + lcRecordString);
+                    // lcSql is never assigned in this method, so the logged query is empty.
+                    WriteMessageLog("Payrequniq : " + Environment.NewLine + e.Message + Environment.NewLine + e.StackTrace.ToString() + Environment.NewLine + "Query : " + lcSql + Environment.NewLine + "Record String : " + lcRecordString);
                     oClientlogin = null;
                     Kill(oConn);
                     return "01~" + e.Message;
@@ -444,7 +444,7 @@ namespace TelteZa
             string lcReport = "Firm Number : " + lcFirmNumber + " Financial Year : " + lcFinancialYear + " Client Code : " + lcClientcode +
                               " Branch Id : " + lcBranchId + " Request Date : " + lcRequestDate;
 
-            string lsMessage = "", sLdctln = "", lcErrormessage = "", lcReqpro = "";
+            string lsMessage = "", lcSql = "", lcErrormessage = "", lcReqpro = "";
             DateTime dclrequestdate = new DateTime();
             // The date is parsed outside the try, so bad input throws to the caller instead of
             // returning "01~".
@@ -464,14 +464,14 @@ namespace TelteZa
                     return lcErrormessage.Substring(0, 2) + lcErrormessage;
                 }
 
-                sLdctln = "select tblpayrequest.crequestprocessed from tblpayrequest ";
-                sLdctln = sLdctln + "where tblpayrequest.cclientcode ='" + EscapeSqlLiteral(lcClientcode) + "' ";
+                lcSql = "select tblpayrequest.crequestprocessed from tblpayrequest ";
+                lcSql = lcSql + "where tblpayrequest.cclientcode ='" + EscapeSqlLiteral(lcClientcode) + "' ";
                 // The raw date text is compared with to_date in dd/MM/YYYY, matching the format
                 // parsed above.
-                sLdctln = sLdctln + "and tblpayrequest.drequestdate = to_date('" + EscapeSqlLiteral(lcRequestDate) + "' ,'dd/MM/YYYY') ";
-                sLdctln += "and tblpayrequest.crequestprocessed = 'N'";
+                lcSql = lcSql + "and tblpayrequest.drequestdate = to_date('" + EscapeSqlLiteral(lcRequestDate) + "' ,'dd/MM/YYYY') ";
+                lcSql += "and tblpayrequest.crequestprocessed = 'N'";
 
-                ldt = oConn.Ld_Datatable(sLdctln);
+                ldt = oConn.Ld_Datatable(lcSql);
                 lcErrormessage = oConn.gcErrormessage;
                 if (lcErrormessage.Substring(0, 2) == ("99"))
                 {
@@ -488,7 +488,7 @@ namespace TelteZa
             catch (Exception e)
             {
                 oConnDisconnnect();
-                lsMessage = "01~Payrequniq : " + Environment.NewLine + e.Message + Environment.NewLine + e.StackTrace.ToString() + Environment.NewLine + "Query : " + sLdctln + Environment.NewLine + "Record String : " + lcReport;
+                lsMessage = "01~Payrequniq : " + Environment.NewLine + e.Message + Environment.NewLine + e.StackTrace.ToString() + Environment.NewLine + "Query : " + lcSql + Environment.NewLine + "Record String : " + lcReport;
                 WriteMessageLog(lsMessage);
                 Kill(oConn);
                 return lsMessage;
