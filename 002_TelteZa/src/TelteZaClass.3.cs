@@ -26,7 +26,7 @@ namespace TelteZa
     {
         public string ForgetPassword(string lcFirmNumber, string lcClientCode, string lcEmailId, string lcPanId, string lcDateOfBirth, string lcUserMobile, string lcSendPwdVia, string lcSoftware, string lcConnectTo)
         {
-            string blank = System.Configuration.ConfigurationManager.AppSettings["SamePwdforCLandMobile"];
+            string lcSamePassword = System.Configuration.ConfigurationManager.AppSettings["SamePwdforCLandMobile"];
             string ssql = string.Empty;
             string s = "99";
             string s2 = "";
@@ -36,7 +36,7 @@ namespace TelteZa
 
             string msg = "";
 
-            string _lcs = Convert.ToString(NextSecureNumber(1111, 9999)) + GetRandomAlpha();//Generate random password
+            string _lcNewPassword = Convert.ToString(NextSecureNumber(1111, 9999)) + GetRandomAlpha();//Generate random password
             string lcMobileNum = "";
             string lcMailId = "";
             string lcMsg = "";
@@ -146,13 +146,13 @@ namespace TelteZa
                         else if (lcUseUnlockAccount == "N")
                         {
 
-                            ssql = "Update tblmobilelogin Set cmobilepassword = '" + EscapeSql(_lcs) + "', NPASSWORDATTEMPT=1, nattemptsleft = 5 WHERE cclientcode = '" + EscapeSql(lcClientCode) + "' ";
+                            ssql = "Update tblmobilelogin Set cmobilepassword = '" + EscapeSql(_lcNewPassword) + "', NPASSWORDATTEMPT=1, nattemptsleft = 5 WHERE cclientcode = '" + EscapeSql(lcClientCode) + "' ";
                             try
                             {
                                 dbCon.ExecuteQuery(ssql);
-                                if (blank == "Y")
+                                if (lcSamePassword == "Y")
                                 {
-                                    ssql = "Update clemaildetail Set clemaildetail.cclientlevelpassword = '" + EscapeSql(_lcs) + "' WHERE clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "' ";
+                                    ssql = "Update clemaildetail Set clemaildetail.cclientlevelpassword = '" + EscapeSql(_lcNewPassword) + "' WHERE clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "' ";
                                     dbCon.ExecuteQuery(ssql);
                                 }
                             }
@@ -164,14 +164,14 @@ namespace TelteZa
                             }
                         }
 
-                        msg = sendMessage("SMS", lcFirmNumber, _lcuid, lcMailId, _lcs, lcUserMobile, "");
+                        msg = sendMessage("SMS", lcFirmNumber, _lcuid, lcMailId, _lcNewPassword, lcUserMobile, "");
                         lcMsg = msg.Substring(0, 2);
                         if (lcMailId == "")
                         {
                             s = "01~Message : Receipent Email Id not available in LD Database, can not send OTP on Email Id";
                             WriteMessageLog(s);
                         }
-                        msg = sendMessage("EMAIL", lcFirmNumber, _lcuid, lcMailId, _lcs, lcUserMobile, "");
+                        msg = sendMessage("EMAIL", lcFirmNumber, _lcuid, lcMailId, _lcNewPassword, lcUserMobile, "");
                         lcMsgEmail = msg.Substring(0, 2);
 
                         if (lcMsg == "99" && lcMsgEmail == "99")
@@ -195,14 +195,14 @@ namespace TelteZa
 
                         if (lcUseUnlockAccount == "Y")
                         {
-                            ssql = "Update tblmobilelogin Set cmobilepassword = '" + EscapeSql(_lcs) + "', NPASSWORDATTEMPT=1 WHERE cclientcode = '" + EscapeSql(lcClientCode) + "' ";
+                            ssql = "Update tblmobilelogin Set cmobilepassword = '" + EscapeSql(_lcNewPassword) + "', NPASSWORDATTEMPT=1 WHERE cclientcode = '" + EscapeSql(lcClientCode) + "' ";
 
                             try
                             {
                                 dbCon.ExecuteQuery(ssql);
-                                if (blank == "Y")
+                                if (lcSamePassword == "Y")
                                 {
-                                    ssql = "Update clemaildetail Set clemaildetail.cclientlevelpassword = '" + EscapeSql(_lcs) + "' WHERE clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "' ";
+                                    ssql = "Update clemaildetail Set clemaildetail.cclientlevelpassword = '" + EscapeSql(_lcNewPassword) + "' WHERE clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "' ";
                                     dbCon.ExecuteQuery(ssql);
                                 }
                             }
@@ -238,11 +238,11 @@ namespace TelteZa
             {
                 if (lcSendPwdVia == "SMS")
                 {
-                    msg = sendMessage(lcSendPwdVia, lcFirmNumber, _lcuid, lcEmailId, _lcs, lcUserMobile, "");
+                    msg = sendMessage(lcSendPwdVia, lcFirmNumber, _lcuid, lcEmailId, _lcNewPassword, lcUserMobile, "");
                 }
                 else if (lcSendPwdVia == "EMAIL")
                 {
-                    msg = sendMessage(lcSendPwdVia, lcFirmNumber, _lcuid, lcEmailId, _lcs, lcUserMobile, "");
+                    msg = sendMessage(lcSendPwdVia, lcFirmNumber, _lcuid, lcEmailId, _lcNewPassword, lcUserMobile, "");
                 }
                 Kill(oConn);
                 return msg;
