@@ -172,11 +172,11 @@ namespace TelteZa
                     lcServerDateTime = DateTime.ParseExact(lcDate, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                     ocon = null;
                 }
-                bool lcVideoConferencing = true;
+                bool lbOleclass = true;
                 string m_lccheck = "";
-                int m_ump = 1;
+                int lnDatasessionid = 1;
                 // Call Initconnection Method IN DLL TO Initiate Connection
-                lcInitConnectionResult = oConn.Initconnection(lcDataString, lcLDUserName, lcLDPassword, lcFirmnumber, lcFinancialYear, lcMac, lcIp, m_ump, lcServerDateTime, "T" + lcBranchId, lcVideoConferencing, m_lccheck);
+                lcInitConnectionResult = oConn.Initconnection(lcDataString, lcLDUserName, lcLDPassword, lcFirmnumber, lcFinancialYear, lcMac, lcIp, lnDatasessionid, lcServerDateTime, "T" + lcBranchId, lbOleclass, m_lccheck);
 
                 if (lcInitConnectionResult.Substring(0, 2) != "99")
                 {
