@@ -146,7 +146,7 @@ namespace TelteZa
         #region ................ InitConnection
         public string Initconnection(string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
         {
-            string lcInitConnectionResult = "" as String;
+            string lcInitConnectionResult = "";
             DateTime lcServerDateTime = DateTime.Today;
             DataTable loDtbl = new DataTable();
             try
