@@ -546,7 +546,7 @@ namespace TelteZa
                     lcqryDigitalContractsLookup.Append(" Order By ContDate");
 
                     ldtDigitalContractsLookup = oConn.Ld_Datatable(lcqryDigitalContractsLookup.ToString());
-                    if (Convert.ToBoolean(oConn.gcErrormessage.Substring(0, 2) == "99"))
+                    if (oConn.gcErrormessage.Substring(0, 2) == "99")
                     {
                         // An empty result is reported as "01~Contract Details Not Found", not as
                         // an empty JSON array.

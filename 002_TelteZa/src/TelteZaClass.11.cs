@@ -50,7 +50,7 @@ namespace TelteZa
                 lcSqlStatement = lcSqlStatement + "  and clemaildetail.oowncode = '" + lcClientCode.Trim().Replace("'", "''") + "'";
 
                 DataTable ldt = oConn.Ld_Datatable(lcSqlStatement);
-                if (Convert.ToBoolean(oConn.gcErrormessage.Substring(0, 2) == "99"))
+                if (oConn.gcErrormessage.Substring(0, 2) == "99")
                 {
                     // A missing address is reported with "01~" and no address. On success the
                     // caller receives "99~" followed by the first row's address.
@@ -210,7 +210,7 @@ namespace TelteZa
                             if (ldDigital.ConnectToDatabase())
                             {
                                 ldt = ldDigital.GetData(lsbData.ToString());
-                                if (Convert.ToBoolean(oConn.gcErrormessage.Substring(0, 2) == "99"))
+                                if (oConn.gcErrormessage.Substring(0, 2) == "99")
                                 {
                                     lcSendEmailIn = false;
                                     if (ldt != null && ldt.Rows.Count == 0)

@@ -263,7 +263,7 @@ namespace TelteZa
                     bool enableSsl = false;
                     if (ConfigurationManager.AppSettings["EnableSsl"] != null)
                     {
-                        enableSsl = Convert.ToBoolean(ConfigurationManager.AppSettings["EnableSsl"].ToLower() == "true" ? true : false);
+                        enableSsl = ConfigurationManager.AppSettings["EnableSsl"].ToLower() == "true";
                     }
                     // Smtp client
                     SmtpClient oClient = new SmtpClient

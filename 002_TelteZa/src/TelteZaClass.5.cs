@@ -241,7 +241,7 @@ namespace TelteZa
                     lcSql += " Values ('" + SqlText(lcFirmnumber) + "','" + SqlText(cOperator) + "','" + SqlText(cMenuLevelname.PadRight(10).Substring(0, 10)) + "','" + SqlText(lcmenu_name) + "','" + SqlText(nAspuniqueid) + "','" + SqlText(lcAccessedfrom) + "','" + SqlText(oConn.gcLoginipaddress) + "',sysdate)";
                     // Pass To oConn.Ld_Datatable Method Get the Response.
                     oConn.Ld_Datatable(lcSql);
-                    if (Convert.ToBoolean(oConn.gcErrormessage.Substring(0, 2) == "99"))
+                    if (oConn.gcErrormessage.Substring(0, 2) == "99")
                     {
                         lcResponse = "99~Successfully Inserted";
                     }
