@@ -220,10 +220,10 @@ namespace TelteZa
             {
                 if (p_sql != "")
                 {
-                    string[] ptn_global = p_sql.Split(new char[] { '|' });
-                    lcFirmnumber = ptn_global[0];
-                    lcFiancial_dbname = ptn_global[3];
-                    lcFinYear = ptn_global[4];
+                    string[] p_params = p_sql.Split(new char[] { '|' });
+                    lcFirmnumber = p_params[0];
+                    lcFiancial_dbname = p_params[3];
+                    lcFinYear = p_params[4];
                 }
 
                 tcDLLError = "";

@@ -700,8 +700,8 @@ namespace TelteZa
                 lcUserId = lReader[0].ToString().Trim();
                 if (p_sql != "")
                 {
-                    var lcfindx = p_sql.Split('|');
-                    p_sql = lcfindx[0] + "|" + lcUserId + "|" + lcfindx[2] + "|" + lcfindx[3] + "|" + lcfindx[4] + "|" + lcfindx[5];
+                    var p_params = p_sql.Split('|');
+                    p_sql = p_params[0] + "|" + lcUserId + "|" + p_params[2] + "|" + p_params[3] + "|" + p_params[4] + "|" + p_params[5];
                 }
             }
             else
