@@ -578,7 +578,7 @@ namespace TelteZa
             DataTable lcTableBank = new DataTable();
             DataTable lcTablePG = new DataTable();
             string returnResult = string.Empty;
-            string lclcStrQUery = string.Empty;
+            string lcQuery = string.Empty;
 
 
             try
@@ -593,70 +593,70 @@ namespace TelteZa
                 // number and type. The second branch adds the client's other banks by taking away
                 // that matched set with MINUS. UNION ALL keeps a matched bank from being listed
                 // twice, and MINUS also removes duplicates within the second branch.
-                lclcStrQUery = "select accountbank.bankcode, accountbank.bankname, accountbank.acnumber as Bankaccountnumber, accountbank.bankaccounttype, clientbank.cifsccode ";
-                lclcStrQUery = lclcStrQUery + "from ldfibs ldfibs, accountbank accountbank, clientbank clientbank ";
-                lclcStrQUery = lclcStrQUery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = "select accountbank.bankcode, accountbank.bankname, accountbank.acnumber as Bankaccountnumber, accountbank.bankaccounttype, clientbank.cifsccode ";
+                lcQuery = lcQuery + "from ldfibs ldfibs, accountbank accountbank, clientbank clientbank ";
+                lcQuery = lcQuery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
                 // The client code can match either the terminal code or the own code, so a single
                 // call can pick up more than one ldfibs row.
-                lclcStrQUery = lclcStrQUery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.firmnumber = ldfibs.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and ldfibs.oowncode = accountbank.oowncode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.firmnumber = clientbank.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.oowncode = clientbank.oowncode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.bankcode = clientbank.bankcode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.acnumber = clientbank.bankaccountnumber ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.bankaccounttype = clientbank.bankaccounttype ";
-                lclcStrQUery = lclcStrQUery + "union all    ";
-                lclcStrQUery = lclcStrQUery + "(select clientbank.bankcode, clientbank.bankname, clientbank.bankaccountnumber, ";
-                lclcStrQUery = lclcStrQUery + "clientbank.bankaccounttype, clientbank.cifsccode ";
-                lclcStrQUery = lclcStrQUery + "from ldfibs ldfibs, clientbank clientbank ";
-                lclcStrQUery = lclcStrQUery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
-                lclcStrQUery = lclcStrQUery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
-                lclcStrQUery = lclcStrQUery + "and clientbank.firmnumber = ldfibs.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and ldfibs.oowncode = clientbank.oowncode ";
-                lclcStrQUery = lclcStrQUery + "minus ";
-                lclcStrQUery = lclcStrQUery + "select accountbank.bankcode, accountbank.bankname, accountbank.acnumber as Bankaccountnumber, accountbank.bankaccounttype, clientbank.cifsccode ";
-                lclcStrQUery = lclcStrQUery + "from ldfibs ldfibs, accountbank accountbank, clientbank clientbank ";
-                lclcStrQUery = lclcStrQUery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
-                lclcStrQUery = lclcStrQUery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.firmnumber = ldfibs.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and ldfibs.oowncode = accountbank.oowncode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.firmnumber = clientbank.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.oowncode = clientbank.oowncode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.bankcode = clientbank.bankcode ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.acnumber = clientbank.bankaccountnumber ";
-                lclcStrQUery = lclcStrQUery + "and accountbank.bankaccounttype = clientbank.bankaccounttype ";
-                lclcStrQUery = lclcStrQUery + ") ";
+                lcQuery = lcQuery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
+                lcQuery = lcQuery + "and accountbank.firmnumber = ldfibs.firmnumber ";
+                lcQuery = lcQuery + "and ldfibs.oowncode = accountbank.oowncode ";
+                lcQuery = lcQuery + "and accountbank.firmnumber = clientbank.firmnumber ";
+                lcQuery = lcQuery + "and accountbank.oowncode = clientbank.oowncode ";
+                lcQuery = lcQuery + "and accountbank.bankcode = clientbank.bankcode ";
+                lcQuery = lcQuery + "and accountbank.acnumber = clientbank.bankaccountnumber ";
+                lcQuery = lcQuery + "and accountbank.bankaccounttype = clientbank.bankaccounttype ";
+                lcQuery = lcQuery + "union all    ";
+                lcQuery = lcQuery + "(select clientbank.bankcode, clientbank.bankname, clientbank.bankaccountnumber, ";
+                lcQuery = lcQuery + "clientbank.bankaccounttype, clientbank.cifsccode ";
+                lcQuery = lcQuery + "from ldfibs ldfibs, clientbank clientbank ";
+                lcQuery = lcQuery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = lcQuery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
+                lcQuery = lcQuery + "and clientbank.firmnumber = ldfibs.firmnumber ";
+                lcQuery = lcQuery + "and ldfibs.oowncode = clientbank.oowncode ";
+                lcQuery = lcQuery + "minus ";
+                lcQuery = lcQuery + "select accountbank.bankcode, accountbank.bankname, accountbank.acnumber as Bankaccountnumber, accountbank.bankaccounttype, clientbank.cifsccode ";
+                lcQuery = lcQuery + "from ldfibs ldfibs, accountbank accountbank, clientbank clientbank ";
+                lcQuery = lcQuery + "where ldfibs.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = lcQuery + "and (ldfibs.ctermcode = '" + EscapeQuote(tcClientcode) + "' or ldfibs.oowncode = '" + EscapeQuote(tcClientcode) + "') ";
+                lcQuery = lcQuery + "and accountbank.firmnumber = ldfibs.firmnumber ";
+                lcQuery = lcQuery + "and ldfibs.oowncode = accountbank.oowncode ";
+                lcQuery = lcQuery + "and accountbank.firmnumber = clientbank.firmnumber ";
+                lcQuery = lcQuery + "and accountbank.oowncode = clientbank.oowncode ";
+                lcQuery = lcQuery + "and accountbank.bankcode = clientbank.bankcode ";
+                lcQuery = lcQuery + "and accountbank.acnumber = clientbank.bankaccountnumber ";
+                lcQuery = lcQuery + "and accountbank.bankaccounttype = clientbank.bankaccounttype ";
+                lcQuery = lcQuery + ") ";
 
 
-                lcTableBank = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lclcStrQUery);
+                lcTableBank = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcQuery);
                 if ((lcTableBank == null) || (lcTableBank.Rows.Count == 0))
                     return "01~Client Bank details does not exist";
 
-                lclcStrQUery = "Select distinct TblAtompaymentgateway.Cfirmnumber as Cfirmnumber,TblAtompaymentgateway.Cmerchantid as Cmerchantid ";
-                lclcStrQUery += "   from TblAtompaymentgateway TblAtompaymentgateway ";
-                lclcStrQUery = lclcStrQUery + "    where TblAtompaymentgateway.Cfirmnumber='" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = "Select distinct TblAtompaymentgateway.Cfirmnumber as Cfirmnumber,TblAtompaymentgateway.Cmerchantid as Cmerchantid ";
+                lcQuery += "   from TblAtompaymentgateway TblAtompaymentgateway ";
+                lcQuery = lcQuery + "    where TblAtompaymentgateway.Cfirmnumber='" + EscapeQuote(lcFirmnumber) + "' ";
                 // Only gateway rows whose URL contains 'razor' in lower case are taken; instr is
                 // case-sensitive.
-                lclcStrQUery = lclcStrQUery + " and instr(TblAtompaymentgateway.curl,'razor',1,1) > 0";
+                lcQuery = lcQuery + " and instr(TblAtompaymentgateway.curl,'razor',1,1) > 0";
 
-                lcTablePG = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lclcStrQUery);
+                lcTablePG = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcQuery);
                 if ((lcTablePG == null) || (lcTablePG.Rows.Count == 0))
                     return "01~Razor Pay Payment Gateway details does not exist";
 
-                lclcStrQUery = "select accountaddressdetail.mobile, clemaildetail.email ";
-                lclcStrQUery = lclcStrQUery + "from accountaddressdetail, clemaildetail ";
-                lclcStrQUery = lclcStrQUery + "where accountaddressdetail.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = "select accountaddressdetail.mobile, clemaildetail.email ";
+                lcQuery = lcQuery + "from accountaddressdetail, clemaildetail ";
+                lcQuery = lcQuery + "where accountaddressdetail.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
                 // oowncode is compared as a 10-character blank-padded value. The client code is
                 // trimmed and then padded, so for example "AB12" becomes "AB12" followed by six
                 // spaces. Codes longer than 10 characters are cut by rpad.
-                lclcStrQUery = lclcStrQUery + "and Accountaddressdetail.oowncode = Rpad('" + EscapeQuote(tcClientcode.Trim()) + "',10,' ') ";
-                lclcStrQUery = lclcStrQUery + "and accountaddressdetail.firmnumber = clemaildetail.firmnumber ";
-                lclcStrQUery = lclcStrQUery + "and accountaddressdetail.oowncode = Rpad(clemaildetail.oowncode,10,' ') ";
-                lclcStrQUery = lclcStrQUery + "and clemaildetail.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
-                lclcStrQUery = lclcStrQUery + "and clemaildetail.oowncode = rpad('" + EscapeQuote(tcClientcode.Trim()) + "',10,' ') ";
+                lcQuery = lcQuery + "and Accountaddressdetail.oowncode = Rpad('" + EscapeQuote(tcClientcode.Trim()) + "',10,' ') ";
+                lcQuery = lcQuery + "and accountaddressdetail.firmnumber = clemaildetail.firmnumber ";
+                lcQuery = lcQuery + "and accountaddressdetail.oowncode = Rpad(clemaildetail.oowncode,10,' ') ";
+                lcQuery = lcQuery + "and clemaildetail.firmnumber = '" + EscapeQuote(lcFirmnumber) + "' ";
+                lcQuery = lcQuery + "and clemaildetail.oowncode = rpad('" + EscapeQuote(tcClientcode.Trim()) + "',10,' ') ";
 
-                DataTable lcTableContact = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lclcStrQUery);
+                DataTable lcTableContact = LD_DataTable(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcQuery);
                 if ((lcTableContact == null) || (lcTableContact.Rows.Count == 0))
                     return "01~Email ID/Mobile number details does not exist";
 
