@@ -92,7 +92,7 @@ namespace TelteZa
                     }
 
                     int lnFileno = 23;
-                    int lcorder = 0;
+                    int lnOrder = 0;
                     int lnbalancecarried = 0;
 
                     // The client code is escaped by doubling single quotes because it is spliced
@@ -103,7 +103,7 @@ namespace TelteZa
                     // from depending on the state of the previous call.
                     Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
-                    loDt = loClient.getClientprintinformation(oConn, lcClient, lnFileno, lcorder, lnbalancecarried);
+                    loDt = loClient.getClientprintinformation(oConn, lcClient, lnFileno, lnOrder, lnbalancecarried);
 
                     lcErrorMsg = oConn.gcErrormessage;
 
