@@ -391,40 +391,40 @@ namespace ZendaDor
         }
         public string getReferralinterestedin()
         {
-            TelteZaClass objZendaDor = new TelteZaClass();
+            TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objZendaDor.getReferralinterestedin();
+            string _Result = objTelteZaClass.getReferralinterestedin();
             return _Result;
         }
         public string getreferraldetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcClientcode)
         {
-            TelteZaClass objZendaDor = new TelteZaClass();
+            TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objZendaDor.getreferraldetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, tcClientcode);
+            string _Result = objTelteZaClass.getreferraldetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, tcClientcode);
             return _Result;
         }
         public string getPayClientBankDetails(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string Dummy)
         {
-            TelteZaClass objZendaDor = new TelteZaClass();
+            TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objZendaDor.getPayClientBankDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, Dummy);
+            string _Result = objTelteZaClass.getPayClientBankDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, Dummy);
             return _Result;
 
         }
 
         public string SetReceiptEntry(string ClientCode, string Exchange, string BankTranId, string Bankcode, string AccountNo, string AccountType, double Amount, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string AtomBankTranId, string AtomMerchId)
         {
-            TelteZaClass objZendaDor = new TelteZaClass();
+            TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objZendaDor.SetReceiptEntry(ClientCode, Exchange, BankTranId, Bankcode, AccountNo, AccountType, Amount, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, AtomBankTranId, AtomMerchId);
+            string _Result = objTelteZaClass.SetReceiptEntry(ClientCode, Exchange, BankTranId, Bankcode, AccountNo, AccountType, Amount, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, AtomBankTranId, AtomMerchId);
             return _Result;
         }
 
 		public string setPayementDetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcRecordString, string lcMenuName)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.setPayementDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcRecordString, lcMenuName);
+			string _Result = objTelteZaClass.setPayementDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcRecordString, lcMenuName);
 
 			return _Result;
 		}
@@ -433,15 +433,15 @@ namespace ZendaDor
 		{
 			string lcResult = string.Empty;
 
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 			try
 			{
-				lcResult = objZendaDor.getRazorPayDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+				lcResult = objTelteZaClass.getRazorPayDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			}
 			catch (Exception ex)
 			{
 				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace;
-				objZendaDor.WriteServiceMessage(lcResult);
+				objTelteZaClass.WriteServiceMessage(lcResult);
 			}
 			return lcResult;
 		}
@@ -450,15 +450,15 @@ namespace ZendaDor
 		{
 			string lcResult = string.Empty;
 
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 			try
 			{
-				lcResult = objZendaDor.getOrderId(lcFirmNumber, lcClientCode, lcBranchId, lcFinancialYear, lcBankName, lcIFSCCode, lcAccountNo, lcAccountName, lnAmount, lcPaymentMethod, lcMerchantId, lcDataString);
+				lcResult = objTelteZaClass.getOrderId(lcFirmNumber, lcClientCode, lcBranchId, lcFinancialYear, lcBankName, lcIFSCCode, lcAccountNo, lcAccountName, lnAmount, lcPaymentMethod, lcMerchantId, lcDataString);
 			}
 			catch (Exception ex)
 			{
 				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace;
-				objZendaDor.WriteServiceMessage(lcResult);
+				objTelteZaClass.WriteServiceMessage(lcResult);
 			}
 			return lcResult;
 
@@ -467,78 +467,78 @@ namespace ZendaDor
 		//--------------------- LD Chat Tkens -------------------------
 		public string generateChatToken(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.generateChatToken(tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.generateChatToken(tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 		public string getChatDetails(string tcClientcode, long nTokenNumber, string ReportType, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.getChatDetails(tcClientcode, nTokenNumber, ReportType,lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.getChatDetails(tcClientcode, nTokenNumber, ReportType,lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 		public string SendChatMessage(string tcClientcode, string lcFirmnumber, long ntokennumber, string cmobile, string nimeinumber, string csendermessage, string AttachmentUrl, string lcBase64, string CalledBy, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.SendChatMessage(tcClientcode, lcFirmnumber,  ntokennumber,  cmobile,  nimeinumber,  csendermessage,  AttachmentUrl, lcBase64, CalledBy, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.SendChatMessage(tcClientcode, lcFirmnumber,  ntokennumber,  cmobile,  nimeinumber,  csendermessage,  AttachmentUrl, lcBase64, CalledBy, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 
 		public string ChatCloseStatus(string lcClientcode, long nTokenNumber, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.ChatCloseStatus(lcClientcode, nTokenNumber, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.ChatCloseStatus(lcClientcode, nTokenNumber, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 
 		public string UploadData(string lcBase64, string lcFileName)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.UploadData(lcBase64, lcFileName);
+			string _Result = objTelteZaClass.UploadData(lcBase64, lcFileName);
 			return _Result;
 		}
 
 		public string IPVStatus(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.IPVStatus(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.IPVStatus(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 		public string IPVOtp(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.IPVOtp(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
+			string _Result = objTelteZaClass.IPVOtp(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 			return _Result;
 		}
 		public string IPVSave(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string cMobile, string cQuestions, 
 			string pVedioclip, string pVedioclipFileName, string cDocumenttype, string pUploadeddoc, string pUploadeddocFileName)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.IPVSave(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, cMobile, cQuestions, pVedioclip, pVedioclipFileName, cDocumenttype, pUploadeddoc, pUploadeddocFileName);
+			string _Result = objTelteZaClass.IPVSave(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, cMobile, cQuestions, pVedioclip, pVedioclipFileName, cDocumenttype, pUploadeddoc, pUploadeddocFileName);
 			return _Result;
 		}
 
 		public string ConvertBase64toFile(string lcBase64, string lcFileName)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.ConvertBase64toFile(lcBase64, lcFileName);
+			string _Result = objTelteZaClass.ConvertBase64toFile(lcBase64, lcFileName);
 			return _Result;
 		}
 		
 		public string getClientMaster(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcClientcode, string lcDataString)
 		{
-			TelteZaClass objZendaDor = new TelteZaClass();
+			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objZendaDor.getClientMaster(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcDataString);
+			string _Result = objTelteZaClass.getClientMaster(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcDataString);
 			return _Result;
 		}
 
