@@ -393,22 +393,19 @@ namespace ZendaDor
         {
             TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objTelteZaClass.getReferralinterestedin();
-            return _Result;
+            return objTelteZaClass.getReferralinterestedin();
         }
         public string getreferraldetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string tcClientcode)
         {
             TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objTelteZaClass.getreferraldetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, tcClientcode);
-            return _Result;
+            return objTelteZaClass.getreferraldetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, tcClientcode);
         }
         public string getPayClientBankDetails(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string Dummy)
         {
             TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objTelteZaClass.getPayClientBankDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, Dummy);
-            return _Result;
+            return objTelteZaClass.getPayClientBankDetails(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, Dummy);
 
         }
 
@@ -416,8 +413,7 @@ namespace ZendaDor
         {
             TelteZaClass objTelteZaClass = new TelteZaClass();
 
-            string _Result = objTelteZaClass.SetReceiptEntry(ClientCode, Exchange, BankTranId, Bankcode, AccountNo, AccountType, Amount, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, AtomBankTranId, AtomMerchId);
-            return _Result;
+            return objTelteZaClass.SetReceiptEntry(ClientCode, Exchange, BankTranId, Bankcode, AccountNo, AccountType, Amount, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, AtomBankTranId, AtomMerchId);
         }
 
 		public string setPayementDetails(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcRecordString, string lcMenuName)
@@ -469,77 +465,67 @@ namespace ZendaDor
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.generateChatToken(tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.generateChatToken(tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 		}
 		public string getChatDetails(string tcClientcode, long nTokenNumber, string ReportType, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.getChatDetails(tcClientcode, nTokenNumber, ReportType,lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.getChatDetails(tcClientcode, nTokenNumber, ReportType,lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 		}
 		public string SendChatMessage(string tcClientcode, string lcFirmnumber, long ntokennumber, string cmobile, string nimeinumber, string csendermessage, string AttachmentUrl, string lcBase64, string CalledBy, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.SendChatMessage(tcClientcode, lcFirmnumber,  ntokennumber,  cmobile,  nimeinumber,  csendermessage,  AttachmentUrl, lcBase64, CalledBy, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.SendChatMessage(tcClientcode, lcFirmnumber,  ntokennumber,  cmobile,  nimeinumber,  csendermessage,  AttachmentUrl, lcBase64, CalledBy, lcFinancialYear, lcBranchId, lcDataString);
 		}
 
 		public string ChatCloseStatus(string lcClientcode, long nTokenNumber, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.ChatCloseStatus(lcClientcode, nTokenNumber, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.ChatCloseStatus(lcClientcode, nTokenNumber, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 		}
 
 		public string UploadData(string lcBase64, string lcFileName)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.UploadData(lcBase64, lcFileName);
-			return _Result;
+			return objTelteZaClass.UploadData(lcBase64, lcFileName);
 		}
 
 		public string IPVStatus(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.IPVStatus(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.IPVStatus(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 		}
 		public string IPVOtp(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.IPVOtp(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-			return _Result;
+			return objTelteZaClass.IPVOtp(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
 		}
 		public string IPVSave(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string cMobile, string cQuestions, 
 			string pVedioclip, string pVedioclipFileName, string cDocumenttype, string pUploadeddoc, string pUploadeddocFileName)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.IPVSave(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, cMobile, cQuestions, pVedioclip, pVedioclipFileName, cDocumenttype, pUploadeddoc, pUploadeddocFileName);
-			return _Result;
+			return objTelteZaClass.IPVSave(tcClientcode, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, cMobile, cQuestions, pVedioclip, pVedioclipFileName, cDocumenttype, pUploadeddoc, pUploadeddocFileName);
 		}
 
 		public string ConvertBase64toFile(string lcBase64, string lcFileName)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.ConvertBase64toFile(lcBase64, lcFileName);
-			return _Result;
+			return objTelteZaClass.ConvertBase64toFile(lcBase64, lcFileName);
 		}
 		
 		public string getClientMaster(string lcFirmNumber, string lcFinancialYear, string lcBranchId, string lcClientcode, string lcDataString)
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.getClientMaster(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcDataString);
-			return _Result;
+			return objTelteZaClass.getClientMaster(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcDataString);
 		}
 
 		private static string GetPdfReportPath(string lcFileName)
