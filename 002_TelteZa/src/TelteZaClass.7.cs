@@ -66,8 +66,7 @@ namespace TelteZa
 
         public string getRealFamilymenu()
         {
-            string lcOutParam = "99~Cost-Basis|Cost-Basis Include Charges";
-            return lcOutParam;
+            return "99~Cost-Basis|Cost-Basis Include Charges";
         }
 
         /// <summary>

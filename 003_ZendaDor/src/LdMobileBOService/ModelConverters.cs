@@ -45,16 +45,12 @@ namespace LdMobileBOService
 
         public static string String(object vColumnname)
         {
-            string result = string.Empty;
-            result = Convert.ToString(vColumnname).Trim();
-            return result;
+            return Convert.ToString(vColumnname).Trim();
         }
 
         public static string StringWithoutTrim(object vColumnname)
         {
-            string result = string.Empty;
-            result = Convert.ToString(vColumnname);
-            return result;
+            return Convert.ToString(vColumnname);
         }
 
         /// <summary>

@@ -284,10 +284,8 @@ namespace ZendaDor.Reports
         /// <returns>This method is used to StringLQ record in CashSegmentDetail.</returns>
         public string StringLQ(object vColumnname)
         {
-            string liResult = string.Empty;
             // Null and DBNull both become an empty string. Other values are only trimmed.
-            liResult = Convert.ToString(vColumnname).Trim();
-            return liResult;
+            return Convert.ToString(vColumnname).Trim();
         }
         #endregion
         private double getValue(DataRow dr, DataTable loDataTable, string lcProLoss, string Brokerage)

@@ -151,9 +151,7 @@ namespace ZendaDor.Reports
         /// </summary>
         public string StringLQ(object vColumnname)
         {
-            string vMStr = string.Empty;
-            vMStr = Convert.ToString(vColumnname).Trim();
-            return vMStr;
+            return Convert.ToString(vColumnname).Trim();
         }
 
         /// <summary>
