@@ -98,9 +98,9 @@ namespace ZendaDor
                             // The whole dataset, with its schema, is written as XML to the
                             // TelteZa download folder under a name that TelteZa supplies. This
                             // file is separate from the report file.
-                            var ss2 = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
 
-                            ldsHolding.WriteXml(ss2, XmlWriteMode.WriteSchema);
+                            ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
                             DataSet FilteredTrial = new DataSet("dsHolding");
                             FilteredTrial.Tables.Add(ldsHolding.Tables["TblClientHolding"].Copy());
@@ -230,9 +230,9 @@ namespace ZendaDor
                                      (ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") +
                                      (ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() : "");
 
-                            var ss2 = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
 
-                            ldsHolding.WriteXml(ss2, XmlWriteMode.WriteSchema);
+                            ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
                             DataSet FilteredTrial = new DataSet("dsTransaction");
                             FilteredTrial.Tables.Add(ldsHolding.Tables["TblAllTran"].Copy());
@@ -351,9 +351,9 @@ namespace ZendaDor
                                      (ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") +
                                      (ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() : "");
 
-                            var ss2 = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
 
-                            ldsHolding.WriteXml(ss2, XmlWriteMode.WriteSchema);
+                            ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
 
                             DataSet FilteredTrial = new DataSet("dsFinStmt");
