@@ -43,13 +43,13 @@ namespace ZendaDor
                     if (lcMenuName.ToUpper().Contains("PDF") || lcMenuName.ToUpper().Contains("XLS"))
                     {
 
-                        bool ldoCalanderName = false;
-                        bool ldoCalanderExpiryDate = false;
+                        bool llRunDate = false;
+                        bool llRunTime = false;
 
                         string lcReportId = "";
                         string lcXMLFilename = "";
                         string vcFilename = "";
-                        DataSet lds10 = new DataSet();
+                        DataSet ldsReport = new DataSet();
                        
                             lcReportId = lcMenuName.Contains("Derivative") ? "glnocade239" : "glnocade235";
                             if (cReturn.Substring(0, 2) == "01") return cReturn.Substring(3);
@@ -58,9 +58,9 @@ namespace ZendaDor
                         
                         
                         string cResult = objlibMobileDLL.getCompanyDetails(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-                        lds10.ReadXml(cReturn);
-                        if(lds10 != null)
-                        if (lds10.Tables[0].Rows.Count > 0)
+                        ldsReport.ReadXml(cReturn);
+                        if(ldsReport != null)
+                        if (ldsReport.Tables[0].Rows.Count > 0)
                         {
 
                             var CompanyArray = cResult.Split(new string[] { "|" }, StringSplitOptions.None);
@@ -94,7 +94,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cost-Basis" || lcMethodType == "Cost-Basis Include Charges")
                                 {
                                     lcReportId = "glnocade1338";
-                                    objDervSegCostBase = new DervSegCostBase(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objDervSegCostBase = new DervSegCostBase(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objDervSegCostBase.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objDervSegCostBase.Parameters["CompanyAdd1"].Value = CompanyArray[1];
                                     objDervSegCostBase.Parameters["CompanyAdd2"].Value = CompanyArray[2] + " " + CompanyArray[3];
@@ -121,7 +121,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cumulative Include Charges")
                                 {
                                     lcReportId = "glnocade235";
-                                    objCashSegCumReport = new CashSegCumReport(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objCashSegCumReport = new CashSegCumReport(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objCashSegCumReport.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objCashSegCumReport.Parameters["lcFinancialYear"].Value = lcFinancialYear;
                                     objCashSegCumReport.Parameters["CompanyAdd1"].Value = CompanyArray[1];
@@ -143,7 +143,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Details" || lcMethodType == "Details Include Charges")
                                 {
                                     lcReportId = "glnocade237";
-                                    objCashSegmentDetail = new CashSegmentDetail(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objCashSegmentDetail = new CashSegmentDetail(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objCashSegmentDetail.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objCashSegmentDetail.Parameters["lcFinancialYear"].Value = lcFinancialYear;
                                     objCashSegmentDetail.Parameters["CompanyAdd1"].Value = CompanyArray[1];
@@ -160,7 +160,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cumulative")
                                 {
                                     lcReportId = "glnocade235";
-                                    objCashSegGlobalReport = new CashSegGlobalReport(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate, "");
+                                    objCashSegGlobalReport = new CashSegGlobalReport(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime, "");
                                     objCashSegGlobalReport.Parameters["FirmNumber"].Value = lcFirmnumber;
                                     objCashSegGlobalReport.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objCashSegGlobalReport.Parameters["lcFinancialYear2"].Value = lcFinancialYear;
@@ -181,7 +181,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cost-Basis" || lcMethodType == "Cost-Basis Include Charges" || lcMethodType == "Delivery" || lcMethodType == "Delivery-Inclusive")
                                 {
                                     lcReportId = "glnocade1315";
-                                    objCashSegmentCostBasis = new CashSegmentCostBasis(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate, lcMethodType);
+                                    objCashSegmentCostBasis = new CashSegmentCostBasis(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime, lcMethodType);
                                     objCashSegmentCostBasis.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objCashSegmentCostBasis.Parameters["lcFinancialYear"].Value = lcFinancialYear;
                                     objCashSegmentCostBasis.Parameters["CompanyAdd1"].Value = CompanyArray[1];
@@ -217,7 +217,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cumulative Include Charges" || lcMethodType == "Cumulative")
                                 {
                                     lcReportId = "glnocade239";
-                                    objDerivativeSegGlobalRep = new DerivativeSegGlobalRep(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objDerivativeSegGlobalRep = new DerivativeSegGlobalRep(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objDerivativeSegGlobalRep.Parameters["FirmNumber"].Value = lcFirmnumber;
                                     objDerivativeSegGlobalRep.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objDerivativeSegGlobalRep.Parameters["lcFinancialYear"].Value = lcFinancialYear;
@@ -239,7 +239,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Cost-Basis" || lcMethodType == "Cost-Basis Include Charges")
                                 {
                                     lcReportId = "glnocade1338";
-                                    objDervSegCostBase = new DervSegCostBase(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objDervSegCostBase = new DervSegCostBase(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objDervSegCostBase.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objDervSegCostBase.Parameters["CompanyAdd1"].Value = CompanyArray[1];
                                     objDervSegCostBase.Parameters["CompanyAdd2"].Value = CompanyArray[2] + " " + CompanyArray[3];
@@ -262,7 +262,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Options Closing" || lcMethodType == "Options Closing Include Charges")
                                 {
                                     lcReportId = "glnocade1453";
-                                    objOptionClosingGlobalReport = new DerivativeSegGlobalRep(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate);
+                                    objOptionClosingGlobalReport = new DerivativeSegGlobalRep(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime);
                                     objOptionClosingGlobalReport.Parameters["FirmNumber"].Value = lcFirmnumber;
                                     objOptionClosingGlobalReport.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objOptionClosingGlobalReport.Parameters["lcFinancialYear"].Value = lcFinancialYear;
@@ -283,7 +283,7 @@ namespace ZendaDor
                                 if (lcMethodType == "Expiry-Expired" || lcMethodType == "Expiry-Expired Include Charges")
                                 {
                                     lcReportId = "glnocade1498";
-                                    objCashSegGlobalReport = new CashSegGlobalReport(lds10, logo, lcFirmnumber, lcFinancialYear, ldoCalanderName, ldoCalanderExpiryDate,"");
+                                    objCashSegGlobalReport = new CashSegGlobalReport(ldsReport, logo, lcFirmnumber, lcFinancialYear, llRunDate, llRunTime,"");
                                     objCashSegGlobalReport.Parameters["FirmNumber"].Value = lcFirmnumber;
                                     objCashSegGlobalReport.Parameters["pcCompanyName"].Value = CompanyArray[0];
                                     objCashSegGlobalReport.Parameters["lcFinancialYear2"].Value = lcFinancialYear;
