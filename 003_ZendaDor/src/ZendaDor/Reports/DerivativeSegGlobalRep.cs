@@ -165,19 +165,19 @@ namespace ZendaDor.Reports
         /// </summary>
         private void DerivativeSegGlobalRep_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            var options = new FormattingRule();
+            var calls = new FormattingRule();
             var puts = new FormattingRule();
-            FormattingRuleSheet.AddRange(new FormattingRule[] { options, puts });
+            FormattingRuleSheet.AddRange(new FormattingRule[] { calls, puts });
 
             // The rules are checked against the report's data source, so COPTIONTYPE must be a
             // column of that data.
-            options.DataSource = puts.DataSource = DataSource;
-            options.Condition = "COPTIONTYPE=='CO'";
+            calls.DataSource = puts.DataSource = DataSource;
+            calls.Condition = "COPTIONTYPE=='CO'";
             puts.Condition = "COPTIONTYPE=='PO'";
 
-            options.Formatting.BackColor = Color.Yellow;
+            calls.Formatting.BackColor = Color.Yellow;
             puts.Formatting.BackColor = Color.LightGreen;
-            txtOption.FormattingRules.AddRange(new FormattingRule[] { options, puts });
+            txtOption.FormattingRules.AddRange(new FormattingRule[] { calls, puts });
         }
 
         private void GetRundate()
