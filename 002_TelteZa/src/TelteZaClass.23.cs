@@ -237,7 +237,7 @@ namespace TelteZa
         /// <param name="lcDate">{ Format - string dd/mm/yyyy }</param>
         private string getFinancialYear(string lcDate)
         {
-            string sql = "";
+            string lcResult = "";
             DateTime ldDate = DateTime.Today;
             DataTable lcTable = new DataTable();
             try
@@ -263,24 +263,24 @@ namespace TelteZa
 
                     // Reading row 0 throws when the result is empty, and the exception handler
                     // then turns that into the "01~" result.
-                    sql = lcTable.Rows[0][0].ToString();
+                    lcResult = lcTable.Rows[0][0].ToString();
 
                     objCon = null;
                 }
             }
             catch (Exception pException)
             {
-                sql = "01~Exception in Method : getFinancialYear " + Environment.NewLine + "Error Message : " + pException.Message.ToString() + Environment.NewLine + "Trace : " + pException.StackTrace.ToString() + " Date : " + lcDate;
-                WriteMessageLog(sql);
+                lcResult = "01~Exception in Method : getFinancialYear " + Environment.NewLine + "Error Message : " + pException.Message.ToString() + Environment.NewLine + "Trace : " + pException.StackTrace.ToString() + " Date : " + lcDate;
+                WriteMessageLog(lcResult);
             }
-            return sql;
+            return lcResult;
         }
 
         
 
         private string getLastTradeDate(string lcFirmNumber, DateTime ldDate, int lnNoOfDays)
         {
-            string sql = "";
+            string lcResult = "";
             DateTime ldDate_Rev = DateTime.Today;
             DataTable lcTable = new DataTable();
             try
@@ -301,17 +301,17 @@ namespace TelteZa
                 {
                     lcTable = objCon.GetData(lcQuery);
 
-                    sql = lcTable.Rows[0][0].ToString();
+                    lcResult = lcTable.Rows[0][0].ToString();
 
                     objCon = null;
                 }
             }
             catch (Exception pException)
             {
-                sql = "01~Exception in Method : getLastTradeDate " + Environment.NewLine + "Error Message : " + pException.Message.ToString() + Environment.NewLine + "Trace : " + pException.StackTrace.ToString() + " Date : " + ldDate;
-                WriteMessageLog(sql);
+                lcResult = "01~Exception in Method : getLastTradeDate " + Environment.NewLine + "Error Message : " + pException.Message.ToString() + Environment.NewLine + "Trace : " + pException.StackTrace.ToString() + " Date : " + ldDate;
+                WriteMessageLog(lcResult);
             }
-            return sql;
+            return lcResult;
         }
         #endregion
 
