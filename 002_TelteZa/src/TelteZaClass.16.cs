@@ -655,7 +655,7 @@ namespace TelteZa
         public string NextTradedDate(System.DateTime date, int NoofDays)
         {
             DataTable Traded_Date = null;
-            string Err_String = date.ToString() + "," + NoofDays.ToString();
+            string lcParam = date.ToString() + "," + NoofDays.ToString();
             string Error_Message = "";
             try
             {
@@ -665,13 +665,13 @@ namespace TelteZa
                 Error_Message = this.oConn.gcErrormessage;
                 if (Error_Message.Substring(0, 2) != "99")
                 {
-                    WriteMessageLog("Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + Err_String + Environment.NewLine + "Error : " + (Error_Message.Substring(3)));
+                    WriteMessageLog("Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcParam + Environment.NewLine + "Error : " + (Error_Message.Substring(3)));
                     return Error_Message;
                 }
             }
             catch (Exception ex)
             {
-                WriteMessageLog("Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + Err_String + Environment.NewLine + "Error : " + (Error_Message.Substring(3)) + Environment.NewLine + "Message : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace.ToString());
+                WriteMessageLog("Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcParam + Environment.NewLine + "Error : " + (Error_Message.Substring(3)) + Environment.NewLine + "Message : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace.ToString());
                 Kill(oConn);
             }
             // Reads the single row returned by the query against dual.
