@@ -115,10 +115,10 @@ namespace ZendaDor
                 string[] lntokenData = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
                 string strfilename = (lcMenuName.Contains("LD Notional Cash Segment") ? "NotioalCash_" : "NotionalDerv_") + lcClientcode.Trim() + System.DateTime.Now.ToString("yyyyMMddHHmmssffffff") + (lcMenuName.ToUpper().Contains("XLS") ? ".xls" : ".pdf");
                 string filePath = $@"{AppDomain.CurrentDomain.BaseDirectory}pdfReports\{strfilename}";
-                PelriZa.Model.NotionalPrfLossFilterCriteria objFilte1r = new PelriZa.Model.NotionalPrfLossFilterCriteria();
-                objFilte1r.FormType = "ClientWise";
-                objFilte1r.PageSkipPerClient = 0;
-                rptName = new Reports.NotionalProfitLossReport(ms, objFilte1r, lcFirmnumber);
+                PelriZa.Model.NotionalPrfLossFilterCriteria objFilter = new PelriZa.Model.NotionalPrfLossFilterCriteria();
+                objFilter.FormType = "ClientWise";
+                objFilter.PageSkipPerClient = 0;
+                rptName = new Reports.NotionalProfitLossReport(ms, objFilter, lcFirmnumber);
                 rptName.Parameters["pcCompanyName"].Value = lntokenData[0];
                 rptName.Parameters["lcFinancialYear"].Value = lcFinancialYear;
                 rptName.Parameters["pcCompanyAddr1"].Value = lntokenData[1];
