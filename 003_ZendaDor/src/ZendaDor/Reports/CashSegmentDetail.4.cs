@@ -23,7 +23,7 @@ namespace ZendaDor.Reports
             /// </summary>
             public CashSegmentCumulativeSC MapRow(DataRow dr)
             {
-                CashSegmentCumulativeSC objPerson = new CashSegmentCumulativeSC
+                CashSegmentCumulativeSC objRecord = new CashSegmentCumulativeSC
                 {
                     CCLIENTCODE = loDataTable.Columns.Contains("CCLIENTCODE") ? bha.StringLS(dr["CCLIENTCODE"], true) ?? " " : " ",
                     CCLIENTNAME = loDataTable.Columns.Contains("FIBSACCT") ? bha.StringLS(dr["FIBSACCT"], true) ?? " " : loDataTable.Columns.Contains("CCLIENTNAME") ? bha.StringLS(dr["CCLIENTNAME"], true) ?? " " : " ",
@@ -110,7 +110,7 @@ namespace ZendaDor.Reports
                 };
                 // Every call returns a new, fully populated instance and never returns null;
                 // fields for absent columns hold their blank, zero or date defaults.
-                return objPerson;
+                return objRecord;
             }
         }
     }
