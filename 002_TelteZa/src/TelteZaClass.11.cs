@@ -393,7 +393,7 @@ namespace TelteZa
             string lcDownlaodFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Contract");
             string lcerrmsg2 = "";
             MailMessage mail = new MailMessage();
-            SmtpSection smpt = null;
+            SmtpSection smtpSection = null;
             try
             {
                 System.Configuration.Configuration config = null;
@@ -401,10 +401,10 @@ namespace TelteZa
                 config = System.Web.Configuration.WebConfigurationManager.OpenWebConfiguration(HttpRuntime.AppDomainAppVirtualPath);
                 // This takes the first section of the first group under system.net and casts it to
                 // SmtpSection. A different layout throws here, and the outer catch reports it.
-                smpt = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
+                smtpSection = (SmtpSection)config.GetSectionGroup("system.net").SectionGroups[0].Sections[0];
 
                 // Without a From address in the mail settings, no mail is attempted.
-                if (string.IsNullOrEmpty(smpt.From))
+                if (string.IsNullOrEmpty(smtpSection.From))
                 {
                     lcerrmsg2 = "01~Email Provider Details not found, Sending Email Failed...";
                     WriteMessageLog(lcerrmsg2);
@@ -586,11 +586,11 @@ namespace TelteZa
 
                 SmtpClient smtp = new SmtpClient
                 {
-                    Host = smpt.Network.Host,
-                    Port = smpt.Network.Port,
-                    EnableSsl = smpt.Network.EnableSsl,
+                    Host = smtpSection.Network.Host,
+                    Port = smtpSection.Network.Port,
+                    EnableSsl = smtpSection.Network.EnableSsl,
                     UseDefaultCredentials = false,
-                    Credentials = new NetworkCredential(smpt.Network.UserName, smpt.Network.Password),
+                    Credentials = new NetworkCredential(smtpSection.Network.UserName, smtpSection.Network.Password),
                 };
 
                 mail.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
