@@ -41,7 +41,7 @@ namespace TelteZa
             // This parameter list is used only in the exception log entry.
             string lcMethodParams = ldStartdate + "," + ldEnddate + "," + lnAngleselection.ToString() + "," + lcClientcode + "," + lcBranchId + "," + lcFinancialYear + "," + lcDataString + "," + lcMenuName;
 
-            clientlevel.Thinclientlevel.Clientlogin oCLasss = new clientlevel.Thinclientlevel.Clientlogin();
+            clientlevel.Thinclientlevel.Clientlogin oClientlogin = new clientlevel.Thinclientlevel.Clientlogin();
 
             string lcErrorMessage = "";
             string lcInitconnectionresult = "Actdbf", lcCompany = "Oracle";
@@ -71,7 +71,7 @@ namespace TelteZa
                 // the end of the try block.
                 if (lcInitconnectionresult.Substring(0, 2) == "99")
                 {
-                    lcResultTable = oCLasss.geteachtranprofitloss(1, lcPartyCode, 1, lcBookingBranchCode, lnShowAverageDifference,
+                    lcResultTable = oClientlogin.geteachtranprofitloss(1, lcPartyCode, 1, lcBookingBranchCode, lnShowAverageDifference,
                                                                    lnControlSarvadle, ldStartDate, ldEndDate, lnProducts,
                                                                    lnAngleselection, lnAngleNumber, lcCompany, lcClientcode,
                                                                    lcBuySell, lcBookingPartyCode, oConn, lcSlipNo, lnClosing, ldEndDate1, lbPending);
@@ -135,7 +135,7 @@ namespace TelteZa
 
                             // The connection is released only on the success path. On failure, the
                             // method returns the error status with the connection left as it was.
-                            oCLasss = null;
+                            oClientlogin = null;
                             Kill(oConn);
                             oConnDisconnnect();
                             lcInitconnectionresult = lcpath;
@@ -273,7 +273,7 @@ namespace TelteZa
                         lcInitconnectionresult = "99~" + lcfileName + "~" + lcInitconnectionresult + "~" + lcWarning + "~" + DataTableToJSONWithJSONNet(lcResultTableTW, null).Replace("~", "");
                         oConnDisconnnect();
                         Kill(oConn);
-                        oCLasss = null;
+                        oClientlogin = null;
                         return lcInitconnectionresult;
                     }
 
@@ -283,7 +283,7 @@ namespace TelteZa
                     lcErrorMessage = "01~Error In Method Call : " + lcErrorMessage.Substring(3);
                     WriteMessageLog(lcErrorMessage);
                     Kill(oConn);
-                    oCLasss = null;
+                    oClientlogin = null;
                     return lcErrorMessage;
                 }
 
@@ -291,7 +291,7 @@ namespace TelteZa
                 lcInitconnectionresult = "01~Error in Option History : " + lcInitconnectionresult.Substring(3);
                 WriteMessageLog(lcInitconnectionresult);
                 Kill(oConn);
-                oCLasss = null;
+                oClientlogin = null;
                 // The message built above already starts with "01~", so this reply carries the
                 // prefix twice.
                 return "01~" + lcInitconnectionresult;
@@ -306,7 +306,7 @@ namespace TelteZa
 
                 WriteMessageLog(lcErrorMessage);
                 Kill(oConn);
-                oCLasss = null;
+                oClientlogin = null;
 
                 return lcErrorMessage;
             }
