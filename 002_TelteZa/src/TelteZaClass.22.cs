@@ -26,7 +26,7 @@ namespace TelteZa
             userSc.Password = EncryptionUtility.Encrypt(p_Password);
             FinancialSC loFinancialSc = new FinancialSC();
             DataSet loResultSet = new DataSet();
-            System.Data.Common.DbDataReader melData = null;
+            System.Data.Common.DbDataReader loReader = null;
             DateTime dFromDate = new DateTime();
             DateTime dToDate = new DateTime();
             lcCDSLDataString = lcBELMERADataString;
@@ -42,14 +42,14 @@ namespace TelteZa
             if (connect.ConnectToDatabase()) //  for cdsl 16/1/18
             {
                 string query = "select tblcompany.nfirmnumber from tblcompany where tblcompany.ndpid = to_number(substr('" + (p_cClientCode ?? "").Replace("'", "''") + "',3,6))"; // added for cdsl 16/1/18
-                melData = connect.GetDataReader(query); //  for cdsl 16/1/18
-                if (melData.HasRows)
+                loReader = connect.GetDataReader(query); //  for cdsl 16/1/18
+                if (loReader.HasRows)
                 {
-                    melData.Read();
-                    nfirmnumber = Convert.ToInt16(melData[0].ToString());
+                    loReader.Read();
+                    nfirmnumber = Convert.ToInt16(loReader[0].ToString());
                     if (nfirmnumber == 0)
                         strResult = "01~Date Not Found";
-                    melData.Close();
+                    loReader.Close();
                 }
                 else
                     strResult = "01~Date Not Found";
@@ -148,7 +148,7 @@ namespace TelteZa
             string lcFileName = "";
             string lcZipFileName = "";
             DataSet loResultSet = new DataSet();
-            System.Data.Common.DbDataReader melData = null;
+            System.Data.Common.DbDataReader loReader = null;
             DateTime dHoldingDate, dPreHoldingDate;
             dHoldingDate = new DateTime();
             dPreHoldingDate = new DateTime();
@@ -166,21 +166,21 @@ namespace TelteZa
             if (connect.ConnectToDatabase()) // added for cdsl
             {
                 string query = "select to_char(to_date('" + p_HoldingDate + "','dd/mm/yyyy')-1,'dd/mm/yyyy') from dual";
-                melData = connect.GetDataReader(query); // added for cdsl
-                if (melData.HasRows)
+                loReader = connect.GetDataReader(query); // added for cdsl
+                if (loReader.HasRows)
                 {
-                    melData.Read();
-                    dPreHoldingDate = DateTime.ParseExact(melData[0].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US")); ;
+                    loReader.Read();
+                    dPreHoldingDate = DateTime.ParseExact(loReader[0].ToString(), "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US")); ;
                 }
                 query = "";
                 query = "Insert into TBLOPTIONHIS (nfirmnumber, coperator, clevelname, cmenuname, naspuniqueid, naccessedfrom, clogincomputer, ddatetime) ";
                 query = query + " Values ('" + p_FirmNumber + "','" + (p_FromClientCode ?? "").Replace("'", "''") + "','Holding','Client Holding','" + Convert.ToInt16(EnumReportNSDLCDSL.NSDL) + "','" + Convert.ToInt16(EnumLdDailyaHittest.androidmobile) + "','Mobile',sysdate)";  // added for cdsl
                 connect.ExecuteQuery(query); // added for cdsl
             }
-            if (melData != null)
+            if (loReader != null)
             {
-                melData.Close();
-                melData.Dispose();
+                loReader.Close();
+                loReader.Dispose();
             }
 
             ldNSDLDLL.Class.Reports.APC_ClientWiseHolding loHoldingAPC = new ldNSDLDLL.Class.Reports.APC_ClientWiseHolding();
