@@ -335,7 +335,7 @@ namespace TelteZa
 
             string xmlresponse = "";
 
-            string x = string.Empty;
+            string lcQuery = string.Empty;
             string tcXML = "";
             string result;
             result = OptionHistory(lcFirmNumber, tcClientcode, "R-Ekyc    ", "POA to Margin Pledge-Save", "0", "5", "",  lcDataString,  lcFinancialYear,  lcBranchId);
@@ -344,8 +344,8 @@ namespace TelteZa
             {
                 try
                 {
-                    x = "Select sys_context('userenv','ip_address') as cIpaddress from dual ";
-                    machinDt = oConn.Ld_Datatable(x);
+                    lcQuery = "Select sys_context('userenv','ip_address') as cIpaddress from dual ";
+                    machinDt = oConn.Ld_Datatable(lcQuery);
                     tcMachineIP = System.Convert.ToString(machinDt.Rows[0]["cIpaddress"]);
 
                     tcXML = ConvertstringtoXml(tcMarginreqfile);
