@@ -4,7 +4,7 @@ using Xunit;
 namespace Backend.Tests
 {
     /// <summary>
-    /// J15: buy-back offers. None of the three reaches its result (see the report): the company list
+    /// J15: buy-back offers. None of the three reaches its result (see README's Jobs table): the company list
     /// is a cut-off PL/SQL block, the offer query is hidden (StringDecoder), and the save's 001 step
     /// reads another file layout. These tests hold where each stops.
     /// </summary>

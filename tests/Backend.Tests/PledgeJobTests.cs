@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    /// <summary>J20: pledge and demat requests; of its operations only SaveDematdelrequest reaches its result (see the report).</summary>
+    /// <summary>J20: pledge and demat requests; of its operations only SaveDematdelrequest reaches its result (see README's Jobs table).</summary>
     public class PledgeJobTests
     {
         public PledgeJobTests()

@@ -117,7 +117,7 @@ namespace Backend.Tests
             Assert.Equal("2", Scalar("select count(*) from clfdo where formcode = 'G7F001'"));
         }
 
-        // These do not reach their results; each answer says where the job stops (see the report / README).
+        // These do not reach their results; each answer says where the job stops (see README's Jobs table).
         [Fact]
         public void Jobs_whose_statements_are_hidden_or_incomplete_stop_with_the_database_error()
         {
