@@ -323,7 +323,7 @@ CREATE TABLE IF NOT EXISTS ldbo.addressprooftype (
   addressprooftypecode VARCHAR(255),
   ekyccanverifyid VARCHAR(255),
   pan2status VARCHAR(255),
-  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc EkycData.MasterDetails.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.ait (
   defaultdoc VARCHAR(255),
@@ -1787,7 +1787,7 @@ CREATE TABLE IF NOT EXISTS ldbo.occparea (
   occpid VARCHAR(255),
   occptype VARCHAR(255),
   pan2status VARCHAR(255),
-  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc EkycData.MasterDetails.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.occupationmaster (
   active_flag VARCHAR(255),
@@ -1894,7 +1894,7 @@ CREATE TABLE IF NOT EXISTS ldbo.residentialstatus (
   pan2status VARCHAR(255),
   residentialstatus VARCHAR(255),
   residentialstatuscode VARCHAR(255),
-  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc ekycdata.4.cs)
+  rowid BIGINT NOT NULL AUTO_INCREMENT UNIQUE   -- Oracle's ROWID pseudo-column (ROWIDTOCHAR(rowid), EKyc EkycData.MasterDetails.cs)
 );
 CREATE TABLE IF NOT EXISTS ldbo.reviewbankmaster (
   bankallowflag VARCHAR(255),
@@ -4410,7 +4410,7 @@ CREATE TABLE IF NOT EXISTS ldbo.tbldematdeliveryrequest (
 -- ================================================================ sequences
 CREATE SEQUENCE IF NOT EXISTS ldbo.sq_krarequestno;
 CREATE SEQUENCE IF NOT EXISTS ldbo.sq_clientrequestdetails;
-CREATE SEQUENCE IF NOT EXISTS ldbo.seq_dpinstructionid;      -- called unqualified (EkycData.6.cs)
+CREATE SEQUENCE IF NOT EXISTS ldbo.seq_dpinstructionid;      -- called unqualified (EkycData.UpdateEkycdata.cs)
 CREATE SEQUENCE IF NOT EXISTS loadmin.seq_dpinstructionid;   -- the same, for the loadmin login
 CREATE SEQUENCE IF NOT EXISTS mipogsyvirio.sequence_srno;
 CREATE SEQUENCE IF NOT EXISTS dpios.seq_newekyc_detailsform;

@@ -3,8 +3,8 @@ using EncodedStrings;
 namespace EKyc
 {
     /// <summary>
-    /// Messages getRekycstatus (EkycData.20.cs) leaves in gcErrormessage. The other copy of that method,
-    /// EkycData.17.2.cs, takes the same two messages from the hidden strings at the same places.
+    /// Messages getRekycstatus (EkycData.GetRekycstatus.cs) leaves in gcErrormessage. The other copy of that method,
+    /// EkycData.GetRekycstatus.StringLookup.cs, takes the same two messages from the hidden strings at the same places.
     /// </summary>
     internal static class Cliconstants
     {

@@ -18,9 +18,9 @@ namespace EKyc
     {
         internal static readonly string Bit64MismatchMessage = "YOUR OPERATING SYSTEM & APPLICATION DOES NOT SUPPORT 64 BIT PLATFORM!! PLEASE CONTACT ADMINISTRATOR.";
         internal static readonly string ConnectionNotOpenMessage = "CONNECTION IS CLOSE!! PLEASE OPEN THEN.";
-        // checkDuplicateDPid's answer when no other client holds the account (the other copy, EkycData.3.2.cs, returns "Ok" there).
+        // checkDuplicateDPid's answer when no other client holds the account (the other copy, EkycData.MasterDetailsDuplicateDPid.Copy.cs, returns "Ok" there).
         internal static readonly string gscommonOutput = "Ok";
-        // Tag passed as the last argument of WriteToErrorLog (the other copy of UpdateEsigndetails, EkycData.4.2.cs, passes "C#").
+        // Tag passed as the last argument of WriteToErrorLog (the other copy of UpdateEsigndetails, EkycData.UpdateEsigndetails.Copy.cs, passes "C#").
         internal static readonly string gcUsercode = "C#";
         public EkycData()
         {

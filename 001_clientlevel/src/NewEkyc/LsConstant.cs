@@ -1,7 +1,7 @@
 namespace NewEkyc
 {
     /// <summary>
-    /// Values getDigioStampPDFDownload (EkycData.26.cs) compares gcErrormessage with, or writes into the
+    /// Values getDigioStampPDFDownload (EkycData.GetDigioStampPDFDownload.cs) compares gcErrormessage with, or writes into the
     /// lock-tag and audit columns of EKYCDOCUMENTS_REQUEST.
     /// </summary>
     public static class LsConstant

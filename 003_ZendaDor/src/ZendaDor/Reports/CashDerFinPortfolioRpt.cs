@@ -8,7 +8,7 @@ using DevExpress.XtraReports.Parameters;
 namespace ZendaDor.Reports
 {
     /// <summary>
-    /// Built by ZendaDor.getglobalportfolio (ZendaDor.2.cs); no file of the project held it.
+    /// Built by ZendaDor.getglobalportfolio (ZendaDor.ReportsPaymentsChat.cs); no file of the project held it.
     /// The plainest report for that caller: it takes what the caller passes, registers the
     /// parameters the caller sets by name and binds the rows it is given.
     /// </summary>

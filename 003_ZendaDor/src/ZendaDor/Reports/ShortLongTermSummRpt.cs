@@ -8,7 +8,7 @@ using DevExpress.XtraReports.Parameters;
 namespace ZendaDor.Reports
 {
     /// <summary>
-    /// Built by The short/long term gains operation (ZendaDor.2.svc.cs, codes 910 and 91); no file of the project held it.
+    /// Built by The short/long term gains operation (ZendaDor.GetShortTermLongTerm.svc.cs, codes 910 and 91); no file of the project held it.
     /// The plainest report for that caller: it takes what the caller passes, registers the
     /// parameters the caller sets by name and binds the rows it is given.
     /// </summary>

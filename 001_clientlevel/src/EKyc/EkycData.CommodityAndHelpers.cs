@@ -108,7 +108,7 @@ namespace EKyc
             return Convert.ToString(cString.ToString().Replace('#', 'a').Replace('@', 's').Replace("*", ""));
         }
 
-        // Copied from EkycData.6.2.cs (namespace Ekyc, the other copy, left out of the build): family A calls it.
+        // Copied from EkycData.JsonStringToDataTable.StringLookup.cs (namespace Ekyc, the other copy, left out of the build): family A calls it.
         /// <summary>
         /// Columns come only from the first record, so keys that appear only in later records get
         /// no column. A null input fails before any check.

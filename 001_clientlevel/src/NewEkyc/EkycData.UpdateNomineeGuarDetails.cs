@@ -843,7 +843,7 @@ namespace NewEkyc
 
         /// <summary>
         /// Adds "~Invalid Email Id ..." to tcError when tcEmail is not an e-mail address (IsValidEmail), as
-        /// the other copy of UpdateNomineeGuarDetails (EkycData.13.2.cs) checks it inline. The other
+        /// the other copy of UpdateNomineeGuarDetails (EkycData.UpdateNomineeGuarDetails.StringLookup.cs) checks it inline. The other
         /// arguments are taken as UpdateNomineeGuarDetails passes them; the check does not use the
         /// connection.
         /// </summary>
@@ -860,7 +860,7 @@ namespace NewEkyc
 
         /// <summary>
         /// Adds "~Invalid Mobile No ..." to tcError when tcMobile holds anything but digits, as the other
-        /// copy of UpdateNomineeGuarDetails (EkycData.13.2.cs) checks it inline.
+        /// copy of UpdateNomineeGuarDetails (EkycData.UpdateNomineeGuarDetails.StringLookup.cs) checks it inline.
         /// </summary>
         public void Validatemobile(Cliole loLdcommon, int tnAngleselection, string tcFirstname, string tcMiddlename, string tcLastname,
                 string tcAddress1, string tcAddress2, string tcAddress3, string tcCity, string tcState,
