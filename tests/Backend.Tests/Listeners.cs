@@ -10,7 +10,7 @@ using System.Threading;
 
 namespace Backend.Tests
 {
-    /// <summary>The site root the hosted service runs in and writes into (003_ZendaDor/src/ZendaDor), found above the test's folder.</summary>
+    /// <summary>The site root the hosted service runs in and writes into (ZendaDor/src/ZendaDor), found above the test's folder.</summary>
     static class Site
     {
         public static readonly string Root = Find();
@@ -19,10 +19,10 @@ namespace Backend.Tests
         {
             for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                string site = Path.Combine(dir.FullName, "003_ZendaDor", "src", "ZendaDor");
+                string site = Path.Combine(dir.FullName, "ZendaDor", "src", "ZendaDor");
                 if (Directory.Exists(site)) return site;
             }
-            throw new DirectoryNotFoundException("003_ZendaDor/src/ZendaDor");
+            throw new DirectoryNotFoundException("ZendaDor/src/ZendaDor");
         }
     }
 

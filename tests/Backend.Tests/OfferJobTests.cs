@@ -5,7 +5,7 @@ namespace Backend.Tests
 {
     /// <summary>
     /// J15: buy-back offers. None of the three reaches its result (see README's Jobs table): the company list
-    /// is a cut-off PL/SQL block, the offer query is hidden (StringDecoder), and the save's 001 step
+    /// is a cut-off PL/SQL block, the offer query is hidden (StringDecoder), and the save's clientlevel step
     /// reads another file layout. These tests hold where each stops.
     /// </summary>
     public class OfferJobTests
@@ -18,7 +18,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void setOfferForBuyMktInst_writes_the_request_file_and_stops_at_the_001_save()
+        public void setOfferForBuyMktInst_writes_the_request_file_and_stops_at_the_clientlevel_save()
         {
             string result = Service.Call("setOfferForBuyMktInst", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcPoaDate", "15/12/2026",
                 "lcMenuName", "Offer For Buy", "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch,

@@ -125,7 +125,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void setPayementDetails_checks_the_record_and_stops_at_the_001_save()
+        public void setPayementDetails_checks_the_record_and_stops_at_the_clientlevel_save()
         {
             Assert.Equal("01~Record String is Empty", Call(""));
             Assert.Equal("01~Invalid Account Number !!!\n~Invalid Bank Code !!!\n~Invalid Payment Mode !!!\n",
