@@ -174,7 +174,7 @@ namespace ZendaDor.Reports
             {
                 // RowMapper reads each column only when the table has it; nulls and blanks become
                 // an empty string or 0.
-                RowMapper loRowMapper = new RowMapper { loDataTable = loDataTable, bha = this };
+                RowMapper loRowMapper = new RowMapper { loDataTable = loDataTable, loReport = this };
                 loClCreditedList = loDataTable.Rows.Cast<DataRow>().Select(loRowMapper.MapRow).ToList();
             }
             // This returns null when no table is given, and the report then gets a null data

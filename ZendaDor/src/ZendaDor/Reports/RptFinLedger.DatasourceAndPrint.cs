@@ -169,9 +169,9 @@ namespace ZendaDor.Reports
             if (Convert.ToBoolean(Parameters["tlShowDemat"].Value))
                 GroupFooter5.Visible = true;
 
-            if (!String.IsNullOrWhiteSpace(lcAAAA))
+            if (!String.IsNullOrWhiteSpace(lcClientcodeFilter))
             {
-                string lcFilterCode = lcAAAA.Replace("'", "''");
+                string lcFilterCode = lcClientcodeFilter.Replace("'", "''");
                 // Tables[0] to Tables[4] are taken by position as client list, balances, segments,
                 // compliance officer and confirmation; the names set below rely on that order.
                 DataSet loRpt = new DataSet();

@@ -11,7 +11,7 @@ namespace ZendaDor.Reports
 {
     public partial class RptFinLedger : SolvoRa.Report.ReportBase
     {
-        public string lcAAAA;
+        public string lcClientcodeFilter;
         public string lcClientCode;
         public string lcComplianceOfficer ;
         public string lcComplianceEmailId ;
@@ -330,7 +330,7 @@ namespace ZendaDor.Reports
 
                 // Captures the client code parameter just before rendering. Convert.ToString turns
                 // a null parameter value into an empty string instead of throwing.
-                lcAAAA = Convert.ToString(this.tcClientCode.Value);
+                lcClientcodeFilter = Convert.ToString(this.tcClientCode.Value);
                 // Rendering raises DataSourceDemanded, so moRpt must already hold the ledger data
                 // before this call.
                 base.ExportToPdf(FileName);

@@ -82,13 +82,13 @@ namespace ZendaDor.Reports
         }
         /// <summary>
         /// Returns null when the table is null and an empty list when it has no rows. Each row is
-        /// built by au.bit, which gives a default for every absent column.
+        /// built by RowBuilder.Build, which gives a default for every absent column.
         /// </summary>
         public List<TransactionEntity> FillTransactions(DataTable dt, bool IsHalfOrderName = false)
         {
             List<TransactionEntity> loResult = null;
             if (dt != null)
-                loResult = dt.Rows.Cast<DataRow>().Select(new au { dt = dt, bis = this }.bit).ToList();
+                loResult = dt.Rows.Cast<DataRow>().Select(new RowBuilder { dt = dt, loReport = this }.Build).ToList();
             return loResult;
         }
 

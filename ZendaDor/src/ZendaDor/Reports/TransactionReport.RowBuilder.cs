@@ -10,31 +10,31 @@ namespace ZendaDor.Reports
 {
     public partial class TransactionReport : ReportBase
     {
-        private sealed partial class au
+        private sealed partial class RowBuilder
         {
             // The table whose columns decide which fields are read, and the report whose
             // conversion helpers read them.
             public DataTable dt;
-            public TransactionReport bis;
+            public TransactionReport loReport;
 
             /// <summary>
             /// Builds a transaction entry from a data row, using defaults for absent columns.
             /// </summary>
-            public TransactionEntity bit(DataRow dr)
+            public TransactionEntity Build(DataRow dr)
             {
                 DataColumnCollection columns = dt.Columns;
 
                 // Each helper returns a fixed default when the column is absent, so one row
                 // builder serves tables with different column sets.
-                Func<string, string> text = name => columns.Contains(name) ? bis.StringLS(dr[name], true) : "";
+                Func<string, string> text = name => columns.Contains(name) ? loReport.StringLS(dr[name], true) : "";
                 // Unlike text, this falls back to a single space both when the column is absent
                 // and when the converted value is null.
-                Func<string, string> blankText = name => columns.Contains(name) ? (bis.StringLS(dr[name], true) ?? " ") : " ";
-                Func<string, int> integer = name => columns.Contains(name) ? bis.Int32LS(dr[name]) : 0;
-                Func<string, double> number = name => columns.Contains(name) ? bis.DoubleLS(dr[name]) : 0d;
+                Func<string, string> blankText = name => columns.Contains(name) ? (loReport.StringLS(dr[name], true) ?? " ") : " ";
+                Func<string, int> integer = name => columns.Contains(name) ? loReport.Int32LS(dr[name]) : 0;
+                Func<string, double> number = name => columns.Contains(name) ? loReport.DoubleLS(dr[name]) : 0d;
                 // An absent date column takes the current time at the moment the row is built, not
                 // a fixed value.
-                Func<string, DateTime> date = name => columns.Contains(name) ? bis.DateTimeLS(dr[name]) : DateTime.Now;
+                Func<string, DateTime> date = name => columns.Contains(name) ? loReport.DateTimeLS(dr[name]) : DateTime.Now;
 
                 // Both columns are needed because the lot fields take their side from the sign of
                 // nquantity.
@@ -115,22 +115,22 @@ namespace ZendaDor.Reports
                 // fields and a negative one fills the S fields, stored as positive values. For
                 // example, nquantity -50 with nfinalrate 12.5 gives SQuantity 50, SNetRate 12.5
                 // and BQuantity 0.
-                d.BQuantity = columns.Contains("nquantity") && bis.DoubleLS(dr["nquantity"]) > 0d ? bis.DoubleLS(dr["nquantity"]) : 0d;
-                d.BNetRate = columns.Contains("nfinalrate") && bis.DoubleLS(dr["nquantity"]) > 0d ? bis.DoubleLS(dr["nfinalrate"]) : 0d;
+                d.BQuantity = columns.Contains("nquantity") && loReport.DoubleLS(dr["nquantity"]) > 0d ? loReport.DoubleLS(dr["nquantity"]) : 0d;
+                d.BNetRate = columns.Contains("nfinalrate") && loReport.DoubleLS(dr["nquantity"]) > 0d ? loReport.DoubleLS(dr["nfinalrate"]) : 0d;
                 // The amount side follows the sign of nAmount itself, not the sign of the
                 // quantity.
-                d.BAmount = columns.Contains("nAmount") && bis.DoubleLS(dr["nAmount"]) > 0d ? bis.DoubleLS(dr["nAmount"]) : 0d;
-                d.BuyLot = hasLot && bis.DoubleLS(dr["nquantity"]) > 0d ? bis.DoubleLS(dr["NLOT"]) : 0d;
-                d.SellLot = hasLot && bis.DoubleLS(dr["nquantity"]) < 0d ? bis.DoubleLS(dr["NLOT"]) : 0d;
+                d.BAmount = columns.Contains("nAmount") && loReport.DoubleLS(dr["nAmount"]) > 0d ? loReport.DoubleLS(dr["nAmount"]) : 0d;
+                d.BuyLot = hasLot && loReport.DoubleLS(dr["nquantity"]) > 0d ? loReport.DoubleLS(dr["NLOT"]) : 0d;
+                d.SellLot = hasLot && loReport.DoubleLS(dr["nquantity"]) < 0d ? loReport.DoubleLS(dr["NLOT"]) : 0d;
                 // NetLot keeps the lot count positive only when quantity is above zero. A zero or
                 // negative quantity gives the negated lot, so a zero quantity also yields -NLOT.
-                d.NetLot = hasLot ? (bis.DoubleLS(dr["nquantity"]) > 0d ? bis.DoubleLS(dr["NLOT"]) : bis.DoubleLS(dr["NLOT"]) * -1d) : 0d;
-                d.SQuantity = columns.Contains("nquantity") && bis.DoubleLS(dr["nquantity"]) < 0d ? bis.DoubleLS(dr["nquantity"]) * -1d : 0d;
-                d.SNetRate = columns.Contains("nfinalrate") && bis.DoubleLS(dr["nquantity"]) < 0d ? bis.DoubleLS(dr["nfinalrate"]) : 0d;
-                d.SAmount = columns.Contains("nAmount") && bis.DoubleLS(dr["nAmount"]) < 0d ? bis.DoubleLS(dr["nAmount"]) * -1d : 0d;
+                d.NetLot = hasLot ? (loReport.DoubleLS(dr["nquantity"]) > 0d ? loReport.DoubleLS(dr["NLOT"]) : loReport.DoubleLS(dr["NLOT"]) * -1d) : 0d;
+                d.SQuantity = columns.Contains("nquantity") && loReport.DoubleLS(dr["nquantity"]) < 0d ? loReport.DoubleLS(dr["nquantity"]) * -1d : 0d;
+                d.SNetRate = columns.Contains("nfinalrate") && loReport.DoubleLS(dr["nquantity"]) < 0d ? loReport.DoubleLS(dr["nfinalrate"]) : 0d;
+                d.SAmount = columns.Contains("nAmount") && loReport.DoubleLS(dr["nAmount"]) < 0d ? loReport.DoubleLS(dr["nAmount"]) * -1d : 0d;
                 // Only a negative quantity counts as a sell. Zero is marked "B", even though
                 // BQuantity stays 0 for it.
-                d.BuySell = bis.DoubleLS(dr["nquantity"]) < 0d ? "S" : "B";
+                d.BuySell = loReport.DoubleLS(dr["nquantity"]) < 0d ? "S" : "B";
 
                 // The region, zone and other hierarchy names default to a single space, while the
                 // manager and head fields below default to the text helper's value.
