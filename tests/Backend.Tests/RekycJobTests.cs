@@ -151,15 +151,14 @@ namespace Backend.Tests
         [Fact]
         public void UpdateEsignbdet_answers_a_failure_as_one()
         {
+            string Emudhra(string pdf) => Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
+                "tnAngleselection", 1, "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "EMUDHRA", "tcEsignPdffilename", pdf,
+                "tcEsignfileinfo", "t0~t1~s~01-01-2026 10:00:00~signed~01-01-2026 10:00:00");
             // EMUDHRA takes the signed PDF from EkycDocimages, where there is none of that name
-            Assert.StartsWith("01~Error : Could not find file", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
-                "tnAngleselection", 1, "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "EMUDHRA", "tcEsignPdffilename", "f6none.pdf",
-                "tcEsignfileinfo", "t0~t1~s~01-01-2026 10:00:00~signed~01-01-2026 10:00:00"));
+            Assert.StartsWith("01~Error : Could not find file", Emudhra("f6none.pdf"));
             // with the PDF there, the store fails inside its transaction, which is rolled back before the connection closes
             File.WriteAllText(Path.Combine(Site.Root, "EkycDocimages", "f6emudhra.pdf"), "%PDF f6 emudhra");
-            Assert.StartsWith("01~Error : ", Service.Call("UpdateEsignbdet", "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x",
-                "tnAngleselection", 1, "tcDocumentId", "F6DOC1", "tcClientcode", "F6C001", "tnEkycDocumentrefno", "5", "tcEsignmethod", "EMUDHRA", "tcEsignPdffilename", "f6emudhra.pdf",
-                "tcEsignfileinfo", "t0~t1~s~01-01-2026 10:00:00~signed~01-01-2026 10:00:00"));
+            Assert.StartsWith("01~Error : ", Emudhra("f6emudhra.pdf"));
         }
 
         static object[] KycUpdate(string tcDeviceinfo, string tcAddressasperKRA, string tnUpdateMobile) => new object[] {
