@@ -31,7 +31,7 @@ namespace BLL
                     {
                         // Dispose of managed resources
                         foreach (FieldInfo field in GetType()
-                            .GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                            .GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                         {
                             if (field?.FieldType == typeof(DataTable))
                             {
