@@ -81,11 +81,11 @@ namespace Ekyc
                 string lcauthtoken = string.Empty;
                 string lcPasswd = string.Empty;
 
-                // The filter requires clz_p_penny_mock <> 'Y', yet the loop below compares that
-                // same column against "ekycsalt" and "EKYCSTDSOURCE", so which provider is chosen
+                // The filter requires clz_p_penny_mock <> 'Y'; the loop below matches mvt_parameter
+                // against "ekycsalt" and "EKYCSTDSOURCE", so which provider is chosen
                 // depends entirely on what those rows hold; the mvt_parameter list names only
                 // 'ekycsalt' and 'ekycapspasschar'.
-                lcSqlcmd = "SELECT clz_p_penny_mock , mvt_value  from storaecmst where mvt_parameter in('ekycsalt','ekycapspasschar') and clz_p_penny_mock <> 'Y' and CLZ_P_ACTIVE='Y'";
+                lcSqlcmd = "SELECT clz_p_penny_mock , mvt_parameter , mvt_value  from storaecmst where mvt_parameter in('ekycsalt','ekycapspasschar') and clz_p_penny_mock <> 'Y' and CLZ_P_ACTIVE='Y'";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
                 int NoOfRec = loLdcommon.moDataadapter.Fill(loldsServer);
@@ -100,11 +100,11 @@ namespace Ekyc
                         string lcFetchresouce = "";
                         for (int lnCounter = 0; lnCounter<=loldsServer.Rows.Count -1;lnCounter++ )
                         {
-                            if(Convert.ToString(loldsServer.Rows[lnCounter]["CLZ_P_PENNY_MOCK"])=="ekycsalt")
+                            if(Convert.ToString(loldsServer.Rows[lnCounter]["mvt_parameter"])=="ekycsalt")
                             {
                                 lcFetch = Convert.ToString(loldsServer.Rows[lnCounter]["mvt_value"]);
                             }
-                            else if(Convert.ToString(loldsServer.Rows[lnCounter]["CLZ_P_PENNY_MOCK"])=="EKYCSTDSOURCE")
+                            else if(Convert.ToString(loldsServer.Rows[lnCounter]["mvt_parameter"])=="EKYCSTDSOURCE")
                             {
                                 lcFetchresouce = Convert.ToString(loldsServer.Rows[lnCounter]["mvt_value"]);
                             }
@@ -368,13 +368,13 @@ namespace Ekyc
             {
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, "", lcSqlcmd);
                 Int32 lnLineno = 0;
-                // The line number is taken only when the stack trace ends with ":line N"; 6 is the
-                // length of ":line " and skips it. Traces without line information leave 0.
+                // The line number is taken only when the stack trace ends with ":line N", from
+                // that last frame. Traces without line information leave 0.
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, @":line (?<line>\d+)$"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (?<line>\d+)$").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLineno = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @":line (?<line>\d+)$").Groups["line"].Value);
                     }
                 }
 
