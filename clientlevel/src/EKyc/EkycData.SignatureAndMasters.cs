@@ -266,10 +266,9 @@ namespace EKyc
                     return null;
                 }
             }
-            // This runs outside the try, so tcBankcity must not be null. Because the value is
-            // wrapped in % first, the IsNullOrWhiteSpace test below is always true and the city
-            // filter is always applied: an empty city becomes "%%".
-            tcBankcity = "%" + tcBankcity.ToUpper().Trim() + "%";
+            // This runs outside the try. A null or blank city is left as it is, so the city
+            // filter below is skipped; any other city is wrapped in %.
+            tcBankcity = string.IsNullOrWhiteSpace(tcBankcity) ? tcBankcity : "%" + tcBankcity.ToUpper().Trim() + "%";
             try
             {
                 OracleCommand loCommand = new OracleCommand();
