@@ -148,8 +148,8 @@ namespace Ekyc
             try
             {
                 // Blank name fields come back as a single space rather than empty.
-                lcSqlquery += "SELECT (case when prefix != '' then prefix else ' ' end) as prefix, (case when f_name != '' then initcap(f_name) else ' ' end) as f_name, ";
-                lcSqlquery += "(case when m_name != '' then initcap(m_name) else ' ' end) as m_name, (case when l_name != '' then initcap(l_name) else ' ' end) as l_name, ";
+                lcSqlquery += "SELECT (case when prefix is not null then prefix else ' ' end) as prefix, (case when f_name is not null then initcap(f_name) else ' ' end) as f_name, ";
+                lcSqlquery += "(case when m_name is not null then initcap(m_name) else ' ' end) as m_name, (case when l_name is not null then initcap(l_name) else ' ' end) as l_name, ";
                 // A flag of '1' maps to 'W'. Any other value, including null, maps to 'T'.
                 lcSqlquery += "(case when ipv_status = '1' then 'W' else 'T' end) as ipv_status, ";
                 lcSqlquery += "(case when poi_details = '1' then 'W' else 'T' end) as poi_details, ";
