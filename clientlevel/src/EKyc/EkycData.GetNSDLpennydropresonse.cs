@@ -98,9 +98,8 @@ namespace EKyc
                 string lcLicnum = string.Empty;
                 string lcMembercode = string.Empty;
 
-                // "hh" is a 12-hour clock with no AM/PM marker, so 02:05:09 and 14:05:09 both give
-                // hour "02". The value is 14 digits, day first.
-                string lcReqtime = DateTime.Now.ToString("ddMMyyyyhhmmss");
+                // "HH" is a 24-hour clock. The value is 14 digits, day first.
+                string lcReqtime = DateTime.Now.ToString("ddMMyyyyHHmmss");
                 string lcSourcesystem = StringDecoder.ReadResourceString(371697);
                 string lcResponsefmt = "1";
 
@@ -417,9 +416,9 @@ namespace EKyc
                 loLdcommon.gcErrormessage = "error:" + loError.Message + "...Function:" + MethodBase.GetCurrentMethod().Name + "... Position:" + lnPos;
 
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loError.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSql);
-                // A second log entry holds the URL and the request body, tab-separated, so a
-                // failed request can be seen as it was sent.
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loError.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "\t" + lcApiurl + "\t" + lcSql1);
+                // A second log entry holds the URL, so the target of a failed request can be
+                // seen.
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loError.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "\t" + lcApiurl);
 
 
                 return null;
