@@ -115,7 +115,7 @@ namespace Ekyc
                             MSGS1 = MSGS1.IndexOf("&rdquo;") < 0 ? MSGS1.Replace(@"”", @"&rdquo;") : "";
                             MSGS1 = MSGS1.IndexOf("&hellip;") < 0 ? MSGS1.Replace(@"…", @"&hellip;") : "";
 
-                            MSGS = MSGS + "," + MSGS1;
+                            MSGS = MSGS + (MSGS.Length > 0 ? "," : "") + MSGS1;
                         }
                     }
                 }
@@ -163,7 +163,7 @@ namespace Ekyc
                 int lnLinenumber = 0;
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+$"))
                 {
-                    if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0) lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line ", 0) + 6));
+                    if (Regex.Match(ex.StackTrace, @":line \d+$").Index > 0) lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value);
                 }
                 loLdcommon.gcErrormessage = "Error : " + ex.Message + Environment.NewLine +
                 "Exception: " + MethodBase.GetCurrentMethod().Name +
