@@ -182,7 +182,7 @@ namespace EKyc
                 lcStringtoQuery += " dpgurd_countryname3,dpgurd_countryname4,tcprmcode||'~'||tchldcode as tcprmcode from";
                 // A null identity becomes '0', which the outer decode turns into 'FALSE'.
                 lcStringtoQuery += " ( select dpnomineecode,dpfirmnumber,decode(dpnomineeidentity,null,'0',dpnomineeidentity) as dpnomineeidentity,";
-                lcStringtoQuery += " dpnomineeid,dpnomineedesc,dpnomineepan,";
+                lcStringtoQuery += " dpnomineeid,dpnomineedesc,dpnomineepan,tcprmcode,tchldcode,dpnomineeturncode,";
                 // A null becomes 'MAND' and falls to the default, 'MANDATORY'. 'NO' and 'NULL'
                 // give '' (null in Oracle), 'YES' gives 'MANDATORY', and 'N/A' gives 'NOT
                 // APPLICABLE'. Anything else is returned upper-cased, e.g. 'opt' becomes 'OPT'.
