@@ -79,7 +79,7 @@ namespace Ekyc
 				{
 					if ( System.Text.RegularExpressions.Regex.Match(e.StackTrace,@":line\s\d").Index > 0)
 					{
-						liErrorLine = Convert.ToInt32( e.StackTrace.Substring( e.StackTrace.IndexOf(":line",0)+6));
+						liErrorLine = Convert.ToInt32( System.Text.RegularExpressions.Regex.Match(e.StackTrace,@":line\s(\d+)").Groups[1].Value);
 					}
 				}
 				loLdcommon.gcErrormessage = "Got Exception: " + e.Message + Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + " " + liErrorLine.ToString();
