@@ -215,7 +215,7 @@ namespace EKyc
                     lo2comm.BindByName = true;
                     lo2comm.ArrayBindCount = 1;
                     lo2comm.Parameters.Clear();
-                    lap_mobile = lo2comm.Parameters.Add("aTemp0", llMobile.ToArray());
+                    lap_mobile = lo2comm.Parameters.Add("aTemp0", llOldMobile.ToArray());
                     lap_firmno = lo2comm.Parameters.Add("aTemp1", llFirm.ToArray());
                     lap_cltcod = lo2comm.Parameters.Add("aTemp2", llClientId.ToArray());
                     arowaffected = lo2comm.ExecuteNonQuery();
