@@ -61,8 +61,8 @@ namespace EKyc
 
                         // The query has twelve branches that alternate depository_status 'Active'
                         // and 'In-Active' and are otherwise identical. rownum = 1 in each branch's
-                        // where clause caps that branch at one row, so the inner result holds at
-                        // most twelve rows before the firm filter. Rows with firm_no 303, 304 or
+                        // where clause caps that branch at one row of the requested firm, and
+                        // distinct drops the repeated copies. Rows with firm_no 303, 304 or
                         // 125 are excluded. Rows whose dpId is null, only spaces or '-' are also
                         // excluded: replace leaves an empty string, Oracle treats it as null, and
                         // nvl turns it into '-'. Missing values come back as '-', 997, financial
@@ -71,7 +71,7 @@ namespace EKyc
                         // date format. The outer filter on offnumber runs after nvl, so a row with
                         // no firm_no is kept only when :firmnumber is '0'. Ascending order on
                         // client_type_sort_status puts a missing type (997) after any lower value.
-                        lcStr = " select * from ( " +
+                        lcStr = " select distinct * from ( " +
                                 " select  " +
                                 " nvl(v_client_level_trans.client_type,'-') client_type,  " +
                                 " nvl(v_client_level_trans.client_type_sort_status,997) client_type_sort_status,  " +
@@ -348,6 +348,8 @@ namespace EKyc
                                 " and substr(v_client_level_trans.client_code || space(10),1,10) = :clientcode  " +
                                 " ) where offnumber = :firmnumber " +
                                 " order by client_type_sort_status ";
+                        // Each branch also filters by firm before rownum = 1 takes its one row.
+                        lcStr = lcStr.Replace(" and rownum = 1 ", " and nvl(v_client_level_trans.firm_no,'0') = :firmnumber and rownum = 1 ");
                     }
                     else
                     {
@@ -405,8 +407,8 @@ namespace EKyc
                 // Kept on loLdcommon so the finally block can dispose it on every path through the
                 // try.
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcStr, loLdcommon.gcConn);
-                // Placeholders must bind by name. :clientcode appears twelve times, and
-                // :firmnumber is added first although it comes last in the SQL. ODP.NET binds by
+                // Placeholders must bind by name. :clientcode and :firmnumber can appear many
+                // times, and :firmnumber is added first. ODP.NET binds by
                 // position by default, which would need one parameter per placeholder in text
                 // order. Binding by name lets one parameter fill every occurrence.
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;
