@@ -542,9 +542,9 @@ namespace Ekyc
                     lcSQL = lcSQL + "WHERE A.FIRM_NUMBER = :firmnumber ";
                     // These two conditions drop rows that belong to the client being checked,
                     // whether that client is identified through the help-desk link or by its own
-                    // code. When no help-desk row joins, both conditions pass.
+                    // code. When no help-desk row joins, the first condition passes.
                     lcSQL = lcSQL + "AND (A.CLIENTCODE != B.CLIENTCODE OR B.CLIENTCODE IS NULL) ";
-                    lcSQL = lcSQL + "AND (A.CLIENTCODE != :clientcode OR B.CLIENTCODE IS NULL) ";
+                    lcSQL = lcSQL + "AND (A.CLIENTCODE != :clientcode OR :clientcode IS NULL) ";
                     lcSQL = lcSQL + "AND A.TEMP_DPCODE = :dpcode AND A.TEMP_DPID = :dpid ";
                 }
 
