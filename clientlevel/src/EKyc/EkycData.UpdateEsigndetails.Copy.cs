@@ -33,7 +33,7 @@ namespace Ekyc
                 // numbers, writes to the HSM table.
                 if (tnAngleselection == 1)
                 {
-                    loOledbcmdupdate.CommandText = " INSERT INTO CLIENT_EKYC_DLTLK (CDLTLK_ID,CDLTLK_FIRMNAME, CDLTLK_CLIENTCODE, CDLTLK_CLIENTDIGIPARTNERID, "+
+                    loOledbcmdupdate.CommandText = " INSERT INTO CLIENT_EKYC_DLTLK (CDLTLK_FIRMNAME, CDLTLK_CLIENTCODE, CDLTLK_CLIENTDIGIPARTNERID, "+
                                                  " CDLTLK_DOCUMENT_ID ) VALUES ( :firmnumber, :clientcode, :documentrefno, :documentid)";
                 }
                 else
