@@ -286,7 +286,7 @@ namespace Ekyc
                 {
                     if (Regex.Match(e.StackTrace, @"line \d+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(e.StackTrace, @"line (\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = StringLookup.GetString(42274) + e.Message + Environment.NewLine + "Method-" + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + lnLinenumber.ToString();
