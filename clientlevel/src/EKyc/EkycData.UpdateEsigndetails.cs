@@ -28,7 +28,7 @@ namespace EKyc
                 if (tnAngleselection == 1)
                 {
                     cmd.CommandText = "UPDATE norrino.ekyc_client " +
-                                     " SET RAF = 'Y', IINO = :ic_esignresponse.STARTTIME, " +
+                                     " SET RAF = 'Y', IINO = :ll_ekycdocumentid, " +
                                      " SIGN_REQ_DT = sysdate" ;
 
                     cmd.CommandText += " WHERE COMPANYID =:lc_firmid " +
