@@ -116,11 +116,9 @@ namespace Ekyc
                 {
                     if (Regex.Match(ex.StackTrace, "ld[A-Za-z]{1,}.cs:línea").Index > 0)
                     {
-                        // Substring starts 6 characters into ".cs:línea", which is 9 characters
-                        // long, so the text passed to Convert.ToInt32 begins with "nea" and is not
-                        // a plain number; any exception thrown here inside the catch block will
-                        // escape to the caller.
-                        errLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(".cs:línea", 0) + 6));
+                        // The digits after the ":línea" marker are read as the line number; when
+                        // none are found errLineno stays 0.
+                        int.TryParse(Regex.Match(ex.StackTrace, "ld[A-Za-z]{1,}.cs:línea\\s*(\\d+)").Groups[1].Value, out errLineno);
                     }
                 }
 
@@ -275,18 +273,20 @@ namespace Ekyc
                 return null;
             }
 
-            // There is no ccm exception here; tlCalledfromccm is accepted but never read, so a
-            // 32-bit process on a 64-bit OS always fails this method.
+            // A 32-bit process on a 64-bit OS is rejected unless the call comes from ccm.
             if (Environment.Is64BitOperatingSystem)
             {
                 if (!Environment.Is64BitProcess)
                 {
-                    loLdcommon.gcErrormessage = "Please change Solution platform to x64 and re build the project..";
-                    if (loLdcommon.gcConn.State == ConnectionState.Open)
+                    if (!tlCalledfromccm)
                     {
-                        loLdcommon.gcConn.Close();
+                        loLdcommon.gcErrormessage = "Please change Solution platform to x64 and re build the project..";
+                        if (loLdcommon.gcConn.State == ConnectionState.Open)
+                        {
+                            loLdcommon.gcConn.Close();
+                        }
+                        return null;
                     }
-                    return null;
                 }
             }
             try
