@@ -347,9 +347,11 @@ namespace Ekyc
             finally
             {
                 // Runs on early returns too; before the adapter is created moDataadapter may hold
-                // whatever the caller left there, and a null value here would throw from the
-                // finally block.
-                loLdcommon.moDataadapter.Dispose();
+                // whatever the caller left there, and a null value here is skipped.
+                if (loLdcommon.moDataadapter != null)
+                {
+                    loLdcommon.moDataadapter.Dispose();
+                }
                 loLdcommon.moDataadapter = null;
 
                 // gcConn was already closed on every path that reaches here; it is disposed and
