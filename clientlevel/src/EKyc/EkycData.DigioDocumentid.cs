@@ -368,7 +368,7 @@ namespace EKyc
                 // The firm filter is dropped whenever gcFirmnumber is null or blank, so the first
                 // settings row of any firm is used.
                 ldDigio = getDigiodetails(loLdcommon, string.IsNullOrWhiteSpace(loLdcommon.gcFirmnumber), tbCalledfromccm);
-                if (loLdcommon.gcErrormessage.Substring(0, 2) != "-1")
+                if (ldDigio != null && !(loLdcommon.gcErrormessage ?? string.Empty).StartsWith("-1", StringComparison.Ordinal))
                 {
                     if (ldDigio.Rows.Count > 0)
                     {
