@@ -300,7 +300,7 @@ namespace EKyc
                 {
                     if (Regex.Match(ex.StackTrace, StringDecoder.ReadResourceString(6008)).Index > 0)
                     {
-                        LineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringDecoder.ReadResourceString(6019), 0) + 6), @"^\d+").Value, out LineNumber);
                     }
                 }
 
@@ -321,9 +321,12 @@ namespace EKyc
             finally
             {
                 // This finally runs on every exit from the try, the early returns included, so the
-                // caller's adapter and connection are always disposed and set to null here. A
-                // caller must supply a new connection before calling again.
-                loLdcommon.moDataadapter.Dispose();
+                // caller's adapter, if one exists, and connection are always disposed and set to
+                // null here. A caller must supply a new connection before calling again.
+                if (loLdcommon.moDataadapter != null)
+                {
+                    loLdcommon.moDataadapter.Dispose();
+                }
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
