@@ -42,11 +42,13 @@ namespace Ekyc
             if (!(string.IsNullOrWhiteSpace(tcEmailfamily)))
             {
                 NewEkyc.EkycData newekycdata = new NewEkyc.EkycData();
-                if (newekycdata.ValidateEmailMobileFamily(tnAngleselection == 2 ? loCCMcon : loLdcommon, tnAngleselection, lcClientCode, "", StringLookup.GetString(81649), lcEmail, tcEmailfamily, false, false) == false)
+                Cliole loValidcon = tnAngleselection == 2 ? loCCMcon : loLdcommon;
+                if (newekycdata.ValidateEmailMobileFamily(loValidcon, tnAngleselection, lcClientCode, "", StringLookup.GetString(81649), lcEmail, tcEmailfamily, false, false) == false)
                 {
-                    if (loLdcommon.gcErrormessage.Substring(0, 1) == StringLookup.GetString(10418))
+                    string lcValiderr = loValidcon.gcErrormessage ?? string.Empty;
+                    if (lcValiderr.Length >= 3 && lcValiderr.Substring(0, 1) == StringLookup.GetString(10418))
                     {
-                        lcMessage = loLdcommon.gcErrormessage.Substring(3, loLdcommon.gcErrormessage.Length - 3);
+                        lcMessage = lcValiderr.Substring(3, lcValiderr.Length - 3);
                     }
                     else
                     {
