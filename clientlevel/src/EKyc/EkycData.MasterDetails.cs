@@ -409,7 +409,7 @@ namespace EKyc
             {
                 if (lbShowError)
                 {
-                    loLdcommon.moDataadapter.Dispose();
+                    loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;
                     loLdcommon.gcConn.Dispose();
                     loLdcommon.gcConn = null;
