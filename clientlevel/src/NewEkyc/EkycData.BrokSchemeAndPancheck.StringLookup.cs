@@ -274,10 +274,10 @@ namespace NewEkyc
                 ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptAnyCertificate);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(tcUrl);
                 string postData = StringLookup.GetString(78130);
-                postData += StringLookup.GetString(78163) + Inputstringdata + StringLookup.GetString(78178);
-                postData += StringLookup.GetString(78183) + tcName + StringLookup.GetString(78178);
-                postData += StringLookup.GetString(78200) + tcFathername + StringLookup.GetString(78178);
-                postData += StringLookup.GetString(78229) + tcdob;
+                postData += StringLookup.GetString(78163) + HttpUtility.UrlEncode(Inputstringdata) + StringLookup.GetString(78178);
+                postData += StringLookup.GetString(78183) + HttpUtility.UrlEncode(tcName) + StringLookup.GetString(78178);
+                postData += StringLookup.GetString(78200) + HttpUtility.UrlEncode(tcFathername) + StringLookup.GetString(78178);
+                postData += StringLookup.GetString(78229) + HttpUtility.UrlEncode(tcdob);
                 postData += StringLookup.GetString(78244);
                 postData += StringLookup.GetString(78253) + HttpUtility.UrlEncode(lcSignedAadhaarData);
                 postData += StringLookup.GetString(78282);
@@ -437,7 +437,7 @@ namespace NewEkyc
 
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
