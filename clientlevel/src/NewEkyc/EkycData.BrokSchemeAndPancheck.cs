@@ -430,7 +430,7 @@ namespace NewEkyc
 
                 // The signature is Base64-encoded and then URL-encoded, so '+', '/' and '=' reach
                 // the body as escapes.
-                var lcpostData = $"{{\"PANNO\": \"{lcPan}\", \"Name\": \"{tcName}\", \"Father_name\": \"{tcFathername}\", \"DOB\": \"{tcdob}\", \"authsignature\": \"{HttpUtility.UrlEncode(lcMsgBody1)}\"}}";
+                var lcpostData = $"{{\"PANNO\": \"{lcPan}\", \"Name\": \"{HttpUtility.JavaScriptStringEncode(tcName)}\", \"Father_name\": \"{HttpUtility.JavaScriptStringEncode(tcFathername)}\", \"DOB\": \"{HttpUtility.JavaScriptStringEncode(tcdob)}\", \"authsignature\": \"{HttpUtility.UrlEncode(lcMsgBody1)}\"}}";
                 
 
                 byte[] byteArray = Encoding.ASCII.GetBytes(lcpostData);
@@ -474,10 +474,15 @@ namespace NewEkyc
 
 
 
-                var lresponse = request.GetResponse();
+                string lcresponseJSON;
+                using (var lresponse = request.GetResponse())
+                using (var loReader = new StreamReader(lresponse.GetResponseStream()))
+                {
+                    lcresponseJSON = loReader.ReadToEnd();
+                }
 
 
-                var lcresponseJSON = new StreamReader(lresponse.GetResponseStream()).ReadToEnd();
+
 
 
 
@@ -653,7 +658,7 @@ namespace NewEkyc
             {
                 // Once the try starts, the connection is disposed and set to null on every path,
                 // so the caller must supply a fresh open gcConn for each call.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();
