@@ -87,7 +87,7 @@ namespace NewEkyc
                         lcSquery += " and firmno = '" + EscapeSql(loLdcommon.gcFirmnumber) + "'";
                         if (!String.IsNullOrWhiteSpace(tcPannumber))
                             lcSquery += " and pan <> '" + EscapeSql(tcPannumber.PadRight(20, ' ')) + "'";
-                        lcSquery += " and trim(emailid) = '" + EscapeSql(tcEmailMobiledata.PadRight(18, ' ')) + "'";
+                        lcSquery += " and trim(emailid) = '" + EscapeSql(tcEmailMobiledata) + "'";
                         lcSquery += " and emailflg = '" + EscapeSql(tcFamily.ToUpper().Trim()) + "'";
                         lcSquery += " order by approved_date desc";
                     }
