@@ -22,6 +22,8 @@ namespace NewEkyc
         /// </summary>
         public string ImageComparewithAPI(Cliole loLdcommon, int tnAngleselection, string tcFilepath, string tcImageFile1, string tcImageFile2)
         {
+            System.Drawing.Image loImage1 = null;
+            System.Drawing.Image loImage2 = null;
             try
             {
                 DataTable loLdResult = new DataTable();
@@ -62,8 +64,8 @@ namespace NewEkyc
                 }
                 // Image.FromFile keeps the file open until the image is disposed, which is why
                 // each return inside the try disposes both images.
-                System.Drawing.Image loImage1 = System.Drawing.Image.FromFile(cImageFile1Path);
-                System.Drawing.Image loImage2 = System.Drawing.Image.FromFile(cImageFile2Path);
+                loImage1 = System.Drawing.Image.FromFile(cImageFile1Path);
+                loImage2 = System.Drawing.Image.FromFile(cImageFile2Path);
                 // An image is rejected only when both its height and width are under 200. A
                 // 150x800 image passes.
                 if (loImage1.Height < 200)
@@ -191,6 +193,8 @@ namespace NewEkyc
                 {
                     loLdcommon.gcConn.Close();
                 }
+                loImage1?.Dispose();
+                loImage2?.Dispose();
                 return null;
             }
             finally
