@@ -119,8 +119,8 @@ namespace NewEkyc
                             lcErrorhelptext = lcErrorhelptext + StringLookup.GetString(85257);
                     }
                 }
-                if (tcNomineeaddress1.ToUpper().Trim().Length + tcNomineeaddress2.ToUpper().Trim().Length + tcNomineeaddress3.ToUpper().Trim().Length < 3
-                    || tcNomineeaddress1.ToUpper().Trim().Length + tcNomineeaddress2.ToUpper().Trim().Length + tcNomineeaddress3.ToUpper().Trim().Length > 255)
+                if ((tcNomineeaddress1 ?? "").ToUpper().Trim().Length + (tcNomineeaddress2 ?? "").ToUpper().Trim().Length + (tcNomineeaddress3 ?? "").ToUpper().Trim().Length < 3
+                    || (tcNomineeaddress1 ?? "").ToUpper().Trim().Length + (tcNomineeaddress2 ?? "").ToUpper().Trim().Length + (tcNomineeaddress3 ?? "").ToUpper().Trim().Length > 255)
                 {
                     lcErrorhelptext = lcErrorhelptext + StringLookup.GetString(85370);
                 }
@@ -317,8 +317,8 @@ namespace NewEkyc
                                 lcErrorhelptext = lcErrorhelptext + StringLookup.GetString(88720);
                         }
                     }
-                    if (tcNmguardianaddress1.ToUpper().Trim().Length + tcNmguardianaddress2.ToUpper().Trim().Length + tcNmguardianaddress3.ToUpper().Trim().Length < 3
-                    || tcNmguardianaddress1.ToUpper().Trim().Length + tcNmguardianaddress2.ToUpper().Trim().Length + tcNmguardianaddress3.ToUpper().Trim().Length > 255)
+                    if ((tcNmguardianaddress1 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress2 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress3 ?? "").ToUpper().Trim().Length < 3
+                    || (tcNmguardianaddress1 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress2 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress3 ?? "").ToUpper().Trim().Length > 255)
                     {
                         lcErrorhelptext = lcErrorhelptext + StringLookup.GetString(88852);
                     }
@@ -611,7 +611,7 @@ namespace NewEkyc
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();
