@@ -318,13 +318,17 @@ namespace NewEkyc
                     {
                         if (!string.IsNullOrWhiteSpace(separator[ln]))
                         {
+                            lnArrSL_Number.Clear();
+                            lcArrTableName.Clear();
+                            lcArrRejectCodes.Clear();
+                            lcArrFormCode.Clear();
                             string[] sub_data = separator[ln].Split('~');
                             if (sub_data.Length > 0)
                             {
                                 lnArrSL_Number.Add(Convert.ToInt32(sub_data[0]));//~1                                
                                 lcArrTableName.Add(Convert.ToString(sub_data[1]));
                                 lcArrRejectCodes.Add(Convert.ToString(sub_data[2]));//~4233
-                                lcArrFormCode.Add(tcFormcode.PadRight(10, ' '));//~100111                                
+                                lcArrFormCode.Add(tcFormcode);//~100111
                             }
                             
                             if (lcArrTableName[0] != "WKMAILDET_M")//since the call is same with both email and mobile
@@ -359,6 +363,7 @@ namespace NewEkyc
                             lcCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
                             
                             
+                            lcCmd.Parameters.Clear();
                             lcCmd.Parameters.Add("v4", lcArrFormCode.ToArray());//4
                             OracleParameter ln_Slnumber = lcCmd.Parameters.Add("v1", lnArrSL_Number.ToArray());//1                            
                             OracleParameter lc_TableName = lcCmd.Parameters.Add("v2", lcArrTableName.ToArray());//2                                                                                                                                                                                  
