@@ -473,7 +473,7 @@ namespace NewEkyc
                         }
                         else
                         {
-                            string Modeofoperation = Convert.ToString(loTable1.Rows[0]["MODEOFOPER"]);
+                            string Modeofoperation = (loTable1 != null && loTable1.Columns.Contains("MODEOFOPER") && loTable1.Rows.Count > 0) ? Convert.ToString(loTable1.Rows[0]["MODEOFOPER"]) : string.Empty;
                         }
                         if (!string.IsNullOrEmpty(tnNmguardianuid))
                         {
@@ -659,7 +659,7 @@ namespace NewEkyc
                     sqlcmd += "update NOMINEE_GURDIAN_DETAILS set ";
                     sqlcmd += "FORMCODE = :FORMCODE ";
                     sqlcmd += ",NOMINEENO = :NOMINEENO ";
-                    sqlcmd += ",INOMFCC = :INOMFCC ";
+                    sqlcmd += ",INOMFCC = INOMFCC ";
                     sqlcmd += ",INOMFIRSTN = :INOMFIRSTN ";
                     sqlcmd += ",INOMMIDDLEN = :INOMMIDDLEN ";
                     sqlcmd += ",INOMLASTN = :INOMLASTN ";
@@ -762,10 +762,10 @@ namespace NewEkyc
                 OracleParameter paramArrayBind41 = loCmd1.Parameters.Add(":INOMVIDNO", lstNomvid.ToArray());
                 OracleParameter paramArrayBind42 = loCmd1.Parameters.Add(":INOMPRFIX", lstNomprefix.ToArray());
                 OracleParameter paramArrayBind43 = loCmd1.Parameters.Add(":INOMPROOFID", lstNomproofid.ToArray());
-                OracleParameter paramArrayBind44 = loCmd1.Parameters.Add(":NOMOBTAIN", lstGuardiandob.ToArray());
-                OracleParameter paramArrayBind45 = loCmd1.Parameters.Add(":DNMGDOB", lstGuardianvid.ToArray());
-                OracleParameter paramArrayBind46 = loCmd1.Parameters.Add(":CNMGVID", lstGuardianprefix.ToArray());
-                OracleParameter paramArrayBind47 = loCmd1.Parameters.Add(":NMGPRFIX", lstNomobtain.ToArray());
+                OracleParameter paramArrayBind44 = loCmd1.Parameters.Add(":NOMOBTAIN", lstNomobtain.ToArray());
+                OracleParameter paramArrayBind45 = loCmd1.Parameters.Add(":DNMGDOB", lstGuardiandob.ToArray());
+                OracleParameter paramArrayBind46 = loCmd1.Parameters.Add(":CNMGVID", lstGuardianvid.ToArray());
+                OracleParameter paramArrayBind47 = loCmd1.Parameters.Add(":NMGPRFIX", lstGuardianprefix.ToArray());
                 int rowsAffected1 = loCmd1.ExecuteNonQuery();
 
                 // This inserts one log row for every NOMINEE_GURDIAN_DETAILS row with this form
@@ -834,7 +834,7 @@ namespace NewEkyc
                 // success, so the shared adapter and connection are always disposed and gcConn is
                 // set to null. The caller must give the Cliole object a new open connection before
                 // each call. The early returns above the try do not reach this block.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
