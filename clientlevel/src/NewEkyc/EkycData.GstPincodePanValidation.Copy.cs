@@ -190,11 +190,11 @@ namespace NewEkyc
                 {
                     // The extra OR on the MUMBAI, THANE and KOLKATA city names is added only when
                     // a pincode is supplied.
-                    lcSQLStrings += " AND  TRIM(tpapostalcode.pincode) = :ppincode OR (tpapostalcode.city = 'MUMBAI' OR tpapostalcode.city = 'THANE' or tpapostalcode.city = 'KOLKATA')";
+                    lcSQLStrings += " AND  (TRIM(tpapostalcode.pincode) = :ppincode OR (tpapostalcode.city = 'MUMBAI' OR tpapostalcode.city = 'THANE' or tpapostalcode.city = 'KOLKATA'))";
                 }
-                // There is no leading space here. This works because every earlier fragment ends
-                // in an identifier or a bind name, and Oracle splits the tokens anyway.
-                lcSQLStrings += "order by state_code,pincode";
+                // The leading space keeps this clause apart from whatever fragment came before
+                // it.
+                lcSQLStrings += " order by state_code,pincode";
                 OracleCommand loCommand = new OracleCommand(lcSQLStrings, loLdcommon.gcConn);
                 loCommand.BindByName = true;
                 if (!String.IsNullOrEmpty(tcStatecode))
