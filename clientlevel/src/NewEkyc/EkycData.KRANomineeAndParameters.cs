@@ -198,7 +198,7 @@ namespace NewEkyc
                 // Stays "1.0" when KRA_HOLDING_NOMINEE has no row. If there are several rows, only
                 // the first one returned is used.
                 string ckraversionNominee = "1.0";
-                lcSqlcmd = "SELECT  iif(TRIM(tparavalue2) IS NULL, '1.0', tparavalue2) tparavalue2 FROM CLIENTMASTERS.NFAPARAMETERS1 WHERE TPARACODE='KRA_HOLDING_NOMINEE' ";
+                lcSqlcmd = "SELECT  CASE WHEN TRIM(tparavalue2) IS NULL THEN '1.0' ELSE tparavalue2 END tparavalue2 FROM CLIENTMASTERS.NFAPARAMETERS1 WHERE TPARACODE='KRA_HOLDING_NOMINEE' ";
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
                 int FillResult1 = loLdcommon.moDataadapter.Fill(loResult1);
                 if (loResult1.Rows.Count > 0)
