@@ -297,13 +297,9 @@ namespace NewEkyc
                 {
                     httpresponse.Dispose();
                 }
-                if (tbl != null)
+                if (tbl != null && tbl != tblKyc)
                 {
                     tbl.Dispose();
-                }
-                if (tblKyc != null)
-                {
-                    tblKyc.Dispose();
                 }
                 if (tbldigilocker != null)
                 {
@@ -311,7 +307,6 @@ namespace NewEkyc
                 }
 
                 tbl = null;
-                tblKyc = null;
                 tbldigilocker = null;
 
                 if (httpresponseString != null)
@@ -333,7 +328,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(err.StackTrace, @"(:line [\d]+)$").Index > 0)
                     {
-                        liLinenumber = Convert.ToInt32(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)));
+                        liLinenumber = Convert.ToInt32(Regex.Match(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)), @"^[\d]+").Value);
                     }
                 }
                 loLdcommon.gcErrormessage = " 0EM0000042274 - " + err.Message + Environment.NewLine +
@@ -552,7 +547,7 @@ namespace NewEkyc
                 }
                 loLdcommon.gcErrormessage = " 0EM0000042274 - " + err.Message + Environment.NewLine +
                     " 0EM0000042321 - " + MethodBase.GetCurrentMethod().Name + " 0EM0000042340 - " + liLinenumber.ToString();
-                if (loTransaction.Connection != null)
+                if (loTransaction != null && loTransaction.Connection != null)
                 {
                     loTransaction.Rollback();
                 }
