@@ -165,7 +165,7 @@ namespace NewEkyc
 
                 if (!string.IsNullOrEmpty(tcPincode))
                 {
-                    lcWsql += " AND rtrim(pincode)=:tcPincode";
+                    lcWsql += (string.IsNullOrEmpty(tcStatecode) ? " WHERE" : " AND") + " rtrim(pincode)=:tcPincode";
                 }
 
                 lcWsql+=" ORDER BY LOCALITY";
