@@ -120,7 +120,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @"(\w+(.cs):line \d+)+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("cs:line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @"cs:line (\d+)").Groups[1].Value);
                     }
                 }
 
@@ -326,6 +326,10 @@ namespace NewEkyc
                 httpWebRequest.Method = "POST";
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.KeepAlive = true;
+                using (var requestStream = httpWebRequest.GetRequestStream())
+                {
+                    requestStream.Write(requestdetail, 0, requestdetail.Length);
+                }
                 var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
                 var responseStream = new StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8);
                 string responseString = responseStream.ReadToEnd().ToString();
