@@ -179,7 +179,7 @@ namespace NewEkyc
 				// trace has no such marker.
 				if (Regex.IsMatch(ex.StackTrace, StringLookup.GetString(6075)) && Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
 				{
-					num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+					int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), "^\\s*\\d+").Value, out num);
 				}
 				if (((IDbConnection)loLdcommon.gcConn).State == ConnectionState.Open)
 				{
