@@ -135,7 +135,9 @@ namespace NewEkyc
                 request.Accept = "application/json";
                 request.KeepAlive = true;
 
-
+                Stream stream = request.GetRequestStream();
+                stream.Write(data, 0, data.Length);
+                stream.Close();
 
                 // A non-success HTTP status makes GetResponse throw a WebException. That is
                 // handled by the catch below, which returns null.
@@ -216,9 +218,9 @@ namespace NewEkyc
                 string lcDecryptedpassword = string.Empty;
                 string lcsecretkey = string.Empty;
                 string lcFullpath = "KYCDOCUMENT";
-                // The time uses hh, a 12-hour clock with no AM/PM marker. For example, 14:07:09 is
-                // written as 020709. Two downloads in the same second get the same name.
-                string lcdatetime = DateTime.Now.ToString("ddMMyyyyhhmmss") + "_KYC.pdf";
+                // The time uses HH, a 24-hour clock. For example, 14:07:09 is written as 140709.
+                // A unique suffix keeps downloads in the same second apart.
+                string lcdatetime = DateTime.Now.ToString("ddMMyyyyHHmmss") + "_" + Guid.NewGuid().ToString("N") + "_KYC.pdf";
 
                 lcFullpath = lcFullpath + lcdatetime + "";
 
