@@ -372,8 +372,8 @@ namespace NewEkyc
 
                 // The combined trimmed length of the three lines must be 3 to 255. For example,
                 // "A", "B" and "" total 2 and fail, while "AB", "C" and "" total 3 and pass.
-                if (tcCorrsaddline1.ToUpper().Trim().Length + tcCorrsaddline2.ToUpper().Trim().Length + tcCorrsaddline3.ToUpper().Trim().Length < 3
-                    || tcCorrsaddline1.ToUpper().Trim().Length + tcCorrsaddline2.ToUpper().Trim().Length + tcCorrsaddline3.ToUpper().Trim().Length > 255)
+                if (tcCorrsaddline1.ToUpper().Trim().Length + (tcCorrsaddline2 ?? "").ToUpper().Trim().Length + (tcCorrsaddline3 ?? "").ToUpper().Trim().Length < 3
+                    || tcCorrsaddline1.ToUpper().Trim().Length + (tcCorrsaddline2 ?? "").ToUpper().Trim().Length + (tcCorrsaddline3 ?? "").ToUpper().Trim().Length > 255)
                 {
                     lcErrormsg += "~Correspondence adress lines length invalid";
                 }
@@ -546,8 +546,8 @@ namespace NewEkyc
                 }
 
 
-                if (tcPermaddline1.ToUpper().Trim().Length + tcPermaddline2.ToUpper().Trim().Length + tcPermaddline3.ToUpper().Trim().Length < 3
-                  || tcPermaddline1.ToUpper().Trim().Length + tcPermaddline2.ToUpper().Trim().Length + tcPermaddline3.ToUpper().Trim().Length > 255)
+                if (tcPermaddline1.ToUpper().Trim().Length + (tcPermaddline2 ?? "").ToUpper().Trim().Length + (tcPermaddline3 ?? "").ToUpper().Trim().Length < 3
+                  || tcPermaddline1.ToUpper().Trim().Length + (tcPermaddline2 ?? "").ToUpper().Trim().Length + (tcPermaddline3 ?? "").ToUpper().Trim().Length > 255)
                 {
                     lcErrormsg += "~Permanent adress lines length invalid";
                 }
@@ -866,7 +866,7 @@ namespace NewEkyc
                 // returns and "Data Saved". The adapter and connection on loLdcommon are disposed
                 // and set to null, so the caller must supply a new connection before the next
                 // call.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
