@@ -93,7 +93,7 @@ namespace NewEkyc {
 
 				if (Regex.IsMatch(ex.StackTrace, "line (\\d+)")) {
 					if (Regex.Match(ex.StackTrace, "line (\\d+)").Index > 0) {
-						num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line ", 0) + 6));
+						num = Convert.ToInt32(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value);
 					}
 				}
 
@@ -217,8 +217,8 @@ namespace NewEkyc {
                     c +=  " and t2.inoperative='F'";
                     c +=  " and t3.statusatcdsl = '1'";
                     c +=  " and upper(t1.statename) = upper(:statename)";
-                    c +=  " and upper(t2.ctyname)=:statename";
-                    c +=  " and t3.pincode=:statename";
+                    c +=  " and upper(t2.ctyname)=upper(:cityname)";
+                    c +=  " and t3.pincode=:pincode";
                     c +=  " and t1.statename = :statename";
                     c +=  " and t2.ctyname = :cityname";
                     c +=  " and t3.pincode = :pincode ";
@@ -238,8 +238,8 @@ namespace NewEkyc {
                         c +=  " where t1.inoperative='F'";
                         c +=  " and t2.inoperative='F'";
                         c +=  " and upper(t1.statename) = upper(:statename)";
-                        c +=  " and upper(t2.ctyname)=:statename";
-                        c +=  " and t3.pincode=:statename";
+                        c +=  " and upper(t2.ctyname)=upper(:cityname)";
+                        c +=  " and t3.pincode=:pincode";
                         c +=  " and t1.statename = :statename";
                         c +=  " and t2.ctyname = :cityname";
                         c +=  " and t3.pincode = :pincode ";
