@@ -436,7 +436,7 @@ namespace NewEkyc
             {
                 int lnerrorline = 0;
 
-                loLdcommon.WriteToErrorLog(StringLookup.GetString(152651), "", "", "", tcBody);
+                loLdcommon.WriteToErrorLog(StringLookup.GetString(152651), "", "", "", tcBody.Length.ToString());
                 loLdcommon.WriteToErrorLog(StringLookup.GetString(152672), "", "", "", tcurl);
 
                 // The line number is read from the stack trace only when the pattern matches past
@@ -446,9 +446,9 @@ namespace NewEkyc
                     if (Regex.Match(e.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
                         // The six characters skipped after the marker are assumed to come just
-                        // before the line number, and the conversion can throw inside this handler
-                        // if the trace text differs.
-                        lnerrorline = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        // before the line number; only its leading digits are read, and lnerrorline
+                        // stays 0 if none are found.
+                        int.TryParse(new string(e.StackTrace.Substring(e.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6).TakeWhile(char.IsDigit).ToArray()), out lnerrorline);
                     }
                 }
                 loLdcommon.gcErrormessage = StringLookup.GetString(42274) + e.Message + Environment.NewLine + StringLookup.GetString(42321) + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + lnerrorline.ToString();
@@ -462,9 +462,9 @@ namespace NewEkyc
                 {
                     loLdcommon.gcConn.Close();
                 }
-                // The full request body, which includes the document data and client contact
-                // details, is written to the error log along with the URL.
-                loLdcommon.WriteToErrorLog((System.Reflection.MethodBase.GetCurrentMethod().Name), e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, tcBody + StringLookup.GetString(28532) + tcurl + StringLookup.GetString(28532));
+                // Only the URL is written to the error log; the request body, which includes the
+                // document data and client contact details, is left out.
+                loLdcommon.WriteToErrorLog((System.Reflection.MethodBase.GetCurrentMethod().Name), e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, tcurl + StringLookup.GetString(28532));
 
                 return null;
             }
