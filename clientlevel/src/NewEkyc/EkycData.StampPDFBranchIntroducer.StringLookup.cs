@@ -143,7 +143,7 @@ namespace NewEkyc
                 str = string.Empty;
                 int num = 99;
                 str = StringLookup.GetString(152892);
-                str = str + StringLookup.GetString(152963) + str20 + StringLookup.GetString(152996) + tcClientcode + StringLookup.GetString(153035) + tnEkycDocumentno.ToString() + StringLookup.GetString(153070) + num.ToString() + StringLookup.GetString(153111) + str14 + StringLookup.GetString(153206);
+                str = str + StringLookup.GetString(152963) + str20 + StringLookup.GetString(152996) + EscapeSqlLiteral(tcClientcode) + StringLookup.GetString(153035) + tnEkycDocumentno.ToString() + StringLookup.GetString(153070) + num.ToString() + StringLookup.GetString(153111) + EscapeSqlLiteral(str14) + StringLookup.GetString(153206);
                 str += StringLookup.GetString(153277);
                 str += StringLookup.GetString(153587);
                 str += StringLookup.GetString(153632);
@@ -162,9 +162,9 @@ namespace NewEkyc
                 command.Parameters.Add(oracleParameter);
                 command.ExecuteNonQuery();
                 str = StringLookup.GetString(151672);
-                str = str + StringLookup.GetString(24482) + tcClientcode + StringLookup.GetString(154266) + tnEkycDocumentno.ToString() + StringLookup.GetString(154297) + tcDocumentID + StringLookup.GetString(154338);
-                str = str + StringLookup.GetString(738) + text + StringLookup.GetString(154385);
-                str = str + StringLookup.GetString(154478) + text2 + StringLookup.GetString(154543) + text3 + StringLookup.GetString(154606);
+                str = str + StringLookup.GetString(24482) + EscapeSqlLiteral(tcClientcode) + StringLookup.GetString(154266) + tnEkycDocumentno.ToString() + StringLookup.GetString(154297) + EscapeSqlLiteral(tcDocumentID) + StringLookup.GetString(154338);
+                str = str + StringLookup.GetString(738) + EscapeSqlLiteral(text) + StringLookup.GetString(154385);
+                str = str + StringLookup.GetString(154478) + EscapeSqlLiteral(text2) + StringLookup.GetString(154543) + EscapeSqlLiteral(text3) + StringLookup.GetString(154606);
                 str += StringLookup.GetString(154744);
                 str += StringLookup.GetString(151936);
                 str += StringLookup.GetString(16523);
@@ -174,7 +174,7 @@ namespace NewEkyc
                 str += StringLookup.GetString(32563);
                 str += StringLookup.GetString(155173);
                 str += StringLookup.GetString(26141);
-                str = str + StringLookup.GetString(26172) + tcClientcode + StringLookup.GetString(95400) + tnEkycDocumentno.ToString() + StringLookup.GetString(155485);
+                str = str + StringLookup.GetString(26172) + EscapeSqlLiteral(tcClientcode) + StringLookup.GetString(95400) + tnEkycDocumentno.ToString() + StringLookup.GetString(155485);
                 command.Parameters.Clear();
                 command.CommandText = str;
                 command.CommandType = CommandType.Text;
@@ -210,7 +210,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        num2 = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out num2);
                     }
                 }
                 loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + Environment.NewLine + StringLookup.GetString(42321) + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + num2.ToString();
@@ -237,6 +237,11 @@ namespace NewEkyc
                 loLdcommon.gcConn = null;
             }
             return str2;
+        }
+
+        private static string EscapeSqlLiteral(string tcValue)
+        {
+            return tcValue?.Replace("'", "''");
         }
 
 
