@@ -230,11 +230,11 @@ namespace NewEkyc
                 loUpdateCommand.Parameters.Clear();
                 PDFIMAGEparm.Value = lydata;
 
-                loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192034), arr_Returnvalue.ToArray());
-                OracleParameter Clientcode = loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192059), arr_clientcode.ToArray());
-                loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192084), arr_ekycdocumentno.ToArray());
+                loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192034), arr_Returnvalue[0]);
+                OracleParameter Clientcode = loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192059), arr_clientcode[0]);
+                loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192084), arr_ekycdocumentno[0]);
                 OracleParameter pdfimage = loUpdateCommand.Parameters.Add(PDFIMAGEparm);
-                OracleParameter Doctypestampedfilename = loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192117), arr_finalresponsePdfStatusFilename.ToArray());
+                OracleParameter Doctypestampedfilename = loUpdateCommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(192117), arr_finalresponsePdfStatusFilename[0]);
                 int ReturnValue_Commit = loUpdateCommand.ExecuteNonQuery();
 
                 lcSqlCommand = Resources.StringDecoder.ReadResourceString(189203);
@@ -419,7 +419,7 @@ namespace NewEkyc
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
