@@ -153,13 +153,13 @@ namespace NewEkyc
                         lcSql = StringDecoder.ReadResourceString(197429);
                         lcSql = lcSql + StringDecoder.ReadResourceString(197502);
                         lcSql = lcSql + StringDecoder.ReadResourceString(197672);
-                        lcSql = lcSql + StringDecoder.ReadResourceString(197731) + tcBranchcode + StringDecoder.ReadResourceString(197778);
+                        lcSql = lcSql + StringDecoder.ReadResourceString(197731) + tcBranchcode?.Replace("'", "''") + StringDecoder.ReadResourceString(197778);
                         break;
                     case 2:
                         lcSql = StringDecoder.ReadResourceString(197429);
                         lcSql = lcSql + StringDecoder.ReadResourceString(197833);
                         lcSql = lcSql + StringDecoder.ReadResourceString(197938) + loLdcommon.gcFirmnumber + StringDecoder.ReadResourceString(198027);
-                        lcSql = lcSql + StringDecoder.ReadResourceString(198034) + tcBranchcode + StringDecoder.ReadResourceString(568);
+                        lcSql = lcSql + StringDecoder.ReadResourceString(198034) + tcBranchcode?.Replace("'", "''") + StringDecoder.ReadResourceString(568);
                         break;
                 }
 
