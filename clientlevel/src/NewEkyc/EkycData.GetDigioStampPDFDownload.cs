@@ -51,6 +51,7 @@ namespace NewEkyc
 				lcSqlstr+="where Cparamname IN ";
 				lcSqlstr+="( 'DIGIO_SERVICENAME', ";
 				lcSqlstr+="'DIGIO_ACCESSKEY') and CFIRMNO=0 ";
+				lcSqlstr+="order by Cparamname desc ";
 				
 				loLdcommon.moDataadapter=new OracleDataAdapter(lcSqlstr,loLdcommon.gcConn);
 				DataTable loParamvaluedt=new DataTable();
@@ -184,16 +185,22 @@ namespace NewEkyc
 				{
 					lcSqlstr=	"Select cfirmno " + 
 								" From ekycdetails_response " +
-								" where cpersoncode=? AND NEKYCDOCUMENTNO=? ";
+								" where cpersoncode=:CPERSONCODE AND NEKYCDOCUMENTNO=:NEKYCDOCUMENTNO ";
 					loLdcommon.moDataadapter=new OracleDataAdapter(lcSqlstr,loLdcommon.gcConn);
+					loLdcommon.moDataadapter.SelectCommand.Parameters.Add("CPERSONCODE",tcClientcode);
+					loLdcommon.moDataadapter.SelectCommand.Parameters.Add("NEKYCDOCUMENTNO",tnEkycDocumentno);
 					loLdcommon.moDataadapter.Fill(dtTemp);
 					if(dtTemp.Rows.Count>0)
 					{
 						loFirmno.Add(Convert.ToString(dtTemp.Rows[0]["CFIRMNO"]));
 					}
 				}
+				else
+				{
+					loFirmno.Add(loLdcommon.gcFirmnumber);
+				}
 				
-				OracleParameter oparamitem=new OracleParameter("?",OracleDbType.Blob,ParameterDirection.Input);
+				OracleParameter oparamitem=new OracleParameter("IFILE",OracleDbType.Blob,ParameterDirection.Input);
 																	
 				// The MERGE and the UPDATE commit together, or both are rolled back in the catch
 				// block.
@@ -207,11 +214,11 @@ namespace NewEkyc
 								"USING "+
 								"(SELECT CPERSONCODE, NEKYCDOCUMENTNO, CFIRMNO "+
 								"FROM EKYCDETAILS_RESPONSE "+
-								"WHERE CFIRMNO = ? AND CPERSONCODE = ? AND NEKYCDOCUMENTNO = ? "+
+								"WHERE CFIRMNO = :CFIRMNO AND CPERSONCODE = :CPERSONCODE AND NEKYCDOCUMENTNO = :NEKYCDOCUMENTNO "+
 								")B "+
 								"ON(A.CPERSONCODE = B.CPERSONCODE AND A.CFIRMNO = B.CFIRMNO AND A.NEKYCDOCUMENTNO = B.NEKYCDOCUMENTNO) "+
 								"WHEN MATCHED THEN "+
-								"UPDATE SET  A.CDOCIMAGEPATH = ? , IFILE=? , ";
+								"UPDATE SET  A.CDOCIMAGEPATH = :CDOCIMAGEPATH , IFILE=:IFILE , ";
 				// In a MERGE update, the CASE expressions read A.CLOCKTAG as it was before this
 				// SET. The audit columns change only when the row already had the default lock
 				// tag.
@@ -222,7 +229,7 @@ namespace NewEkyc
 
 				lcSqlstr+=	" WHEN NOT MATCHED THEN INSERT (A.CFIRMNO,A.CPERSONCODE, A.NEKYCDOCUMENTNO,A.CDOCIMAGEPATH,A.IFILE,";
 				lcSqlstr+=	"A.CLOCKTAG,A.CCONTYPE,A.CMODIPROG,A.CMODIUSER,A.DMODIFIED) "+
-								"VALUES (B.CFIRMNO,B.CPERSONCODE,B.NEKYCDOCUMENTNO,?,?, ";
+								"VALUES (B.CFIRMNO,B.CPERSONCODE,B.NEKYCDOCUMENTNO,:CDOCIMAGEPATH,:IFILE, ";
 				lcSqlstr+=	"'"+LsConstant.CsLockTagDefault+"',";
 				lcSqlstr+= "'"+LsConstant.CsContypePDFDoc+ "','"+LsConstant.CsProgramName+"','"+LsConstant.CsUserId+"',SYSDATE "+
 								") ";
@@ -232,19 +239,19 @@ namespace NewEkyc
 				loDBBodycommand.BindByName=true;
 				loDBBodycommand.ArrayBindCount = 0;
 				loDBBodycommand.Parameters.Clear();
-				loDBBodycommand.Parameters.Add("CFIRMNO",loFirmno.ToArray());
-				loDBBodycommand.Parameters.Add("CPERSONCODE",loPersoncode.ToArray());
-				loDBBodycommand.Parameters.Add("NEKYCDOCUMENTNO",loEkycno.ToArray());
+				loDBBodycommand.Parameters.Add("CFIRMNO",loFirmno.Count>0?(object)loFirmno[0]:DBNull.Value);
+				loDBBodycommand.Parameters.Add("CPERSONCODE",loPersoncode[0]);
+				loDBBodycommand.Parameters.Add("NEKYCDOCUMENTNO",loEkycno[0]);
 				oparamitem.Value=(ImageBytes);
 				loDBBodycommand.Parameters.Add(oparamitem);
-				OracleParameter loParam1=loDBBodycommand.Parameters.Add("CDOCIMAGEPATH",loImagepath.ToArray());
+				OracleParameter loParam1=loDBBodycommand.Parameters.Add("CDOCIMAGEPATH",loImagepath[0]);
 				int i=loDBBodycommand.ExecuteNonQuery();
 
 				lcSqlstr="UPDATE EKYCDETAILS_RESPONSE ";
 				lcSqlstr+="SET DDResponsedate = SYSDATE , CEkycstatus ='SUCCESS', ";
-				lcSqlstr+="CDOCUMENTID= ? , CAADHARID = ? , ";
-				lcSqlstr+="CMOBILENO= ? , CEMAILID = ? ";
-				lcSqlstr+="WHERE CPERSONCODE = ? AND NEKYCDOCUMENTNO = ? ";
+				lcSqlstr+="CDOCUMENTID= :CDOCUMENTID , CAADHARID = :CAADHARID , ";
+				lcSqlstr+="CMOBILENO= :CMOBILENO , CEMAILID = :CEMAILID ";
+				lcSqlstr+="WHERE CPERSONCODE = :CPERSONCODE AND NEKYCDOCUMENTNO = :NEKYCDOCUMENTNO ";
 
 				loDBBodycommand.Parameters.Clear();
 				loDBBodycommand.CommandText=lcSqlstr;
@@ -252,12 +259,12 @@ namespace NewEkyc
 				loDBBodycommand.BindByName=true;
 				loDBBodycommand.ArrayBindCount = 0;
 				loDBBodycommand.Parameters.Clear();
-				loDBBodycommand.Parameters.Add("CPERSONCODE",loPersoncode.ToArray());
-				loDBBodycommand.Parameters.Add("NEKYCDOCUMENTNO",loEkycno.ToArray());
-				loDBBodycommand.Parameters.Add("CDOCUMENTID",loDocid.ToArray());
-				loDBBodycommand.Parameters.Add("CAADHARID",loAadharno.ToArray());
-				loDBBodycommand.Parameters.Add("CMOBILENO",loMobileno.ToArray());
-				loDBBodycommand.Parameters.Add("CEMAILID",loEmailid.ToArray());
+				loDBBodycommand.Parameters.Add("CPERSONCODE",loPersoncode[0]);
+				loDBBodycommand.Parameters.Add("NEKYCDOCUMENTNO",loEkycno[0]);
+				loDBBodycommand.Parameters.Add("CDOCUMENTID",loDocid[0]);
+				loDBBodycommand.Parameters.Add("CAADHARID",loAadharno[0]);
+				loDBBodycommand.Parameters.Add("CMOBILENO",loMobileno[0]);
+				loDBBodycommand.Parameters.Add("CEMAILID",loEmailid[0]);
 
 				int i1=loDBBodycommand.ExecuteNonQuery();
 				
