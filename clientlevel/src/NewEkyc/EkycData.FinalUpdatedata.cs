@@ -88,7 +88,7 @@ namespace NewEkyc
 
                 // Single quotes are doubled so an apostrophe in the value stays inside the SQL
                 // literal. The same is done for every value spliced into the lookups below.
-                lcSqlcommand = lcSqlcommand + "SELECT * FROM SOFMAST WHERE COALESCE(trim(t_cform),'') = '" + tcFormcode.Replace("'", "''") + "' ";
+                lcSqlcommand = lcSqlcommand + "SELECT * FROM SOFMAST WHERE COALESCE(trim(t_cform),'') = '" + tcFormcode.TrimEnd().Replace("'", "''") + "' ";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommand, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.Fill(loDs);
@@ -1145,12 +1145,6 @@ namespace NewEkyc
                                                                 lcbankPan = lcbankPan + (!string.IsNullOrWhiteSpace(lcbankPan.Trim()) ? "~" : null) + laRecorddetail[0];
                                                             }
 
-                                                            ldDoccode.Add(laRecorddetail[0]);
-                                                            // Field 1 must be an integer; other text throws and
-                                                            // nothing is committed.
-                                                            ldOrdercode.Add(Convert.ToInt32(laRecorddetail[1]));
-                                                            ldDocflag.Add(oargFilenames[1]);
-
                                                             if (oargFilenames[1] == "1")
                                                             {
                                                                 if (string.IsNullOrWhiteSpace(oargFilenames[2]))
@@ -1159,6 +1153,12 @@ namespace NewEkyc
                                                                     break;
                                                                 }
                                                             }
+
+                                                            ldDoccode.Add(laRecorddetail[0]);
+                                                            // Field 1 must be an integer; other text throws and
+                                                            // nothing is committed.
+                                                            ldOrdercode.Add(Convert.ToInt32(laRecorddetail[1]));
+                                                            ldDocflag.Add(oargFilenames[1]);
 
                                                             if (oargFilenames[1] == "1")
                                                             {
@@ -1233,6 +1233,16 @@ namespace NewEkyc
                         }
                     }
 
+
+                    if (!string.IsNullOrWhiteSpace(lcErr))
+                    {
+                        loLdcommon.gcErrormessage = "ERROR : " + lcErr.TrimStart('~');
+                        if (loLdcommon.gcConn.State == ConnectionState.Open)
+                        {
+                            loLdcommon.gcConn.Close();
+                        }
+                        return null;
+                    }
 
                     // The bank document codes are written only when at least one A008 or A009
                     // record was present.
