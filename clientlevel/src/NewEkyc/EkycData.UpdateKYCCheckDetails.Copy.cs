@@ -221,7 +221,7 @@ namespace NewEkyc
                     cmd.Parameters.Add("KYC_PANNO", OracleDbType.Varchar2).Value = (object)tcPannumber ?? DBNull.Value;
                     cmd.Parameters.Add("KYC_US_CITIZEN", OracleDbType.Varchar2).Value = (object)tcIsUSCitizen ?? DBNull.Value;
                     cmd.Parameters.Add("KYC_KRA_VERIFIED", OracleDbType.Varchar2).Value = (object)tcIsKRAVerified ?? DBNull.Value;
-                    cmd.Parameters.Add("KYC_KRARESPONSE", OracleDbType.Varchar2).Value = (object)lcDocname ?? DBNull.Value;
+                    cmd.Parameters.Add("KYC_KRARESPONSE", OracleDbType.Varchar2).Value = (object)tcKraresponse ?? DBNull.Value;
                     cmd.Parameters.Add("MOBILE_FROM_FAMILY", OracleDbType.Varchar2).Value = (object)tcMobileFamily ?? DBNull.Value;
                     cmd.Parameters.Add("EMAIL_FROM_FAMILY", OracleDbType.Varchar2).Value = (object)tcEmailFamily ?? DBNull.Value;
                     cmd.Parameters.Add("ESIGN_ACK_YES", OracleDbType.Varchar2).Value = (object)tcConsentforEsign ?? DBNull.Value;
@@ -244,9 +244,9 @@ namespace NewEkyc
                 cmd.ExecuteNonQuery();
                 // This copies the state code and name and the country code from UTILITY.BSECKYC
                 // for the same code. When the registry has no country, '91' is written.
-                lcSql = @" Update " + loLdcommon.gcFirmschema + @"smmaster a set FirstApplicant_State_Code=B.KYC_STATECODE,FirstApplicant_State_Desc=B.KYC_STATENAME,
-                                 FirstApplicant_COUNTRYCODE=NVL(B.KYC_COUNTRYCODE,'91') from UTILITY.BSECKYC B where A.FRMBSCCODE=B.FRMBSCCODE
-                                and A.Frmbsccode =:FRMBSCCODE";
+                lcSql = @" Update " + loLdcommon.gcFirmschema + @"smmaster a set (FirstApplicant_State_Code,FirstApplicant_State_Desc,FirstApplicant_COUNTRYCODE)=
+                                 (select B.KYC_STATECODE,B.KYC_STATENAME,NVL(B.KYC_COUNTRYCODE,'91') from UTILITY.BSECKYC B where B.FRMBSCCODE=A.FRMBSCCODE)
+                                where A.Frmbsccode =:FRMBSCCODE and exists (select 1 from UTILITY.BSECKYC B where B.FRMBSCCODE=A.FRMBSCCODE)";
                 // The second statement binds only FRMBSCCODE, so the MERGE parameters are removed
                 // first.
                 cmd.Parameters.Clear();
