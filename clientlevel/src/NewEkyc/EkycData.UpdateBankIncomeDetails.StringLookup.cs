@@ -370,6 +370,10 @@ namespace NewEkyc
                                           {
                                               sReturnmsg += "~Table Data Inset is Compulsory";
                                           }
+                                          else if (ds.Rows.Count == 0)
+                                          {
+                                              sReturnmsg += "~Invalid Bank Account Type";
+                                          }
 
 
                                      // The account status must be exactly Active, NA or Frozen,
@@ -519,7 +523,7 @@ namespace NewEkyc
                 if (Regex.IsMatch(loErr.StackTrace, @"(?<= in ).*:line (\d+)"))
                 {
                     if (Regex.Match(loErr.StackTrace, @"(?<= in ).*:line (\d+)").Index > 0)
-                        lcLoc = Convert.ToInt32(loErr.StackTrace.Substring((loErr.StackTrace.IndexOf(" in ", 0) + 6)));
+                        lcLoc = Convert.ToInt32(Regex.Match(loErr.StackTrace, @"(?<= in ).*:line (\d+)").Groups[1].Value);
                 }
                 // Rolls back only if the transaction was started. Failures during validation have
                 // nothing to undo.
@@ -541,9 +545,8 @@ namespace NewEkyc
             finally
             {
                 // The adapter is null if the form code was empty, or if a failure happened before
-                // any query ran. In that case this Dispose throws from the finally and replaces
-                // the original outcome.
-                loLdcommon.moDataadapter.Dispose();
+                // any query ran. In that case there is nothing to dispose.
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 // The connection is always disposed and set to null on every path inside the try,
                 // so loLdcommon cannot be reused without a new connection.
