@@ -458,7 +458,7 @@ public partial class EkycData : BllDisposable
                                 {
                                     lcError = lcError + "~" + lcMessage;
                                 }
-                                if (string.IsNullOrWhiteSpace(lsifsc))
+                                if (string.IsNullOrWhiteSpace(lsifsc) == false)
                                 {
                                     lcMessage = checkspecialchar(lsifsc.Trim(), "");
                                     if (string.IsNullOrWhiteSpace(lcMessage) == false)
@@ -636,7 +636,7 @@ public partial class EkycData : BllDisposable
             {
                 // This runs after every return inside the try block, including validation
                 // failures, so loLdcommon never keeps its adapter or connection after this method.
-                loLdcommon.moDataadapter.Dispose(); loLdcommon.moDataadapter = null;
+                if (loLdcommon.moDataadapter != null) { loLdcommon.moDataadapter.Dispose(); } loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose(); loLdcommon.gcConn = null;
             }
         }
