@@ -566,7 +566,7 @@ namespace NewEkyc
                 // gcConn is disposed there too. moDataadapter is only assigned inside the try,
                 // after the form code has been found non-blank, so for a blank form code it may
                 // still be unset when Dispose is called here.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
