@@ -165,11 +165,11 @@ namespace NewEkyc
 
 
                                 // The comparison uses the first field, which is also the value
-                                // stored as the page number. Only the literal values "DOCSCN" and
-                                // "DOCINC" are gathered into the IN list of the delete below.
+                                // stored as the page number. Records marked "DOCSCN" or "DOCINC"
+                                // have their numeric document id gathered into the IN list of the delete below.
                                 if (laSingleDocDetail[0] == "DOCSCN" || laSingleDocDetail[0] == "DOCINC")
                                 {
-                                    lcOldDocIds = lcOldDocIds + (!string.IsNullOrWhiteSpace(lcOldDocIds.Trim()) ? "," : null) + laSingleDocDetail[0];
+                                    lcOldDocIds = lcOldDocIds + (!string.IsNullOrWhiteSpace(lcOldDocIds.Trim()) ? "," : null) + Convert.ToInt32(laSingleDocDetail[1]);
                                 }
                                 laPagenumbers.Add(laSingleDocDetail[0]);
                                 laDocumentid.Add(Convert.ToInt32(laSingleDocDetail[1]));
@@ -345,7 +345,7 @@ namespace NewEkyc
 
                 // moDataadapter is set only in the validation branch. When tcFormcode is blank it
                 // may still be null here, depending on the caller's state.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 // The connection is disposed on every path that enters the try, including the
@@ -484,7 +484,7 @@ namespace NewEkyc
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
