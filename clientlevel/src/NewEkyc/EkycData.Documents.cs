@@ -166,7 +166,7 @@ namespace NewEkyc
                                                         if (string.IsNullOrWhiteSpace(lcArrayPapDoctype[2]))
                                                         {
                                                             lcErrMsg = lcErrMsg + GetChar("~Invalid Date of Birth for ") + lcArrayPapDoctype[0];
-                                                            break;
+                                                            throw new InvalidDataException(lcErrMsg.TrimStart('~'));
                                                         }
                                                     }
 
@@ -449,7 +449,7 @@ namespace NewEkyc
                 // Runs on every exit from the try, including the formcode validation return and
                 // success. The connection is disposed and gcConn set to null, so the caller needs
                 // a new connection for any further call.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();
@@ -619,7 +619,7 @@ namespace NewEkyc
             {
                 // Every exit from the try disposes the connection and clears gcConn, as in
                 // UpdateDocumentDetails.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();
