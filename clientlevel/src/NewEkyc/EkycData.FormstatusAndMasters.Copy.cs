@@ -68,10 +68,10 @@ namespace NewEkyc
                 if (tnAngleselection == 2)
                 {
                     string lcQueryluno = string.Empty;
-                    lcQueryluno = "Update Ekycform Set "  + "Status = '" + tcStatus.ToUpper().Trim() + "'~";
+                    lcQueryluno = "Update Ekycform Set "  + "Status = '" + tcStatus.ToUpper().Trim() + "'";
                     // Status R also sets Approved to 'Y' in the same statement.
-                    if (tcStatus.ToUpper().Trim() == "R") { lcQueryluno += ",Approved='Y'~"; }
-                    lcQueryluno = lcQueryluno + ".."  + "Where Ekycform.Formcode = :Formcode";
+                    if (tcStatus.ToUpper().Trim() == "R") { lcQueryluno += ",Approved='Y'"; }
+                    lcQueryluno = lcQueryluno + " "  + "Where Ekycform.Formcode = :Formcode";
                     loOleCommand.CommandText = lcQueryluno;
                     loOleCommand.CommandType = CommandType.Text;
                     loOleCommand.BindByName = true;
@@ -156,13 +156,13 @@ namespace NewEkyc
             DataTable loDatatable = new DataTable();
             try
             {
-                lcSqlcommand = "Select Case When Eft.Addresstype=null or length(trim(eft.addresstype))=0 then ''  else trim(Eft.Addresstype) end as Addresstype";
+                lcSqlcommand = "Select Case When Addresstype.Addresstype=null or length(trim(addresstype.addresstype))=0 then ''  else trim(Addresstype.Addresstype) end as Addresstype";
                 lcSqlcommand = lcSqlcommand + ",Case When AddressType.Descript=null or length(trim(AddressType.Descript ))=0 then ''  else trim(AddressType.Descript) end as Descript"; 
                 lcSqlcommand = lcSqlcommand + ",Case When addresstype.Codetype=null or length(trim(addresstype.codetype))=0 then ''  else trim(addresstype.codetype) end as codetype"; 
                 // A missing rowno is returned as 0 rather than null, so callers can sort or
                 // compare the value without a null check.
                 lcSqlcommand = lcSqlcommand + ",Case When addresstype.rowno=null  then 0  else  addresstype.rowno end as rowno"; 
-                lcSqlcommand = lcSqlcommand + " From Addresstype where Eft.Showfield=1 order by Descript Asc";
+                lcSqlcommand = lcSqlcommand + " From Addresstype where Addresstype.Showfield=1 order by Descript Asc";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommand, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.Fill(loDatatable);
@@ -219,7 +219,7 @@ namespace NewEkyc
             DataTable loDatatable = new DataTable();
             try
             {
-                lcSqlcommand = "Select Case when trim(Eft.Politicalconn)=null or length(trim(eft.Politicalconn))=0 then '' else trim(Eft.Politicalconn) end as Politicalconn";
+                lcSqlcommand = "Select Case when trim(Codes.Codeitem)=null or length(trim(Codes.Codeitem))=0 then '' else trim(Codes.Codeitem) end as Politicalconn";
                 lcSqlcommand = lcSqlcommand + ",Case when trim(Codes.Descript )=null or length(trim(codes.Descript))=0 then '' else trim(Codes.Descript) end as  Descript";
                 lcSqlcommand = lcSqlcommand + ",Case when trim(Codes.Codeitem)=null or length(trim(Codes.Codeitem))=0 then '' else trim(Codes.Codeitem) end as Codeitem From Codes";
 
@@ -371,7 +371,7 @@ namespace NewEkyc
             DataTable loDatatable = new DataTable();
             try
             {
-                lcSqlcommand = "Select Case when trim(Eft.Aicode)=null or length(trim(eft.Aicode))=0 then '' else trim(Eft.Aicode) end as Aicode ";
+                lcSqlcommand = "Select Case when trim(Codes.Codeitem)=null or length(trim(Codes.Codeitem))=0 then '' else trim(Codes.Codeitem) end as Aicode ";
                 lcSqlcommand = lcSqlcommand + ",Case when trim(Codes.Descript )=null or length(trim(codes.Descript))=0 then '' else trim(Codes.Descript) end as Descript ";
                 lcSqlcommand = lcSqlcommand + ",Case when trim(Codes.Codeitem)=null or length(trim(Codes.Codeitem))=0 then '' else trim(Codes.Codeitem) end as Codeitem From Codes";
                 if (lcAicode != string.Empty)
