@@ -391,9 +391,9 @@ namespace NewEkyc
             loDatatable = new DataTable();
             try {
                 lcsqlctring = "SELECT CUST_DPID,DP_NAME,BROK_CODE ";
-                lcsqlctring = lcsqlctring + "FROM M_DP_MASTER WHERE ";
+                lcsqlctring = lcsqlctring + "FROM M_DP_MASTER WHERE 1=1 ";
                 if (!string.IsNullOrWhiteSpace(lcapptype)) {
-                    lcsqlctring = lcsqlctring + "SRC = :APPTYPE ";
+                    lcsqlctring = lcsqlctring + "AND SRC = :APPTYPE ";
                 }
 
                 if (!string.IsNullOrWhiteSpace(tcDpid)) {
@@ -503,10 +503,10 @@ namespace NewEkyc
             loDatatable = new DataTable();
             try {
                 lcsqlctring = "SELECT INTRODUCERCODE,INTRODUCERNAME ";
-                lcsqlctring = lcsqlctring + "FROM NEWEKYC_INTRODUCER_MASTER WHERE ";
+                lcsqlctring = lcsqlctring + "FROM NEWEKYC_INTRODUCER_MASTER WHERE 1=1 ";
 
                 if (!string.IsNullOrWhiteSpace(lcapptype)) {
-                    lcsqlctring = lcsqlctring + "SRC = :APPTYPE ";
+                    lcsqlctring = lcsqlctring + "AND SRC = :APPTYPE ";
                 }
                 if (!string.IsNullOrWhiteSpace(tcIntroducer)) {
                     lcsqlctring = lcsqlctring + "AND INTRODUCERCODE = :INTRODUCERCODE ";
