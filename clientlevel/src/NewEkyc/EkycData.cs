@@ -499,15 +499,17 @@ namespace NewEkyc
                 }
                 else
                 {
-                    if (loLdcommon.gcConn.State == ConnectionState.Open)
-                    {
-                        loLdcommon.gcConn.Close();
-                    }
-
                     lcResultClientCode = StringDecoder.ReadResourceString(5998);
                 }
 
                 loTrans.Commit();
+                if (tnOption != 1)
+                {
+                    if (loLdcommon.gcConn.State == ConnectionState.Open)
+                    {
+                        loLdcommon.gcConn.Close();
+                    }
+                }
                 loTrans?.Dispose();
                 loCommand?.Parameters?.Clear();
                 loCommand?.Dispose();
