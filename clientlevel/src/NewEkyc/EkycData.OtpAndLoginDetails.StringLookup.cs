@@ -216,6 +216,10 @@ namespace NewEkyc
                         lcParameter += "~" + "Email OTP does not match";
                     }
                 }
+                else
+                {
+                    lcParameter += "~" + "OTP does not match";
+                }
 
                 if (!string.IsNullOrWhiteSpace(lcParameter))
                 {
