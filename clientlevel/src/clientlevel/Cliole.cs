@@ -400,10 +400,10 @@ namespace clientlevel
             }
             finally
             {
-                moDataadapter.Dispose();
-                moDataadapter = null;
-                gcConn.Dispose();
-                gcConn = null;
+                moDataadapter?.Dispose();
+                moDataadapter = new OracleDataAdapter();
+                gcConn?.Dispose();
+                gcConn = new OracleConnection();
             }
         }
 
@@ -634,7 +634,7 @@ namespace clientlevel
                 lcStreamWriter.WriteLine("HelpLink : " + (shutdownStarted ? "true" : "false"));
                 lcStreamWriter.WriteLine("Data : " + currentlyloginuserName);
                 lcStreamWriter.WriteLine("Date : " + DateTime.Now);
-                lcStreamWriter.WriteLine("Db Conn State : " + gcConn.State);
+                lcStreamWriter.WriteLine("Db Conn State : " + gcConn?.State);
 
 
                 lcStreamWriter.WriteLine("  ");
@@ -656,7 +656,7 @@ namespace clientlevel
                 gcErrormessage = "Error : " + oo.Message + Environment.NewLine + "   Called Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "   " + "  Line No : " + lnLineno.ToString();
 
 
-                if (gcConn.State == ConnectionState.Open)
+                if (gcConn?.State == ConnectionState.Open)
                 {
                     gcConn.Close();
                 }
