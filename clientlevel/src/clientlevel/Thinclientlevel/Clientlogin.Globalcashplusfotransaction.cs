@@ -84,8 +84,8 @@ namespace clientlevel.Thinclientlevel
                 string aliasTwo = string.Empty;
                 string firstExtraFilter = string.Empty;
                 string secondExtraFilter = string.Empty;
-                firstClientFilter = Text(1420991) + tcClientcode + Text(1421034) + loLdcommon.gcBranchcode + Text(568);
-                secondClientFilter = Text(1421075) + tcClientcode + Text(1421122) + loLdcommon.gcBranchcode + Text(568);
+                firstClientFilter = Text(1420991) + tcClientcode.Replace("'", "''") + Text(1421034) + loLdcommon.gcBranchcode + Text(568);
+                secondClientFilter = Text(1421075) + tcClientcode.Replace("'", "''") + Text(1421122) + loLdcommon.gcBranchcode + Text(568);
                 aliasOne = Text(667400);
                 aliasTwo = Text(667321);
 
@@ -93,13 +93,13 @@ namespace clientlevel.Thinclientlevel
                 string firstProductFilter = string.Empty;
                 if (!string.IsNullOrEmpty(tcProductfilter))
                 {
-                    secondProductFilter = secondProductFilter + Text(1421167) + tcProductfilter.Replace(Text(51837), Text(1421224)) + Text(233000);
-                    firstProductFilter = firstProductFilter + Text(1421279) + tcProductfilter.Replace(Text(51837), Text(1421332)) + Text(233000);
+                    secondProductFilter = secondProductFilter + Text(1421167) + tcProductfilter.Replace("'", "''").Replace(Text(51837), Text(1421224)) + Text(233000);
+                    firstProductFilter = firstProductFilter + Text(1421279) + tcProductfilter.Replace("'", "''").Replace(Text(51837), Text(1421332)) + Text(233000);
                 }
                 if (!string.IsNullOrEmpty(tcScripfilter))
                 {
-                    secondProductFilter = secondProductFilter + Text(424035) + tcScripfilter.Replace(Text(51837), Text(424084)) + Text(233000);
-                    firstProductFilter = firstProductFilter + Text(424131) + tcScripfilter.Replace(Text(51837), Text(424176)) + Text(233000);
+                    secondProductFilter = secondProductFilter + Text(424035) + tcScripfilter.Replace("'", "''").Replace(Text(51837), Text(424084)) + Text(233000);
+                    firstProductFilter = firstProductFilter + Text(424131) + tcScripfilter.Replace("'", "''").Replace(Text(51837), Text(424176)) + Text(233000);
                 }
 
                 string foTypeFilterOne = string.Empty;
@@ -132,10 +132,10 @@ namespace clientlevel.Thinclientlevel
                 string firstBranchFilter = Text(425154) + loLdcommon.gcBranchcode + Text(568);
                 string secondBranchFilter = Text(425193) + loLdcommon.gcBranchcode + Text(568);
 
-                string firstExchangeFilter = tnEntireexchange == 0 ? Text(667737) + aliasOne + Text(667750) + tcExchangecode.Replace(Text(51837), Text(667773) + aliasOne + Text(667750)) + Text(233000) : "";
-                string secondExchangeFilter = tnEntireexchange == 0 ? Text(667737) + aliasTwo + Text(667750) + tcExchangecode.Replace(Text(51837), Text(667773) + aliasTwo + Text(667750)) + Text(233000) : "";
-                string firstBooktypeFilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? Text(667737) + aliasOne + Text(667784) + tcBooktypecode.Replace(Text(51837), Text(667773) + aliasOne + Text(667784)) + Text(233000) : "";
-                string secondBooktypeFilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? Text(667737) + aliasTwo + Text(667784) + tcBooktypecode.Replace(Text(51837), Text(667773) + aliasTwo + Text(667784)) + Text(233000) : "";
+                string firstExchangeFilter = tnEntireexchange == 0 ? Text(667737) + aliasOne + Text(667750) + tcExchangecode.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasOne + Text(667750)) + Text(233000) : "";
+                string secondExchangeFilter = tnEntireexchange == 0 ? Text(667737) + aliasTwo + Text(667750) + tcExchangecode.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasTwo + Text(667750)) + Text(233000) : "";
+                string firstBooktypeFilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? Text(667737) + aliasOne + Text(667784) + tcBooktypecode.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasOne + Text(667784)) + Text(233000) : "";
+                string secondBooktypeFilter = tnEntireexchange == 0 && tnEntirebooktype == 0 ? Text(667737) + aliasTwo + Text(667784) + tcBooktypecode.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasTwo + Text(667784)) + Text(233000) : "";
 
                 string firstSettlementFilter = "";
                 string secondSettlementFilter = "";
@@ -153,8 +153,8 @@ namespace clientlevel.Thinclientlevel
                     }
                 }
 
-                string firstFirmFilter = tnIgnorefirmnumber == 0 ? Text(393874) + aliasOne + Text(667858) + loLdcommon.gcFirmnumber + Text(413) : Text(667737) + aliasOne + Text(667858) + tcFirmfilter.Replace(Text(51837), Text(667773) + aliasOne + Text(667858)) + Text(233000);
-                string secondFirmFilter = tnIgnorefirmnumber == 0 ? Text(393874) + aliasTwo + Text(667858) + loLdcommon.gcFirmnumber + Text(413) : Text(667737) + aliasTwo + Text(667858) + tcFirmfilter.Replace(Text(51837), Text(667773) + aliasTwo + Text(667858)) + Text(233000);
+                string firstFirmFilter = tnIgnorefirmnumber == 0 ? Text(393874) + aliasOne + Text(667858) + loLdcommon.gcFirmnumber + Text(413) : Text(667737) + aliasOne + Text(667858) + tcFirmfilter.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasOne + Text(667858)) + Text(233000);
+                string secondFirmFilter = tnIgnorefirmnumber == 0 ? Text(393874) + aliasTwo + Text(667858) + loLdcommon.gcFirmnumber + Text(413) : Text(667737) + aliasTwo + Text(667858) + tcFirmfilter.Replace("'", "''").Replace(Text(51837), Text(667773) + aliasTwo + Text(667858)) + Text(233000);
 
                 string firstDateFilter = "";
                 string secondDateFilter = "";
