@@ -93,6 +93,11 @@ namespace clientlevel.Thinclientlevel
                 Firmdivs5 = String.Empty;
                 Firmdivs6 = String.Empty;
 
+                tcFirmFilter = tcFirmFilter?.Replace("'", "''");
+                tcClientfilter = tcClientfilter?.Replace("'", "''");
+                tcScripfilter = tcScripfilter?.Replace("'", "''");
+                tcProductfilter = tcProductfilter?.Replace("'", "''");
+
                 if (tcFirmFilter.Trim() != String.Empty)
                 {
                     Firmdivsin = Firmdivsin + StringLookup.GetString(1272273) + tcFirmFilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(312662)) + StringLookup.GetString(26490);
