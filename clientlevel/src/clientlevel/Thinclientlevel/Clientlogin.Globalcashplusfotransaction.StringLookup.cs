@@ -83,14 +83,14 @@ namespace clientlevel.Thinclientlevel
 
                 if (!string.IsNullOrEmpty(tcProductfilter))
                 {
-                    tcFoFilter += StringLookup.GetString(1315882) + tcProductfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1315939)) + StringLookup.GetString(26490);
-                    lctransfilter += StringLookup.GetString(1315994) + tcProductfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1316047)) + StringLookup.GetString(26490);
+                    tcFoFilter += StringLookup.GetString(1315882) + tcProductfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1315939)) + StringLookup.GetString(26490);
+                    lctransfilter += StringLookup.GetString(1315994) + tcProductfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1316047)) + StringLookup.GetString(26490);
                 }
 
                 if (!string.IsNullOrEmpty(tcScripfilter))
                 {
-                    tcFoFilter += StringLookup.GetString(316931) + tcScripfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316980)) + StringLookup.GetString(26490);
-                    lctransfilter += StringLookup.GetString(317027) + tcScripfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(317072)) + StringLookup.GetString(26490);
+                    tcFoFilter += StringLookup.GetString(316931) + tcScripfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(316980)) + StringLookup.GetString(26490);
+                    lctransfilter += StringLookup.GetString(317027) + tcScripfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(317072)) + StringLookup.GetString(26490);
                 }
 
                 string lcsetnocondition = string.Empty;
@@ -131,8 +131,8 @@ namespace clientlevel.Thinclientlevel
 
                 if (tnEntireexchange == 0)
                 {
-                    lcExchangefiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588326) + tcExchangecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588326)) + StringLookup.GetString(26490);
-                    lcExchangefiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588326) + tcExchangecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588326)) + StringLookup.GetString(26490);
+                    lcExchangefiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588326) + tcExchangecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588326)) + StringLookup.GetString(26490);
+                    lcExchangefiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588326) + tcExchangecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588326)) + StringLookup.GetString(26490);
                 }
 
                 string lcBooktypefiltera1 = "";
@@ -140,8 +140,8 @@ namespace clientlevel.Thinclientlevel
 
                 if (tnEntireexchange == 0 && tnEntirebooktype == 0)
                 {
-                    lcBooktypefiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588360) + tcBooktypecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588360)) + StringLookup.GetString(26490);
-                    lcBooktypefiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588360) + tcBooktypecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588360)) + StringLookup.GetString(26490);
+                    lcBooktypefiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588360) + tcBooktypecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588360)) + StringLookup.GetString(26490);
+                    lcBooktypefiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588360) + tcBooktypecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588360)) + StringLookup.GetString(26490);
                 }
 
                 string lcsettlefiltera1 = string.Empty;
@@ -174,8 +174,8 @@ namespace clientlevel.Thinclientlevel
                 }
                 else
                 {
-                    lcfirmfiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588434) + tcFirmfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588434)) + StringLookup.GetString(26490);
-                    lcfirmfiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588434) + tcFirmfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588434)) + StringLookup.GetString(26490);
+                    lcfirmfiltera1 = StringLookup.GetString(588313) + lcscrip + StringLookup.GetString(588434) + tcFirmfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscrip + StringLookup.GetString(588434)) + StringLookup.GetString(26490);
+                    lcfirmfiltera2 = StringLookup.GetString(588313) + lcscripb + StringLookup.GetString(588434) + tcFirmfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(588349) + lcscripb + StringLookup.GetString(588434)) + StringLookup.GetString(26490);
                 }
 
                 string lcdatefilterconda = "";
@@ -1080,7 +1080,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
