@@ -65,7 +65,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (tcBooktypecode != string.Empty)
                     {
-                        lcConditionstring = lcConditionstring + " and Tradedate ='" + tnSettlement + "'";
+                        lcConditionstring = lcConditionstring + " and settlementno = " + tnSettlement.ToString() + " ";
                     }
                 }
             }
@@ -194,7 +194,7 @@ namespace clientlevel.Thinclientlevel
                     loSelect = loSelect + " and settlement.tradedate=booktype.trade_date and booktype.exchange_code = '" + tcExchangecode + "' and booktype.book_type = '" + tcBooktypecode + "' ";
                     loSelect = loSelect + " and (settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') or  settlement.settdate <= to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') )  ";
                     loSelect = loSelect + " and (settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy')  and booktype.trade_date = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') )  ";
-                    loSelect = loSelect + " and settlement.tradedate='24-nov-2017' ";
+                    loSelect = loSelect + " and settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') ";
                     loSelect = loSelect + " and booktype.holiday_type='H') ";
 
                     loSelect = loSelect + " union ";
@@ -209,7 +209,7 @@ namespace clientlevel.Thinclientlevel
                     loSelect = loSelect + " and settlement.settdate=booktype.trade_date and booktype.exchange_code = '" + tcExchangecode + "' and booktype.book_type = '" + tcBooktypecode + "' ";
                     loSelect = loSelect + " and (settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') or  settlement.settdate <= to_date('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') )  ";
                     loSelect = loSelect + " and (settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy')  and booktype.trade_date = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') )  ";
-                    loSelect = loSelect + " and settlement.tradedate='24-nov-2017' ";
+                    loSelect = loSelect + " and settlement.tradedate = to_date ('" + tdTransactiondate.ToString("MM/dd/yyyy") + "','mm/dd/yyyy') ";
                     loSelect = loSelect + " and booktype.holiday_type='H') ";
                     loSelect = loSelect + " ORDER BY SETTLEMENT.SETTLEMENTNO ";
                     break;
