@@ -108,7 +108,10 @@ namespace clientlevel.Thinclientlevel
                 lcSettlementnature = StringLookup.GetString(318050) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
                 lcPhysicalonly = StringLookup.GetString(1273640) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
                 lcDemaetonly = StringLookup.GetString(1210750) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
-                lcCommonclientfilter = lcCommonclientfilter + StringLookup.GetString(316843) + tcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316888)) + StringLookup.GetString(26490);
+                if (!string.IsNullOrEmpty(tcClientfilter))
+                {
+                    lcCommonclientfilter = lcCommonclientfilter + StringLookup.GetString(316843) + tcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316888)) + StringLookup.GetString(26490);
+                }
 
                 string lcProductfilter = string.Empty;
                 string lcShortagev2a = string.Empty;
@@ -441,7 +444,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
