@@ -123,7 +123,7 @@ namespace clientlevel.Thinclientlevel
 
                 if (!string.IsNullOrEmpty(tcScripfilter))
                 {
-                    lcBranchfilter = lcBranchfilter + " and isin.name = :scripname";
+                    lcBranchfilter = lcBranchfilter + " and exists (select 1 from isin where isin.companycode = :firmnumber and isin.isin = tr.isin and isin.scrip = :scripname)";
                 }
 
                 lcBranchfilter = lcBranchfilter + " and tr.party = :clientcode";
