@@ -58,7 +58,10 @@ namespace clientlevel.Thinclientlevel
                 int rows = loLdcommon.moDataadapter.Fill(loTransactions);
 
                 // Having a primary key makes it faster when issuing the find 
-                loTransactions.PrimaryKey = new DataColumn[] { loTransactions.Columns["BOOKT_ID"] };
+                if (loTransactions.DefaultView.ToTable(true, "BOOKT_ID").Rows.Count == loTransactions.Rows.Count)
+                {
+                    loTransactions.PrimaryKey = new DataColumn[] { loTransactions.Columns["BOOKT_ID"] };
+                }
                 loLdcommon.gcErrormessage = "Rows Found = " + loTransactions.Rows.Count.ToString();
                 lcQuery = null;
                 return loTransactions;
