@@ -160,9 +160,7 @@ namespace clientlevel.Thinclientlevel
                     if (Regex.Match(ex.StackTrace, @":line (\d+)$").Index > 0)
                     {
                         liLineNumber = Convert.ToInt32(
-                                                            ex.StackTrace.Substring(
-                                                                                        ex.StackTrace.IndexOf(@":line ", 0) + 6
-                                                                                    )
+                                                            Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value
                                                     );
                     }
                 }
@@ -186,7 +184,10 @@ namespace clientlevel.Thinclientlevel
                 var lcMethodName = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim();
                 if (lcMethodName != "EXPORT_PROCESS")
                 {
-                    loLdcommon.moDataadapter.Dispose();
+                    if (loLdcommon.moDataadapter != null)
+                    {
+                        loLdcommon.moDataadapter.Dispose();
+                    }
                     loLdcommon.moDataadapter = null;
 
                     loLdcommon.gcConn.Dispose();
@@ -338,7 +339,10 @@ namespace clientlevel.Thinclientlevel
 
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                if (loLdcommon.moDataadapter != null)
+                {
+                    loLdcommon.moDataadapter.Dispose();
+                }
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();
