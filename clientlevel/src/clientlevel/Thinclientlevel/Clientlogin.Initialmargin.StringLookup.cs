@@ -827,7 +827,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(exc.StackTrace,StringLookup.GetString(6075)).Index > 0)
                     {
-                        RetVal = Convert.ToInt32(exc.StackTrace.Substring(exc.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(exc.StackTrace.Substring(exc.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out RetVal);
                     }
                 }
 
