@@ -205,7 +205,12 @@ namespace clientlevel.Thinclientlevel
                                     ldshecksum = new System.Data.DataTable();
                                     lcSQLString = "SELECT CLIENTID FROM ";
                                     lcSQLString = lcSQLString + " [ACHFileWork].CLIENTAD ";
+                                    lcSQLString = lcSQLString + " WHERE FIRMNUMBER = ? AND CLIENTCODE = ?";
+                                    loLdcommon.moDataadapter.SelectCommand.Parameters.Clear();
                                     loLdcommon.moDataadapter = new OracleDataAdapter(lcSQLString, loLdcommon.gcConn);
+                                    loLdcommon.moDataadapter.SelectCommand.BindByName = true;
+                                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirm).Value = loLdcommon.gcFirmnumber;
+                                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientCode).Value = Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]).PadRight(10, ' ');
                                     var lnfillres3 = loLdcommon.moDataadapter.Fill(ldshecksum);
                                     lnClientID.Add(Convert.ToInt32(ldshecksum.Rows[0]["CLIENTID"]));
                                     ldshecksum?.Dispose();
@@ -302,13 +307,19 @@ namespace clientlevel.Thinclientlevel
                 // as the firm number are repeated, so a 3-row file binds the firm number three
                 // times.
                 loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(Convert.ToString(loLdcommon.gcFirmnumber), lnClientID.Count).ToArray();
-                loSqlTrans.Parameters.Add(loFilePathValuePara).Value = Enumerable.Repeat(tcClientcode, lnClientID.Count).ToArray();
+                loSqlTrans.Parameters.Add(loFilePathValuePara).Value = Enumerable.Repeat(tcFilePath, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loEntryMethodValuePara).Value = Enumerable.Repeat(tcEntryMethod, lnClientID.Count).ToArray();
+                loSqlTrans.Parameters.Add(loLoginpara).Value = lcPaymentreqidstr.ToArray();
+                loSqlTrans.Parameters.Add(loPFilePara).Value = lcFundingACIBAN.ToArray();
                 loSqlTrans.Parameters.Add(loPCodePara).Value = lnClientID.ToArray();
-                loSqlTrans.Parameters.Add(loStatPara).Value = lcClientCode.ToArray();
-                loSqlTrans.Parameters.Add(loTypePara).Value = lnAmt.ToArray();
-                loSqlTrans.Parameters.Add(loServiceFileID).Value = lnReqPaymenttype.ToArray();
-                loSqlTrans.Parameters.Add(loOrigClientCode).Value = lnDesclength.ToArray();
+                loSqlTrans.Parameters.Add(loTypePara).Value = lcReqPaymentidstr.ToArray();
+                loSqlTrans.Parameters.Add(loAmountPara).Value = lnAmt.ToArray();
+                loSqlTrans.Parameters.Add(loStatPara).Value = lnReqPaymenttype.ToArray();
+                loSqlTrans.Parameters.Add(loOrigpara).Value = lcPaymentreqidstr.ToArray();
+                loSqlTrans.Parameters.Add(loServiceFileID).Value = lcServiceFileID.ToArray();
+                loSqlTrans.Parameters.Add(loClientDesclength).Value = lnDesclength.ToArray();
+                loSqlTrans.Parameters.Add(loOrigClientCode).Value = lcClientCode.ToArray();
+                loSqlTrans.Parameters.Add(loServicefilePath).Value = lcReqPaymenttypestr.ToArray();
                 // ArrayBindCount must equal the length of every bound array. All lists gain
                 // exactly one entry per row that passes the checks, so lnClientID's count is the
                 // shared length.
@@ -400,7 +411,7 @@ namespace clientlevel.Thinclientlevel
                 // This runs after every return, including the early validation returns. The shared
                 // connection is disposed and set to null, so loLdcommon needs a new open
                 // connection before the next call.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
