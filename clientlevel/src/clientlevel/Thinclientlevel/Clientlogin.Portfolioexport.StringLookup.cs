@@ -335,7 +335,7 @@ namespace clientlevel.Thinclientlevel
                     StringLookup.GetString(1547527),
                     DateTime.Now.ToString(StringLookup.GetString(104027)),
                     StringLookup.GetString(152808),
-                    tcClientcode.Trim(),
+                    (tcClientcode ?? string.Empty).Trim(),
                     StringLookup.GetString(1547550)
                 });
                 var streamWriter = new StreamWriter(outputFile);
@@ -726,7 +726,7 @@ namespace clientlevel.Thinclientlevel
             var num = 0;
             if (Regex.IsMatch(ex.StackTrace, StringLookup.GetString(6075)) && Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
             {
-                num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out num);
             }
 
             loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + Environment.NewLine + StringLookup.GetString(42321) + methodName + StringLookup.GetString(42340) + num.ToString();
