@@ -12,6 +12,7 @@ namespace Oracle.ManagedDataAccess.Client
         Int32 = 112,
         Int64 = 113,
         NChar = 117,
+        RefCursor = 121,
         Varchar2 = 126,
     }
 }

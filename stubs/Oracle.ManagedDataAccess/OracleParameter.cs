@@ -125,6 +125,11 @@ namespace Oracle.ManagedDataAccess.Client
             return Add(new OracleParameter(name, dbType));
         }
 
+        public OracleParameter Add(string name, OracleDbType dbType, int size)
+        {
+            return Add(new OracleParameter(name, dbType, size));
+        }
+
         public OracleParameter Add(string name, OracleDbType dbType, object val, ParameterDirection dir)
         {
             return Add(new OracleParameter(name, dbType, val, dir));

@@ -55,13 +55,21 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + "   P_Wsqlcommand  => ' ', ";
                 // The .NET pattern dd/MM/yyyy must stay in step with the Oracle mask DD/MM/YYYY.
                 lcSqlcommand = lcSqlcommand + $"  P_Currentdate  => to_date('{DateTime.Now.ToString("dd/MM/yyyy")}','DD/MM/YYYY'), ";
-                lcSqlcommand = lcSqlcommand + $"  P_Currenttime  => '{DateTime.Now.ToString("dd/MM/yyyy")}','DD/MM/YYYY'), ";
+                lcSqlcommand = lcSqlcommand + $"  P_Currenttime  => '{DateTime.Now.ToString("HH:mm:ss")}'); ";
+                lcSqlcommand = lcSqlcommand + "End;";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommand, loLdcommon.gcConn);
                 // Parameters are matched to placeholders by name, not by the order they are added.
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                 // A null firm number is sent as a database NULL.
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Firmnumber", OracleDbType.Varchar2).Value = (object)loLdcommon.gcFirmnumber ?? DBNull.Value;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Message", OracleDbType.Varchar2, 4000).Direction = ParameterDirection.Output;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Mainstring", OracleDbType.Varchar2).Value = (object)tcMainstring ?? DBNull.Value;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Substring", OracleDbType.Varchar2).Value = (object)tcSubstring ?? DBNull.Value;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Datasessionid", OracleDbType.Int32).Value = tnDatasessionid;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Angleselection", OracleDbType.Int32).Value = tnAngleselection;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Curnameprofile", OracleDbType.RefCursor).Direction = ParameterDirection.Output;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Sxmlstring", OracleDbType.Varchar2).Value = DBNull.Value;
                 DataTable odt = new DataTable();
                 loLdcommon.moDataadapter.Fill(odt);
                 loLdcommon.gcErrormessage = "Number of records:" + odt.Rows.Count.ToString();
