@@ -59,7 +59,7 @@ namespace clientlevel.Thinclientlevel
                 if (tnEntireexchange == 0)
                 {
                     fcBillfinalclttrade = StringLookup.GetString(480042) +
-                                          tcExchangecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(480087)) +
+                                          tcExchangecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(480087)) +
                                           StringLookup.GetString(26490);
                 }
                 if (tnAngleselection == 1) //  Client wise
@@ -373,9 +373,9 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        lnLine = Convert.ToInt32(
-                            ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6)
-                        );
+                        int.TryParse(Regex.Match(
+                            ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value,
+                            out lnLine);
                     }
                 }
                 loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + System.Environment.NewLine +
