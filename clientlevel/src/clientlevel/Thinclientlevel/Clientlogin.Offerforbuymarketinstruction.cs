@@ -41,6 +41,7 @@ namespace clientlevel.Thinclientlevel
             try
             {
                 DateTime tdTodate = tdPoadate.AddDays(7);
+                tcClientfilter = tcClientfilter?.Replace("'", "''");
                 string lcPoadate = tdPoadate.ToString(Sqlpart(116866));
                 tcCommand = string.Empty;
                 tcCommand += Sqlpart(1723681, 1723726, 1723815, 1723940, 1009976);
