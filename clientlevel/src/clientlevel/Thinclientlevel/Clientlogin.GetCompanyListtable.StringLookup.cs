@@ -22,7 +22,7 @@ using EncodedStrings;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BllDisposable
+    public partial class Clientlogin : BllDisposable
     {
 		public DataTable getCompanyListtable(int tnAngleselection, int tnDatasessionid, string tcMainstring, string tcSubstring, Cliole loLdcommon)
         {
