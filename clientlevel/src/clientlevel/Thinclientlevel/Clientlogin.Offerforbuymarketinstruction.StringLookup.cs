@@ -35,6 +35,7 @@ namespace clientlevel.Thinclientlevel
             try
             {
                 DateTime ldAgreedate = tdPoadate.AddDays(7);
+                tcClientfilter = (tcClientfilter ?? string.Empty).Replace("'", "''");
 
                 lcSql = string.Empty;
 
