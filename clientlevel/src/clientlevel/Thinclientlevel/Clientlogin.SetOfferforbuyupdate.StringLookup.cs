@@ -245,7 +245,7 @@ namespace clientlevel.Thinclientlevel
             {
                 // This also runs after the early returns and the catch block. The caller's
                 // connection and adapter are always disposed and set to null here.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
