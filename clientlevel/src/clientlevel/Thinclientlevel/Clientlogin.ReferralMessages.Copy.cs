@@ -177,7 +177,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -369,7 +369,7 @@ namespace clientlevel.Thinclientlevel
                 }
                 lcErrlogpath += @" SELECT""ctipoftheday""";
                 lcErrlogpath += @"FROM""trnwdulife""";
-                lcErrlogpath += @" WHERE TO_DATE(SYSDATE,'dd-mm-yyyy') BETWEEN ""trnwdulife"".""dfrom""  AND ""trnwdulife"".""dto"" ";
+                lcErrlogpath += @" WHERE TRUNC(SYSDATE) BETWEEN ""trnwdulife"".""dfrom""  AND ""trnwdulife"".""dto"" ";
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcErrlogpath, loLdcommon.gcConn);
                 int lnresult = loLdcommon.moDataadapter.Fill(loDatatable);
