@@ -467,7 +467,10 @@ namespace clientlevel.Thinclientlevel
                 // The finally runs on every path, including the early returns and the successful
                 // one, so the adapter and connection are always released here. Both fields are set
                 // to null afterwards, and the caller must not use them again.
-                loLdcommon.moDataadapter.Dispose();
+                if (loLdcommon.moDataadapter != null)
+                {
+                    loLdcommon.moDataadapter.Dispose();
+                }
                 loLdcommon.moDataadapter = null;
                 // Disposing after Close is allowed for an ADO.NET connection. It releases the
                 // object whether or not an earlier step closed it.
