@@ -71,7 +71,7 @@ namespace clientlevel.Thinclientlevel
 
                 //Fill the data in to the dataset
                 loLdcommon.moDataadapter.Fill(ltTablemaster);
-                if (ltTablemaster.Rows.Count != 0)
+                if (Convert.ToInt32(ltTablemaster.Rows[0][0]) == 0)
                 {
                     loLdcommon.gcErrormessage = "Invalid Client code has been entered !" + tcClientcode + "";
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
@@ -113,18 +113,18 @@ namespace clientlevel.Thinclientlevel
                 loSql.AppendLine("          a.owner_scheme, a.owner_code, a.owner_type, ");
                 loSql.AppendLine("          owner_name, a.minimum_quantity, a.maximum_quantity, ");
                 loSql.AppendLine("          lbi_serial_first, lbi_serial_last, lbi_conditions, lbi_gudpstore, ");
-                loSql.AppendLine("          lbi_barcode, lbi_available:d.purc_cost ");
+                loSql.AppendLine("          lbi_barcode, lbi_available,d.purc_cost ");
                 loSql.AppendLine("FROM fil_inventory a LEFT JOIN ");
                 loSql.AppendLine("     (SELECT firm_no, code_prefix, transaction_code, transaction_yes, entire_refno, expiry_days, stock_remark AS warranty_remark, ");
                 loSql.AppendLine("            reference_number FROM fil_stock) b  ");
                 loSql.AppendLine("     ON a.code_prefix = b.code_prefix AND a.transaction_yes = b.transaction_yes ");
                 loSql.AppendLine("     AND a.transaction_code = b.transaction_code AND a.entire_refno = b.entire_refno AND a.firm_no = b.firm_no ");
 
-                loSql.AppendLine(" LEFT JOIN (SELECT SUM(gido_lotsnu) as lbi_count, purc_gudcde, purc_refno, purc_refno, cre_code ");
+                loSql.AppendLine(" LEFT JOIN (SELECT SUM(gido_lotsnu) as lbi_count, purc_gudcde, purc_refno, cre_code ");
                 loSql.AppendLine(" FROM fil_purchlbi GROUP BY purc_gudcde, purc_refno, purc_refno, cre_code) lbi on a.transaction_yes = lbi.purc_refno ");
                 loSql.AppendLine(" AND a.transaction_code = lbi.purc_gudcde AND a.code_prefix = lbi.cre_code ");
 
-                loSql.AppendLine(" LEFT JOIN (SELECT SUM(gide_gudqua) as pdl_count, purc_gudcde, purc_refno, purc_refno, cre_code ");
+                loSql.AppendLine(" LEFT JOIN (SELECT SUM(gide_gudqua) as pdl_count, purc_gudcde, purc_refno, cre_code ");
                 loSql.AppendLine(" FROM fil_purchpdl GROUP BY purc_gudcde, purc_refno, purc_refno, cre_code) pdl on a.transaction_yes = pdl.purc_refno ");
                 loSql.AppendLine(" AND a.transaction_code = pdl.purc_gudcde AND a.code_prefix = pdl.cre_code ");
 
@@ -132,19 +132,19 @@ namespace clientlevel.Thinclientlevel
                 loSql.AppendLine(" suppl_code, suppl_name, purc_usad, purc_tqty, purc_cost, purc_uprc, purc_tamt, purc_unss, purc_unpr, ");
 
                 loSql.AppendLine(" lbi_serial_first, lbi_serial_last, lbi_conditions, lbi_gudpstore, ");
-                loSql.AppendLine(" lbi_barcode, lbi_available,purc_gudcde, purc_refno, purc_refno, cre_code ");
+                loSql.AppendLine(" lbi_barcode, lbi_available,purc_gudcde, purc_refno, cre_code ");
                 loSql.AppendLine(" FROM (SELECT purc_scme, purc_doct, purc_time, purc_base, ");
-                loSql.AppendLine(" suppl_code, suppl_name, purc_usad, purc_tqty, purc_cost, purc_uprc,purc_cost, purc_tamt, purc_unss, purc_unpr, ");
+                loSql.AppendLine(" suppl_code, suppl_name, purc_usad, purc_tqty, purc_cost, purc_uprc, purc_tamt, purc_unss, purc_unpr, ");
 
                 loSql.AppendLine(" NULL AS lbi_serial_first, NULL AS lbi_serial_last, NULL AS lbi_conditions, NULL AS lbi_gudpstore, ");
-                loSql.AppendLine(" NULL AS lbi_barcode, NULL AS lbi_available, purc_gudcde, purc_refno, purc_refno, cre_code ");
+                loSql.AppendLine(" NULL AS lbi_barcode, NULL AS lbi_available, purc_gudcde, purc_refno, cre_code ");
 
                 loSql.AppendLine(" FROM fil_purchpdl");
                 loSql.AppendLine(" UNION ");
                 loSql.AppendLine(" SELECT purc_scme, purc_doct, purc_time, purc_base, suppl_code, suppl_name, purc_usad, purc_tqty, 0 as purc_cost, purc_uprc, ");
 
                 loSql.AppendLine(" purc_tamt, purc_unss, purc_unpr, lbi_serial_first, lbi_serial_last, lbi_conditions, lbi_gudpstore, lbi_barcode, ");
-                loSql.AppendLine(" lbi_available, purc_gudcde, purc_refno, purc_refno, cre_code FROM fil_purchlbi");
+                loSql.AppendLine(" lbi_available, purc_gudcde, purc_refno, cre_code FROM fil_purchlbi");
                 loSql.AppendLine(" ) i");
                 loSql.AppendLine(" WHERE i.purc_gudcde = :transactioncode AND i.purc_refno = :transactionyes ");
                 loSql.AppendLine(" AND i.cre_code = :codeprefix ) d ON a.transaction_yes = d.purc_refno ");
