@@ -160,7 +160,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(err.StackTrace, @":line\s+\d*").Index > 0)
                     {
-                        tnLineno = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf(":line", 0) + 6));
+                        int.TryParse(Regex.Match(err.StackTrace, @":line\s+(\d+)").Groups[1].Value, out tnLineno);
                     }
                 }
                 loLdcommon.gcErrormessage = "ERROR: " + err.Message + Environment.NewLine + "METHOD: " + MethodBase.GetCurrentMethod().Name + "LINE NO:" + tnLineno.ToString();
