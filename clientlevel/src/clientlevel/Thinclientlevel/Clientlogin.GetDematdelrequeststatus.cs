@@ -57,7 +57,7 @@ namespace clientlevel.Thinclientlevel
                 lcSql += " FIRMLOGIN,";
                 lcSql += " ERRORCODE,";
                 lcSql += " REASONCODE,";
-                lcSql += " SCRIPID";
+                lcSql += " SCRIPID,";
                 lcSql += " ISIN,";
                 lcSql += " CERTIFICATENO,";
                 lcSql += " DEMATREQUESTQTY,";
