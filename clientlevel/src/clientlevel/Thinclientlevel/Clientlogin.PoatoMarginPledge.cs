@@ -808,7 +808,7 @@ namespace clientlevel.Thinclientlevel
                 // connection and sets both fields on loLdcommon to null. After such a call
                 // loLdcommon holds no connection, so a caller must assign a new, open connection
                 // to gcConn before calling this or any other method that uses it.
-                loLdcommon.moDataadapter.Dispose();
+                if (loLdcommon.moDataadapter != null) loLdcommon.moDataadapter.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
