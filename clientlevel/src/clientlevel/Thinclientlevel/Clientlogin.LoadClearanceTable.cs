@@ -12,6 +12,7 @@ namespace clientlevel.Thinclientlevel
         public DataTable LoadClearanceTable(Int32 tnClearbalance, Int32 tnClearstocks, string tcFirmFilter, DateTime tdPoadate, Int32 tnAngleselection, DateTime tdFinancedate, DateTime tdMarketdate, Cliole loLdcommon, Int32 tnTransfermodeclearance, String tcClientcode)
         {
             string lcSql = null;
+            tcClientcode = tcClientcode?.Replace("'", "''");
 
             try
             {
