@@ -109,14 +109,13 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;
 
                 OracleParameter @firmnumber = new OracleParameter("firmnumber", OracleDbType.Char, 10);
-                OracleParameter @pledgedate = new OracleParameter("pledgedate", OracleDbType.Char, 10);
+                OracleParameter @pledgedate = new OracleParameter("pledgedate", OracleDbType.Char, 11);
                 OracleParameter @tolip_transtype = new OracleParameter("tolip_transtype", OracleDbType.Char, 4);
 
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(@firmnumber).Value = loLdcommon.gcFirmnumber;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(@pledgedate).Value = tdPledgedate.ToString("dd-MMM-yyyy");
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(@tolip_transtype).Value = tcTranstype;
 
-                loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
                 DataTable loLdTable = new DataTable();
                 loLdcommon.moDataadapter.Fill(loLdTable);
 
@@ -160,6 +159,7 @@ namespace clientlevel.Thinclientlevel
                 List<string> loPledgedpidBArray = new List<string>();
                 List<DateTime> loPledgedateBArray = new List<DateTime>();
                 List<double> loPledgedqtyBArray = new List<double>();
+                List<long> loSrnoBArray = new List<long>();
 
                 List<string> loPledgedpidBNPArray = new List<string>();
 
@@ -173,6 +173,7 @@ namespace clientlevel.Thinclientlevel
                 List<string> loIsinHNIArray = new List<string>();
                 List<DateTime> loPledgedateHArray = new List<DateTime>();
                 List<double> loPledgedqtyHArray = new List<double>();
+                List<long> loSrnoHArray = new List<long>();
 
                 for (int lnCnt = 0; lnCnt <= loHoldingtable.Rows.Count - 1; lnCnt++)
                 {
@@ -232,6 +233,7 @@ namespace clientlevel.Thinclientlevel
                             loPledgedqtyBArray.Add(Convert.ToDouble(loHoldingtable.Rows[lnCnt]["mrgnamt"]));
                             loPledgedpidBNPArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["Pledgeedpid"]));
                             loIsinBNIArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]));
+                            loSrnoBArray.Add(tnBatchno);
 
                         }
                         else
@@ -243,6 +245,7 @@ namespace clientlevel.Thinclientlevel
                             loPledgedqtyHArray.Add(Convert.ToDouble(loHoldingtable.Rows[lnCnt]["mrgnamt"]));
                             loPledgedpidHNPArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["Pledgeedpid"]));
                             loIsinHNIArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]));
+                            loSrnoHArray.Add(tnBatchno);
                         }
                         tcPrevISIN = Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]);
                         tcPrevPledgeDate = Convert.ToString(loHoldingtable.Rows[lnCnt]["pledgedate"]);
@@ -352,15 +355,15 @@ namespace clientlevel.Thinclientlevel
 
                 if (loFirmnoBArray.Count > 0)
                 {
-                    // For each bound row, this copies every proxy row that matches all seven
-                    // values, including matching rows left by earlier uploads. The batch number
+                    // For each bound row, this copies one record from the proxy rows that match
+                    // all eight values, including the row's batch number. The batch number
                     // comes from the proxy's srno. It runs in the same transaction, so it sees the
                     // rows inserted just above.
                     lcSqlStatement = "INSERT INTO SYVIRIO.MIPLDPLEDGE (isin,firmnumber,pledgeedpid,acctno,pledgedate,recstatus,channel,batchno,rowid1)"
-                                     + "SELECT A.isin,A.firmnumber,A.pledgeedpid,A.acctno,A.transactiondate,2 as recstatus,'P' as channel,A.srno as batchno,0 as rowid1 "
+                                     + "SELECT DISTINCT A.isin,A.firmnumber,A.pledgeedpid,A.acctno,A.transactiondate,2 as recstatus,'P' as channel,A.srno as batchno,0 as rowid1 "
                                      + "FROM  SYVIRIO.MIPLDPLEDGEPROXY A "
                                      + "WHERE A.firmnumber = :firmnumber And A.pledgeedpid = :pledgeedpid And A.isin = :isin And A.transactiondate = :pledgedate And A.transactionqty = :transactionqty"
-                                     + " And A.bpid = :pledgorbpid And A.demtclientid = :pledgorclientid";
+                                     + " And A.bpid = :pledgorbpid And A.demtclientid = :pledgorclientid And A.srno = :srno";
 
                     loOracleCmd.CommandType = CommandType.Text;
                     loOracleCmd.CommandText = lcSqlStatement;
@@ -375,7 +378,9 @@ namespace clientlevel.Thinclientlevel
                     loTrQtyParam.Value = loPledgedqtyBArray.ToArray();
                     loPledgorBpidParam.Value = loPledgedpidBNPArray.ToArray();
                     loPledgorClientParam.Value = loIsinBNIArray.ToArray();
+                    loSrnoParam.Value = loSrnoBArray.ToArray();
 
+                    loOracleCmd.Parameters.Add(loSrnoParam);
                     loOracleCmd.Parameters.Add(loTrQtyParam);
                     loOracleCmd.Parameters.Add(loPDateParam);
                     loOracleCmd.Parameters.Add(loFirmParam);
@@ -390,10 +395,10 @@ namespace clientlevel.Thinclientlevel
                 if (loFirmnoHArray.Count > 0)
                 {
                     lcSqlStatement = "INSERT INTO SYVIRIO.MIPLDPLEDGE ( isin,firmnumber,pledgeedpid,acctno,pledgedate,recstatus,channel,batchno,rowid1)"
-                                     + "SELECT A.isin,A.firmnumber,A.pledgeedpid,A.acctno,A.transactiondate,11 as recstatus,'E' as channel,A.srno as batchno,0 as rowid1 "
+                                     + "SELECT DISTINCT A.isin,A.firmnumber,A.pledgeedpid,A.acctno,A.transactiondate,11 as recstatus,'E' as channel,A.srno as batchno,0 as rowid1 "
                                      + "FROM  SYVIRIO.MIPLDPLEDGEPROXY A  "
                                      + "WHERE A.firmnumber = :firmnumber And A.pledgeedpid = :pledgeedpid And A.isin = :isin And A.transactiondate = :pledgedate And A.transactionqty = :transactionqty "
-                                     + " And A.bpid = :pledgorbpid And A.demtclientid = :pledgorclientid";
+                                     + " And A.bpid = :pledgorbpid And A.demtclientid = :pledgorclientid And A.srno = :srno";
 
                     loOracleCmd.CommandType = CommandType.Text;
                     loOracleCmd.CommandText = lcSqlStatement;
@@ -408,7 +413,9 @@ namespace clientlevel.Thinclientlevel
                     loTrQtyParam.Value = loPledgedqtyHArray.ToArray();
                     loPledgorBpidParam.Value = loPledgedpidHNPArray.ToArray();
                     loPledgorClientParam.Value = loIsinHNIArray.ToArray();
+                    loSrnoParam.Value = loSrnoHArray.ToArray();
 
+                    loOracleCmd.Parameters.Add(loSrnoParam);
                     loOracleCmd.Parameters.Add(loTrQtyParam);
                     loOracleCmd.Parameters.Add(loPDateParam);
                     loOracleCmd.Parameters.Add(loFirmParam);
@@ -459,7 +466,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
