@@ -65,6 +65,7 @@ namespace clientlevel.Thinclientlevel
                 OracleParameter oraclefirmparapan = new OracleParameter("ucccode", OracleDbType.Char, 10);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparafirm).Value = loLdcommon.gcFirmnumber;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparapan).Value = tcUcccode;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("isincode", tcIsincode);
                 DataTable DtUcc11 = new DataTable();
                 int lnfillUcc11 = loLdcommon.moDataadapter.Fill(DtUcc11);
                 //Bofore52(+)
@@ -155,6 +156,7 @@ namespace clientlevel.Thinclientlevel
                         loCommand.BindByName = true;
                         OracleParameter oraclefirmparafirmOW1 = loCommand.Parameters.Add("firmno", loLdcommon.gcFirmnumber);
                         OracleParameter oraclefirmparadate1 = loCommand.Parameters.Add("executiondate", tdExecutiondate.ToString("dd/MM/yyy"));
+                        loCommand.Parameters.Add("prfnumber", tcPrfnumber);
                         loCommand.Parameters.Add("quantity", tnQuantity);
                         OracleParameter oraclefirmparapccode1 = loCommand.Parameters.Add("sebiccno", lcsebiuccno);
                         OracleParameter oraclefirmparisin1 = loCommand.Parameters.Add("isincode", tcIsincode);
@@ -162,9 +164,9 @@ namespace clientlevel.Thinclientlevel
                         OracleParameter oraclefirmparapyddpcode = loCommand.Parameters.Add("pledgordpid", tcPledgeeDpid);
                         loCommand.ArrayBindCount = 0;
                         // Before 530(+)
-                        loCommand.Parameters.Clear();
                         //Before 530(-)
                         int lnswitchtran=loCommand.ExecuteNonQuery();
+                        loCommand.Parameters.Clear();
                     }
                 }
                 if (llfullquantitysale == true)
@@ -196,9 +198,12 @@ namespace clientlevel.Thinclientlevel
                 OracleParameter oraclefirmparapcan = loCommand.Parameters.Add("psnnumber", tcPsnnumber);
                 loCommand.ArrayBindCount = 0;
                 // Before 530(+)
-                loCommand.Parameters.Clear();
                 //Before 530(-)
-                loCommand.ExecuteNonQuery();
+                if (llfullquantitysale)
+                {
+                    loCommand.ExecuteNonQuery();
+                }
+                loCommand.Parameters.Clear();
                 //After52(-)
                 loTra.Commit();
                 if (loCommand != null)
@@ -241,7 +246,7 @@ namespace clientlevel.Thinclientlevel
             {
                 // The shared adapter and connection are disposed and cleared on every exit. The
                 // context needs a new connection before it is used again.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -338,7 +343,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
