@@ -6,7 +6,7 @@ using System.Web;
 using System.Reflection;
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
 		//========================================
 		//This Function is used to Find Qtytounitconversion
