@@ -215,7 +215,7 @@ namespace clientlevel.Thinclientlevel
                 // The finally block always disposes the adapter and the connection and nulls both
                 // on the shared object, so after either call returns, loLdcommon.gcConn is null
                 // and the caller must supply a new connection before any further call.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -319,7 +319,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
