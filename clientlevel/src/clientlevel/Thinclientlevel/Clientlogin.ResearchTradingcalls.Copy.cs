@@ -97,8 +97,8 @@ namespace clientlevel.Thinclientlevel
                     // This fragment has no trailing space and the next one starts with AND; the
                     // join still parses because the closing quote ends the token.
                     lcStr +=  "AND nvl(d.Rec_status,'x')<>'Y'";
-                    // firmnumber2 gets two trailing spaces and firmnumber1 one, so both binds must
-                    // equal the same padded column value for a row to be returned.
+                    // firmnumber2 and firmnumber1 get the same padding, so both binds equal the
+                    // same padded column value for a row to be returned.
                     lcStr = lcStr + "AND :firmnumber2 " + "=nvl(d.firm_number,' ') ";
                     lcStr +=  "AND NVL(D.SAL_FLAG,'x')='Y' ";
                     lcStr +=  "AND nvl(D.ACTIVE,'Y')='Y' ";
@@ -114,7 +114,7 @@ namespace clientlevel.Thinclientlevel
                     // instead of by position.
                     loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber1", " " + loLdcommon.gcFirmnumber + " ");
-                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber2", " " + loLdcommon.gcFirmnumber + "  ");
+                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber2", " " + loLdcommon.gcFirmnumber + " ");
 
                     rdt = new DataTable();
                     int lnLp = loLdcommon.moDataadapter.Fill(rdt);
@@ -387,10 +387,9 @@ namespace clientlevel.Thinclientlevel
                     loLdcommon.moDataadapter = new OracleDataAdapter(lcStr,loLdcommon.gcConn);
                     loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber1", " " + loLdcommon.gcFirmnumber + " ");
-                    // Only a leading space is added here, while firmnumber1 is padded on both
-                    // sides, so both binds match the same firm_number only if that value is stored
-                    // in both padded forms.
-                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber2", " " + loLdcommon.gcFirmnumber);
+                    // Padded on both sides like firmnumber1, so both binds match the same
+                    // firm_number value.
+                    loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber2", " " + loLdcommon.gcFirmnumber + " ");
 
                     DataTable rdt = new DataTable();
                     int lnLp = loLdcommon.moDataadapter.Fill(rdt);
