@@ -36,6 +36,7 @@ namespace clientlevel.Thinclientlevel
                 }
                 DataTable dataTable = new DataTable();
                 int lnQueryDays = 365;
+                tcClientcode = tcClientcode?.Replace("'", "''");
                 string lcOpen = StringLookup.GetString(2069937);
                 string lcClosed = StringLookup.GetString(2070056);
                 DataTable dtTemp = new DataTable();
