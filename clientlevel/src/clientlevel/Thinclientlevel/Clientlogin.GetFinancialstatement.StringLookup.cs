@@ -58,9 +58,11 @@ namespace clientlevel.Thinclientlevel
                 lcDatefilter = lcDatefilter + StringLookup.GetString(310788) + lcYear;
                 lcNopeningfilter = lcNopeningfilter + StringLookup.GetString(310788) + lcYear;
 
-                lcFirmfilter = (tnIgnorefirmnumber == 0) ? StringLookup.GetString(360722) + loLdcommon.gcFirmnumber + StringLookup.GetString(738) : StringLookup.GetString(360671) + tcFirmfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(310609)) + StringLookup.GetString(26490);
+                lcFirmfilter = (tnIgnorefirmnumber == 0) ? StringLookup.GetString(360722) + loLdcommon.gcFirmnumber + StringLookup.GetString(738) : StringLookup.GetString(360671) + tcFirmfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(310609)) + StringLookup.GetString(26490);
 
-                if (tnParticularexchange == 1) lcExchangefilter = StringLookup.GetString(360771) + tcExchangecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(360818)) + StringLookup.GetString(26490);
+                if (tnParticularexchange == 1) lcExchangefilter = StringLookup.GetString(360771) + tcExchangecode.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(360818)) + StringLookup.GetString(26490);
+
+                tcClientfilter = tcClientfilter.Replace("'", "''");
 
                 lcBranchfilter = string.Empty;
 
