@@ -599,7 +599,7 @@ namespace clientlevel.Thinclientlevel
             {
                 if (new StackTrace().GetFrame(1).GetMethod().Name.ToUpper().Trim() != CallerMethodNameToKeepOpen)
                 {
-                    loLdcommon.moDataadapter.Dispose();
+                    loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;
                     loLdcommon.gcConn.Dispose();
                     loLdcommon.gcConn = null;
