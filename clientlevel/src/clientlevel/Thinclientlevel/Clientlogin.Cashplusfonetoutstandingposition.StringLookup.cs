@@ -908,7 +908,7 @@ namespace clientlevel.Thinclientlevel {
             }
             finally {
                 if (new StackTrace().GetFrame(1).GetMethod().Name.ToString().ToUpper().Trim() != StringLookup.GetString(354604)) {
-                    loLdcommon.moDataadapter.Dispose();
+                    loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;
                     loLdcommon.gcConn.Dispose();
                     loLdcommon.gcConn = null;
