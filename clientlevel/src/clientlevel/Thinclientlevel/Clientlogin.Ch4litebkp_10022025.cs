@@ -65,6 +65,7 @@ namespace clientlevel.Thinclientlevel
                 lcTempstartdate1 = lcTempstartdate1 + Res(468030);
                 lcTempstartdate2 = lcTempstartdate2 + Res(468030);
 
+                tcClientcode = tcClientcode.Replace("'", "''");
                 lcTempmainfilter = tnIgnorefirmnumber == 0 ? Res(468174) : Res(468123) + tcFirmfilter.Replace(Res(51837), Res(417862)) + Res(233000);
 
 
