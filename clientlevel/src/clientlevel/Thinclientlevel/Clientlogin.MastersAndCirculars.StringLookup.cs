@@ -174,7 +174,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -210,7 +210,7 @@ namespace clientlevel.Thinclientlevel
                 sqlquery += " ,to_char(delaydate,'dd/mm/yyyy') as delaydate,tperson,to_char(ecdate,'dd/mm/yyyy') as ecdate ";
                 sqlquery += "  ,contents, clntdocsrv,cliprepdt, clientwisedoc,uploadfilename,premise,to_char(effectivedate,'dd/mm/yyyy') as effectivedate,'1' as Docno ";
                 sqlquery += "  from Client_level.VU_CIRCULAR_MST_align where firm_cd='" + EscapeSqlValue(loLdcommon.gcFirmnumber) + "' and cpartycode is not null";
-                sqlquery += "  order by tdate desc";
+                sqlquery += "  order by Client_level.VU_CIRCULAR_MST_align.tdate desc";
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(sqlquery, loLdcommon.gcConn);
                 DataTable dt = new DataTable();
                 loLdcommon.moDataadapter.Fill(dt);
