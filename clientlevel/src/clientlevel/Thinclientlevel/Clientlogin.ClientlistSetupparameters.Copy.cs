@@ -70,12 +70,12 @@ GSTREGISTERED,GSTREGNUMBER from MCLIENT a WHERE a.BRANCHCODE = " + loLdcommon.gc
                         lcSqlcmd += @",gstcitycode,CHEQUENAME,CHEQUEADDRESS,CHEQUEACCT,CHEQUEBANKCODE,CHEQUEBANKNAME,CHEQUEBRANCH,CHEQUEIFCSCODE,iscash";
                         lcSqlcmd += ",GSTREGISTERED,GSTREGNUMBER,ACASUBCODE,FIRMGROUP,FIRMCATEGORY,firmdetailslist, TRANSFERABLE, CONFIRM, BANKAREA  ";
                         lcSqlcmd += ",(case when nvl(gstnumber,'0') <> '0' then ProcessExcVATTransfer(gstnumber,'0404') else '2' end) as chkexc ";
-                        lcSqlcmd += " from (" + lcNarration + ")";
+                        lcSqlcmd += " from (" + lcSelection + lcNarration + ")";
                         lcSqlcmd += @")q) q where 1=1 ";
 
                         lcSqlcmd += (tnAngleselection == 18) ? " and chkexc = '1' " : (tnAngleselection == 22) ? " and chkexc = '2' " : (tnAngleselection == 20) ? " and chkexc in ('1','2','3') " : "";
 
-                        lcSqlcmd += tcMainstring + tcSubstring + lcSelection + lcOrderselection;
+                        lcSqlcmd += tcMainstring + tcSubstring + lcOrderselection;
 
                         lcSqlcmd += " Order by ";
                         lcSqlcmd += "firmname";
@@ -105,8 +105,8 @@ GSTREGISTERED,GSTREGNUMBER from MCLIENT a WHERE a.BRANCHCODE = " + loLdcommon.gc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, "line").Index > 0)
                     {
-                        lncurrentlinenumber = Convert.ToInt32(ex.StackTrace
-                        .Substring(ex.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(new string(ex.StackTrace
+                        .Substring(ex.StackTrace.IndexOf("line", 0) + 4).TrimStart().TakeWhile(char.IsDigit).ToArray()), out lncurrentlinenumber);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error: " + ex.Message + Environment.NewLine + "Current Method Name: "
@@ -121,7 +121,7 @@ GSTREGISTERED,GSTREGNUMBER from MCLIENT a WHERE a.BRANCHCODE = " + loLdcommon.gc
 
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -181,7 +181,7 @@ GSTREGISTERED,GSTREGNUMBER from MCLIENT a WHERE a.BRANCHCODE = " + loLdcommon.gc
                 lcSqlcmd += @"UNION ALL  SELECT FIRMGROUP as CODEVALUES, trim(a.description) as descriptionvalue ";
                 lcSqlcmd += @",trim(c.ACTCRITERIALISTNAME) as HEADDESIGN,'BCLIENT' as DBFNAME,'FIRMGROUP' FIELDNAME, 'ASCII' as TAGFIELD  ";
                 lcSqlcmd += @"  ,'FIRMGROUP' as CRITRIANNAME,'CHARACTER' as datatype  ";
-                lcSqlcmd += @", '0' as maxLength, '35' as smvarchlen, '70' as mvarchlen, '6' as bvarchlen, '0' as NFIELD_LENGTH, '  ' as cFILTERCONDITION,'0' AS NDECIMAL_LENGTH,'FIRMTYPE' as columnnames  ";
+                lcSqlcmd += @", '0' as maxLength, '35' as smvarchlen, '70' as mvarchlen, '6' as bvarchlen, '0' as NFIELD_LENGTH, '  ' as cFILTERCONDITION,'0' AS NDECIMAL_LENGTH,'FIRMGROUP' as columnnames  ";
                 lcSqlcmd += @",'0' as NITEM_NO,'1' as FETCHDATA  ";
                 lcSqlcmd += @",'0' AS maxvalue,'0' AS minvalue,'0404' AS VCALLCODE";
                 lcSqlcmd += @" FROM  mcommon a  INNER join msetupact c on c.actcriteriaalter = 'FIRMGROUP' ";
@@ -225,8 +225,8 @@ GSTREGISTERED,GSTREGNUMBER from MCLIENT a WHERE a.BRANCHCODE = " + loLdcommon.gc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
                     {
-                        lncurrentlinenumber = Convert.ToInt32(e.StackTrace
-                        .Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        int.TryParse(new string(e.StackTrace
+                        .Substring(e.StackTrace.IndexOf("line", 0) + 4).TrimStart().TakeWhile(char.IsDigit).ToArray()), out lncurrentlinenumber);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error: " + e.Message + Environment.NewLine + "Current Method Name: "
