@@ -473,7 +473,7 @@ namespace clientlevel.Thinclientlevel
             {
                 // This runs on the early returns inside the try block as well as on success and
                 // error, so the connection is never left behind.
-                loLdcommon.moDataadapter.Dispose(); loLdcommon.moDataadapter = null;
+                loLdcommon.moDataadapter?.Dispose(); loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose(); loLdcommon.gcConn = null;
             }
         }
