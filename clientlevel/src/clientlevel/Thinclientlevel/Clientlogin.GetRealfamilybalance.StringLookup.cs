@@ -38,7 +38,7 @@ namespace clientlevel.Thinclientlevel
                 System.Data.DataTable loRetdt = new System.Data.DataTable();
                 if (tnEntireexchange == 0)
                 {
-                    lcExchcodes = " and trim(productcode) in (select productcode from masterdb.exg_mst_tblproductmaster where trim(exchangecode) in (" + tcExchangecode.Replace("'", "''") + "))";
+                    lcExchcodes = " and trim(productcode) in (select productcode from masterdb.exg_mst_tblproductmaster where trim(exchangecode) in (" + string.Join(",", tcExchangecode.Split(new[] { ',' }).Select(c => "'" + c.Trim().Trim('\'').Replace("'", "''") + "'")) + "))";
                 }
 
                 lcSql = lcSql + StringLookup.GetString(2015132);
@@ -98,8 +98,7 @@ namespace clientlevel.Thinclientlevel
                     if (Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Index > 0)
                     {
                         linebreak =
-                            Convert.ToInt32((ex.StackTrace.Substring(
-                                ex.StackTrace.IndexOf(":line ", 0) + 6)));
+                            Convert.ToInt32(Regex.Match(ex.StackTrace, @":line ([0-9]+)$").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error processing in Function " + ex.Message + Environment.NewLine + "Function " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Break at line " + linebreak.ToString();
@@ -112,9 +111,9 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
-                loLdcommon.gcConn.Dispose();  
+                loLdcommon.gcConn?.Dispose();  
                 loLdcommon.gcConn = null;
             }
         }
