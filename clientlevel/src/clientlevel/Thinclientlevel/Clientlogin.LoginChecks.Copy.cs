@@ -98,7 +98,7 @@ namespace clientlevel.Thinclientlevel
 };
 
              lcSuccessMsg += "Select Description_, Header_, FormName_, Field_, DataType_, FieldSize_, FieldValue_, IniSection_ ";
-             lcSuccessMsg += "FROM [TSTPF_OLE]";
+             lcSuccessMsg += "FROM TSTPF_OLE";
              loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSuccessMsg, loLdcommon.gcConn);
              DataTable lodtWfte = new DataTable();
              loLdcommon.moDataadapter.Fill(lodtWfte);
@@ -202,7 +202,7 @@ namespace clientlevel.Thinclientlevel
          {
              // The adapter and connection are released here on every exit path and both fields are
              // set to null, so each Cliole connection serves only one call.
-             loLdcommon.moDataadapter.Dispose();
+             loLdcommon.moDataadapter?.Dispose();
              loLdcommon.moDataadapter = null;
              loLdcommon.gcConn.Dispose();
              loLdcommon.gcConn = null;
@@ -245,7 +245,7 @@ namespace clientlevel.Thinclientlevel
                 }
                 DataTable dt1 = new DataTable();
                 lcSuccessMsg += "Select P1,P2,P3,P4,P5,P6,P7,N3 ";
-                lcSuccessMsg += "FROM [OP5PF]";
+                lcSuccessMsg += "FROM OP5PF";
 
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSuccessMsg, loLdcommon.gcConn);
                 // Fill opens nothing here because the connection is already open, and it leaves it
@@ -287,7 +287,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
@@ -330,10 +330,9 @@ namespace clientlevel.Thinclientlevel
                 }
                 DataTable dt1 = new DataTable();
                 lcSuccessMsg = "Select IDCODE_,CLNATNOTFFLG7 ";
-                lcSuccessMsg += "FROM [MMMMM1]";
-                lcSuccessMsg += "Where IDCODE_ = ";
-                lcSuccessMsg += "AND CLNATNOTFFLG7 = " + "'P'" + " , ";
-                lcSuccessMsg = lcSuccessMsg + ":CLIENTCODE" + " and C1 =" ;
+                lcSuccessMsg += "FROM MMMMM1 ";
+                lcSuccessMsg += "Where IDCODE_ = :CLIENTCODE ";
+                lcSuccessMsg += "AND CLNATNOTFFLG7 = " + "'P'" + " ";
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSuccessMsg, loLdcommon.gcConn);
                 // Client codes are compared as fixed width values of ten characters, padded on the
                 // right with spaces, so "AB12" is sent as "AB12" followed by six spaces.
@@ -349,7 +348,7 @@ namespace clientlevel.Thinclientlevel
                     // first one's schema.
                     dt1 = new DataTable();
                     lcSuccessMsg = "Select * ";
-                    lcSuccessMsg += "FROM [MMPFM1]";
+                    lcSuccessMsg += "FROM MMPFM1 ";
                     lcSuccessMsg += "Where IDCODE_ = ";
                     lcSuccessMsg = lcSuccessMsg + ":CLIENTCODE" + " and UNIQUEACCESSF = " ;
                     lcSuccessMsg = lcSuccessMsg + ":FIRMNUMBER";
@@ -414,7 +413,7 @@ namespace clientlevel.Thinclientlevel
             }
             finally
             {
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
