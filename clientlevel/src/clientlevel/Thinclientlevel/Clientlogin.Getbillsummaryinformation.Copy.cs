@@ -14,7 +14,7 @@ using System.Text.RegularExpressions;
 
 namespace clientlevel.Thinclientlevel
 {
-    public class Clientlogin : BLL.BllDisposable
+    public partial class Clientlogin : BLL.BllDisposable
     {
         /// <summary>
         /// Returns null when the connection is not open or the query fails, with the reason left in
@@ -119,7 +119,10 @@ namespace clientlevel.Thinclientlevel
                 // Runs on every path, including the early return for a closed connection, so the
                 // adapter and connection are always released and nulled. The caller must open a
                 // new connection before calling again.
-                loLdcommon.moDataadapter.Dispose();
+                if (loLdcommon.moDataadapter != null)
+                {
+                    loLdcommon.moDataadapter.Dispose();
+                }
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
