@@ -294,7 +294,7 @@ namespace clientlevel
 
 		try
 		{
-		    if (gcConn.State != ConnectionState.Open)
+		    if (gcConn == null || gcConn.State != ConnectionState.Open)
 		    {
 		        gcErrormessage = "Connection state is closed. Please contact Admin";
 		        return null;
@@ -306,7 +306,7 @@ namespace clientlevel
 		    var lcFirmfilter = " And A.Firmnumber " + tcFirmfilter.Replace("'", " In ('") + " )";
 		    var lcStartdate = "  Trunc(A.Docdate) Between to_date('" + tdStartdate.ToString("dd-MMM-yyyy") + "','dd-MM-yyyy')";
 		    lcStartdate = lcStartdate + " And to_date('" + tdEnddate.ToString("dd-MMM-yyyy") + "','dd-MM-yyyy')";
-		    lcStartdate = lcStartdate + " And cast(A.Month as integer)+(cast(A.year as integer)*100) between" + gcFinancialyear.Substring(0, 4);
+		    lcStartdate = lcStartdate + " And cast(A.Month as integer)+(cast(A.year as integer)*100) between " + gcFinancialyear.Substring(0, 4);
 
             var lcBranchfilter = "";
 		    if (gcBranchid.Substring(0, 1) == "H")
@@ -506,10 +506,10 @@ namespace clientlevel
 		}
 		finally
 		{
-		    moDataadapter.Dispose();
+		    moDataadapter?.Dispose();
 		    moDataadapter = null;
 
-            gcConn.Dispose();
+            gcConn?.Dispose();
 		    gcConn = null;
 		}
 	}
