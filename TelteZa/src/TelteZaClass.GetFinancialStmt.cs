@@ -180,7 +180,7 @@ namespace TelteZa
                 ldtClsCode = lcClientlogin.getClientprintinformation(oConn, lcOwncodecompare, lnMasparacode, 0, 0);
                 lcErrormsg = oConn.gcErrormessage;
                 tcDLLError = oConn.gcErrormessage;
-                if (lcErrormsg.Substring(0, 2) != "99")
+                if (lcErrormsg.Substring(0, 2) == "99")
                 {
                     // The renames only run when a column exists, so a missing address column is
                     // skipped rather than throwing.
