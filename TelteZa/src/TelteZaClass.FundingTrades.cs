@@ -246,9 +246,10 @@ namespace TelteZa
             {
                 oConnDisconnnect();
                 lcReturnValue = "01~" + lcRaisedException.Message + lcReturnValue;
+                WriteMessageLog("Exception ERROR : " + lcReturnValue + Environment.NewLine + lcRaisedException.StackTrace);
                 Kill(oConn);
                 loLdthin = null;
-                return null;
+                return lcReturnValue.ToString();
             }
         }
 
