@@ -72,6 +72,7 @@ namespace TelteZa
                 {
                     BankCode = Convert.ToString(dtbankpayment.Rows[0]["CBANKCODE"]);
                     lcVoucherseries = Convert.ToString(dtbankpayment.Rows[0]["CVOUCHERSERIES"]);
+                    lcVoucherType = "RE" + lcVoucherseries;
                 }
 
                 string lcmaximum = " select ldbo.fn_getLastvouchernumber('" + EscapeSqlLiteral(lcFirmnumber) + "','" + EscapeSqlLiteral(lcFinancialYear) + "','" + EscapeSqlLiteral(lcVoucherseries) + "','RE') from dual";
@@ -366,7 +367,7 @@ namespace TelteZa
                 lcQuery = "Insert into tblclientrequestdetails (" +
                 "cfirmnumber,cClientCode,ntokennumber,cmobile,nimeinumber,ddateofreceipt,dreturndate,nparenttokennumber," + lcColumns + ",cFilename) ";
                 lcQuery += "Values (:CFIRMNUMBER,:CCLIENTCODE," + lcParentChildTokenNumber +
-                ",:CMOBILE,:NIMEINUMBER,sysdate,to_date('')," + ntokennumber + ",:LBIMAGE,:CMESSAGE,:CFILENAME)";
+                ",:CMOBILE,:NIMEINUMBER,sysdate," + (CalledBy == "Client" ? "to_date('')" : "sysdate") + "," + ntokennumber + ",:LBIMAGE,:CMESSAGE,:CFILENAME)";
 
                 OracleCommand oraCommand = null;
                 OracleParameter oraParam = null;
