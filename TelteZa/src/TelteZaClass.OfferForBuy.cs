@@ -129,11 +129,14 @@ namespace TelteZa
 
                 if (dtorderresult1 != null && dtorderresult1.Rows.Count > 1 && !string.IsNullOrWhiteSpace(Convert.ToString(dtorderresult1.Rows[0][0])))
                 {
-                    // Again the if guards only Kill; the next trade date is returned whether or
-                    // not the end time has passed.
+                    // The next trade date is returned only when the end time has passed;
+                    // otherwise the cut-off is today.
                     if (Convert.ToDateTime(dtorderresult1.Rows[1][0]) > Convert.ToDateTime(dtorderresult1.Rows[0][0]))
+                    {
                         Kill(oConn);
-                    return Convert.ToString(dtorderresult1.Rows[1][2]);
+                        return Convert.ToString(dtorderresult1.Rows[1][2]);
+                    }
+                    return DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                 }
                 else
@@ -233,8 +236,7 @@ namespace TelteZa
 
         /// <summary>
         /// lcData holds the values '~'-separated in the order of lcColumn; values 7 to 9 must parse
-        /// as numbers. Each call overwrites the same OfferForBuy.xml, so two saves running at the
-        /// same time can read each other's row.
+        /// as numbers. Each call writes its own OfferForBuy file, which is removed after the update.
         /// </summary>
         public string setOfferForBuyMktInst(string lcFirmNumber, string lcClientCode, string lcPoaDate, string lcMenuName, string lcDataString, string lcFinancialYear, string lcBranchId, string lcData)
         {
@@ -248,7 +250,7 @@ namespace TelteZa
             DataTable dtorderresult = null;
             DataSet Ldscript = null;
             bool storeofferforbuy = false;
-            string filewritepath = AppDomain.CurrentDomain.BaseDirectory + @"OfferForBuy.xml";
+            string filewritepath = AppDomain.CurrentDomain.BaseDirectory + @"OfferForBuy_" + Guid.NewGuid().ToString("N") + ".xml";
             string lcColumn = "cClientcode~cScripcode~cDpcode~cDpid~cIsincode~cScripname~cBranchcode~nStkavailable~nRequestedQty~nStkpickup~cStatus";
 
             string[] lcColumnlist = lcColumn.Split('~');
@@ -302,6 +304,7 @@ namespace TelteZa
 
 
                     storeofferforbuy = lo.setOfferforbuyupdate(filewritepath, oConn, lcPoadate);
+                    System.IO.File.Delete(filewritepath);
 
 
 
