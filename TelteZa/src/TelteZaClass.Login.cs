@@ -117,6 +117,12 @@ namespace TelteZa
                                             return lcError;
                                         }
                                     }
+                                    else
+                                    {
+                                        lcValids = "01~Invalid Password";
+                                        Kill(oConn);
+                                        return lcValids;
+                                    }
                                 }
                                 else if (lcValids.Substring(0, 2) == "99")
                                 {
@@ -204,6 +210,10 @@ namespace TelteZa
                                 {
                                     lcValids = "01~Invalid Password, Access Denied";
                                 }
+                            }
+                            else
+                            {
+                                lcValids = "01~Invalid Password, Access Denied";
                             }
 
                         }
