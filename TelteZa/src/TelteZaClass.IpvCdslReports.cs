@@ -60,7 +60,6 @@ namespace TelteZa
                 }
 
                 vDt.TableName = "dt";
-                vDt.WriteXml(getDownloadPath() + "smsaccount");
 
 
                 if (vDt == null || vDt.Rows.Count == 0 || (string.IsNullOrWhiteSpace(Convert.ToString(vDt.Rows[0][0])) && string.IsNullOrWhiteSpace(Convert.ToString(vDt.Rows[0][1])))) { return "01~Client Mobile/Email details does not exist"; }
@@ -287,10 +286,9 @@ namespace TelteZa
                     }
                     else
                     {
+                        pMarketDate = DateTime.ParseExact(p_cHoldingdate, "dd/MM/yyyy", new CultureInfo("en-US"));
                         lcRetMsg = "01~Date Not Found";
                     }
-
-                    pMarketDate = DateTime.ParseExact(p_cHoldingdate, "dd/MM/yyyy", new CultureInfo("en-US"));
                 }
 
                 objHoldingSC = new Model.Reports.HoldingSC();
@@ -623,14 +621,16 @@ namespace TelteZa
             catch (CustomException csEx)
             {
                 lcRetMsg = "01~DAL Error : " + csEx.FaultDetail.ExceptionStackTrace.ToString() + "Method : " + MethodInfo.GetCurrentMethod().Name;
+                WriteMessageLog("Custom Exception : " + csEx.StackTrace.ToString() + " " + csEx.Message.ToString());
                 objDALTransaction = null;
-                return null;
+                return lcRetMsg;
             }
             catch (Exception ex)
             {
                 lcRetMsg = "01~Error : " + ex.Message + "Method : " + MethodInfo.GetCurrentMethod().Name;
+                WriteMessageLog("Exception : " + ex.StackTrace.ToString() + " " + ex.Message.ToString());
                 objDALTransaction = null;
-                return null;
+                return lcRetMsg;
             }
         }
        
