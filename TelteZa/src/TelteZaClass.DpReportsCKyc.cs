@@ -54,6 +54,10 @@ namespace TelteZa
                 else
                     strResult = "01~Date Not Found";
             }
+            else
+                strResult = "01~Date Not Found";
+            if (strResult == "01~Date Not Found")
+                return strResult;
 
             DAL.Reports.ReportFinancialStDAL repFinancialstDAL = new DAL.Reports.ReportFinancialStDAL(userSc); // added for cdsl 16/1/18
             try
@@ -114,7 +118,7 @@ namespace TelteZa
                 strResult = "01~DAL Error : " + sqle.FaultDetail.ExceptionStackTrace.ToString() + "Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name;
                 WriteMessageLog(sqle.Message.ToString() + System.Environment.NewLine + sqle.StackTrace.ToString());
                 repFinancialstDAL = null;
-                return null;
+                return strResult;
 
             }
             catch (Exception ex)
@@ -122,7 +126,7 @@ namespace TelteZa
                 strResult = "01~Error : " + ex.Message + "Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name;
                 WriteMessageLog(ex.Message.ToString() + System.Environment.NewLine + ex.StackTrace.ToString() + System.Environment.NewLine + strResult);
                 repFinancialstDAL = null;
-                return null;
+                return strResult;
             }
         }
         
