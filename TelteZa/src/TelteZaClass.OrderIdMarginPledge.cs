@@ -114,7 +114,7 @@ namespace TelteZa
                 {
                     if (xmlresponse.Contains(lcIFSCCode.Substring(0, 4)) == false)
                     {
-                        URL = URL + key2;
+                        URL = datatable.Rows[0]["CURL"].ToString() + key2;
                         req = (HttpWebRequest)WebRequest.Create(URL);
                         req.Method = "GET";
                         req.ContentType = "application/json";
