@@ -329,9 +329,9 @@ namespace Ekyc
                 }
                 loLdcommon.gcErrormessage = "Error! " + x.Message + "\nat " + System.Reflection.MethodBase.GetCurrentMethod().Name + ": line " + li.ToString();
                 // Two log entries are written: the first with the SQL text, the second with the
-                // endpoint and the full request body, including the account number and hash.
+                // endpoint.
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, x.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSql);
-                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, x.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "  " + lcendpoint + "  " + lcHttpWResponse_Data);
+                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, x.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "  " + lcendpoint);
                 return null;
             }
 
