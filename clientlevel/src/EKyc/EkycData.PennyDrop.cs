@@ -395,7 +395,6 @@ namespace EKyc
                     }
                     catch (WebException oLdWebEx)
                     {
-                        loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, "Request", "", "", lcJsonString);
                         loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, "URL", "", "", pennydrop);
 
                         lcJsonString = oLdWebEx.Message + Environment.NewLine + oLdWebEx.InnerException?.ToString();
@@ -507,7 +506,7 @@ namespace EKyc
 
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, oLdEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, sqlstring);
 
-                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, oLdEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, pennydrop + Environment.NewLine + lcJsonString);
+                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, oLdEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, pennydrop);
 
                 loLdcommon.gcErrormessage = "Error : " + oLdEx.Message + Environment.NewLine + "Method Name : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Line No : " + lnLinenumber.ToString(); ;
                 return null;
