@@ -390,7 +390,7 @@ namespace Ekyc
                
 
                 loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcSqlcmd);
-                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcurl + "\t" + lcPayload);
+                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcurl);
                 loLdcommon.gcErrormessage = "Error  " + ex.Message + ".at " + System.Reflection.MethodBase.GetCurrentMethod().Name + " and :line" + lnLineno.ToString();
                 return null;
             }
