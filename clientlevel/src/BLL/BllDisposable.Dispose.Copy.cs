@@ -27,10 +27,10 @@ namespace BLL
                     if (disposing)
                     {
                         // Only fields whose declared type is exactly DataTable, DataSet or
-                        // List<String> are handled. Static fields are included, so they are
-                        // released for every instance. Private fields of base classes are not
+                        // List<String> are handled. Static fields are left alone, as other instances
+                        // share them. Private fields of base classes are not
                         // returned for the runtime type.
-                        foreach (FieldInfo field in (new List<FieldInfo>(this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public))))
+                        foreach (FieldInfo field in (new List<FieldInfo>(this.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public))))
                         {
                             #region 释放DataTable
                             if (field?.FieldType == typeof(DataTable) && field.GetValue(this) != null)
