@@ -160,7 +160,7 @@ namespace Ekyc
                 lcSqlquery += "(case when (bankac+micrno+ifsccode+acctype) = '1' then 'W' else 'T' end) as bankac, ";
                 lcSqlquery += "(case when (comm_flatnum+comm_add1+comm_add2+comm_add3) = '1' then 'W' else 'T' end) as commaddress, ";
                 lcSqlquery += "(case when (perm_flatnum+perm_add1+perm_add2+perm_add3) = '1' then 'W' else 'T' end) as permaddress, ";
-                lcSqlquery += "(case when holding_nature != '' then holding_nature else ' ' end) as holding_nature, ";
+                lcSqlquery += "(case when holding_nature is not null then holding_nature else ' ' end) as holding_nature, ";
                 lcSqlquery += "(case when (occ_cat_code is not null or occ_cat_code != '00') then occ_cat_code else ' ' end) as occ_cat_code, ";
 
                 // nomorguardian is always '1' or '0'.
