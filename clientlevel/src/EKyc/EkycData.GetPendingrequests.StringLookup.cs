@@ -64,11 +64,11 @@ namespace Ekyc
                 }
                 if (!string.IsNullOrWhiteSpace(tcNSDLBoid))
                 {
-                    lcQuery = lcQuery + (string.IsNullOrWhiteSpace(tcCDSLClientboid) ? "" : StringLookup.GetString(286322)) + StringLookup.GetString(286333) + EscapeSql(tcNSDLBoid) + StringLookup.GetString(893);
+                    lcQuery = lcQuery + StringLookup.GetString(286322) + StringLookup.GetString(286333) + EscapeSql(tcNSDLBoid) + StringLookup.GetString(893);
                 }
                 if (!string.IsNullOrWhiteSpace(tcLdClientcode))
                 {
-                    lcQuery = lcQuery + (string.IsNullOrWhiteSpace(tcCDSLClientboid) && string.IsNullOrWhiteSpace(tcNSDLBoid) ? "" : StringLookup.GetString(286322)) + StringLookup.GetString(286406) + EscapeSql(tcLdClientcode) + StringLookup.GetString(893);
+                    lcQuery = lcQuery + StringLookup.GetString(286322) + StringLookup.GetString(286406) + EscapeSql(tcLdClientcode) + StringLookup.GetString(893);
                 }
                 lcQuery = lcQuery + StringLookup.GetString(287754);
                 lcQuery = lcQuery + StringLookup.GetString(287803);
@@ -138,11 +138,11 @@ namespace Ekyc
                 }
                 if (!string.IsNullOrWhiteSpace(tcNSDLBoid))
                 {
-                    lcQuery = lcQuery + (string.IsNullOrWhiteSpace(tcCDSLClientboid) ? "" : StringLookup.GetString(286322)) + StringLookup.GetString(286333) + EscapeSql(tcNSDLBoid) + StringLookup.GetString(893);
+                    lcQuery = lcQuery + StringLookup.GetString(286322) + StringLookup.GetString(286333) + EscapeSql(tcNSDLBoid) + StringLookup.GetString(893);
                 }
                 if (!string.IsNullOrWhiteSpace(tcLdClientcode))
                 {
-                    lcQuery = lcQuery + (string.IsNullOrWhiteSpace(tcCDSLClientboid) && string.IsNullOrWhiteSpace(tcNSDLBoid) ? "" : StringLookup.GetString(286322)) + StringLookup.GetString(286406) + EscapeSql(tcLdClientcode) + StringLookup.GetString(893);
+                    lcQuery = lcQuery + StringLookup.GetString(286322) + StringLookup.GetString(286406) + EscapeSql(tcLdClientcode) + StringLookup.GetString(893);
                 }
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcQuery, loLdcommon.gcConn);
                 lnRetval = loLdcommon.moDataadapter.Fill(tempdt);
