@@ -49,16 +49,18 @@ namespace EKyc
                 var loEkycNew = new NewEkyc.EkycData();
                 // When tnAngleselection is 2, validation runs against the client-master
                 // connection. Every other value validates against the ledger connection.
-                if (!loEkycNew.ValidateEmailMobileFamily((tnAngleselection == 2) ? loCCMcon : loLdcommon, tnAngleselection, lcClientCode, "", "EMAILFAMILY",lcEmail,tcEmailfamily,false,false))
+                clientlevel.Cliole loValidcon = (tnAngleselection == 2) ? loCCMcon : loLdcommon;
+                if (!loEkycNew.ValidateEmailMobileFamily(loValidcon, tnAngleselection, lcClientCode, "", "EMAILFAMILY",lcEmail,tcEmailfamily,false,false))
                 {
-                    // ValidateEmailMobileFamily leaves its reason in gcErrormessage. A leading "2"
-                    // means the text after the first three characters is shown as it stands, so
-                    // "2: text" becomes "text". Any other reason is replaced by a generic label
-                    // with the rejected family address. Substring(0,1) and Substring(3) need
-                    // gcErrormessage to hold at least one and three characters respectively.
-                    if(loLdcommon.gcErrormessage.Substring(0,1) == 2.ToString())
+                    // ValidateEmailMobileFamily leaves its reason in the gcErrormessage of the
+                    // connection it was given. A leading "2" means the text after the first three
+                    // characters is shown as it stands, so "2: text" becomes "text". Any other
+                    // reason, or one shorter than three characters, is replaced by a generic label
+                    // with the rejected family address.
+                    string lcValiderr = loValidcon.gcErrormessage ?? string.Empty;
+                    if(lcValiderr.Length >= 3 && lcValiderr.Substring(0,1) == 2.ToString())
                     {
-                        lcReturn = loLdcommon.gcErrormessage.Substring(3);
+                        lcReturn = lcValiderr.Substring(3);
                     }
                     else
                     {
