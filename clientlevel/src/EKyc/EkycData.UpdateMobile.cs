@@ -53,13 +53,16 @@ namespace EKyc
             {
                 NewEkyc.EkycData loValidateMobile = new NewEkyc.EkycData();
 
-                if (loValidateMobile.ValidateEmailMobileFamily(tnAngleselection == 2? loCCMcon : loLdcommon, tnAngleselection, lcClientCode, "", "4", lcMobile,tcMobilefamily,false,false) == false)
+                clientlevel.Cliole loValidcon = tnAngleselection == 2? loCCMcon : loLdcommon;
+                if (loValidateMobile.ValidateEmailMobileFamily(loValidcon, tnAngleselection, lcClientCode, "", "4", lcMobile,tcMobilefamily,false,false) == false)
                 {
-                    // A message starting with "3" carries its detail after the first three
-                    // characters. Any other message is replaced with a generic connection error.
-                    if (loLdcommon.gcErrormessage.Substring(0, 1) == "3")
+                    // A message of the validating connection starting with "3" carries its detail
+                    // after the first three characters. Any other message is replaced with a
+                    // generic connection error.
+                    string lcValiderr = loValidcon.gcErrormessage ?? string.Empty;
+                    if (lcValiderr.Length >= 3 && lcValiderr.Substring(0, 1) == "3")
                     {
-                        loconnpendingerr = loLdcommon.gcErrormessage.Substring(3);
+                        loconnpendingerr = lcValiderr.Substring(3);
                     }
                     else
                     {
