@@ -212,13 +212,15 @@ namespace Ekyc
                 //validation for same email and family mobile and vice versa
                 NewEkyc.EkycData loCheckSAMEMOBILEOREMAILINEMAILFAMILY = new NewEkyc.EkycData();
 
-                if (!loCheckSAMEMOBILEOREMAILINEMAILFAMILY.ValidateEmailMobileFamily(tnAngleselection == 2 ? loCCMcon : loLdcommon, tnAngleselection, lcClientCode, "", "",
+                Cliole loValidcon = tnAngleselection == 2 ? loCCMcon : loLdcommon;
+                if (!loCheckSAMEMOBILEOREMAILINEMAILFAMILY.ValidateEmailMobileFamily(loValidcon, tnAngleselection, lcClientCode, "", "",
                     lcMobile, tcMobilefamily, false, false))
                 {
 
-                    if ((loLdcommon.gcErrormessage).Substring(0, 1) == "M")
+                    string lcValiderr = loValidcon.gcErrormessage ?? string.Empty;
+                    if (lcValiderr.Length >= 3 && lcValiderr.Substring(0, 1) == "M")
                     {
-                        lcResult = loLdcommon.gcErrormessage.Substring(3);
+                        lcResult = lcValiderr.Substring(3);
                     }
                     else
                     {
