@@ -44,6 +44,13 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void A_branch_whose_city_code_has_no_city_row_is_found_by_its_IFSC_code()
+        {
+            Db.Exec("ldbo", "insert into ldbo.wtbnk (bnk_cd, bnk_nm, bnk_typ, ben_add61, ben_add41, ben_add51) values ('129', 'F6 HDFC BANK', '1', 'F6DF0000003', 'F6C9', 'F6S1')");
+            Assert.Contains("\"IFSCCODE\":\"F6DF0000003\"", Lookup("getIFSCmaster", "tcIfsccode", "F6DF0000003"));
+        }
+
+        [Fact]
         public void DP_master_lists_the_firms_DPs_with_their_depository()
         {
             string dp = Lookup("getDPMaster");
