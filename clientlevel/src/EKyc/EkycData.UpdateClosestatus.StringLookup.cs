@@ -132,8 +132,8 @@ namespace Ekyc
                 lcSQL += "AND NVL(trn_status,'0')<>'4' AND NVL(NVL(b.hold_status,b.hold_reason),'X') NOT IN('3','4') ";
                 lcSQL += "AND source_type IN('19','20') ";
 
-                // The optional filters are appended only for identifiers that were supplied. "AND"
-                // is placed before a filter only when an earlier optional filter exists.
+                // The optional filters are appended only for identifiers that were supplied, each
+                // after the fixed conditions above with its own "AND".
                 if (!string.IsNullOrWhiteSpace(tcCDSLClientboid))
                 {
                     lcSQL = lcSQL + "AND cdsl_boid=:cdsl_boid ";
@@ -141,12 +141,12 @@ namespace Ekyc
 
                 if (!string.IsNullOrWhiteSpace(tcNSDLBoid))
                 {
-                    lcSQL = lcSQL + (string.IsNullOrWhiteSpace(tcCDSLClientboid) ? "" : "AND ") + "nsdl_boid=:nsdl_boid ";
+                    lcSQL = lcSQL + "AND " + "nsdl_boid=:nsdl_boid ";
                 }
 
                 if (!string.IsNullOrWhiteSpace(tcLdClientcode))
                 {
-                    lcSQL = lcSQL + ((string.IsNullOrWhiteSpace(tcCDSLClientboid) && string.IsNullOrWhiteSpace(tcNSDLBoid)) ? "" : "AND ") + "a.cl_code=:cl_code ";
+                    lcSQL = lcSQL + "AND " + "a.cl_code=:cl_code ";
                 }
 
                 loCCMcommon.moDataadapter = new OracleDataAdapter(lcSQL, loCCMcommon.gcConn);
