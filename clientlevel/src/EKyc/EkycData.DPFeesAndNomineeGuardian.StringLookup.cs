@@ -107,7 +107,7 @@ namespace Ekyc
                 {
                     if (Regex.Match(loEx.StackTrace, @":line \d+").Index > 0)
                     {
-                        lnLineNumber = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(@":line ", 0) + 6));
+                        lnLineNumber = Convert.ToInt32(Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Clientlevel services Error : " + loEx.Message + Environment.NewLine + "Method : " + MethodBase.GetCurrentMethod().Name + " at Line: " + lnLineNumber.ToString();
@@ -188,7 +188,7 @@ namespace Ekyc
                 {
                     if (Regex.Match(loEx.StackTrace, @":line \d+").Index > 0)
                     {
-                        lnLineNumber = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(@":line ", 0) + 6));
+                        lnLineNumber = Convert.ToInt32(Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Clientlevel services Error : " + loEx.Message + Environment.NewLine + "Method : " + MethodBase.GetCurrentMethod().Name + " at Line: " + lnLineNumber.ToString();
