@@ -85,7 +85,7 @@ namespace Ekyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        nLine = Convert.ToInt32(oSingeException.StackTrace.Substring(oSingeException.StackTrace.IndexOf(":line", 0) + 6));
+                        nLine = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error is: " + oSingeException.Message + System.Environment.NewLine + " Error In: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " LineNo:" + nLine.ToString();
@@ -166,7 +166,7 @@ namespace Ekyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        nLine = Convert.ToInt32(oSingeException.StackTrace.Substring(oSingeException.StackTrace.IndexOf(":line", 0) + 6));
+                        nLine = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error is: " + oSingeException.Message + System.Environment.NewLine + " Error In: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " LineNo:" + nLine.ToString();
@@ -341,7 +341,7 @@ namespace Ekyc
                 {
                     if (System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line (\d+)$").Index > 0)
                     {
-                        nLine = Convert.ToInt32(oSingeException.StackTrace.Substring(oSingeException.StackTrace.IndexOf(":line", 0) + 6));
+                        nLine = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(oSingeException.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error is: " + oSingeException.Message + System.Environment.NewLine + " Error In: " + System.Reflection.MethodBase.GetCurrentMethod().Name + " LineNo:" + nLine.ToString();
