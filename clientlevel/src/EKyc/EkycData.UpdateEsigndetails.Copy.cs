@@ -75,7 +75,7 @@ namespace Ekyc
                 {
                     if (Regex.Match(ex.StackTrace, ":line ").Index > 0)
                     {
-                        int lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@":line ", 0) + 6));
+                        int lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
