@@ -542,7 +542,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(err.StackTrace, @"(:line [\d]+)$").Index > 0)
                     {
-                        liLinenumber = Convert.ToInt32(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)));
+                        liLinenumber = Convert.ToInt32(Regex.Match(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)), @"^[\d]+").Value);
                     }
                 }
                 loLdcommon.gcErrormessage = " 0EM0000042274 - " + err.Message + Environment.NewLine +
@@ -632,7 +632,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(err.StackTrace, @"(:line [\d]+)$").Index > 0)
                     {
-                        liLinenumber = Convert.ToInt32(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)));
+                        liLinenumber = Convert.ToInt32(Regex.Match(err.StackTrace.Substring((err.StackTrace.IndexOf(":line ", 0) + 6)), @"^[\d]+").Value);
                     }
                 }
                 loLdcommon.gcErrormessage = " 0EM0000042274 - " + err.Message + Environment.NewLine +
