@@ -292,7 +292,7 @@ namespace NewEkyc {
 
 				if (Regex.IsMatch(ex.StackTrace, "line (\\d+)")) {
 					if (Regex.Match(ex.StackTrace, "line (\\d+)").Index > 0) {
-						num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line ", 0) + 6));
+						num = Convert.ToInt32(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value);
 					}
 				}
 
@@ -381,7 +381,7 @@ namespace NewEkyc {
 
 				if (Regex.IsMatch(ex.StackTrace, "line (\\d+)")) {
 					if (Regex.Match(ex.StackTrace, "line (\\d+)").Index > 0) {
-						num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line ", 0) + 6));
+						num = Convert.ToInt32(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value);
 					}
 				}
 
@@ -487,7 +487,7 @@ namespace NewEkyc {
 
 				if (Regex.IsMatch(ex.StackTrace, "line (\\d+)")) {
 					if (Regex.Match(ex.StackTrace, "line (\\d+)").Index > 0) {
-						num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("line ", 0) + 6));
+						num = Convert.ToInt32(Regex.Match(ex.StackTrace, "line (\\d+)").Groups[1].Value);
 					}
 				}
 
