@@ -165,7 +165,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @"(:)(line)(\s[0-9]+)").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnLineno = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -364,7 +364,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(e.StackTrace, @"(:)(line)(\s[0-9]+)").Index > 0)
                     {
-                        lnLineno = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnLineno = Convert.ToInt32(Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
