@@ -315,12 +315,10 @@ namespace NewEkyc
             {
                 Int32 linenumber = 0;
                 // The line number is parsed from the first ":line " in the stack trace.
-                // Convert.ToInt32 on the rest of the trace throws when more text follows the
-                // number, and that exception would escape this catch before the rollback.
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+").Index > 0)
-                        linenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        linenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 // The rollback happens only if the transaction was started. Failures during
@@ -465,7 +463,7 @@ namespace NewEkyc
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+").Index > 0)
-                        linenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        linenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 if (loTransactions != null)
@@ -627,7 +625,7 @@ namespace NewEkyc
                 if (Regex.IsMatch(ex.StackTrace, @":line \d+"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line \d+").Index > 0)
-                        linenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(":line", 0) + 6));
+                        linenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
 
                 if (loTransactions != null)
