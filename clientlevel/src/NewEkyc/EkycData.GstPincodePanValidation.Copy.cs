@@ -119,14 +119,14 @@ namespace NewEkyc
             catch (Exception EX)
             {
                 int lnLine = 0;
-                // This recovers a line number from the stack trace text. It takes everything after
-                // the first ":line " and converts it to an int, so for a trace ending in ":line
-                // 82" lnLine becomes 82, and it stays 0 when no match is found.
+                // This recovers a line number from the stack trace text. It takes the number after
+                // the first ":line ", so for ":line 82" lnLine becomes 82, and it stays 0 when no
+                // match is found.
                 if (Regex.IsMatch(EX.StackTrace, @"\:line\s*\d*"))
                 {
                     if (Regex.Match(EX.StackTrace, @"\:line\s*\d*").Index > 0)
                     {
-                        lnLine = Convert.ToInt32(EX.StackTrace.Substring(EX.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLine = Convert.ToInt32(Regex.Match(EX.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error." + EX.Message + Environment.NewLine + "At location : " + MethodBase.GetCurrentMethod().Name + ", at line number : " + lnLine.ToString();
@@ -237,7 +237,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(EX.StackTrace, @"\:line\s*\d*").Index > 0)
                     {
-                        lnLine = Convert.ToInt32(EX.StackTrace.Substring(EX.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLine = Convert.ToInt32(Regex.Match(EX.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error." + EX.Message + Environment.NewLine + "At location : " + MethodBase.GetCurrentMethod().Name + ", at line number : " + lnLine.ToString();
@@ -427,7 +427,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(EX.StackTrace, @"\:line\s*\d*").Index > 0)
                     {
-                        lnLine = Convert.ToInt32(EX.StackTrace.Substring(EX.StackTrace.IndexOf(":line", 0) + 6));
+                        lnLine = Convert.ToInt32(Regex.Match(EX.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error." + EX.Message + Environment.NewLine + "At location : " + MethodBase.GetCurrentMethod().Name + ", at line number : " + lnLine.ToString();
