@@ -100,7 +100,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(caughtException.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        lnLineNumber = Convert.ToInt32(caughtException.StackTrace.Substring(caughtException.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(new string(caughtException.StackTrace.Substring(caughtException.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6).TakeWhile(char.IsDigit).ToArray()), out lnLineNumber);
                     }
                 }
 
