@@ -424,7 +424,7 @@ namespace NewEkyc
                     loLdcommon.gcConn.Close();
                 }
 
-                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex5.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcRequestBody + Environment.NewLine + lcServiceURL + Environment.NewLine + lcServicephrase);
+                loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, ex5.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, lcServiceURL + Environment.NewLine + lcServicephrase);
                 return null;
             }
             finally
