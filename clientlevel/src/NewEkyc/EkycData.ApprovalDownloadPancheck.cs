@@ -543,7 +543,7 @@ namespace NewEkyc
                 // validation failures. Afterwards the caller's gcConn and moDataadapter are null,
                 // so they must be recreated before reuse. The returns before the try skip this and
                 // leave the connection as it was.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
