@@ -294,7 +294,7 @@ namespace NewEkyc
 
                 DataTable loResult1 = new DataTable();
                 string ckraversionNominee = "1.0";
-                lcSqlcmd = "SELECT  iif(TRIM(tparavalue2) IS NULL, '1.0', tparavalue2) tparavalue2 FROM CLIENTMASTERS.NFAPARAMETERS1 WHERE TPARACODE='KRA_HOLDING_NOMINEE' ";
+                lcSqlcmd = "SELECT  CASE WHEN TRIM(tparavalue2) IS NULL THEN '1.0' ELSE tparavalue2 END tparavalue2 FROM CLIENTMASTERS.NFAPARAMETERS1 WHERE TPARACODE='KRA_HOLDING_NOMINEE' ";
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
                 int FillResult1 = loLdcommon.moDataadapter.Fill(loResult1);
                 if (loResult1.Rows.Count > 0)
