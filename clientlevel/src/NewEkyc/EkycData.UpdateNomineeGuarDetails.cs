@@ -145,9 +145,8 @@ namespace NewEkyc
                     }
                 }
                 // The three trimmed address lines together must be 3 to 255 characters long. For
-                // example, "A", "B" and "" total 2 and are rejected. All three lines must be
-                // non-null here, because ToUpper on a null line throws into the catch block.
-                if (tcNomineeaddress1.ToUpper().Trim().Length + tcNomineeaddress2.ToUpper().Trim().Length + tcNomineeaddress3.ToUpper().Trim().Length < 3 || (tcNomineeaddress1.ToUpper().Trim().Length + tcNomineeaddress2.ToUpper().Trim().Length + tcNomineeaddress3.ToUpper().Trim().Length) > 255)
+                // example, "A", "B" and "" total 2 and are rejected. A null line counts as empty.
+                if ((tcNomineeaddress1 ?? "").ToUpper().Trim().Length + (tcNomineeaddress2 ?? "").ToUpper().Trim().Length + (tcNomineeaddress3 ?? "").ToUpper().Trim().Length < 3 || ((tcNomineeaddress1 ?? "").ToUpper().Trim().Length + (tcNomineeaddress2 ?? "").ToUpper().Trim().Length + (tcNomineeaddress3 ?? "").ToUpper().Trim().Length) > 255)
                 {
                     lcerror += "~Nominee Address is wrongly entered";
                 }
@@ -357,7 +356,7 @@ namespace NewEkyc
                                 }
                             }
                         }
-                        if (tcNmguardianaddress1.ToUpper().Trim().Length + tcNmguardianaddress2.ToUpper().Trim().Length + tcNmguardianaddress3.ToUpper().Trim().Length < 3 || (tcNmguardianaddress1.ToUpper().Trim().Length + tcNmguardianaddress2.ToUpper().Trim().Length + tcNmguardianaddress3.ToUpper().Trim().Length) > 255)
+                        if ((tcNmguardianaddress1 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress2 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress3 ?? "").ToUpper().Trim().Length < 3 || ((tcNmguardianaddress1 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress2 ?? "").ToUpper().Trim().Length + (tcNmguardianaddress3 ?? "").ToUpper().Trim().Length) > 255)
                         {
                             lcerror += "~Guardian Address is wrongly entered";
                         }
