@@ -323,7 +323,7 @@ namespace NewEkyc
                         }
                     }
                 }
-                if (tcCorrsaddline1.ToUpper().Trim().Length + tcCorrsaddline2.ToUpper().Trim().Length + tcCorrsaddline3.ToUpper().Trim().Length < 3 || tcCorrsaddline1.ToUpper().Trim().Length + tcCorrsaddline2.ToUpper().Trim().Length + tcCorrsaddline3.ToUpper().Trim().Length > 255)
+                if (tcCorrsaddline1.ToUpper().Trim().Length + (tcCorrsaddline2 ?? "").ToUpper().Trim().Length + (tcCorrsaddline3 ?? "").ToUpper().Trim().Length < 3 || tcCorrsaddline1.ToUpper().Trim().Length + (tcCorrsaddline2 ?? "").ToUpper().Trim().Length + (tcCorrsaddline3 ?? "").ToUpper().Trim().Length > 255)
                 {
                     lcErrormsg += "All Correspondence Addrline1 to 3, at least 3 and at most 255 characters." + "~";
                 }
@@ -513,9 +513,9 @@ namespace NewEkyc
                         }
                     }
                 }
-                // The same 3–255 total length rule applies as for the correspondence address. All
-                // three permanent lines must be non-null.
-                if ((tcPermaddline1.ToUpper().Trim().Length + tcPermaddline2.ToUpper().Trim().Length + tcPermaddline3.ToUpper().Trim().Length < 3) || (tcPermaddline1.ToUpper().Trim().Length + tcPermaddline2.ToUpper().Trim().Length + tcPermaddline3.ToUpper().Trim().Length > 255))
+                // The same 3–255 total length rule applies as for the correspondence address. Line 1
+                // must be non-null; a null line 2 or 3 counts as empty.
+                if ((tcPermaddline1.ToUpper().Trim().Length + (tcPermaddline2 ?? "").ToUpper().Trim().Length + (tcPermaddline3 ?? "").ToUpper().Trim().Length < 3) || (tcPermaddline1.ToUpper().Trim().Length + (tcPermaddline2 ?? "").ToUpper().Trim().Length + (tcPermaddline3 ?? "").ToUpper().Trim().Length > 255))
                 {
                     lcErrormsg += "All Permanent Addrline1 to 3, at least 3 and at most 255 characters." + "~";
                 }
