@@ -18,16 +18,16 @@ namespace Backend.Tests
             return Service.Call(operation, args);
         }
 
-        static string Profile(string formcode)
+        static string Profile(string formcode, string line3 = "Near Station")
         {
             return Step("UpdateProfileDetails", "tcFormcode", formcode, "tcPrefix", "MR", "tcFirstname", "Ravi", "tcSecondname", "Kumar",
                 "tcLastname", "Shah", "tcNameasperpan", "Ravi Kumar Shah", "tcFatherspouseflag", "F", "tcFatherspouseprefix", "MR",
                 "tcFatherspousename", "Mohan Shah", "tcMothersname", "Sita Shah", "tcGender", "M", "tcMaritalstatus", "U",
                 "tcOccupation", "G7OC1", "tcOtheroccupation", "", "tcNationality", "M", "tcOthernationality", "", "tcResdstatuscode", "IN",
-                "tcResphoneno", "022123456", "tcCorrsaddline1", "12 Hill Road", "tcCorrsaddline2", "Bandra West", "tcCorrsaddline3", "Near Station",
+                "tcResphoneno", "022123456", "tcCorrsaddline1", "12 Hill Road", "tcCorrsaddline2", "Bandra West", "tcCorrsaddline3", line3,
                 "tcCorrsaddcountry", "G7", "tcCorrsaddstate", "MH", "tcCorrsaddcity", "MUM", "tcCorrsaddpin", "400050",
                 "tcCorraddressproof", "G7P1", "tcCorraddressrefid", "R1", "tdCorraddressproofissuedt", "20200101", "tdCorraddressproofexpirydt", "20300101",
-                "tcSameascorrespondence", "Y", "tcPermaddline1", "12 Hill Road", "tcPermaddline2", "Bandra West", "tcPermaddline3", "Near Station",
+                "tcSameascorrespondence", "Y", "tcPermaddline1", "12 Hill Road", "tcPermaddline2", "Bandra West", "tcPermaddline3", line3,
                 "tcPermaddcountry", "G7", "tcPermaddstate", "MH", "tcPermaddcity", "MUM", "tcPermaddpin", "400050",
                 "tcPfraddressproof", "G7P1", "tcPfraddressproofrefid", "R1", "tdPfraddressproofissuedt", "20200101", "tdPfraddressproofexpirydt", "20300101",
                 "tcAddressasperkra", "Y");
@@ -57,6 +57,8 @@ namespace Backend.Tests
             Assert.Equal("ABCDE1234F|1990-01-31|G7 KRA VALIDATED|1", Scalar("select concat(e.pan, '|', date_format(e.datebirth, '%Y-%m-%d'), '|', e.kraresponse, '|', c.ekycsteps) from ekyccheck e join contract c on c.formnumber = 'G7F001' where e.formnumber = 'G7F001'"));
 
             Assert.Equal("99~Success", Profile("G7F001"));
+            // the optional third address lines left out (null)
+            Assert.Equal("99~Success", Profile("G7F001", null));
             Assert.Equal("Ravi|Shah|G7OC1|1", Scalar("select concat(a.ffirstname, '|', a.flastname, '|', a.occupation, '|', t.tskfrmappprocessflag) from newekyc.application a join raise_backofficetsk t on t.formcode = 'G7F001' where a.formid = 'G7F001'"));
 
             Assert.Equal("99~Success", Step("UpdateBankIncomeDetails", "tcFormcode", "G7F001", "tcGstnumber", "27ABCDE1234F1Z5", "tcAuthorizationtype", "",

@@ -17,13 +17,14 @@ namespace Backend.Tests
         static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         static readonly XNamespace Tempuri = "http://tempuri.org/";
 
-        /// <summary>Arguments in the contract's order, as name/value pairs; returns the operation's string result.</summary>
+        /// <summary>Arguments in the contract's order, as name/value pairs (a null value is left out); returns the operation's string result.</summary>
         public static string Call(string operation, params object[] nameValues)
         {
             var body = new XElement(Tempuri + operation);
             for (int i = 0; i < nameValues.Length; i += 2)
             {
                 object value = nameValues[i + 1];
+                if (value == null) continue; // left out: the operation gets null
                 string text = value is bool b ? (b ? "true" : "false") : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                 body.Add(new XElement(Tempuri + (string)nameValues[i], text));
             }
