@@ -385,7 +385,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(loErr.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        lnLine = Convert.ToInt32(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(Regex.Match(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out lnLine);
                     }
                 }
 
