@@ -237,7 +237,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @"(\w+(.cs):line \d+)+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("cs:line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @"cs:line (\d+)").Groups[1].Value);
                     }
                 }
 
@@ -350,7 +350,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @"(\w+(.cs):line \d+)+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("cs:line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @"cs:line (\d+)").Groups[1].Value);
                     }
                 }
 
@@ -469,7 +469,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, @"(\w+(.cs):line \d+)+").Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf("cs:line", 0) + 6));
+                        lnLinenumber = Convert.ToInt32(Regex.Match(ex.StackTrace, @"cs:line (\d+)").Groups[1].Value);
                     }
                 }
 
