@@ -115,7 +115,7 @@ namespace NewEkyc
                     var match = Regex.Match(excep.StackTrace, @"\bline\b");
                     if (match.Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(excep.StackTrace.Substring(excep.StackTrace.IndexOf("line") + 6));
+                        int.TryParse(Regex.Match(excep.StackTrace, @":line\s+(\d+)").Groups[1].Value, out lnLineNo);
                     }
                 }
 
@@ -277,7 +277,7 @@ namespace NewEkyc
                     var match = Regex.Match(excep.StackTrace, @"\bline\b");
                     if (match.Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(excep.StackTrace.Substring(excep.StackTrace.IndexOf("line") + 6));
+                        int.TryParse(Regex.Match(excep.StackTrace, @":line\s+(\d+)").Groups[1].Value, out lnLineNo);
                     }
                 }
                 if (transaction != null)
@@ -473,7 +473,7 @@ namespace NewEkyc
                     var match = Regex.Match(excep.StackTrace, @"\bline\b");
                     if (match.Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(excep.StackTrace.Substring(excep.StackTrace.IndexOf("line") + 6));
+                        int.TryParse(Regex.Match(excep.StackTrace, @":line\s+(\d+)").Groups[1].Value, out lnLineNo);
                     }
                 }
                 loLdcommon.gcErrormessage = @"Hold on!
