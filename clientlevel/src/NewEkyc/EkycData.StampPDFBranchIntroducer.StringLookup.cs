@@ -385,7 +385,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        num = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out num);
                     }
                 }
                 loLdcommon.gcErrormessage = StringLookup.GetString(42274) + ex.Message + Environment.NewLine + StringLookup.GetString(42321) + MethodBase.GetCurrentMethod().Name + StringLookup.GetString(42340) + num.ToString();
