@@ -597,7 +597,7 @@ namespace NewEkyc
                 if (System.Text.RegularExpressions.Regex.IsMatch(ex.StackTrace, StringLookup.GetString(6075)))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
-                        lnLineNumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out lnLineNumber);
                 }
                 transaction?.Rollback();
 
