@@ -854,7 +854,7 @@ namespace NewEkyc
                 // it stays 0 when no such text exists. The rollback runs only when the transaction
                 // was started, so a failure during validation has nothing to undo. A failure in
                 // either UPDATE undoes both.
-                Int32 lnLinenumber = 0; if (Regex.IsMatch(loEx.StackTrace, @":line [0-9]+")) { if (Regex.Match(loEx.StackTrace, @":line [0-9]+").Index > 0) { lnLinenumber = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(":line ", StringComparison.Ordinal) + 6)); } } if (loTransaction != null) { loTransaction.Rollback(); }
+                Int32 lnLinenumber = 0; if (Regex.IsMatch(loEx.StackTrace, @":line [0-9]+")) { if (Regex.Match(loEx.StackTrace, @":line [0-9]+").Index > 0) { lnLinenumber = Convert.ToInt32(Regex.Match(loEx.StackTrace, @":line (\d+)").Groups[1].Value); } } if (loTransaction != null) { loTransaction.Rollback(); }
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.gcErrormessage = "Error. " + loEx.Message + " Error on form. " + MethodBase.GetCurrentMethod().Name + " on Line " + lnLinenumber.ToString();
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, loEx.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "");
