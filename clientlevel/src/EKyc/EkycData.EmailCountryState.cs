@@ -224,7 +224,7 @@ namespace EKyc
                     cmdIns.CommandText += " And CLICODE = :Clientcode ";
                     cmdIns.CommandType = CommandType.Text;
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
                     cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
@@ -241,7 +241,7 @@ namespace EKyc
                     cmdIns.CommandType = CommandType.Text;
 
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailfamilyA.ToArray());
                     cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
@@ -257,7 +257,7 @@ namespace EKyc
                     cmdIns.CommandType = CommandType.Text;
 
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
                     cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
@@ -275,7 +275,7 @@ namespace EKyc
                     cmdIns.CommandType = CommandType.Text;
 
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     // MAILF receives the confirmation flag rather than an address.
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEconfirmation.ToArray());
@@ -292,7 +292,7 @@ namespace EKyc
                     cmdIns.CommandType = CommandType.Text;
 
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
                     cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
@@ -308,7 +308,7 @@ namespace EKyc
                     cmdIns.CommandType = CommandType.Text;
 
                     cmdIns.BindByName = true;
-                    cmdIns.ArrayBindCount = 0;
+                    cmdIns.ArrayBindCount = 1;
                     cmdIns.Parameters.Clear();
                     cmdIns.Parameters.Add("Neftaccountnumber", lcEmailA.ToArray());
                     cmdIns.Parameters.Add("Firmnumber", lcFirmnumberA.ToArray());
