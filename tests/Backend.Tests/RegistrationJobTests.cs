@@ -114,6 +114,9 @@ namespace Backend.Tests
             Assert.Equal("Missing or Incorrect Parameters: form id detail not found ~", Profile(""));
             Assert.Equal("Missing or Incorrect Parameters: form code detail not found in our records ~", Profile("G7X999"));
             Assert.Equal("DBA002~Validation Error:ERRDEL100: FormCode cannot be Blank!~", Segment(""));
+            // an IFSC with a character outside letters and digits is refused
+            Assert.Contains("~-", Step("UpdateBankIncomeDetails", "tcFormcode", "G7F001", "tnNetworth", 1, "tnYearsincommodities", 0, "tnYearsinotherinvestment", 0,
+                "tnUpdateBank", 1, "tcBankdetails", "7111222333~G7 Bank~Ravi~G7 SAVINGS~Fort~400002000~~HDFC-000123~G7 Bank~Y~Fort~G7 Bank~G7B"));
             Assert.Equal("newekyc:Invalid Formcode.", Step("DeleteDocuments", "tcFormcode", "G7X999", "tnDcoumentid", 1));
             Assert.StartsWith("Error !!  Form Number Not Found !!", Step("Updateformstatus", "tcFormcode", "", "tcStatus", "S"));
             Assert.Equal("2", Scalar("select count(*) from clfdo where formcode = 'G7F001'"));

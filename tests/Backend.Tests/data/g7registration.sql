@@ -51,3 +51,8 @@ insert into esda.newekycvaluedetails (uniqueno, code, value, type, sactive) valu
 delete from ldccm.contractuplmaster where introducer like 'G7%';
 insert into ldccm.contractuplmaster (uniqueno, introducer, introducername, smarginval, uplratecode, sactive) values ('1', 'G7I1', 'G7 Introducer One', '10', 'U7', '1');
 insert into ldccm.contractuplmaster (uniqueno, introducer, introducername, smarginval, uplratecode, sactive) values ('2', 'G7I2', 'G7 Introducer Two', '20', 'U8', '1');
+-- an account type and an unlocked bank account, for the bank details of UpdateBankIncomeDetails
+delete from ldccm.genmst where category = '100028' and description = 'G7 SAVINGS';
+insert into ldccm.genmst (category, description, shortval) values ('100028', 'G7 SAVINGS', 'SB');
+delete from ldccm.userbankaccount where accountnumber = '7111222333';
+insert into ldccm.userbankaccount (formcode, accountnumber, lockflag) values ('G7F001', '7111222333', 'N');
