@@ -22,6 +22,8 @@ namespace NewEkyc
     {
         public string ImageComparewithAPI(clientlevel.Cliole loLdcommon, int tnAngleselection, string tcFilepath, string tcImageFile1, string tcImageFile2)
         {
+            Image img1 = null;
+            Image img2 = null;
             try
             {
                 DataTable ldt_EkycDatatable = new DataTable();
@@ -68,8 +70,8 @@ namespace NewEkyc
                 {
                     lcerrorMessage += StringLookup.GetString(79363);
                 }
-                Image img1 = Image.FromFile(InputFilepath1);
-                Image img2 = Image.FromFile(InputFilepath2);
+                img1 = Image.FromFile(InputFilepath1);
+                img2 = Image.FromFile(InputFilepath2);
                 if (img1.Height < 200)
                 {
                     if (img1.Width < 200)
@@ -221,7 +223,8 @@ namespace NewEkyc
                 {
                     loLdcommon.gcConn.Close();
                 }
-
+                img1?.Dispose();
+                img2?.Dispose();
 
                 return null;
             }
