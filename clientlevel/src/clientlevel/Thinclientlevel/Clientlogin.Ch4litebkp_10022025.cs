@@ -66,12 +66,12 @@ namespace clientlevel.Thinclientlevel
                 lcTempstartdate2 = lcTempstartdate2 + Res(468030);
 
                 tcClientcode = tcClientcode.Replace("'", "''");
-                lcTempmainfilter = tnIgnorefirmnumber == 0 ? Res(468174) : Res(468123) + tcFirmfilter.Replace(Res(51837), Res(417862)) + Res(233000);
+                lcTempmainfilter = tnIgnorefirmnumber == 0 ? Res(468174) : Res(468123) + tcFirmfilter.Replace("'", "''").Replace(Res(51837), Res(417862)) + Res(233000);
 
 
                 if (tnParticularexchange == 1)
                 {
-                    lcTempselectexchange = Res(468249) + tcExchangecode.Replace(Res(51837), Res(468296)) + Res(233000);
+                    lcTempselectexchange = Res(468249) + tcExchangecode.Replace("'", "''").Replace(Res(51837), Res(468296)) + Res(233000);
                 }
                 string lcTempm = string.Empty;
 
