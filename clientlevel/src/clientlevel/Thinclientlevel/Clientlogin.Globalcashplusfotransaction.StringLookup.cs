@@ -72,8 +72,8 @@ namespace clientlevel.Thinclientlevel
                 string lcextrafiltera = string.Empty;
                 string lcextrafilterb = string.Empty;
 
-                string lcclientfilter = StringLookup.GetString(836820) + tcClientfilter + StringLookup.GetString(836863) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
-                string lcclientfilterb = StringLookup.GetString(837000) + tcClientfilter + StringLookup.GetString(837047) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
+                string lcclientfilter = StringLookup.GetString(836820) + tcClientfilter.Replace("'", "''") + StringLookup.GetString(836863) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
+                string lcclientfilterb = StringLookup.GetString(837000) + tcClientfilter.Replace("'", "''") + StringLookup.GetString(837047) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
 
                 string lcscrip = StringLookup.GetString(588023);
                 string lcscripb = StringLookup.GetString(587944);
