@@ -441,10 +441,9 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(ex.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        // The number is read from 6 characters past the first place the marker
-                        // text occurs, up to the end of the trace. The conversion needs that
-                        // remainder to be a plain integer.
-                        lnLinenumber = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        // The number is the digits read from 6 characters past the first place
+                        // the marker text occurs; later frames of the trace are left out.
+                        int.TryParse(Regex.Match(ex.StackTrace.Substring(ex.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out lnLinenumber);
                     }
                 }
 
