@@ -5,7 +5,7 @@ namespace Backend.Tests
 {
     /// <summary>
     /// J15: buy-back offers. None of the three reaches its result (see README's Jobs table): the company list
-    /// is a cut-off PL/SQL block, the offer query is hidden (StringDecoder), and the save's clientlevel step
+    /// is a PL/SQL block the stand-in cannot run, the offer query is hidden (StringDecoder), and the save's clientlevel step
     /// reads another file layout. These tests hold where each stops.
     /// </summary>
     public class OfferJobTests
@@ -32,12 +32,14 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void getCompanyListable_stops_at_the_cut_off_company_list_block()
+        public void getCompanyListable_stops_at_the_company_list_block_the_stand_in_cannot_run()
         {
             string result = Service.Call("getCompanyListable", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcMenuName", "Offer For Buy",
                 "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch);
 
-            Assert.Contains("ORA-01008: not all variables bound", result);
+            // every marker bound and the block closed: MariaDB refuses the PL/SQL itself
+            Assert.Contains("ORA-00900", result);
+            Assert.Contains("'); End;", result);
         }
     }
 }
