@@ -302,11 +302,10 @@ namespace clientlevel.Thinclientlevel
                     }
                 }
 
-                // A null client code passes the query filters but throws here, so the method
-                // returns null without writing a file. An empty code is accepted.
+                // A null or empty client code is accepted here as it is by the query filters.
                 // StreamWriter(string) overwrites an existing file, so two exports for one client
                 // that format to the same timestamp share a name and the later one wins.
-                string lcOutputFile = lcFolder + ReadText(1656212) + DateTime.Now.ToString(ReadText(141017)) + ReadText(190465) + tcClientcode.Trim() + ReadText(1656235);
+                string lcOutputFile = lcFolder + ReadText(1656212) + DateTime.Now.ToString(ReadText(141017)) + ReadText(190465) + (tcClientcode ?? string.Empty).Trim() + ReadText(1656235);
                 StreamWriter loWriter = new StreamWriter(lcOutputFile);
                 // Only layout 4 writes a header line; the other layouts write rows only.
                 if (tnAngleselection == 4)
