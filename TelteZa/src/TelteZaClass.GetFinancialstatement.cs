@@ -338,7 +338,7 @@ namespace TelteZa
                             Lnfromsessioncode = 18;
                             lndtClientprintinfo = lInstance.getClientprintinformation(oConn, LDDownLoadSegment, Lnfromsessioncode, 0, 0);
                             lctmpSqlString = oConn.gcErrormessage;
-                            if (lctmpSqlString.Substring(0, 2) != "99")
+                            if (lctmpSqlString.Substring(0, 2) == "99")
                             {
                                 // The correspondence-address columns are renamed only when
                                 // present, so a differing column set does not throw.
