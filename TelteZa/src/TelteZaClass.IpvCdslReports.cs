@@ -420,6 +420,10 @@ namespace TelteZa
                         lcRetMsg = "01~Date Not Found";
                     }
                 }
+                else
+                    lcRetMsg = "01~Date Not Found";
+                if (lcRetMsg == "01~Date Not Found")
+                    return lcRetMsg;
 
                 LdCDSLSLDll.ValidateConnection objVlidate = new LdCDSLSLDll.ValidateConnection();
                 objVlidate.OraConnection = objDALHoldingDAl.currentDatabase;
@@ -556,6 +560,10 @@ namespace TelteZa
                     lcRetMsg = "01~Date Not Found";
                 }
             }
+            else
+                lcRetMsg = "01~Date Not Found";
+            if (lcRetMsg == "01~Date Not Found")
+                return lcRetMsg;
             DAL.Reports.ReportTranStDAL objDALTransaction = new DAL.Reports.ReportTranStDAL(objUsernew);
             try
             {
