@@ -333,7 +333,7 @@ namespace TelteZa
                 lcRetMsg = "01~Error : " + ex.Message + "Method : " + MethodInfo.GetCurrentMethod().Name;
                 WriteMessageLog("Exception : " + ex.StackTrace.ToString() + " " + ex.Message.ToString());
                 objDALHoldingDAl = null;
-                return null;
+                return lcRetMsg;
             }
             objDALHoldingDAl = null;
             return lcjson;
@@ -499,14 +499,14 @@ namespace TelteZa
                 lcRetMsg = "01~DAL Error : " + csEx.FaultDetail.ExceptionStackTrace.ToString() + "Method : " + MethodInfo.GetCurrentMethod().Name;
                 WriteMessageLog("Custom Exception : " + csEx.StackTrace.ToString() + " " + csEx.Message.ToString());
                 objDALHoldingDAl = null;
-                return null;
+                return lcRetMsg;
             }
             catch (Exception ex)
             {
                 lcRetMsg = "01~Error : " + ex.Message + "Method : " + MethodInfo.GetCurrentMethod().Name;
                 WriteMessageLog("Exception : " + ex.StackTrace.ToString() + " " + ex.Message.ToString());
                 objDALHoldingDAl = null;
-                return null;
+                return lcRetMsg;
             }
         }
 
