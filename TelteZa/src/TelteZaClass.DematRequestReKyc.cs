@@ -358,7 +358,7 @@ namespace TelteZa
 
                 DataTable lcClient = oConn.Ld_Datatable(lcSql);
 
-                lcClient.TableName = "dt"; lcClient.WriteXml(getDownloadPath() + "smsaccount");
+                lcClient.TableName = "dt";
 
                 if (lcClient == null || lcClient.Rows.Count == 0 || (string.IsNullOrWhiteSpace(Convert.ToString(lcClient.Rows[0][0])) && string.IsNullOrWhiteSpace(Convert.ToString(lcClient.Rows[0][1]))))
                     return "01~Client Mobile/Email details does not exist";
