@@ -60,6 +60,15 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void SendChatMessage_of_the_staff_shows_in_the_details_as_a_reply()
+        {
+            Assert.Equal("99~", Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",
+                "csendermessage", "staff reply", "AttachmentUrl", "", "lcBase64", "", "CalledBy", "RM", "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x"));
+            string detail = Service.Call("getChatDetails", "tcClientcode", "E5C001", "nTokenNumber", 9500, "ReportType", "Detail", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+            Assert.Contains("\"FLAG\":\"RM\",\"NPARENTTOKENNUMBER\":9500.0,\"CMOBILE\":\"9999900001\",\"NIMEINUMBER\":1.0,\"CSENDERMESSAGE\":\"staff reply\"", detail);
+        }
+
+        [Fact]
         public void SendChatMessage_refuses_an_attachment_outside_its_folder()
         {
             string result = Service.Call("SendChatMessage", "tcClientcode", "E5C001", "lcFirmnumber", Firm, "ntokennumber", 9500, "cmobile", "9999900001", "nimeinumber", "1",

@@ -82,6 +82,15 @@ namespace Backend.Tests
             Assert.Contains("C3 receipt", xls);
         }
 
+        [Fact]
+        public void CDSL_reports_refuse_a_BO_id_of_no_company()
+        {
+            object[] args = Cdsl("p_cTransactionDateFrom", "01/03/2026", "p_cTransactionDateTo", "31/03/2026", "p_cClientCode", "C399999900000001",
+                "p_cFinancialyear", "2025", "lbGeneratePdf", false, "lcMenuName", "Ledger");
+            Assert.Equal("01~Date Not Found", Service.Call("GetCDSLFinancialStatement", args));
+            Assert.Equal("01~Date Not Found", Service.Call("GetClientTransactionReport", args));
+        }
+
         static object[] Nsdl(string from, string to, params object[] rest) =>
             Nsdl(new object[] { "p_FromTransactionDate", from, "p_ToTransactionDate", to }, rest);
 

@@ -40,6 +40,14 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void CheckAccess_refuses_an_NSDL_client_without_a_back_office_password()
+        {
+            Db.Script("dpnsdl", "c3nsdl.sql");   // C3000001 of firm 33 has no tblclbackoffdetails row
+            Assert.Equal("01~Invalid Password, Access Denied", Service.Call("CheckAccess", "lcSoftware", "NSDL", "lcUserId", "C3000001", "lcPassword", "any",
+                "lcConnectTo", "x", "lnFirmNumber", 33, "lnDpid", 0, "lcFirmNumber", "33", "p_SQL", "", "isFingerPrint", false));
+        }
+
+        [Fact]
         public void SingleLoginAccess_accepts_a_terminal_code_with_the_right_password_and_gives_the_days_message()
         {
             string answer = SingleLogin("A1T001", "a1pass");

@@ -24,9 +24,8 @@ namespace Backend.Tests
                 "lcMenuName", "Offer For Buy", "lcDataString", DataString, "lcFinancialYear", Year, "lcBranchId", Branch,
                 "lcData", "D4C1~D4S~DP1~IN300000~INE000D40001~D4 Scrip~HO~100~10~0~N");
 
-            string request = File.ReadAllText(Path.Combine(Site.Root, "OfferForBuy.xml"));
-            Assert.Contains("<cClientcode>D4C1</cClientcode>", request);
-            Assert.Contains("<nRequestedQty>10</nRequestedQty>", request);
+            // each save writes its own OfferForBuy_<guid>.xml (table tblCstdTrdRq) and removes it after the update
+            Assert.Empty(Directory.GetFiles(Site.Root, "OfferForBuy_*.xml"));
             // Clientlogin.setOfferforbuyupdate reads Source, Offer_sale_qty, ... which the file does not have
             Assert.Contains("Column 'Source' does not belong to table tblCstdTrdRq", result);
         }

@@ -87,11 +87,21 @@ namespace Backend.Tests
             }
         }
 
-        static string CallGetOrderId(string ifsc)
+        [Fact]
+        public void getOrderId_asks_the_second_key_when_the_first_lookup_lacks_the_bank()
+        {
+            using (var ifsc = new HttpSink("http://127.0.0.1:18484/d4razor/", request => request.Path == "/d4razor/tpv2" ? "{\"IFSC\":\"HDFC0000001\"}" : "{}"))
+            {
+                Assert.StartsWith("99~order_", CallGetOrderId("HDFC0000001", "netbanking"));
+                Assert.Equal(new[] { "/d4razor/tpv1", "/d4razor/tpv2" }, ifsc.Requests.Select(r => r.Path));
+            }
+        }
+
+        static string CallGetOrderId(string ifsc, string method = "UPI")
         {
             return Service.Call("getOrderId", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcBranchId", Branch, "lcFinancialYear", Year,
                 "lcBankName", "HDFC Bank", "lcIFSCCode", ifsc, "lcAccountNo", "50100111", "lcAccountName", "D4 Client", "lnAmount", 150000L,
-                "lcPaymentMethod", "UPI", "lcMerchantId", "D4MERCH", "lcDataString", DataString);
+                "lcPaymentMethod", method, "lcMerchantId", "D4MERCH", "lcDataString", DataString);
         }
 
         static readonly string FtLimit = Path.Combine(Site.Root, "App_Data", "FTApi", "D4C1.txt");
@@ -107,9 +117,9 @@ namespace Backend.Tests
         [Fact]
         public void SetReceiptEntry_books_the_voucher_and_sets_the_limit_in_the_FT_API()
         {
-            Assert.Equal("99~RE     0000001", CallSetReceiptEntry());
-            DataTable voucher = Db.Query("ldbo", "select ccashbankmain, ccashbankdetail from tblcashbankvoucher where cfirmnumber = 'D4F' and cvouchernumber = 'RE     0000001'");
-            Assert.StartsWith(DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "~RE     0000001~D4BANK~N~D4B~ ~1500~Dr~", (string)voucher.Rows[0]["ccashbankmain"]);
+            Assert.Equal("99~RED4   0000001", CallSetReceiptEntry());   // RE + the gateway row's voucher series D4
+            DataTable voucher = Db.Query("ldbo", "select ccashbankmain, ccashbankdetail from tblcashbankvoucher where cfirmnumber = 'D4F' and cvouchernumber = 'RED4   0000001'");
+            Assert.StartsWith(DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "~RED4   0000001~D4BANK~N~D4B~ ~1500~Dr~", (string)voucher.Rows[0]["ccashbankmain"]);
             Assert.StartsWith("D4C1~0~1500~Cr~R~~HDFC~50100111~Amt Rcd From Atom Tx ABT4~ With Bank Ref AM4~", (string)voucher.Rows[0]["ccashbankdetail"]);
             // the FT stand-in (FtApiUrl, Web.config) keeps the limit it was sent
             Assert.Equal("ClientCode=D4C1|Periodicity=DAILY|GroupId=D4G|Limit=1500.00", File.ReadAllText(FtLimit));
@@ -120,7 +130,7 @@ namespace Backend.Tests
         {
             // the client's branch has no CTCL group: the limit goes without one
             Db.Exec("ldrakshak", "UPDATE tblrkbranch SET cctclbranchcode = NULL WHERE cbranchcode = 'D4B'");
-            Assert.Equal("01~FT API limit update failed : GroupId is requiredRE     0000001", CallSetReceiptEntry());
+            Assert.Equal("01~FT API limit update failed : GroupId is requiredRED4   0000001", CallSetReceiptEntry());
             Assert.False(File.Exists(FtLimit));
         }
 

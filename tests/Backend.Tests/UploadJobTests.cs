@@ -68,7 +68,10 @@ namespace Backend.Tests
                 Db.Exec("ldbo", "INSERT INTO tblsmsprovider (nsmsprovider, csmsproviderlink, csmsuseridcaption, csmsuserid, csmsuserpwdcaption, csmsuserpwd, cmessagesender, ctextcaption) VALUES (95, @p0, 'user', 'e5user', 'pwd', 'e5pwd', 'E5SEND', 'text')",
                     listener.Url + "sms");
 
+                string dump = Path.Combine(Site.Root, "Download", "smsaccount");
+                File.Delete(dump);
                 string result = Service.Call("IPVOtp", "tcClientcode", "E5C012", "lcFirmnumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x");
+                Assert.False(File.Exists(dump));   // the client's mobile and e-mail are not written into the served folder
 
                 string[] parts = result.Split('~');
                 Assert.Equal("99", parts[0]);
