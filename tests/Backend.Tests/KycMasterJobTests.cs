@@ -91,10 +91,10 @@ namespace Backend.Tests
             // EKYC with NSDL goes to the NSDL penny drop, which stops at the hidden entry code of its address (no rows);
             // the Digio path would read columns getDigiodetails does not give and log the failure
             string log = Path.Combine(Site.Root, "TempError", "connectionLog.Txt");
-            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            int before = File.Exists(log) ? File.ReadAllText(log).Length : 0;
             Assert.Equal("99~{\"GT\":null}", Service.Call("getbankresponce", "lcFirmNumber", "F6", "lcFinancialYear", "2025", "lcBranchId", "HO", "lcClientCode", "F6C001",
                 "lcDataString", "x", "tcBankacnumber", "50100001", "tcIfsccode", "F6DF0000001"));
-            Assert.DoesNotContain("getbankresponce", File.Exists(log) ? File.ReadAllText(log).Substring((int)before) : "");
+            Assert.DoesNotContain("getbankresponce", File.Exists(log) ? File.ReadAllText(log).Substring(before) : "");
         }
 
         [Fact]
