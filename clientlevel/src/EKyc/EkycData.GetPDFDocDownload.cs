@@ -475,7 +475,7 @@ namespace EKyc
                 // the early returns inside it. It disposes the adapter and the connection and sets
                 // both to null, so loLdcommon cannot run another query after this call. The two
                 // early returns before the try only close the connection.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;

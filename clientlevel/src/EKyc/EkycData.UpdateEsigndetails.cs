@@ -123,7 +123,7 @@ namespace EKyc
                 {
                     // This runs on both success and failure, leaving gcConn and moDataadapter
                     // null, so loLdcommon needs a new connection before its next use.
-                    loLdcommon.moDataadapter.Dispose();
+                    loLdcommon.moDataadapter?.Dispose();
                     loLdcommon.moDataadapter = null;
 
                     loLdcommon.gcConn.Dispose();
