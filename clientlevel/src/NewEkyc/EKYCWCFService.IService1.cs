@@ -864,7 +864,7 @@ values (:FormId,:PrefixId,:FFirstname,:FSecondname,:FLastname,:NameAsPerPan, :Fa
                 // This runs for every exit from the try block, including the validation returns.
                 // The shared adapter and connection are disposed and cleared, so loLdcommon needs
                 // a new connection before its next use.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;

@@ -330,7 +330,7 @@ namespace NewEkyc
             {
                 // This runs for every return inside the try block, including the early
                 // configuration returns.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;

@@ -475,7 +475,7 @@ namespace NewEkyc
             {
                 // Runs on every exit from the try block, including the early returns, so the
                 // Cliole instance needs a new connection before it is used again.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
 
                 loLdcommon.gcConn.Dispose();

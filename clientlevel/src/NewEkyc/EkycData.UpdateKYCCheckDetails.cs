@@ -332,7 +332,7 @@ namespace NewEkyc
                 // success. The caller's gcConn and moDataadapter are left null, so loLdcommon
                 // needs a new connection before it can be used again. The two early returns above
                 // try skip this block.
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
