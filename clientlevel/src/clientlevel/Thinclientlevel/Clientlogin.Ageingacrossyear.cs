@@ -503,7 +503,7 @@ namespace clientlevel.Thinclientlevel
             finally
             {
                 // the data adapter and the connection are released and the variables are made null
-                loLdcommon.moDataadapter.Dispose();
+                loLdcommon.moDataadapter?.Dispose();
                 loLdcommon.moDataadapter = null;
                 loLdcommon.gcConn.Dispose();
                 loLdcommon.gcConn = null;
