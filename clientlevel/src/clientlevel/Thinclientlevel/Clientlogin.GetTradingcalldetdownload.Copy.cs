@@ -104,13 +104,13 @@ namespace clientlevel.Thinclientlevel
             catch (Exception ex)
             {
                 Int32 lnLine = 0;
-                // Takes the number after the first ":line " in the stack trace; the digits must
-                // end the string, or the conversion throws inside the catch.
+                // Takes the number after the first ":line " in the stack trace, that of the
+                // innermost frame with line information.
                 if (Regex.IsMatch(ex.StackTrace, @":line\s[0-9]+"))
                 {
                     if (Regex.Match(ex.StackTrace, @":line\s[0-9]+").Index > 0)
                     {
-                        lnLine = System.Convert.ToInt32(ex.StackTrace.Substring((ex.StackTrace.IndexOf(":line", 0) + 6)));
+                        lnLine = System.Convert.ToInt32(Regex.Match(ex.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "2 " + ex.Message + Environment.NewLine + "LNLINE : " + System.Reflection.MethodBase.GetCurrentMethod().Name + ":" + lnLine.ToString();

@@ -74,7 +74,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(exception.StackTrace, @":line (.*)").Index > 0)
                     {
-                        lnLineNo = Convert.ToInt32(exception.StackTrace.Substring(exception.StackTrace.IndexOf(":line ", 0) + 6));
+                        lnLineNo = Convert.ToInt32(Regex.Match(exception.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "Error - " + exception.Message + Environment.NewLine + "Module - " + System.Reflection.MethodBase.GetCurrentMethod().Name + " Line No - " + lnLineNo.ToString();

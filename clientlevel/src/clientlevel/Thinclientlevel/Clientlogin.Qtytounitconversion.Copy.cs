@@ -117,7 +117,7 @@ namespace clientlevel.Thinclientlevel
 				if (Regex.IsMatch(loEx.StackTrace, @":line ([0-9]+)$"))
 				{
 					if (Regex.Match(loEx.StackTrace, @":line ([0-9]+)$").Index > 0)
-						lnError_number = Convert.ToInt32(loEx.StackTrace.Substring(loEx.StackTrace.IndexOf(":line", 0) + 6));
+						lnError_number = Convert.ToInt32(Regex.Match(loEx.StackTrace, @":line\s+(\d+)").Groups[1].Value);
 				}
 
 

@@ -316,9 +316,7 @@ namespace clientlevel.Thinclientlevel
                     if (Regex.Match(ex.StackTrace, @":line (\d+)$").Index > 0)
                     {
                         liLineNumber = Convert.ToInt32(
-                                                            ex.StackTrace.Substring(
-                                                                                        ex.StackTrace.IndexOf(@":line ", 0) + 6
-                                                                                    )
+                                                            Regex.Match(ex.StackTrace, @":line (\d+)").Groups[1].Value
                                                     );
                     }
                 }
