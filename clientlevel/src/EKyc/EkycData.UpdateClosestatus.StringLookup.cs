@@ -433,7 +433,7 @@ namespace Ekyc
                 {
                     if (Regex.Match(err.StackTrace, "([0-9]{1,5})").Index > 0)
                     {
-                        lnErrorno = Convert.ToInt32(err.StackTrace.Substring(err.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrorno = Convert.ToInt32(Regex.Match(err.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loCCMcommon.gcErrormessage = "RM01_while_operation" + err.Message + Environment.NewLine + "Caller : " + MethodBase.GetCurrentMethod().Name + "Error line number : " + lnErrorno.ToString();

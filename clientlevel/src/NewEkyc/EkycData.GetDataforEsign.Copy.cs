@@ -117,7 +117,7 @@ namespace NewEkyc
                 {
 
                     if (Regex.Match(exe.StackTrace, "line *").Index > 0)
-                        erroratline = Convert.ToInt32(exe.StackTrace.Substring(exe.StackTrace.IndexOf("line", 0) + 6));
+                        erroratline = Convert.ToInt32(Regex.Match(exe.StackTrace, @"line\s+(\d+)").Groups[1].Value);
 
                 }
                 loLdcommon.gcErrormessage = exe.Message + System.Environment.NewLine + "Method Name : " + MethodBase.GetCurrentMethod().Name + " at line " + erroratline.ToString();

@@ -161,7 +161,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line (\d+)$").Index > 0)
                     {
-                        lnLinenoforerrors = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line ", 0) + 5));
+                        lnLinenoforerrors = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "FAIL Issue" + ex.Message + Environment.NewLine + " in method :" + System.Reflection.MethodBase.GetCurrentMethod().Name + " in line no :" + lnLinenoforerrors.ToString();
@@ -228,7 +228,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line (\d+)$").Index > 0)
                     {
-                        lnLinenoforerrors = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line ", 0) + 5));
+                        lnLinenoforerrors = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "FAIL Issue" + ex.Message + Environment.NewLine + " in method :" + System.Reflection.MethodBase.GetCurrentMethod().Name + " in line no :" + lnLinenoforerrors.ToString();
@@ -317,7 +317,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line (\d+)$").Index > 0)
                     {
-                        lnLinenoforerrors = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line ", 0) + 5));
+                        lnLinenoforerrors = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "FAIL Issue" + ex.Message + Environment.NewLine + " in method :" + System.Reflection.MethodBase.GetCurrentMethod().Name + " in line no :" + lnLinenoforerrors.ToString();
@@ -394,7 +394,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line (\d+)$").Index > 0)
                     {
-                        lnLinenoforerrors = Convert.ToInt32(ex.StackTrace.Substring(ex.StackTrace.IndexOf(@"line ", 0) + 5));
+                        lnLinenoforerrors = Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(ex.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "FAIL Issue" + ex.Message + Environment.NewLine + " in method :" + System.Reflection.MethodBase.GetCurrentMethod().Name + " in line no :" + lnLinenoforerrors.ToString();

@@ -165,7 +165,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line [1-9][0-9]*").Index > 0)
                     {
-                        lnErrRow = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrRow = Convert.ToInt32(Regex.Match(e.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -258,7 +258,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line [1-9][0-9]*").Index > 0)
                     {
-                        lnErrRow = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrRow = Convert.ToInt32(Regex.Match(e.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -327,7 +327,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line [1-9][0-9]*").Index > 0)
                     {
-                        lnErrRow = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrRow = Convert.ToInt32(Regex.Match(e.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
 
@@ -400,7 +400,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line [1-9][0-9]*").Index > 0)
                     {
-                        lnErrRow = Convert.ToInt32(e.StackTrace.Substring(e.StackTrace.IndexOf("line", 0) + 6));
+                        lnErrRow = Convert.ToInt32(Regex.Match(e.StackTrace, @"line\s+(\d+)").Groups[1].Value);
                     }
                 }
                 loLdcommon.gcErrormessage = "E_ERR " + e.Message + System.Environment.NewLine + "Error in Method " + System.Reflection.MethodBase.GetCurrentMethod().Name + " at line number : " + lnErrRow.ToString();
