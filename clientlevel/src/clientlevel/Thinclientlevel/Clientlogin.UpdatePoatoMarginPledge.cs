@@ -159,7 +159,6 @@ namespace clientlevel.Thinclientlevel
                 List<string> loPledgedpidBArray = new List<string>();
                 List<DateTime> loPledgedateBArray = new List<DateTime>();
                 List<double> loPledgedqtyBArray = new List<double>();
-                List<long> loSrnoBArray = new List<long>();
 
                 List<string> loPledgedpidBNPArray = new List<string>();
 
@@ -173,7 +172,6 @@ namespace clientlevel.Thinclientlevel
                 List<string> loIsinHNIArray = new List<string>();
                 List<DateTime> loPledgedateHArray = new List<DateTime>();
                 List<double> loPledgedqtyHArray = new List<double>();
-                List<long> loSrnoHArray = new List<long>();
 
                 for (int lnCnt = 0; lnCnt <= loHoldingtable.Rows.Count - 1; lnCnt++)
                 {
@@ -233,7 +231,6 @@ namespace clientlevel.Thinclientlevel
                             loPledgedqtyBArray.Add(Convert.ToDouble(loHoldingtable.Rows[lnCnt]["mrgnamt"]));
                             loPledgedpidBNPArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["Pledgeedpid"]));
                             loIsinBNIArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]));
-                            loSrnoBArray.Add(tnBatchno);
 
                         }
                         else
@@ -245,7 +242,6 @@ namespace clientlevel.Thinclientlevel
                             loPledgedqtyHArray.Add(Convert.ToDouble(loHoldingtable.Rows[lnCnt]["mrgnamt"]));
                             loPledgedpidHNPArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["Pledgeedpid"]));
                             loIsinHNIArray.Add(Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]));
-                            loSrnoHArray.Add(tnBatchno);
                         }
                         tcPrevISIN = Convert.ToString(loHoldingtable.Rows[lnCnt]["isin"]);
                         tcPrevPledgeDate = Convert.ToString(loHoldingtable.Rows[lnCnt]["pledgedate"]);
@@ -378,7 +374,7 @@ namespace clientlevel.Thinclientlevel
                     loTrQtyParam.Value = loPledgedqtyBArray.ToArray();
                     loPledgorBpidParam.Value = loPledgedpidBNPArray.ToArray();
                     loPledgorClientParam.Value = loIsinBNIArray.ToArray();
-                    loSrnoParam.Value = loSrnoBArray.ToArray();
+                    loSrnoParam.Value = Enumerable.Repeat(tnBatchno, loFirmnoBArray.Count).ToArray();
 
                     loOracleCmd.Parameters.Add(loSrnoParam);
                     loOracleCmd.Parameters.Add(loTrQtyParam);
@@ -413,7 +409,7 @@ namespace clientlevel.Thinclientlevel
                     loTrQtyParam.Value = loPledgedqtyHArray.ToArray();
                     loPledgorBpidParam.Value = loPledgedpidHNPArray.ToArray();
                     loPledgorClientParam.Value = loIsinHNIArray.ToArray();
-                    loSrnoParam.Value = loSrnoHArray.ToArray();
+                    loSrnoParam.Value = Enumerable.Repeat(tnBatchno, loFirmnoHArray.Count).ToArray();
 
                     loOracleCmd.Parameters.Add(loSrnoParam);
                     loOracleCmd.Parameters.Add(loTrQtyParam);
