@@ -94,7 +94,7 @@ namespace TelteZa
                                 else if (lnProvider == 5)
                                 {
                                     url = oMailDataRsm["CSMSPROVIDERLINK"] + "?" + oMailDataRsm["CSMSUSERIDCAPTION"] + "=" + oMailDataRsm["CSMSUSERID"] + "&"
-                                            + oMailDataRsm["CSMSUSERPWDCAPTION"] + "=" + oMailDataRsm["CSMSUSERPWD"] + "&messagetype=BackOffice" + "&senderid="
+                                            + oMailDataRsm["CSMSUSERPWDCAPTION"] + "=" + oMailDataRsm["CSMSUSERPWD"] + "&" + oMailDataRsm["CPHONENOCAPTION"].ToString().Trim() + "=" + lcMobileNo + "&messagetype=BackOffice" + "&senderid="
                                             + oMailDataRsm["CMESSAGESENDER"] + "&" + oMailDataRsm["CTEXTCAPTION"] + "=" + s.Replace(" ", "%20");
                                 }
                                 else if ((lnProvider == 4) || (lnProvider == 6) || (lnProvider == 7))
@@ -107,7 +107,7 @@ namespace TelteZa
                                 {
                                     url = oMailDataRsm["CSMSPROVIDERLINK"] + "?" + oMailDataRsm["CSMSUSERIDCAPTION"] + "=" + oMailDataRsm["CSMSUSERID"] + "&"
                                         + oMailDataRsm["CSMSUSERPWDCAPTION"] + "=" + oMailDataRsm["CSMSUSERPWD"] + "&" + oMailDataRsm["CPHONENOCAPTION"] + "=" + lcMobileNo.Trim()
-                                        + "sendercdma=910000000000&sender=" + oMailDataRsm["CMESSAGESENDER"] + "&" + oMailDataRsm["CTEXTCAPTION"] + "=" + s.Replace(" ", "%20");
+                                        + "&sendercdma=910000000000&sender=" + oMailDataRsm["CMESSAGESENDER"] + "&" + oMailDataRsm["CTEXTCAPTION"] + "=" + s.Replace(" ", "%20");
                                 }
                                 else if (lnProvider == 9)
                                 {
@@ -187,6 +187,13 @@ namespace TelteZa
                         return lcErrMsg;
                     }
                 }
+                else
+                {
+                    lcErrMsg = "01~Could not Connect to Database, Sending SMS Failed...";
+                    WriteMessageLog(lcErrMsg);
+                    Kill(oConn);
+                    return lcErrMsg;
+                }
                 Kill(oConn);
                 return lcErrMsg = "99~Password Sent Successfully... ";
             }
@@ -211,6 +218,7 @@ namespace TelteZa
                         Kill(oConn);
                         return lcErrMsg;
                     }
+                    oMailMsg.From = new MailAddress(smtpSection.From);
 
                     if (!string.IsNullOrEmpty(lcEmailId))
                     {
@@ -367,6 +375,7 @@ namespace TelteZa
                                 ssql = "select tblmobilelogin.NPASSWORDATTEMPT, tblmobilelogin.nattemptsleft from tblmobilelogin ";
                                 ssql = ssql + " where tblmobilelogin.cclientcode= rpad('" + EscapeSqlValue(lcClientCode) + "',10,' ') ";
                                 ssql = ssql + "   and tblmobilelogin.cmobilepassword= rpad('" + EscapeSqlValue(lcPassword) + "',10,' ') ";
+                                oAcDataRs.Close();
                                 oAcDataRs = oSCon.GetDataReader(ssql);
 
                                 if (oAcDataRs.HasRows)
@@ -383,6 +392,7 @@ namespace TelteZa
                                 else
                                 {
                                     lcErrMsg = "98~Entered Password is incorrect";
+                                    oAcDataRs.Close();
                                     Kill(oConn);
                                     return lcErrMsg;
                                 }
@@ -395,6 +405,7 @@ namespace TelteZa
                                 Kill(oConn);
                                 return lcErrMsg;
                             }
+                            oAcDataRs.Close();
                         }
                     }
                     else
@@ -469,6 +480,7 @@ namespace TelteZa
                         {
                             try
                             {
+                                oAcDataRs.Close();
                                 oAcDataRs = null;
                                 ssql = "select count(*) from tblmobilelogin ";
                                 ssql = ssql + "where tblmobilelogin.cclientcode='" + EscapeSqlValue(lcClientCode) + "' ";
@@ -516,6 +528,11 @@ namespace TelteZa
                 lcErrMsg = "01~Exception : Method : " + method.Name + System.Environment.NewLine + "Parameters : " + myParam;
                 WriteMessageLog("Error : " + lcErrMsg);
                 return lcErrMsg;
+            }
+            finally
+            {
+                if (oAcDataRs != null)
+                    oAcDataRs.Close();
             }
             Kill(oConn);
             return lcErrMsg;

@@ -72,6 +72,23 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void ForgetPassword_sends_the_mobile_number_as_its_own_field_to_the_fifth_and_eighth_SMS_providers()
+        {
+            foreach (int provider in new[] { 5, 8 })
+                using (var http = new HttpSink(request => ""))
+                using (new SmtpSink())
+                {
+                    Db.Exec("ldbo", "DELETE FROM tblsmsprovider WHERE nsmsprovider = " + provider);
+                    Db.Exec("ldbo", "INSERT INTO tblsmsprovider (nsmsprovider, csmsproviderlink, csmsuseridcaption, csmsuserid, csmsuserpwdcaption, csmsuserpwd, cphonenocaption, cmessagesender, ctextcaption, nfeedid) " +
+                        "SELECT @p0, @p1, csmsuseridcaption, csmsuserid, csmsuserpwdcaption, csmsuserpwd, cphonenocaption, cmessagesender, ctextcaption, nfeedid FROM tblsmsprovider WHERE nsmsprovider = 4101", provider, http.Url + "sms");
+                    Db.Exec("ldbo", "UPDATE tblsetupparameters SET nsmsprovider = @p0 WHERE cfirmnumber = @p1", provider, Firm);
+
+                    Assert.StartsWith("99~", Reset("A1CL002", "9100000002"));
+                    Assert.Equal("9100000002", http.First(10000).Query["to"]);
+                }
+        }
+
+        [Fact]
         public void ForgetPassword_refuses_a_mobile_number_that_is_not_the_registered_one()
         {
             Assert.Equal("01~Message : Incorrect Mobile Number, Mobile Number registered is 91*****002, Can not reset password", Reset("A1CL002", "9199999999"));
