@@ -237,6 +237,7 @@ namespace TelteZa
         private string setDirectLimit(string ClientCode,double AdHocLimit, string lcFirmnumber, string lcFinancialYear, string lcBranchId ,string lcDataString )
         {
             string Retval = "99~";
+            OracleConnection oConn = null;
             try
             {
                 string lcHistory =   OptionHistory(lcFirmnumber, ClientCode, "Query Data","Atom Direct Limit Update", "0", "5", "", lcDataString, lcFinancialYear, lcBranchId);
@@ -261,7 +262,7 @@ namespace TelteZa
                 // Pooling is off and Enlist=false, so this is a separate physical connection
                 // outside any ambient transaction. Connection Timeout=300 allows up to five
                 // minutes to open.
-                OracleConnection oConn = new OracleConnection("Data Source=" + lcDataString + ";User Id=" + lcLDUserName + ";Password=" + lcLDPassword + ";Enlist=false;Pooling=FALSE;Connection Timeout=300");
+                oConn = new OracleConnection("Data Source=" + lcDataString + ";User Id=" + lcLDUserName + ";Password=" + lcLDPassword + ";Enlist=false;Pooling=FALSE;Connection Timeout=300");
 		        oConn.Open();
 		        FTApiCall.FTApiCallCls modFtApi = new FTApiCall.FTApiCallCls();
                 modFtApi.loConnection = oConn;
@@ -284,6 +285,10 @@ namespace TelteZa
                                + ex.Message.ToString() + "~Error Trace : " + ex.StackTrace.ToString();
                 WriteMessageLog(Retval);
                 return Retval;
+            }
+            finally
+            {
+                if (oConn != null) oConn.Dispose();
             }
             return Retval;
         }
