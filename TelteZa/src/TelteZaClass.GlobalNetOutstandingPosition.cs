@@ -183,6 +183,7 @@ namespace TelteZa
                         {
                             lcErrorMessage = oConn.gcErrormessage;
                             WriteMessageLog(lcErrorMessage);
+                            return lcErrorMessage;
                         }
                         else
                         {
@@ -381,11 +382,13 @@ namespace TelteZa
                             }
                         }
 
-                        if (!ldtbl.Columns.Contains("NNETQTY"))
+                        bool lbComputeNet = ldtbl.Columns.Contains("NPURCHQTY") && ldtbl.Columns.Contains("NSALESQTY")
+                                            && !ldtbl.Columns.Contains("NNETQTY") && !ldtbl.Columns.Contains("NNETAVERAGE");
+                        if (!lbComputeNet && !ldtbl.Columns.Contains("NNETQTY"))
                         {
                             ldtbl.Columns.Add("NNETQTY");
                         }
-                        if (!ldtbl.Columns.Contains("NNETAVERAGE"))
+                        if (!lbComputeNet && !ldtbl.Columns.Contains("NNETAVERAGE"))
                         {
                             ldtbl.Columns.Add("NNETAVERAGE");
                         }
