@@ -515,6 +515,7 @@ namespace TelteZa
                 WriteMessageLog("Method : " + MethodBase.GetCurrentMethod().Name + Environment.NewLine +
                                     "Exception Message : " + ex.Message.ToString() + Environment.NewLine +
                                     "Exception Trace : " + ex.StackTrace.ToString());
+                return lcMessage;
             }
 
 
