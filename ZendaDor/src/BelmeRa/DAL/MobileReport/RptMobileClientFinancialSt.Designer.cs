@@ -217,11 +217,12 @@ namespace BelmeRa.DAL.MobileReport
 
                 mXtraReport = this;
 
-                lblnLogo.Image = Image.FromStream(mLogo);
+                lblnLogo.Image = null;
 
                 if (Convert.ToString(Parameters["pcPreprinted"].Value) == "N")
                 {
-                    lblnLogo.Image = Image.FromStream(mLogo);
+                    if (mLogo != null)
+                        lblnLogo.Image = Image.FromStream(mLogo);
                 }
                 else
                 {
@@ -406,6 +407,7 @@ namespace BelmeRa.DAL.MobileReport
                         var DestinationHFilePath = string.Format("{0}\\{1}H.{2}", mFilepath, item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant());
 
                         DevExpress.XtraPrinting.PdfExportOptions _PdfExportOptions = ExportOptions.Pdf;
+                        _PdfExportOptions.PasswordSecurityOptions.OpenPassword = string.Empty;
 
                         if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) != 0)
                         {
