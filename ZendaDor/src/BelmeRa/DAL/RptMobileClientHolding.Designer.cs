@@ -56,7 +56,7 @@ namespace BelmeRa.DAL
                             else if (Convert.ToInt32(this.Parameters["ReportPDFPassword"].Value) == 3)
                                 pdfpassword = item.CITPANNUMBERORIGINAL;
 
-                            if (!string.IsNullOrEmpty(pdfpassword))
+                            if (pdfOptions != null)
                                 pdfOptions.PasswordSecurityOptions.OpenPassword = pdfpassword;
                         }
                         DevExpress.XtraReports.UI.XtraReport sReport = this;
