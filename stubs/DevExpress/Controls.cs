@@ -73,6 +73,7 @@ namespace DevExpress.XtraReports.UI
     public class XRBindingCollection : Collection<XRBinding>
     {
         public void AddRange(XRBinding[] bindings) { foreach (XRBinding b in bindings) Add(b); }
+        public XRBinding this[string propertyName] { get { foreach (XRBinding b in this) if (b.PropertyName == propertyName) return b; return null; } }
     }
 
     public class FormattingRuleFormatting

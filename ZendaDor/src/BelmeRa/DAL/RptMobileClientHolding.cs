@@ -236,7 +236,7 @@ namespace BelmeRa.DAL
                 // mLogo is only set by the two-argument constructor, so the parameterless one
                 // leaves it null. Image.FromStream needs the stream to stay open for as long as
                 // the image is used.
-                lblnLogo.Image = Image.FromStream(mLogo);
+                lblnLogo.Image = null;
                 this.AfterPrint += new EventHandler(NewHoldingClient_AfterPrint);
                 xrBOIDCell.BeforePrint += new PrintEventHandler(xrBOIDCell_BeforePrint);
                 xrBOIDCell.PrintOnPage += new DevExpress.XtraReports.UI.PrintOnPageEventHandler(xrBOIDCell_PrintOnPage);
@@ -245,7 +245,8 @@ namespace BelmeRa.DAL
                 // an empty string, so a missing value takes the preprinted path.
                 if (Convert.ToString(Parameters["pcPreprinted"].Value) == "N")
                 {
-                    lblnLogo.Image = Image.FromStream(mLogo);
+                    if (mLogo != null)
+                        lblnLogo.Image = Image.FromStream(mLogo);
                 }
                 else
                 {
@@ -282,7 +283,7 @@ namespace BelmeRa.DAL
                 // The ledger balance is bound only when pnLedgerAmt is exactly 1. With "#.00",
                 // 1234.5 shows as "1234.50", -12.3 as "-12.30" and 0 as ".00", because # drops a
                 // lone leading zero.
-                if (Convert.ToInt32(Parameters["pnLedgerAmt"].Value) == 1)
+                if (Convert.ToInt32(Parameters["pnLedgerAmt"].Value) == 1 && this.xrLedgerBal.DataBindings["Text"] == null)
                 {
                     this.xrLedgerBal.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { 
                         new DevExpress.XtraReports.UI.XRBinding("Text", null, "nBal", "{0:#.00}")});
@@ -327,10 +328,10 @@ namespace BelmeRa.DAL
                     }
                     else 
                     {
-                        // The per-client split reads the current DataSource. It must be a
+                        // The per-client split reads the first DataSource kept above. It must be a
                         // List<ReportHoldingSC>, or the cast yields null and the OrderBy below
                         // throws.
-                        _HoldingList = DataSource as List<ReportHoldingSC>;
+                        _HoldingList = _HoldingListDatasource;
                         string lcFilepath = Convert.ToString(Parameters["FilePath"].Value);
                         string lcReportName = Convert.ToString(FileName.Value);
 
@@ -410,6 +411,12 @@ namespace BelmeRa.DAL
             {
                 xrTableCell30.Text=" ";
                 xrTableCell29.Text=" ";
+                xrTableCell30.Visible=false;
+                xrTableCell29.Visible=false;
+                xrTableCell8.Visible=false;
+                xrTableCell3.Visible=false;
+                nHoldingGrAllVALTotal.Visible=false;
+                xrTableCell25.Visible=false;
                 xrTableCell13.WidthF = 750;
                 xrTableCell7.WidthF = 750;
                 nHoldingGrQtyTotal.WidthF = 750;
