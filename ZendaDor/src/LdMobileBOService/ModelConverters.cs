@@ -345,7 +345,7 @@ namespace LdMobileBOService
                         }
                         return value;
                     }
-                    return 0L;
+                    return null;
                 }
                 catch (Exception)
                 {
