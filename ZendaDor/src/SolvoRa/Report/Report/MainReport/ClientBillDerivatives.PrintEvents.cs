@@ -165,7 +165,7 @@ namespace SolvoRa.Report.Report.MainReport
                 // and an expiry date set. The expiry check compares the date's text in two formats
                 // against the default date. Getting Value throws if the expiry date is null.
                 var _ListFutMTM = _listFilter.Where(i => i.CCLIENTCODE.Equals(GetCurrentColumnValue("CCLIENTCODE"))
-                                && i.NSTRIKPRICE.Equals(0) && (i.NCRQTY > 0 || i.NDRQTY > 0) && ((i.DEXPIRYDATE.Value.ToString("dd/MM/yyyy") != "01/01/0001") || (i.DEXPIRYDATE.Value.ToString("d/M/yyyy") != "1/1/0001"))).ToList();
+                                && i.NSTRIKPRICE.Equals(0) && (i.NCRQTY > 0 || i.NDRQTY > 0) && ((i.DEXPIRYDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) != "01/01/0001") || (i.DEXPIRYDATE.Value.ToString("d/M/yyyy", CultureInfo.InvariantCulture) != "1/1/0001"))).ToList();
                 // Getting Value on the sum throws if the sum itself is null. The net
                 // mark-to-market is credits minus debits.
                 _TotalFutMtm = _ListFutMTM.Sum(i => i.NCRAMOUNT).Value;
