@@ -104,6 +104,8 @@ namespace SolvoRa.Report.Report.MainReport
                 var objResultSourceData = listCashSeg.Where(aoRecord => aoRecord.CCLIENTCODE == GetCurrentColumnValue("CCLIENTCODE").ToString()).ToList();
                 if (objResultSourceData.Count > 0)
                     xrFinBalance.Text = "Financial Balance  : " + string.Format("{0:n2}", objResultSourceData.FirstOrDefault().NLedgerBalance);
+                else
+                    xrFinBalance.Text = string.Empty;
             }
         }
 
