@@ -315,21 +315,19 @@ namespace ZendaDor.Reports
                         loRptData.Tables[0].Columns.Add("CSCRIPNAME", typeof(string));
 
 
-                        // Each row of Tables[0] must match exactly one row of Tables[1] on
-                        // CSCRIPCODE, because the join's results are read back by position. With
-                        // no match, the later rows get the wrong name or ElementAt throws. With
-                        // two matches, the rows shift by one.
+                        // Each row of Tables[0] takes the name of its first CSCRIPCODE match in
+                        // Tables[1], or null when none matches. The group join yields exactly one
+                        // result per row, and the results are read back by position.
                         var MyRegions =
                                 from p in loRptData.Tables[0].AsEnumerable()
                                 join d in loRptData.Tables[1].AsEnumerable() on p.Field<string>("CSCRIPCODE") equals
-                     d.Field<string>("CSCRIPCODE")
+                     d.Field<string>("CSCRIPCODE") into g
                                 select new
                                 {
-                                    CSCRIPNAME = d.Field<string>("CSCRIPNAME")
+                                    CSCRIPNAME = g.Select(x => x.Field<string>("CSCRIPNAME")).FirstOrDefault()
                                 };
-                        // Writes the name for row i from the i-th join result. The join keeps the
-                        // order of Tables[0], so positions line up only under the one-match rule
-                        // above.
+                        // Writes the name for row i from the i-th join result. The group join keeps
+                        // the order of Tables[0] with one result per row, so positions line up.
                         for (int i = 0; i < loRptData.Tables[0].Rows.Count; i++)
                         {
                             loRptData.Tables[0].Rows[i].SetField("CSCRIPNAME", MyRegions.ElementAt(i).CSCRIPNAME);
@@ -350,13 +348,13 @@ namespace ZendaDor.Reports
                         var MyRegions =
                                 from p in loRptData.Tables[0].AsEnumerable()
                                 join d in loRptData.Tables[1].AsEnumerable() on p.Field<string>("CCLIENTCODE") equals
-                     d.Field<string>("OOWNCODE")
+                     d.Field<string>("OOWNCODE") into g
                                 select new
                                 {
-                                    CCLIENTNAME = d.Field<string>("FIBSACCT")
+                                    CCLIENTNAME = g.Select(x => x.Field<string>("FIBSACCT")).FirstOrDefault()
                                 };
-                        // Fills CCLIENTNAME row by row from the join results. Every client code
-                        // must have exactly one OOWNCODE row in Tables[1].
+                        // Fills CCLIENTNAME row by row from the join results. A client code with
+                        // no OOWNCODE row in Tables[1] gets a null name.
                         for (int i = 0; i < loRptData.Tables[0].Rows.Count; i++)
                         {
                             loRptData.Tables[0].Rows[i].SetField("CCLIENTNAME", MyRegions.ElementAt(i).CCLIENTNAME);
@@ -384,9 +382,8 @@ namespace ZendaDor.Reports
                     else
                         Parameters["hdReportNo"].Value = "079";
                     Parameters["hdMainHeading"].Value = "SCRIP GLOBAL NET POSITION";
-                    // Reads item 3 without a length check. These options therefore need at least
-                    // four comma-separated values, or the call throws IndexOutOfRangeException.
-                    if (lcParams.GetValue(3).ToString() == "1")
+                    // Item 3, when present, is "1" for a page break after each group.
+                    if (lcParams.Count() > 3 && lcParams.GetValue(3).ToString() == "1")
                         GroupFooter2.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBandExceptLastEntry;
                     else
                         GroupFooter2.PageBreak = DevExpress.XtraReports.UI.PageBreak.None;
@@ -455,8 +452,8 @@ namespace ZendaDor.Reports
                     Parameters["hdName"].Value = "Scrip Name";
                     Parameters["hdReportNo"].Value = "228";
                     Parameters["hdMainHeading"].Value = "CLIENT GLOBAL NET POSITION";
-                    // As in the scrip branch, item 3 must be present, or this call throws.
-                    if (lcParams.GetValue(3).ToString() == "1")
+                    // As in the scrip branch, item 3 is read only when present.
+                    if (lcParams.Count() > 3 && lcParams.GetValue(3).ToString() == "1")
                         GroupFooter2.PageBreak = DevExpress.XtraReports.UI.PageBreak.AfterBandExceptLastEntry;
                     else
                         GroupFooter2.PageBreak = DevExpress.XtraReports.UI.PageBreak.None;
