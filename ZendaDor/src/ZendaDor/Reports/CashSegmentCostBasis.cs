@@ -281,6 +281,7 @@ namespace ZendaDor.Reports
 
             catch (Exception)
             {
+                throw;
             }
         }
 
