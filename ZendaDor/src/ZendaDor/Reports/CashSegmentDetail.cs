@@ -245,6 +245,9 @@ namespace ZendaDor.Reports
             // Replaces the empty DataSet created at field initialization; a null argument leaves
             // moContract null rather than empty.
             moContract = moRpt;
+            lcFinancialYear.Value = tcFinancialYear;
+            labDate.Visible = DatePageInfo.Visible = llRunDate;
+            labTime.Visible = TimePageInfo.Visible = llRunTime;
             this.DataSourceDemanded += new EventHandler<EventArgs>(CashSegmentDetail_DataSourceDemanded);
 
         }
