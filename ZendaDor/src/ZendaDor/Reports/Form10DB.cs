@@ -320,29 +320,28 @@ namespace ZendaDor.Reports
             xa3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr2.Text) ? "0" : xr2.Text));
             // The tax is rounded to two decimals, then to a whole number with midpoint away from
             // zero. For example, 1234.5 becomes 1235.00, where default rounding would give 1234.
-            xa4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(xr3.Text), 2), 0, MidpointRounding.AwayFromZero));
+            xa4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr3.Text) ? "0" : xr3.Text), 2), 0, MidpointRounding.AwayFromZero));
             // A zero tax was formatted as empty text, and the "0" prefix turns it back into a
             // parsable 0. Parsing uses the current culture, which must match the one that inserted
             // the group separators.
             lnTotalColumn2 += Convert.ToDouble(xa4.Text.ToString().Trim() == string.Empty ? "0" + xa4.Text : xa4.Text);
 
             xb3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr4.Text) ? "0" : xr4.Text));
-            xb4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(xr5.Text), 2), 0, MidpointRounding.AwayFromZero));
+            xb4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr5.Text) ? "0" : xr5.Text), 2), 0, MidpointRounding.AwayFromZero));
             lnTotalColumn2 += Convert.ToDouble(xb4.Text.ToString().Trim() == string.Empty ? "0" + xb4.Text : xb4.Text);
 
             xc3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr6.Text) ? "0" : xr6.Text));
-            xc4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(xr7.Text), 2), 0, MidpointRounding.AwayFromZero));
+            xc4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr7.Text) ? "0" : xr7.Text), 2), 0, MidpointRounding.AwayFromZero));
             lnTotalColumn2 += Convert.ToDouble(xc4.Text.ToString().Trim() == string.Empty ? "0" + xc4.Text : xc4.Text);
 
             xd3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr8.Text) ? "0" : xr8.Text));
-            xe4.Text = xd3.Text;
-            xd3.Text = "";
+            xd4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr9.Text) ? "0" : xr9.Text), 2), 0, MidpointRounding.AwayFromZero));
             lnTotalColumn2 += Convert.ToDouble(xd4.Text.ToString().Trim() == string.Empty ? "0" + xd4.Text : xd4.Text);
             
             // The "#,#.00" pattern drops the leading zero, so 0.5 prints as ".50" rather than
             // "0.50".
             xe3.Text = String.Format("{0:#,#.00;#.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr10.Text) ? "0" : xr10.Text));
-            xe4.Text = String.Format("{0:#,#.00;#.00;''}", Math.Round(Math.Round(Convert.ToDouble(xr11.Text), 2), 0, MidpointRounding.AwayFromZero));
+            xe4.Text = String.Format("{0:#,#.00;#.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr11.Text) ? "0" : xr11.Text), 2), 0, MidpointRounding.AwayFromZero));
             lnTotalColumn2 += Convert.ToDouble(xe4.Text.ToString().Trim() == string.Empty ? "0" + xe4.Text : xe4.Text);
 
             // This uses Math.Round's default to-even rounding, so a running total of 2.5 shows as
