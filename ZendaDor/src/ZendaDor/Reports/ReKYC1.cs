@@ -252,7 +252,8 @@ namespace ZendaDor.Reports
                 tcFatcaReidence.Text = tcFatcaDetails[1];
                 tcFatcaCountryOfBirth.Text = tcFatcaDetails[2];
                 tcFatcaCityOfBirth.Text = tcFatcaDetails[3];
-                txtFatcaNetWorth.Text = String.Format("{0:#,0.00;#,0.00;''}", Convert.ToDouble(tcFatcaDetails[4]));
+                double loNetWorth;
+                txtFatcaNetWorth.Text = double.TryParse(tcFatcaDetails[4], out loNetWorth) ? String.Format("{0:#,0.00;-#,0.00;''}", loNetWorth) : tcFatcaDetails[4];
                 tdFatcaNetWorthDate.Text = tcFatcaDetails[5];
             }
           
@@ -304,9 +305,10 @@ namespace ZendaDor.Reports
 
                 txtOccupation.Text = tcKYCDetails[15];
 
-                // Same three-section format as the net-worth field: zero income prints blank, and
-                // an empty or non-numeric field throws before the label is set.
-                txtAnnualIncome.Text = String.Format("{0:#,0.00;#,0.00;''}", Convert.ToDouble(tcKYCDetails[16]));
+                // A three-section format: zero income prints blank, and an empty or non-numeric
+                // field prints as given.
+                double loAnnualIncome;
+                txtAnnualIncome.Text = double.TryParse(tcKYCDetails[16], out loAnnualIncome) ? String.Format("{0:#,0.00;#,0.00;''}", loAnnualIncome) : tcKYCDetails[16];
             }
         }
 
