@@ -70,9 +70,10 @@ namespace ZendaDor.Reports
 
             }
 
-            // Reads CONFIRMATION row 0 directly, so at least one confirmation row must exist at
-            // this point.
-            lcCompanayPANNo = moRpt.Tables["CONFIRMATION"].Rows[0]["PANGIR"].ToString().Trim();
+            // Reads CONFIRMATION row 0 only when the table exists and has at least one confirmation
+            // row.
+            if (moRpt.Tables["CONFIRMATION"] != null && moRpt.Tables["CONFIRMATION"].Rows.Count > 0)
+                lcCompanayPANNo = moRpt.Tables["CONFIRMATION"].Rows[0]["PANGIR"].ToString().Trim();
 
             if (moRpt.Tables["COMPLIANCEOFFICER"] != null)
             {
@@ -210,10 +211,10 @@ namespace ZendaDor.Reports
                 {
                     dtSegment = moRpt.Tables[2].Clone();
                 }
-                // These two tables are copied whole, unfiltered; CopyToDataTable gives new tables
+                // These two tables are copied whole, unfiltered; Copy gives new tables
                 // that no DataSet owns yet, so they can be added to loRpt.
-                DataTable dtCOMPLIANCE = moRpt.Tables[3].Select().CopyToDataTable();
-                DataTable dtCONFIRMATION = moRpt.Tables[4].Select().CopyToDataTable();
+                DataTable dtCOMPLIANCE = moRpt.Tables[3].Copy();
+                DataTable dtCONFIRMATION = moRpt.Tables[4].Copy();
 
                 loRpt.Tables.Add(dtClientList);
                 loRpt.Tables.Add(dtFinBal);
@@ -465,12 +466,19 @@ namespace ZendaDor.Reports
         private void ctxtFooterLine14_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             var pan = ctxtFooterLine14.Text;
-            if (!String.IsNullOrWhiteSpace(pan))
+            const string lcPanPrefix = "GIR / P.A. No. ";
+            string lcPrefix = string.Empty;
+            if (pan != null && pan.StartsWith(lcPanPrefix))
+            {
+                lcPrefix = lcPanPrefix;
+                pan = pan.Substring(lcPanPrefix.Length);
+            }
+            if (!String.IsNullOrWhiteSpace(pan) && pan.Trim().Length >= 4)
             {
                 pan = pan.Trim();
                 // Keeps the first two and last two characters and stars the rest, e.g. a
                 // 10-character value prints as 2 characters, 6 stars, 2 characters.
-                ctxtFooterLine14.Text = pan.Substring(0, 2) + new string('*', pan.Length - 4) + pan.Substring(pan.Length - 2, 2);
+                ctxtFooterLine14.Text = lcPrefix + pan.Substring(0, 2) + new string('*', pan.Length - 4) + pan.Substring(pan.Length - 2, 2);
             }
         }
 

@@ -17,10 +17,10 @@ namespace ZendaDor.Reports
         public string lcComplianceEmailId ;
         public string lcComplianceContact ;
         public string lcCompanayPANNo;
-        public string lcHeader1;
-        public string lcHeader2;
-        public string lcHeader3;
-        public string lcLastLine1;
+        public string lcHeader1 = string.Empty;
+        public string lcHeader2 = string.Empty;
+        public string lcHeader3 = string.Empty;
+        public string lcLastLine1 = string.Empty;
         public string lcLastLine2;
         public string lcLastLine3;
         public string lcLastLine4;
