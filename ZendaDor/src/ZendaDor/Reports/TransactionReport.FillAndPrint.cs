@@ -53,11 +53,11 @@ namespace ZendaDor.Reports
 
             // The three sections are positive, negative and zero. A positive value prints with
             // group separators, so 1234 shows as "1,234". A zero prints as blank. A negative value
-            // takes the second section, so -1500 prints as "1500", with no minus sign and no
-            // separators.
+            // takes the second section, so in the buy and sell totals -1500 prints as "1500", with
+            // no minus sign and no separators, while the net prints it as "-1,500".
             xrTableCell5.Text = string.Format("{0:#,#;#;''}", lnBuyLot);
             xrTableCell9.Text = string.Format("{0:#,#;#;''}", lnSellLot);
-            xrTableCell19.Text = string.Format("{0:#,#;#;''}", lnNetLot);
+            xrTableCell19.Text = string.Format("{0:#,#;-#,#;''}", lnNetLot);
         }
         private void TransactionReport_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
