@@ -305,7 +305,8 @@ namespace ZendaDor.Reports
             txtTermCode.Text = Convert.ToString(Terminal.Value);
             txtBrCode.Text = Convert.ToString(BranchCode.Value);
 
-            dt = moContract;
+            if (moContract != null && moContract.Rows.Count > 0)
+                dt = moContract;
 
             _listTransactionEntity = FillTransactions(dt,false);
 
