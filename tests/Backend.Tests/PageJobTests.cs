@@ -45,12 +45,13 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void WebCheck_Bill_Summary_logs_in_to_the_FT_user_service_without_an_error()
+        public void WebCheck_Bill_Summary_shows_the_reply_of_the_FT_user_service()
         {
             string page = PostBillSummary("WebCheck.aspx");
             Assert.Contains("<option selected=\"selected\" value=\"Bill Summary\">", page);
-            // a failed call writes its message before the page; the reply itself is not shown
-            Assert.StartsWith("<!DOCTYPE html>", page);
+            // the reply (the stand-in refuses DEMOUSER) is written before the page
+            Assert.StartsWith("63=FT1.0|64=101|67=DEMOUSER|", page);
+            Assert.Contains("|Status=Failed|Message=Invalid user or password<!DOCTYPE html>", page);
         }
     }
 }

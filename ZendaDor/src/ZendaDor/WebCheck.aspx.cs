@@ -14,18 +14,25 @@ namespace ZendaDor
 
         private void SrvCall()
         {
+            FTApiCall.UserCreationClient Client = null;
             try
             {
-                FTApiCall.UserCreationClient Client = new FTApiCall.UserCreationClient();
+                Client = new FTApiCall.UserCreationClient();
                 // Pipe-delimited tag=value pairs; the whole string is passed as one argument to
                 // Login, so field order and separators must match what the user API parses.
                 string input = "63=FT1.0|64=101|67=DEMOUSER|68=PASSWORD_PLACEHOLDER|51=4|391=DEMOUSER-10012020140303|395=203.0.113.21";
                 string res = Client.Login(input);
+                Client.Close();
+                Response.Write(HttpUtility.HtmlEncode(res));
             }
             catch(Exception exp)
             {
                 // Any failure, including a service fault, is written straight into the page
                 // response.
+                if (Client != null)
+                {
+                    Client.Abort();
+                }
                 Response.Write(exp.Message);
             }
         }
