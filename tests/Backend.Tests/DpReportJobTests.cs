@@ -37,6 +37,9 @@ namespace Backend.Tests
         {
             Assert.Equal("01~Date Not Found", Service.Call("GetHoldingDate",
                 "p_LoginName", "belmera", "p_Password", "belmera", "p_nfirmnumber", 39, "p_cClientCode", Boid));
+            // the holding report gets no market date from it: the service answers the error, not a format fault
+            Assert.StartsWith("01~Error : ", Service.Call("GetClientHoldingReport", "p_LoginName", "belmera", "p_Password", "belmera", "p_nfirmnumber", 39,
+                "p_cHoldingdate", "31/03/2026", "p_bShowValue", true, "p_cClientCode", Boid, "p_cFinancialyear", "2025", "lbGeneratePdf", false, "lcMenuName", "Holding"));
         }
 
         [Fact]
