@@ -118,10 +118,10 @@ namespace TelteZa
 
                     if (lcSegment.Contains("Derivative"))
                     {
-                        lcBooname = " And Ledger.booktype ='FU' ";
+                        lcBooname = lcBooname + " And Ledger.booktype ='FU' ";
                     }
                     else if (lcSegment.Contains("Cash"))
-                        lcBooname = " And Ledger.booktype !='FU' ";
+                        lcBooname = lcBooname + " And Ledger.booktype !='FU' ";
 
                     if (lcExchangeCode != "")
                     {
