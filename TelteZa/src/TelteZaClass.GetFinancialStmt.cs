@@ -257,16 +257,15 @@ namespace TelteZa
                         }
                         lcLedgerFilter = lcLedgerFilter + ")";
                     }
-                    // The segment filters assign lcLedgerFilter rather than append to it. When the
-                    // segment names Derivative or Cash, any multi-firm group built above is
-                    // replaced. Derivative is checked first, so it wins if both words appear.
+                    // The segment filters append to the multi-firm group built above. Derivative is
+                    // checked first, so it wins if both words appear.
                     if (lcSegment.Contains("Derivative"))
                     {
-                        lcLedgerFilter = " And Ledger.booktype ='FU' ";
+                        lcLedgerFilter = lcLedgerFilter + " And Ledger.booktype ='FU' ";
                     }
                     else if (lcSegment.Contains("Cash"))
                     {
-                        lcLedgerFilter = " And Ledger.booktype !='FU' ";
+                        lcLedgerFilter = lcLedgerFilter + " And Ledger.booktype !='FU' ";
                     }
                     if (lcExchangeCode != "")
                     {
