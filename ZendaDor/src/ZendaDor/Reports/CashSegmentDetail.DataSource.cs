@@ -78,7 +78,7 @@ namespace ZendaDor.Reports
                 this.Parameters["hdName"].Value = "Client Name";
                 this.Parameters["hdReportNo"].Value = "079";
                 this.Parameters["hdMainHeading"].Value = "SCRIP GLOBAL NET POSITION";
-                if (customeParamArr.GetValue(3).ToString() == "1")
+                if (customeParamArr.Length > 3 && customeParamArr.GetValue(3).ToString() == "1")
                     GroupFooter2.PageBreak = PageBreak.BeforeBandExceptFirstEntry;
                 else
                     GroupFooter2.PageBreak = PageBreak.None;
@@ -129,14 +129,14 @@ namespace ZendaDor.Reports
                 if (customeParamArr.GetValue(0).ToString() == "Famgobnet2742")
                     this.Parameters["hdMainHeading"].Value = "FAMILY GLOBAL NET POSITION";
                 else
-                    this.Parameters["hdMainHeading"].Value = "CLIENT GLOBAL NET POSITION " + customeParamArr.GetValue(4).ToString().ToUpper();
+                    this.Parameters["hdMainHeading"].Value = "CLIENT GLOBAL NET POSITION " + (customeParamArr.Length > 4 ? customeParamArr.GetValue(4).ToString().ToUpper() : "");
 
                 // This renames columns of the shared moContract data set itself, so later readers
                 // of Tables[0] see OOWNCODE and CLIENTNAME. Columns[...] returns null for an
                 // unknown name, so both source columns must exist.
                 loDataSet.Tables[0].Columns["CSCRIPCODE"].ColumnName = "OOWNCODE";
                 loDataSet.Tables[0].Columns["CSCRIPNAME"].ColumnName = "CLIENTNAME";
-                if (customeParamArr.GetValue(3).ToString() == "1")
+                if (customeParamArr.Length > 3 && customeParamArr.GetValue(3).ToString() == "1")
                     GroupFooter2.PageBreak = PageBreak.BeforeBandExceptFirstEntry;
                 else
                     GroupFooter2.PageBreak = PageBreak.None;
