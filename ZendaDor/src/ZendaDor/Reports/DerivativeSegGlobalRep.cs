@@ -203,7 +203,7 @@ namespace ZendaDor.Reports
             
             // The custom parameter is a comma-separated list. Entry 0 picks the report variant,
             // and entry 3 equal to "1" turns on a page break per group. The non-"scnofo285" branch
-            // also reads entries 1 to 3 directly, so that variant needs at least four entries.
+            // also shows entries 1 to 3, and an entry that is missing shows empty.
             String[] TCUstomeparameterValue = CustomeParameter.Value.ToString().Split(',');
             // Four or more entries are needed before entry 3 can be read. With fewer, no
             // page-break option is applied.
@@ -270,11 +270,11 @@ namespace ZendaDor.Reports
 
                 // The group header shows fixed text from entries 1 and 2 rather than values bound
                 // per row, so every client group shows the same text.
-                xrLabel45.Text = TCUstomeparameterValue[1];
-                xrLabel44.Text = TCUstomeparameterValue[2];
+                xrLabel45.Text = TCUstomeparameterValue.ElementAtOrDefault(1);
+                xrLabel44.Text = TCUstomeparameterValue.ElementAtOrDefault(2);
 
                 // Entry 3 is both the text shown here and the page-break flag read above.
-                xrLabel54.Text = TCUstomeparameterValue[3];
+                xrLabel54.Text = TCUstomeparameterValue.ElementAtOrDefault(3);
 
                 xrLabel46.Text = "Client Code";
                 xrLabel47.Text = "Client Name";
@@ -285,7 +285,7 @@ namespace ZendaDor.Reports
                     ctxtSpecialMessage.Visible = true;
 
 
-                    if (TCUstomeparameterValue.GetValue(3).ToString() == "1")
+                    if (TCUstomeparameterValue.Count() > 3 && TCUstomeparameterValue.GetValue(3).ToString() == "1")
                     {
                         // When each group starts on its own page, repeating the header keeps the
                         // client details on every page of a group that runs past one page.
