@@ -222,6 +222,8 @@ namespace ZendaDor.Reports
             _logo = logo;
             this.moRpt = moRpt;
             lcFinancialYear = tcFinancialYear;
+            labDate.Visible = DatePageInfo.Visible = llRunDate;
+            labTime.Visible = TimePageInfo.Visible = llRunTime;
 
             this.DataSourceDemanded += new System.EventHandler<System.EventArgs>(this.Form10DB_DataSourceDemanded);
         }
