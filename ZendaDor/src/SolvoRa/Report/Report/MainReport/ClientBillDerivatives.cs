@@ -324,7 +324,7 @@ namespace SolvoRa.Report.Report.MainReport
                 listCashSeg = FillClientBill(moRpt.Tables[1], true);
                 listSebiRegJuri = FillExchangemaster(moRpt.Tables[2]);
             }
-            if (string.IsNullOrWhiteSpace(listSebiRegJuri.FirstOrDefault().CCINNUMBER.ToString())) xrCINNo.Text = string.Empty;
+            if (listSebiRegJuri.FirstOrDefault() == null || string.IsNullOrWhiteSpace(listSebiRegJuri.FirstOrDefault().CCINNUMBER.ToString())) xrCINNo.Text = string.Empty;
             else xrCINNo.Text = "CIN No :" + listSebiRegJuri.FirstOrDefault().CCINNUMBER.ToString();
 
             listCashSeg.ForEach(p =>
