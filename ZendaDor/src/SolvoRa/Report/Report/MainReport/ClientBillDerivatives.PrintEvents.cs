@@ -208,11 +208,13 @@ namespace SolvoRa.Report.Report.MainReport
             {
                 List<GetClientBill> _GetBalAmnt;
                 // The first matching entry in listCashSeg supplies the ledger balance. If the
-                // client has no entry, the label keeps its earlier text.
+                // client has no entry, the label is cleared.
                 _GetBalAmnt = listCashSeg.Where(iClient => iClient.CCLIENTCODE.ToString() == GetCurrentColumnValue("CCLIENTCODE").ToString()
                                                ).ToList();
                 if (_GetBalAmnt.Count > 0)
                     xrFinBalance.Text = "Financial Balance    : " + string.Format("{0:n2}", _GetBalAmnt.FirstOrDefault().NLedgerBalance);
+                else
+                    xrFinBalance.Text = string.Empty;
 
             }
         }
