@@ -39,7 +39,8 @@ namespace BelmeRa.DAL.MobileReport
             this.mLogo = vLogo;
             // Image.FromStream needs its stream to stay open for as long as the image lives. That
             // is why the logo stream is kept in mLogo rather than disposed.
-            this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
+            if (this.mLogo != null)
+                this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
             mfilepath = lcfilepath;
         }
 
@@ -55,13 +56,14 @@ namespace BelmeRa.DAL.MobileReport
                 // is built and no error reaches the caller.
                 mTransactionSC = Parameters["QueryParameters"].Value as TransactionSC;
                 mXtraReport = this;
-                this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
+                this.lblnLogo.Image = null;
                 // Any value other than "N" means preprinted stationery. The company header
                 // parameters are blanked and the line and logo URL are hidden. A positive
                 // pnPreprintedLine then becomes the top margin height.
                 if (System.Convert.ToString((object)Parameters["pcPreprinted"].Value) == "N")
                 {
-                    this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
+                    if (this.mLogo != null)
+                        this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
                 }
                 else
                 {
