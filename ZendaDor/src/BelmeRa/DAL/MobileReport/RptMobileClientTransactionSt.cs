@@ -296,8 +296,8 @@ namespace BelmeRa.DAL.MobileReport
                                         if (System.Convert.ToInt32((object)Parameters["ReportPDFPassword"].Value) == 3)
                                     LsPassword = item.CITPANNUMBERORIGINAL;
 
-                                // An empty BO id or PAN sets no password at all.
-                                if (!string.IsNullOrEmpty(LsPassword))
+                                // An empty BO id or PAN gives this client's PDF no password.
+                                if (PdfExportOptions != null)
                                     PdfExportOptions.PasswordSecurityOptions.OpenPassword = LsPassword;
                             }
 
