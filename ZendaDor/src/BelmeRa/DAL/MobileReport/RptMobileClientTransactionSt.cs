@@ -116,7 +116,7 @@ namespace BelmeRa.DAL.MobileReport
                 // The dues notice in xrTableCell27_BeforePrint reads its amount from this hidden
                 // cell. Without this binding the cell keeps no value and the notice is hidden.
                 // Example: 1234.5 shows as 1234.50.
-                if (System.Convert.ToInt32(Parameters["pnLedgerBal"].Value) == 1)
+                if (System.Convert.ToInt32(Parameters["pnLedgerBal"].Value) == 1 && this.nLedgerAmt.DataBindings["Text"] == null)
                 {
                     this.nLedgerAmt.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
