@@ -312,6 +312,7 @@ namespace BelmeRa.DAL.MobileReport
                             }
 
                         }
+                        DataSource = _FinancialStList;
 
 
                       }
