@@ -209,6 +209,7 @@ namespace BelmeRa.DAL.MobileReport
                                 }
                             }
                         }
+                        DataSource = _TransactionList;
                     }
                 }
                 else
