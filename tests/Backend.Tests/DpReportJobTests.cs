@@ -94,6 +94,18 @@ namespace Backend.Tests
             Assert.Equal("01~Date Not Found", Service.Call("GetClientTransactionReport", args));
         }
 
+        [Fact]
+        public void CDSL_reports_of_a_firm_without_a_company_logo_are_written_as_pdf()
+        {
+            Db.Exec("belmera", "update tblcompany set bcompanylogo = null where nfirmnumber = 33");
+            object[] period = Cdsl("p_cTransactionDateFrom", "01/03/2026", "p_cTransactionDateTo", "31/03/2026", "p_cClientCode", Boid, "p_cFinancialyear", "2025",
+                "lbGeneratePdf", true, "lcMenuName", "Pdf");
+            Assert.Contains("C3 holding note", ReportFile(Service.Call("GetClientHoldingReport", Cdsl("p_cHoldingdate", "31/03/2026", "p_bShowValue", true,
+                "p_cClientCode", Boid, "p_cFinancialyear", "2025", "lbGeneratePdf", true, "lcMenuName", "Holding"))));
+            Assert.Contains("C3 credit by transfer", ReportFile(Service.Call("GetClientTransactionReport", period)));
+            Assert.Contains("C3 receipt", ReportFile(Service.Call("GetCDSLFinancialStatement", period)));
+        }
+
         static object[] Nsdl(string from, string to, params object[] rest) =>
             Nsdl(new object[] { "p_FromTransactionDate", from, "p_ToTransactionDate", to }, rest);
 
