@@ -382,17 +382,6 @@ namespace TelteZa
                             }
                         }
 
-                        bool lbComputeNet = ldtbl.Columns.Contains("NPURCHQTY") && ldtbl.Columns.Contains("NSALESQTY")
-                                            && !ldtbl.Columns.Contains("NNETQTY") && !ldtbl.Columns.Contains("NNETAVERAGE");
-                        if (!lbComputeNet && !ldtbl.Columns.Contains("NNETQTY"))
-                        {
-                            ldtbl.Columns.Add("NNETQTY");
-                        }
-                        if (!lbComputeNet && !ldtbl.Columns.Contains("NNETAVERAGE"))
-                        {
-                            ldtbl.Columns.Add("NNETAVERAGE");
-                        }
-
                         if (ldtbl.Columns.Contains("NPURCHQTY") && ldtbl.Columns.Contains("NSALESQTY"))
                         {
                             if (!ldtbl.Columns.Contains("NNETQTY") && !ldtbl.Columns.Contains("NNETAVERAGE"))
@@ -413,6 +402,15 @@ namespace TelteZa
                                     }
                                 }
                             }
+                        }
+
+                        if (!ldtbl.Columns.Contains("NNETQTY"))
+                        {
+                            ldtbl.Columns.Add("NNETQTY");
+                        }
+                        if (!ldtbl.Columns.Contains("NNETAVERAGE"))
+                        {
+                            ldtbl.Columns.Add("NNETAVERAGE");
                         }
 
                         lcJasonOutput = DataTableToJSONWithJSONNet(ldtbl).Replace("~", "") + "~" + ldtbl.Rows.Count;
