@@ -7,9 +7,6 @@ namespace clientlevel.Thinclientlevel
     public partial class Clientlogin : BLL.BllDisposable
     {
       
-        //SOW32697
-        //SOW32697
-
         public string UpdatePoatoMarginPledgestatus(
           Cliole loLdcommon,
           string tcPledgeeDpcode,
@@ -30,7 +27,6 @@ namespace clientlevel.Thinclientlevel
             OracleCommand loCommand = loLdcommon.gcConn.CreateCommand();
             try
             {
-                //SOW_24601 +
                 if (Environment.Is64BitOperatingSystem)
                 {
                     // A 32-bit process on a 64-bit OS is refused before any query runs, and its
@@ -45,7 +41,6 @@ namespace clientlevel.Thinclientlevel
                         return null;
                     }
                 }
-                //SOW_24601 -
                 if (loLdcommon.gcConn.State != ConnectionState.Open)
                 {
                     // A connection that is not open gives null with a message, and the connection
@@ -68,10 +63,8 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("isincode", tcIsincode);
                 DataTable DtUcc11 = new DataTable();
                 int lnfillUcc11 = loLdcommon.moDataadapter.Fill(DtUcc11);
-                //Bofore52(+)
                 if (DtUcc11.Rows.Count == 0)
                 {
-                    // AFter520(+)
                     loLdcommon.gcErrormessage = "UCC Code " + tcUcccode + " is not mapped for this firm....";
                     // The connection is closed before the unmapped-UCC return, so the caller
                     // cannot continue on it.
@@ -80,15 +73,12 @@ namespace clientlevel.Thinclientlevel
                         loLdcommon.gcConn.Close();
                     }
                     DtUcc11?.Dispose(); oraclefirmparafirm?.Dispose(); oraclefirmparapan?.Dispose();
-                    // AFter520(+)
                     return null;
                 }
                 // The outward-margin and cease-order tables are keyed by n_sebiuccno from the
                 // first mapped row, not by the UCC code passed in.
                 string lcsebiuccno = Convert.ToString(DtUcc11.Rows[0]["n_sebiuccno"]);
-                //Before52(+)
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Clear();
-                //Before52(-)
                 bool llfullquantitysale = false;
                 // A full-quantity sale is an order status of 0 together with a pledge status of 6.
                 // This flag picks the quantity-capped outward-margin delete, and it decides
@@ -100,7 +90,6 @@ namespace clientlevel.Thinclientlevel
                 // The transaction starts only after the UCC lookup, so the early returns above
                 // have nothing to roll back. Both deletes below commit or roll back together.
                 loTra = loLdcommon.gcConn.BeginTransaction();
-                //After52(+)
                 DataTable DtOutwardmargin = new DataTable();
                 // Only unconfirmed rows dated on or before the execution date are read. The row
                 // count decides whether any outward-margin delete happens.
@@ -163,8 +152,6 @@ namespace clientlevel.Thinclientlevel
                         OracleParameter oraclefirmparapddpid = loCommand.Parameters.Add("pledgordpcode", tcPledgeeDpcode);
                         OracleParameter oraclefirmparapyddpcode = loCommand.Parameters.Add("pledgordpid", tcPledgeeDpid);
                         loCommand.ArrayBindCount = 0;
-                        // Before 530(+)
-                        //Before 530(-)
                         int lnswitchtran=loCommand.ExecuteNonQuery();
                         loCommand.Parameters.Clear();
                     }
@@ -197,14 +184,11 @@ namespace clientlevel.Thinclientlevel
                 loCommand.Parameters.Add("prfnumber", tcPrfnumber);
                 OracleParameter oraclefirmparapcan = loCommand.Parameters.Add("psnnumber", tcPsnnumber);
                 loCommand.ArrayBindCount = 0;
-                // Before 530(+)
-                //Before 530(-)
                 if (llfullquantitysale)
                 {
                     loCommand.ExecuteNonQuery();
                 }
                 loCommand.Parameters.Clear();
-                //After52(-)
                 loTra.Commit();
                 if (loCommand != null)
                 {
@@ -270,7 +254,6 @@ namespace clientlevel.Thinclientlevel
                     loLdcommon.gcErrormessage = ConnectionClosedMessage;
                     return null;
                 }
-                //SOW_24601 +
                 if (Environment.Is64BitOperatingSystem)
                 {
                     if (Environment.Is64BitProcess == false)
@@ -283,7 +266,6 @@ namespace clientlevel.Thinclientlevel
                         return null;
                     }
                 }
-                //SOW_24601 -
                 string lcwhereclause = "";
                 lcwhereclause = "";
                 // Option 1 returns the firm's log for the client, including APPL_NAME. Any other
@@ -315,11 +297,8 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparafirm).Value = loLdcommon.gcFirmnumber;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparacode).Value = tcClientcode;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparabrcode).Value = loLdcommon.gcBranchcode;
-                //BEFORE52+
                 DataTable lodt = new DataTable();
                 var lnFill = loLdcommon.moDataadapter.Fill(lodt);
-                //BEFORE52-
-                //After52(+)
                 oraclefirmparafirm?.Dispose();
                 oraclefirmparacode?.Dispose();
                 oraclefirmparabrcode?.Dispose();
@@ -334,7 +313,6 @@ namespace clientlevel.Thinclientlevel
                 }
                 tcSelectQry = null;
                 return lodt;
-                //After52(-)
             }
             catch (Exception loError)
             {
