@@ -72,7 +72,7 @@ namespace clientlevel.Thinclientlevel
                 // ReadXml loads the file's rows into one table. A file that parses but has no rows
                 // is rejected below.
                 DataTable loXmlds = new DataTable();
-                var ds5 = loXmlds.ReadXml(tcPaymentRequestXmlFile);
+                loXmlds.ReadXml(tcPaymentRequestXmlFile);
                 if (loXmlds.Rows.Count == 0)
                 {
                     loLdcommon.gcErrormessage = "E_Import File Does not have any records";
@@ -129,7 +129,7 @@ namespace clientlevel.Thinclientlevel
                         // looked up as 25 spaces.
                         loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaReqPaymentType).Value = Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"]).PadRight(25);
 
-                        var lifillRes = loLdcommon.moDataadapter.Fill(loGetClientId);
+                        loLdcommon.moDataadapter.Fill(loGetClientId);
                         // COUNT(*) always returns exactly one row, so Rows[0] exists. Zero means
                         // no CLIENTAD entry matches this firm, client code and payment type.
                         if (Convert.ToInt32(loGetClientId.Rows[0]["Result"]) == 0)
@@ -165,7 +165,7 @@ namespace clientlevel.Thinclientlevel
                                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientCode).Value = Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]).PadRight(10, ' ');
                                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientID).Value = Convert.ToInt32(loXmlds.Rows[i]["PAYMENTID"]);
 
-                                var lifillRes1 = loLdcommon.moDataadapter.Fill(loGetClientId);
+                                loLdcommon.moDataadapter.Fill(loGetClientId);
 
                                 // A nonzero count means a request with this id already exists for
                                 // the firm and client code, so the file is rejected as a
@@ -195,7 +195,7 @@ namespace clientlevel.Thinclientlevel
                                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirm).Value = loLdcommon.gcFirmnumber;
                                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientCode).Value = Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]).PadRight(10, ' ');
 
-                                var lifillRes2 = loLdcommon.moDataadapter.Fill(loGetClientId);
+                                loLdcommon.moDataadapter.Fill(loGetClientId);
 
                                 // Zero means this client code has no payment requests yet for the
                                 // firm. Any existing request rejects the file.
@@ -211,7 +211,7 @@ namespace clientlevel.Thinclientlevel
                                     loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirm).Value = loLdcommon.gcFirmnumber;
                                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientCode).Value = Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]).PadRight(10, ' ');
-                                    var lnfillres3 = loLdcommon.moDataadapter.Fill(ldshecksum);
+                                    loLdcommon.moDataadapter.Fill(ldshecksum);
                                     lnClientID.Add(Convert.ToInt32(ldshecksum.Rows[0]["CLIENTID"]));
                                     ldshecksum?.Dispose();
                                     loGetClientId?.Dispose();
@@ -324,7 +324,7 @@ namespace clientlevel.Thinclientlevel
                 // exactly one entry per row that passes the checks, so lnClientID's count is the
                 // shared length.
                 loSqlTrans.ArrayBindCount = lnClientID.Count();
-                var llRes6 = loSqlTrans.ExecuteNonQuery();
+                loSqlTrans.ExecuteNonQuery();
                 lcSQLString = " INSERT INTO " + " [ACHFileWork].PAYMENTREQUESTDETAIL ";
                 lcSQLString = lcSQLString + " (FIRMNUMBER,PAYMENTREQID,CLIENTID,REQPAYMENTID,REQPAYMENTTYPE,AMOUNT,STATUS,ACION,REQPAYMENTTYPESTR)";
                 lcSQLString = lcSQLString + " VALUES (:FirmNumber,?,?,?,?,?,?,?,?)";
@@ -344,7 +344,7 @@ namespace clientlevel.Thinclientlevel
                 loSqlTrans.Parameters.Add(loClientDesclength).Value = lcServiceFileID.ToArray();
                 loSqlTrans.ArrayBindCount = lnClientID.Count();
 
-                var llRes7 = loSqlTrans.ExecuteNonQuery();
+                loSqlTrans.ExecuteNonQuery();
 
                 // Commit comes only after both inserts succeed. If either insert throws, control
                 // goes to the catch, which rolls back both.
