@@ -201,8 +201,8 @@ namespace clientlevel.Thinclientlevel
                                 // firm. Any existing request rejects the file.
                                 if (Convert.ToInt32(loGetClientId.Rows[0]["Result"]) == 0)
                                 {
-                                    System.Data.DataTable ldshecksum;
-                                    ldshecksum = new System.Data.DataTable();
+                                    System.Data.DataTable ldtClientid;
+                                    ldtClientid = new System.Data.DataTable();
                                     lcSQLString = "SELECT CLIENTID FROM ";
                                     lcSQLString = lcSQLString + " [ACHFileWork].CLIENTAD ";
                                     lcSQLString = lcSQLString + " WHERE FIRMNUMBER = ? AND CLIENTCODE = ?";
@@ -211,9 +211,9 @@ namespace clientlevel.Thinclientlevel
                                     loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirm).Value = loLdcommon.gcFirmnumber;
                                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClientCode).Value = Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]).PadRight(10, ' ');
-                                    loLdcommon.moDataadapter.Fill(ldshecksum);
-                                    lnClientID.Add(Convert.ToInt32(ldshecksum.Rows[0]["CLIENTID"]));
-                                    ldshecksum?.Dispose();
+                                    loLdcommon.moDataadapter.Fill(ldtClientid);
+                                    lnClientID.Add(Convert.ToInt32(ldtClientid.Rows[0]["CLIENTID"]));
+                                    ldtClientid?.Dispose();
                                     loGetClientId?.Dispose();
                                 }
                                 else
