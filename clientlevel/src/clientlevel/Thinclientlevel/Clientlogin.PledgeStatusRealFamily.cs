@@ -62,7 +62,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraclefirmparapan).Value = tcUcccode;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("isincode", tcIsincode);
                 DataTable DtUcc11 = new DataTable();
-                int lnfillUcc11 = loLdcommon.moDataadapter.Fill(DtUcc11);
+                loLdcommon.moDataadapter.Fill(DtUcc11);
                 if (DtUcc11.Rows.Count == 0)
                 {
                     loLdcommon.gcErrormessage = "UCC Code " + tcUcccode + " is not mapped for this firm....";
@@ -152,7 +152,7 @@ namespace clientlevel.Thinclientlevel
                         OracleParameter oraclefirmparapddpid = loCommand.Parameters.Add("pledgordpcode", tcPledgeeDpcode);
                         OracleParameter oraclefirmparapyddpcode = loCommand.Parameters.Add("pledgordpid", tcPledgeeDpid);
                         loCommand.ArrayBindCount = 0;
-                        int lnswitchtran=loCommand.ExecuteNonQuery();
+                        loCommand.ExecuteNonQuery();
                         loCommand.Parameters.Clear();
                     }
                 }
