@@ -143,14 +143,14 @@ namespace clientlevel.Thinclientlevel
                         loCommand.CommandType = System.Data.CommandType.Text;
                         loCommand.CommandText = lcSql;
                         loCommand.BindByName = true;
-                        OracleParameter oraclefirmparafirmOW1 = loCommand.Parameters.Add("firmno", loLdcommon.gcFirmnumber);
-                        OracleParameter oraclefirmparadate1 = loCommand.Parameters.Add("executiondate", tdExecutiondate.ToString("dd/MM/yyy"));
+                        loCommand.Parameters.Add("firmno", loLdcommon.gcFirmnumber);
+                        loCommand.Parameters.Add("executiondate", tdExecutiondate.ToString("dd/MM/yyy"));
                         loCommand.Parameters.Add("prfnumber", tcPrfnumber);
                         loCommand.Parameters.Add("quantity", tnQuantity);
-                        OracleParameter oraclefirmparapccode1 = loCommand.Parameters.Add("sebiccno", lcsebiuccno);
-                        OracleParameter oraclefirmparisin1 = loCommand.Parameters.Add("isincode", tcIsincode);
-                        OracleParameter oraclefirmparapddpid = loCommand.Parameters.Add("pledgordpcode", tcPledgeeDpcode);
-                        OracleParameter oraclefirmparapyddpcode = loCommand.Parameters.Add("pledgordpid", tcPledgeeDpid);
+                        loCommand.Parameters.Add("sebiccno", lcsebiuccno);
+                        loCommand.Parameters.Add("isincode", tcIsincode);
+                        loCommand.Parameters.Add("pledgordpcode", tcPledgeeDpcode);
+                        loCommand.Parameters.Add("pledgordpid", tcPledgeeDpid);
                         loCommand.ArrayBindCount = 0;
                         loCommand.ExecuteNonQuery();
                         loCommand.Parameters.Clear();
@@ -176,13 +176,13 @@ namespace clientlevel.Thinclientlevel
                 loCommand.CommandType = System.Data.CommandType.Text;
                 loCommand.CommandText = lcSql;
                 loCommand.BindByName = true;
-                OracleParameter oraclefirmparafirmCE = loCommand.Parameters.Add("firmno", loLdcommon.gcFirmnumber);
-                OracleParameter oraclefirmparadateCE = loCommand.Parameters.Add("executiondate", tdExecutiondate.ToString("dd/MM/yyy"));
+                loCommand.Parameters.Add("firmno", loLdcommon.gcFirmnumber);
+                loCommand.Parameters.Add("executiondate", tdExecutiondate.ToString("dd/MM/yyy"));
                 loCommand.Parameters.Add("quantity", tnQuantity);
-                OracleParameter oraclefirmparapccodeCE = loCommand.Parameters.Add("sebiccno", lcsebiuccno);
-                OracleParameter oraclefirmparisinCE = loCommand.Parameters.Add("isincode", tcIsincode);
+                loCommand.Parameters.Add("sebiccno", lcsebiuccno);
+                loCommand.Parameters.Add("isincode", tcIsincode);
                 loCommand.Parameters.Add("prfnumber", tcPrfnumber);
-                OracleParameter oraclefirmparapcan = loCommand.Parameters.Add("psnnumber", tcPsnnumber);
+                loCommand.Parameters.Add("psnnumber", tcPsnnumber);
                 loCommand.ArrayBindCount = 0;
                 if (llfullquantitysale)
                 {
