@@ -162,7 +162,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlcmd, loLdcommon.gcConn);
 
                 DataTable loAccounttable = new DataTable();
-                int lnDataadapter = loLdcommon.moDataadapter.Fill(loAccounttable);
+                loLdcommon.moDataadapter.Fill(loAccounttable);
 
                 loLdcommon.gcErrormessage = ReadResourceString(5998) + Convert.ToString(loAccounttable.Rows.Count);
 

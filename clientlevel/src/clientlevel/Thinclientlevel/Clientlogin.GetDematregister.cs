@@ -221,7 +221,7 @@ namespace clientlevel.Thinclientlevel
                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add("scripname", tcScripfilter.Replace("&", "&&"));
                 }
                 System.Data.DataTable loDatatable = new DataTable();
-                int lnTableStatus = loLdcommon.moDataadapter.Fill(loDatatable);
+                loLdcommon.moDataadapter.Fill(loDatatable);
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                 {

@@ -563,7 +563,7 @@ namespace clientlevel.Thinclientlevel
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSql, loLdcommon.gcConn);
                 DataTable dtboutput = new DataTable();
-                int intRC = loLdcommon.moDataadapter.Fill(dtboutput);
+                loLdcommon.moDataadapter.Fill(dtboutput);
                 dtboutput.TableName = StringLookup.GetString(1933518);
 
                 loLdcommon.gcErrormessage = StringLookup.GetString(6065) + dtboutput.Rows.Count.ToString();

@@ -164,7 +164,7 @@ namespace clientlevel.Thinclientlevel
                     loOraclecmd.Parameters.Add(prvclose).Value = lstScripMarketprice.ToArray();
                 }
 
-                int colAffected = loOraclecmd.ExecuteNonQuery();
+                loOraclecmd.ExecuteNonQuery();
 
                 loTransaction.Commit();
 
@@ -272,7 +272,7 @@ namespace clientlevel.Thinclientlevel
                     
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcFucName, loLdcommon.gcConn);
                 DataTable dTable = new DataTable();
-                int colaffected = loLdcommon.moDataadapter.Fill(dTable);
+                loLdcommon.moDataadapter.Fill(dTable);
                 loLdcommon.gcErrormessage = "SUCCESS" + dTable.Rows.Count.ToString();
                 lcFucName = null;
 

@@ -232,7 +232,7 @@ namespace clientlevel.Thinclientlevel
                 // Prefix match. An empty filter becomes "%" and matches every non-null referral
                 // code. Any % or _ in the filter also acts as a wildcard.
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("cClientfilter", tcClientfilter + "%"));
-                int number = loLdcommon.moDataadapter.Fill(dt);
+                loLdcommon.moDataadapter.Fill(dt);
                 if (dt.Rows.Count == 0)
                 {
                     loLdcommon.gcErrormessage = "No Record Found";
@@ -298,7 +298,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommandstring, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("cFirm", loLdcommon.gcFirmnumber));
                 DataTable dt = new DataTable();
-                int number = loLdcommon.moDataadapter.Fill(dt);
+                loLdcommon.moDataadapter.Fill(dt);
 
                 if (dt.Rows.Count > 0)
                 {
@@ -364,7 +364,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommandstring = lcSqlcommandstring + " and trunc(syadvtmst.ddate) = trunc(SYSDATE) ";
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommandstring, loLdcommon.gcConn);
                 DataTable dt = new DataTable();
-                int number = loLdcommon.moDataadapter.Fill(dt);
+                loLdcommon.moDataadapter.Fill(dt);
 
                 if (dt.Rows.Count > 0)
                 {

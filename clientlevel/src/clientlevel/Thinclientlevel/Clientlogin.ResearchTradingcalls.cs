@@ -82,7 +82,7 @@ namespace clientlevel.Thinclientlevel
                 // This ORDER BY sorts the whole union, newest MKTRES_DTE first.
                 lcsqlstring = lcsqlstring + "  AND (RG.ELIGIBILITY_OF_CLIENTS='A' OR RG.ELIGIBILITY_OF_CLIENTS is null) ORDER BY MKTRES_DTE DESC";
                 loLdcommon.moDataadapter =new OracleDataAdapter(lcsqlstring, loLdcommon.gcConn);  
-                int i = loLdcommon.moDataadapter.Fill(dtblresdet);
+                loLdcommon.moDataadapter.Fill(dtblresdet);
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                     loLdcommon.gcConn.Close();
                 // gcErrormessage doubles as the status line and holds the row count on success.
@@ -151,7 +151,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("pFirmno", loLdcommon.gcFirmnumber);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("pScripcode", tcScripcode);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("pResearchId", tcResearchId);
-                int i = loLdcommon.moDataadapter.Fill(dtclidet);
+                loLdcommon.moDataadapter.Fill(dtclidet);
                 lcclilogin = string.Empty;
                 if (dtclidet.Rows.Count == 0)
                 {
@@ -281,7 +281,7 @@ namespace clientlevel.Thinclientlevel
                 lcsqlstring = lcsqlstring + "  AND (RG.ELIGIBILITY_OF_CLIENTS='A' OR RG.ELIGIBILITY_OF_CLIENTS is null) ";
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcsqlstring, loLdcommon.gcConn);
                 DataTable dsttrdcall = new DataTable();
-                int i = loLdcommon.moDataadapter.Fill(dsttrdcall);
+                loLdcommon.moDataadapter.Fill(dsttrdcall);
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
                     loLdcommon.gcConn.Close();
                 lcsqlstring = null;
@@ -334,7 +334,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("pScripcode", tcScripcode);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("pResearchId", tcResearchId);
                 DataTable dtclidet = new DataTable();
-                int i = loLdcommon.moDataadapter.Fill(dtclidet);
+                loLdcommon.moDataadapter.Fill(dtclidet);
                 if (dtclidet.Rows.Count == 0)
                 {
                     loLdcommon.gcErrormessage = "Downloading file not available";

@@ -684,7 +684,7 @@ namespace clientlevel.Thinclientlevel
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(oraACCOUNTS).Value = tcClientcode;
                 var dt = new DataTable();
                 
-                var recordse = loLdcommon.moDataadapter.Fill(dt);
+                loLdcommon.moDataadapter.Fill(dt);
                 oraFIRMNUMBER?.Dispose();
                 oraBRANCHCODE?.Dispose();
                 oraACCOUNTS?.Dispose();

@@ -346,7 +346,7 @@ namespace clientlevel.Thinclientlevel
                     loOracleCmd.Parameters.Add(loSourceParam);
                     loOracleCmd.Parameters.Add(loEntryDoneAtParam);
 
-                    int lnCnt = loOracleCmd.ExecuteNonQuery();
+                    loOracleCmd.ExecuteNonQuery();
                 }
 
                 if (loFirmnoBArray.Count > 0)
@@ -385,7 +385,7 @@ namespace clientlevel.Thinclientlevel
                     loOracleCmd.Parameters.Add(loPledgorBpidParam);
                     loOracleCmd.Parameters.Add(loPledgorClientParam);
 
-                    int lnCnt3 = loOracleCmd.ExecuteNonQuery();
+                    loOracleCmd.ExecuteNonQuery();
                 }
 
                 if (loFirmnoHArray.Count > 0)
@@ -420,7 +420,7 @@ namespace clientlevel.Thinclientlevel
                     loOracleCmd.Parameters.Add(loPledgorBpidParam);
                     loOracleCmd.Parameters.Add(loPledgorClientParam);
 
-                    int lnCnt3 = loOracleCmd.ExecuteNonQuery();
+                    loOracleCmd.ExecuteNonQuery();
                 }
 
                 // All three inserts commit together. A failure in any of them rolls back the
