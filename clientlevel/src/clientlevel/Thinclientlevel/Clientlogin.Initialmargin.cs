@@ -234,7 +234,7 @@ namespace clientlevel.Thinclientlevel
                 }
                 else
                 {
-                    int lcMyocheck = 10;
+                    int lnAngleselection = 10;
                     int lnStatus = 1;
                     var lcTransactionmode = string.Empty;
                     int lnBasereference = 1;
@@ -249,7 +249,7 @@ namespace clientlevel.Thinclientlevel
                     bool lnVarstress = default;
                     int lnReporting = default;
                     string lcReportview = string.Empty;
-                    loFoclientposition = globalnetoutstandingposition(lnStatus, lcTransactionmode, lnBasereference, lcExchangecode, lnMinreference, lnMaxreference, Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502027)]), Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502052)]), lnPortfolio, lcMyocheck, lnSegment, tcBackend, tcMainstring, tcSubstring, lnClientview, lcExpirydate, lcOptiontype, lnVarstress, tcGlobalclientfilter, lnReporting, tnMarkethistory, tdMarketdate, lcReportview, loLdcommon, tcProductfilter, tcScripfilter, "", 0, 0, "", false);
+                    loFoclientposition = globalnetoutstandingposition(lnStatus, lcTransactionmode, lnBasereference, lcExchangecode, lnMinreference, lnMaxreference, Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502027)]), Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502052)]), lnPortfolio, lnAngleselection, lnSegment, tcBackend, tcMainstring, tcSubstring, lnClientview, lcExpirydate, lcOptiontype, lnVarstress, tcGlobalclientfilter, lnReporting, tnMarkethistory, tdMarketdate, lcReportview, loLdcommon, tcProductfilter, tcScripfilter, "", 0, 0, "", false);
                     if (loLdcommon.gcErrormessage.Substring(0, 2) != StringDecoder.ReadResourceString(14725))
                     {
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
