@@ -246,10 +246,10 @@ namespace clientlevel.Thinclientlevel
                     int lnClientview = default;
                     var lcExpirydate = string.Empty;
                     var lcOptiontype = string.Empty;
-                    bool lnVarstress = default;
+                    bool llVarstress = default;
                     int lnReporting = default;
                     string lcReportview = string.Empty;
-                    loFoclientposition = globalnetoutstandingposition(lnStatus, lcTransactionmode, lnBasereference, lcExchangecode, lnMinreference, lnMaxreference, Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502027)]), Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502052)]), lnPortfolio, lnAngleselection, lnSegment, tcBackend, tcMainstring, tcSubstring, lnClientview, lcExpirydate, lcOptiontype, lnVarstress, tcGlobalclientfilter, lnReporting, tnMarkethistory, tdMarketdate, lcReportview, loLdcommon, tcProductfilter, tcScripfilter, "", 0, 0, "", false);
+                    loFoclientposition = globalnetoutstandingposition(lnStatus, lcTransactionmode, lnBasereference, lcExchangecode, lnMinreference, lnMaxreference, Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502027)]), Convert.ToDateTime(loClearingdata.Rows[0][StringDecoder.ReadResourceString(1502052)]), lnPortfolio, lnAngleselection, lnSegment, tcBackend, tcMainstring, tcSubstring, lnClientview, lcExpirydate, lcOptiontype, llVarstress, tcGlobalclientfilter, lnReporting, tnMarkethistory, tdMarketdate, lcReportview, loLdcommon, tcProductfilter, tcScripfilter, "", 0, 0, "", false);
                     if (loLdcommon.gcErrormessage.Substring(0, 2) != StringDecoder.ReadResourceString(14725))
                     {
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
