@@ -90,13 +90,13 @@ namespace clientlevel.Thinclientlevel
                 // The adapter field is replaced for every query. The one left in it when the
                 // method ends is the one the finally disposes.
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                DataTable lcClientmaster = new DataTable();
-                loLdcommon.moDataadapter.Fill(lcClientmaster);
+                DataTable ldtClientmaster = new DataTable();
+                loLdcommon.moDataadapter.Fill(ldtClientmaster);
                 DataSet objDataset = new DataSet();
                 // No registration row for this firm number and filter counts as a failed login.
                 // None of the later queries run, and the tables built so far are disposed because
                 // they will not be returned.
-                if (lcClientmaster.Rows.Count == 0)
+                if (ldtClientmaster.Rows.Count == 0)
                 {
                     loLdcommon.gcErrormessage = StringLookup.GetString(1351135);
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
@@ -104,7 +104,7 @@ namespace clientlevel.Thinclientlevel
                         loLdcommon.gcConn.Close();
                     }
 
-                    lcClientmaster.Dispose();
+                    ldtClientmaster.Dispose();
                     objDataset.Dispose();
                     return null;
                 }
@@ -113,7 +113,7 @@ namespace clientlevel.Thinclientlevel
                 // This and the queries below depend only on the same two values, the firm number
                 // and the client filter. None of them reads an earlier result, so changing their
                 // order changes only the order of the round trips.
-                DataTable lcQueryresult2 = new DataTable();
+                DataTable ldtQueryresult2 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1696139, 1696238, 1696325, 1696448, 1696571, 1696668, 1696804, 1696927, 1697018, 1697129,
@@ -125,9 +125,9 @@ namespace clientlevel.Thinclientlevel
                 // stay last so that the statement still ends correctly.
                 lcDataSQL = lcDataSQL + Joinsqlparts(465310, 1698706);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult2);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult2);
 
-                DataTable lcQueryresult3 = new DataTable();
+                DataTable ldtQueryresult3 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = Joinsqlparts(
                     1698749, 1698812, 1698865, 1698964, 1699037, 1699136, 1699237, 1699270, 1699333, 1699426);
@@ -135,9 +135,9 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + StringLookup.GetString(973091) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
                 lcDataSQL = lcDataSQL + Joinsqlparts(1699554, 465310, 1699631, 1699668);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult3);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult3);
 
-                DataTable lcQueryresult4 = new DataTable();
+                DataTable ldtQueryresult4 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1699707, 1699748, 1699839, 1699930, 1700029, 1700092, 1700173, 1700224, 1700291, 1700404,
@@ -191,7 +191,7 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1713546) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1696080) + Quotesafe(tcClientfilter) + StringLookup.GetString(893);
                 // This is the last block of query 4. It ends the statement, which is filled into
-                // lcQueryresult4 as one result set.
+                // ldtQueryresult4 as one result set.
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1713601, 1719141, 1713733, 1713788, 1713843, 1713788, 1713898, 1713953, 1714008, 1713953,
                     1714063, 1713953, 1714118, 1714173, 1714232, 1714173, 1714287, 1714173, 1714342, 1714173,
@@ -200,9 +200,9 @@ namespace clientlevel.Thinclientlevel
                     1720944, 1721082, 1721203, 1721341, 1721462, 1721579, 1721709, 1721788, 1721875, 1721948,
                     1721971, 1722034, 1722099, 1722160, 1722221);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult4);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult4);
 
-                DataTable lcQueryresult5 = new DataTable();
+                DataTable ldtQueryresult5 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1722248, 1722313, 1722402, 1722467, 1722532, 1722467, 1722597, 1722662, 1722727, 1722662,
@@ -220,9 +220,9 @@ namespace clientlevel.Thinclientlevel
                     1728947, 1728805, 1729018, 1729089, 1729164, 1729089, 1729235, 1729089, 1729306, 1729089,
                     1729377, 1729089, 1729448, 1729545, 1729636, 1729713);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult5);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult5);
 
-                DataTable lcQueryresult6 = new DataTable();
+                DataTable ldtQueryresult6 = new DataTable();
                 lcDataSQL = string.Empty;
                 // Query 6 follows much the same fragment sequence as query 4, with some ids
                 // swapped. Edits to one of them probably need checking against the other.
@@ -286,9 +286,9 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1737572, 1721948, 1721971, 1722034, 1737681, 1722099, 1722160, 1722221);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult6);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult6);
 
-                DataTable lcQueryresult7 = new DataTable();
+                DataTable ldtQueryresult7 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1737744, 838045, 1737829, 1737906, 1737975, 1738056, 1738129, 1738210, 1738287, 1738364,
@@ -298,9 +298,9 @@ namespace clientlevel.Thinclientlevel
                 // Query 7 ends with a fixed fragment and no value after the two conditions.
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1739083);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult7);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult7);
 
-                DataTable lcQueryresult8 = new DataTable();
+                DataTable ldtQueryresult8 = new DataTable();
                 // Query 8 starts from a new string, so the earlier text is discarded even though
                 // lcDataSQL is not cleared here.
                 lcDataSQL = Joinsqlparts(
@@ -309,9 +309,9 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1740069) + Quotesafe(tcClientfilter) + StringLookup.GetString(893);
                 lcDataSQL = lcDataSQL + Joinsqlparts(1740154, 1740263, 465310, 1740354, 1740427);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult8);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult8);
 
-                DataTable lcQueryresult9 = new DataTable();
+                DataTable ldtQueryresult9 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(1740496, 1740555, 1740602, 1739901);
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1739984) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
@@ -335,9 +335,9 @@ namespace clientlevel.Thinclientlevel
                     1748788, 1749179, 1749304, 888598, 1749367, 1749120, 1749438, 1749698, 1749958, 1750094,
                     526346, 332345, 1750217, 1750280);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult9);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult9);
 
-                DataTable lcQueryresult10 = new DataTable();
+                DataTable ldtQueryresult10 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(
                     1750337, 1750386, 1750399, 1750520, 1750641, 1750760, 1750813, 1750936, 1751072, 1751212,
@@ -365,9 +365,9 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1762093) + Quotesafe(tcClientfilter) + StringLookup.GetString(893);
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1762156) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult10);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult10);
 
-                DataTable lcQueryresult11 = new DataTable();
+                DataTable ldtQueryresult11 = new DataTable();
                 lcDataSQL = string.Empty;
                 lcDataSQL = lcDataSQL + Joinsqlparts(1762223, 1762278, 1762389);
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1762454) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
@@ -378,9 +378,9 @@ namespace clientlevel.Thinclientlevel
                 // Query 11 ends with a fixed fragment after the firm-number condition.
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1763199);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult11);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult11);
 
-                DataTable lcQueryresult12 = new DataTable();
+                DataTable ldtQueryresult12 = new DataTable();
                 lcDataSQL = Joinsqlparts(
                     1763333, 1763418, 1763517, 1763640, 1763763, 1763862, 1763963, 1764135, 1764271, 1764407,
                     1764543, 1764677, 1764798, 1764893, 1764996, 1765095, 1765210, 1765325, 1765440, 1765551,
@@ -391,38 +391,38 @@ namespace clientlevel.Thinclientlevel
                 lcDataSQL = lcDataSQL + StringLookup.GetString(1767261) + Quotesafe(loLdcommon.gcFirmnumber) + StringLookup.GetString(893);
                 lcDataSQL = lcDataSQL + Joinsqlparts(632355, 1767344);
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcDataSQL, loLdcommon.gcConn);
-                loLdcommon.moDataadapter.Fill(lcQueryresult12);
+                loLdcommon.moDataadapter.Fill(ldtQueryresult12);
 
                 // The tables are added in a different order from the one in which they were
                 // queried. A consumer that reads tables by index sees this order, and one that
                 // reads by name depends on the names looked up here.
-                lcQueryresult10.TableName = StringLookup.GetString(1767431);
+                ldtQueryresult10.TableName = StringLookup.GetString(1767431);
                 // DataSet.Tables.Add throws when a table name is already in the set, so all twelve
                 // names must stay distinct. Such a throw would land in the catch, and the method
                 // would return null.
-                objDataset.Tables.Add(lcQueryresult10);
-                lcClientmaster.TableName = StringLookup.GetString(1767448);
-                objDataset.Tables.Add(lcClientmaster);
-                lcQueryresult2.TableName = StringLookup.GetString(1767475);
-                objDataset.Tables.Add(lcQueryresult2);
-                lcQueryresult3.TableName = StringLookup.GetString(1767502);
-                objDataset.Tables.Add(lcQueryresult3);
-                lcQueryresult4.TableName = StringLookup.GetString(1767525);
-                objDataset.Tables.Add(lcQueryresult4);
-                lcQueryresult8.TableName = StringLookup.GetString(1767546);
-                objDataset.Tables.Add(lcQueryresult8);
-                lcQueryresult9.TableName = StringLookup.GetString(1767565);
-                objDataset.Tables.Add(lcQueryresult9);
-                lcQueryresult11.TableName = StringLookup.GetString(1767594);
-                objDataset.Tables.Add(lcQueryresult11);
-                lcQueryresult12.TableName = StringLookup.GetString(1767621);
-                objDataset.Tables.Add(lcQueryresult12);
-                lcQueryresult5.TableName = StringLookup.GetString(1767648);
-                objDataset.Tables.Add(lcQueryresult5);
-                lcQueryresult6.TableName = StringLookup.GetString(1767677);
-                objDataset.Tables.Add(lcQueryresult6);
-                lcQueryresult7.TableName = StringLookup.GetString(1767706);
-                objDataset.Tables.Add(lcQueryresult7);
+                objDataset.Tables.Add(ldtQueryresult10);
+                ldtClientmaster.TableName = StringLookup.GetString(1767448);
+                objDataset.Tables.Add(ldtClientmaster);
+                ldtQueryresult2.TableName = StringLookup.GetString(1767475);
+                objDataset.Tables.Add(ldtQueryresult2);
+                ldtQueryresult3.TableName = StringLookup.GetString(1767502);
+                objDataset.Tables.Add(ldtQueryresult3);
+                ldtQueryresult4.TableName = StringLookup.GetString(1767525);
+                objDataset.Tables.Add(ldtQueryresult4);
+                ldtQueryresult8.TableName = StringLookup.GetString(1767546);
+                objDataset.Tables.Add(ldtQueryresult8);
+                ldtQueryresult9.TableName = StringLookup.GetString(1767565);
+                objDataset.Tables.Add(ldtQueryresult9);
+                ldtQueryresult11.TableName = StringLookup.GetString(1767594);
+                objDataset.Tables.Add(ldtQueryresult11);
+                ldtQueryresult12.TableName = StringLookup.GetString(1767621);
+                objDataset.Tables.Add(ldtQueryresult12);
+                ldtQueryresult5.TableName = StringLookup.GetString(1767648);
+                objDataset.Tables.Add(ldtQueryresult5);
+                ldtQueryresult6.TableName = StringLookup.GetString(1767677);
+                objDataset.Tables.Add(ldtQueryresult6);
+                ldtQueryresult7.TableName = StringLookup.GetString(1767706);
+                objDataset.Tables.Add(ldtQueryresult7);
                 // The connection is closed before returning. The finally then disposes it and
                 // clears the field.
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
