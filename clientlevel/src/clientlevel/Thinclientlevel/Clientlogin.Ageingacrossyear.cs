@@ -112,9 +112,9 @@ namespace clientlevel.Thinclientlevel
                     loLdcommon.moDataadapter.Fill(loDatatablecash);
                     if (loDatatablecash.Rows.Count != 0)
                     {
-                        DataRow lnpayin = loDatatablecash.Rows[0];
-                        laNextdays[lnIndex] = Convert.ToDateTime(lnpayin[AgeingSqltext(1882771)]).AddDays(1);
-                        laPreceedingdays[lnIndex] = Convert.ToDateTime(lnpayin[AgeingSqltext(1882771)]);
+                        DataRow loPayinrow = loDatatablecash.Rows[0];
+                        laNextdays[lnIndex] = Convert.ToDateTime(loPayinrow[AgeingSqltext(1882771)]).AddDays(1);
+                        laPreceedingdays[lnIndex] = Convert.ToDateTime(loPayinrow[AgeingSqltext(1882771)]);
                         if (lnIndex == 0)
                         {
                             tcFopayindate = laPreceedingdays[lnIndex].ToString(lcDateformat);
