@@ -24,7 +24,7 @@ namespace clientlevel.Thinclientlevel
             DataTable loClosepositiondata;
             DataTable loNotionalposition;
             DataTable loNotionalTrade;
-            int lcOnlyliquidfilter;
+            int lnOnlyliquidfilter;
             int lnTransactionfilter;
             DataTable loClientspandata;
             DataRow loNetrow;
@@ -223,8 +223,8 @@ namespace clientlevel.Thinclientlevel
                 loFoclientposition = new DataTable();
                 if (tlGlobalos == false)
                 {
-                    lcOnlyliquidfilter = 1;
-                    loFoclientposition = cashplusfonetoutstandingposition(lcOnlyliquidfilter, tcClientfilter.Split(',')[0], tcScripfilter, tcCashhavingfilter, tcFohavingfilter, tcCashTransactiontype, tcFoTransactiontype, tcCashsettlementfilter, tcFosettlementfilter, loLdcommon, "", true, "", 0);
+                    lnOnlyliquidfilter = 1;
+                    loFoclientposition = cashplusfonetoutstandingposition(lnOnlyliquidfilter, tcClientfilter.Split(',')[0], tcScripfilter, tcCashhavingfilter, tcFohavingfilter, tcCashTransactiontype, tcFoTransactiontype, tcCashsettlementfilter, tcFosettlementfilter, loLdcommon, "", true, "", 0);
                     if (loLdcommon.gcErrormessage.Substring(0, 2) != StringDecoder.ReadResourceString(14725))
                     {
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
