@@ -113,8 +113,8 @@ namespace clientlevel.Thinclientlevel
 
                 if (string.IsNullOrWhiteSpace(lcReturnmsg) == false)
                 {
-                    int lcReturmsg = lcReturnmsg.Length - 2;
-                    loLdcommon.gcErrormessage = "Records for the Firm No/Branch Code/FNYear " + lcReturnmsg.Substring(0, lcReturmsg);
+                    int lnMessagelength = lcReturnmsg.Length - 2;
+                    loLdcommon.gcErrormessage = "Records for the Firm No/Branch Code/FNYear " + lcReturnmsg.Substring(0, lnMessagelength);
 
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                     {
