@@ -26,8 +26,8 @@ namespace clientlevel.Thinclientlevel
         public string Updatereferraldetails(Cliole loLdcommon, string tcReferralname, string tcMobilenumber, string tcInterestedin, int tnChooseyourrewards,string tcRefClientcode)
         {
             string lcSqlcommandstring = string.Empty;
-            OracleCommand lcCmdmstupdate = loLdcommon.gcConn.CreateCommand();
-            OracleTransaction lcTransactionmst = null;
+            OracleCommand loCmdmstupdate = loLdcommon.gcConn.CreateCommand();
+            OracleTransaction loTransactionmst = null;
             try
             {
                 DataTable dt = new DataTable();
@@ -144,31 +144,31 @@ namespace clientlevel.Thinclientlevel
                 }
 
 
-                lcCmdmstupdate.CommandType = CommandType.Text;
-                lcTransactionmst = loLdcommon.gcConn.BeginTransaction();
-                lcCmdmstupdate.Transaction = lcTransactionmst;
-                lcCmdmstupdate.CommandText = "INSERT INTO SY_REFERRAL_DTL(CFIRM,DACTION,CREFERRALNAME,CMOBILENO,CINTERESTEDIN,CCHOOSEYOURREWARDS,CRefClientCode)";
-                lcCmdmstupdate.CommandText = lcCmdmstupdate.CommandText + "VALUES(:cFirm,SYSDATE,:cReferralname,:cMobileno,:cInterestedin,:cChooseyourrewards,:cRefClientCode)";
-                lcCmdmstupdate.CommandType = CommandType.Text;
+                loCmdmstupdate.CommandType = CommandType.Text;
+                loTransactionmst = loLdcommon.gcConn.BeginTransaction();
+                loCmdmstupdate.Transaction = loTransactionmst;
+                loCmdmstupdate.CommandText = "INSERT INTO SY_REFERRAL_DTL(CFIRM,DACTION,CREFERRALNAME,CMOBILENO,CINTERESTEDIN,CCHOOSEYOURREWARDS,CRefClientCode)";
+                loCmdmstupdate.CommandText = loCmdmstupdate.CommandText + "VALUES(:cFirm,SYSDATE,:cReferralname,:cMobileno,:cInterestedin,:cChooseyourrewards,:cRefClientCode)";
+                loCmdmstupdate.CommandType = CommandType.Text;
                 // ODP.NET binds parameters by position unless BindByName is set. With it set, the
                 // names must match the placeholders in the statement.
-                lcCmdmstupdate.BindByName = true;
+                loCmdmstupdate.BindByName = true;
                 // 0 means a single insert, not an array bind.
-                lcCmdmstupdate.ArrayBindCount = 0;
-                lcCmdmstupdate.Parameters.Clear();
-                lcCmdmstupdate.Parameters.Add("cFirm", loLdcommon.gcFirmnumber);
-                lcCmdmstupdate.Parameters.Add("cReferralname", tcReferralname.Trim());
-                lcCmdmstupdate.Parameters.Add("cMobileno", tcMobilenumber.Trim());
-                lcCmdmstupdate.Parameters.Add("cInterestedin", tcInterestedin);
+                loCmdmstupdate.ArrayBindCount = 0;
+                loCmdmstupdate.Parameters.Clear();
+                loCmdmstupdate.Parameters.Add("cFirm", loLdcommon.gcFirmnumber);
+                loCmdmstupdate.Parameters.Add("cReferralname", tcReferralname.Trim());
+                loCmdmstupdate.Parameters.Add("cMobileno", tcMobilenumber.Trim());
+                loCmdmstupdate.Parameters.Add("cInterestedin", tcInterestedin);
                 // Stored as text even though the parameter is an int.
-                lcCmdmstupdate.Parameters.Add("cChooseyourrewards", tnChooseyourrewards.ToString());
-                lcCmdmstupdate.Parameters.Add("cRefClientCode", tcRefClientcode);
-                int numberofinsert = lcCmdmstupdate.ExecuteNonQuery();
+                loCmdmstupdate.Parameters.Add("cChooseyourrewards", tnChooseyourrewards.ToString());
+                loCmdmstupdate.Parameters.Add("cRefClientCode", tcRefClientcode);
+                int numberofinsert = loCmdmstupdate.ExecuteNonQuery();
                 // The commit happens only after the insert runs. The duplicate checks above run
                 // outside this transaction.
-                lcTransactionmst.Commit();
-                lcTransactionmst?.Dispose();
-                lcCmdmstupdate?.Dispose();
+                loTransactionmst.Commit();
+                loTransactionmst?.Dispose();
+                loCmdmstupdate?.Dispose();
                 dt?.Dispose();
                 return ("Success");
             }
