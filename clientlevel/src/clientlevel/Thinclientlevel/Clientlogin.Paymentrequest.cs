@@ -268,28 +268,28 @@ namespace clientlevel.Thinclientlevel
 
                 // The Char sizes are 10 for the firm, client and date values and 4 for the branch.
                 // Longer values would not fit these declared sizes.
-                OracleParameter lnP1 = new OracleParameter(StringDecoder.ReadResourceString(498303), OracleDbType.Char, 10);
-                OracleParameter lnP2 = new OracleParameter(StringDecoder.ReadResourceString(876507), OracleDbType.Char, 10);
-                OracleParameter lnP3 = new OracleParameter(StringDecoder.ReadResourceString(498401), OracleDbType.Char, 4);
-                OracleParameter lnP4 = new OracleParameter(StringDecoder.ReadResourceString(1569577), OracleDbType.Char, 10);
+                OracleParameter loParaFirm = new OracleParameter(StringDecoder.ReadResourceString(498303), OracleDbType.Char, 10);
+                OracleParameter loParaClient = new OracleParameter(StringDecoder.ReadResourceString(876507), OracleDbType.Char, 10);
+                OracleParameter loParaBranch = new OracleParameter(StringDecoder.ReadResourceString(498401), OracleDbType.Char, 4);
+                OracleParameter loParaFirstdate = new OracleParameter(StringDecoder.ReadResourceString(1569577), OracleDbType.Char, 10);
 
-                OracleParameter lnP5 = new OracleParameter(StringDecoder.ReadResourceString(1569600), OracleDbType.Char, 10);
-                OracleParameter lnP6 = new OracleParameter(StringDecoder.ReadResourceString(1569625), OracleDbType.Char, 10);
-                OracleParameter lnP7 = new OracleParameter(StringDecoder.ReadResourceString(498370), OracleDbType.Int32);
+                OracleParameter loParaSeconddate = new OracleParameter(StringDecoder.ReadResourceString(1569600), OracleDbType.Char, 10);
+                OracleParameter loParaThirddate = new OracleParameter(StringDecoder.ReadResourceString(1569625), OracleDbType.Char, 10);
+                OracleParameter loParaYear = new OracleParameter(StringDecoder.ReadResourceString(498370), OracleDbType.Int32);
 
 
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP1).Value = loLdcommon.gcFirmnumber;
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP2).Value = tcClientcode;
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP3).Value = loLdcommon.gcBranchcode;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirm).Value = loLdcommon.gcFirmnumber;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaClient).Value = tcClientcode;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaBranch).Value = loLdcommon.gcBranchcode;
                 // Each date goes in as text in the format from the resource string, not as a DATE
                 // value, so the SQL must compare it with that same format.
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP4).Value = tdFirstdate.ToString(StringDecoder.ReadResourceString(116866));
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP5).Value = tdSeconddate.ToString(StringDecoder.ReadResourceString(116866));
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP6).Value = tdThirdddate.ToString(StringDecoder.ReadResourceString(116866));
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaFirstdate).Value = tdFirstdate.ToString(StringDecoder.ReadResourceString(116866));
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaSeconddate).Value = tdSeconddate.ToString(StringDecoder.ReadResourceString(116866));
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaThirddate).Value = tdThirdddate.ToString(StringDecoder.ReadResourceString(116866));
                 // Only the first four characters of the financial year are bound. A year shorter
                 // than four characters makes Substring throw, and the catch then returns null. A
                 // null year makes it throw as well.
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(lnP7).Value = loLdcommon.gcFinancialyear.Substring(0, 4);
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(loParaYear).Value = loLdcommon.gcFinancialyear.Substring(0, 4);
 
 
                 // Fill adds one row per result row and takes its columns from the query result. An
@@ -313,14 +313,14 @@ namespace clientlevel.Thinclientlevel
                     loLdcommon.gcConn.Close();
                 }
 
-                lnP1?.Dispose();
-                lnP2?.Dispose();
-                lnP3?.Dispose();
-                lnP4?.Dispose();
+                loParaFirm?.Dispose();
+                loParaClient?.Dispose();
+                loParaBranch?.Dispose();
+                loParaFirstdate?.Dispose();
 
-                lnP5?.Dispose();
-                lnP6?.Dispose();
-                lnP7?.Dispose();
+                loParaSeconddate?.Dispose();
+                loParaThirddate?.Dispose();
+                loParaYear?.Dispose();
                 lcsqlcmd = null;
 
                 // ToTable on the default view builds a new table. The caller gets that copy, with
