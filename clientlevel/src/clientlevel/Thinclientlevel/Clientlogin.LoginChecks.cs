@@ -68,9 +68,8 @@ namespace clientlevel.Thinclientlevel
                 }
 
                 DataSet loDataset = new DataSet();
-                string lcFrimgencodefromfrim = string.Empty;
                 // ReadXml infers the schema from the file, and only the first table is used.
-                System.Data.XmlReadMode toPRefDSXmlRead = loDataset.ReadXml(tcFirmfile);
+                loDataset.ReadXml(tcFirmfile);
 
 
                 DataTable loFirmdata = new DataTable();
