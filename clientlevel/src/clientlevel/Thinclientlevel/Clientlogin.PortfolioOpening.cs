@@ -211,7 +211,7 @@ namespace clientlevel.Thinclientlevel
 
         public DataTable getScripdetails(Cliole loLdcommon)
         {
-            string lcFucName = string.Empty;
+            string lcSql = string.Empty;
             try
             {
                 if (loLdcommon.gcConn.State != ConnectionState.Open)
@@ -234,47 +234,47 @@ namespace clientlevel.Thinclientlevel
                     return null;
                 }
 
-                lcFucName = " select A.Scripcode,";
+                lcSql = " select A.Scripcode,";
 
-                lcFucName += " Strate,";
+                lcSql += " Strate,";
 
-                lcFucName += " A.Quantity,";
+                lcSql += " A.Quantity,";
 
-                lcFucName += " WEightedPrice,";
+                lcSql += " WEightedPrice,";
 
-                lcFucName += " MarketPrice, ";
+                lcSql += " MarketPrice, ";
 
-                lcFucName += " MN.Modified ";
+                lcSql += " MN.Modified ";
 
-                lcFucName += "  From portfolioopeningrate PA ,(Select AA.Scripcode,nvl(stt.prdctrate,p.PClosingRate) strate, ";
+                lcSql += "  From portfolioopeningrate PA ,(Select AA.Scripcode,nvl(stt.prdctrate,p.PClosingRate) strate, ";
 
-                lcFucName += " Sum(AA.Sign *(AA.Purchaseqty + AA.Saleqty)) Quantity ";
+                lcSql += " Sum(AA.Sign *(AA.Purchaseqty + AA.Saleqty)) Quantity ";
 
-                lcFucName += " FROM ACBSCRIP AA,prdctclose_vw p ,prdctrate_stt stt  ";
+                lcSql += " FROM ACBSCRIP AA,prdctclose_vw p ,prdctrate_stt stt  ";
 
-                lcFucName += " WHERE AA.Scripcode ";
+                lcSql += " WHERE AA.Scripcode ";
 
-                lcFucName += " =p.prdctcode and AA.Scripcode =stt.prdctcode(+) and AA.Sourcebranchcode = p.Branchcode(+) ";
+                lcSql += " =p.prdctcode and AA.Scripcode =stt.prdctcode(+) and AA.Sourcebranchcode = p.Branchcode(+) ";
 
-                lcFucName += " And AA.FirmNo = " + loLdcommon.gcFirmnumber + " And AA.Clientcode = :Clientcode ";
+                lcSql += " And AA.FirmNo = " + loLdcommon.gcFirmnumber + " And AA.Clientcode = :Clientcode ";
 
-                lcFucName += "   GROUP BY AA.Scripcode, nvl(stt.prdctrate,p.PClosingRate) ) A,";
+                lcSql += "   GROUP BY AA.Scripcode, nvl(stt.prdctrate,p.PClosingRate) ) A,";
 
-                lcFucName +=
+                lcSql +=
 
                     " (Select Scripcode,sum(Quantity) fltrdqty,Max(Modified) Modified from Scripmovements_vw Where FirmNo = " + loLdcommon.gcFirmnumber + " and Clientcode = :Clientcode ";
 
-                lcFucName += " group by Scripcode) MN  ";
+                lcSql += " group by Scripcode) MN  ";
 
-                lcFucName += " Where A.SCRIPCODE = PA.SCRIPCODE (+) ";
+                lcSql += " Where A.SCRIPCODE = PA.SCRIPCODE (+) ";
 
-                lcFucName += "  And PA.FirmNo (+) = " + loLdcommon.gcFirmnumber + " And PA.Clientcode (+) = :Clientcode And A.Scripcode = MN.Scripcode";
+                lcSql += "  And PA.FirmNo (+) = " + loLdcommon.gcFirmnumber + " And PA.Clientcode (+) = :Clientcode And A.Scripcode = MN.Scripcode";
                     
-                loLdcommon.moDataadapter = new OracleDataAdapter(lcFucName, loLdcommon.gcConn);
+                loLdcommon.moDataadapter = new OracleDataAdapter(lcSql, loLdcommon.gcConn);
                 DataTable dTable = new DataTable();
                 loLdcommon.moDataadapter.Fill(dTable);
                 loLdcommon.gcErrormessage = "SUCCESS" + dTable.Rows.Count.ToString();
-                lcFucName = null;
+                lcSql = null;
 
                 return dTable;
             }
