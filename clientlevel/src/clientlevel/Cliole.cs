@@ -48,7 +48,7 @@ namespace clientlevel
                 string lcConnstring = null;
                 lcConnstring = "Data Source=" + tcSqlsource + ";User Id=" + tcSqluser + ";Password=" + tcSqlUsercredential + ";";
                 if (gcConn?.State == ConnectionState.Open) { gcConn.Close(); }
-                gcConn = new OracleConnection(UnscrambleText(lcConnstring.ToString()));
+                gcConn = new OracleConnection(UnscrambleText(lcConnstring));
                 gcConn.Open();
 
                 string lcSql1 = "";
@@ -223,7 +223,7 @@ namespace clientlevel
                 string lcConnstring = null;
                 lcConnstring = "Data Source=" + tcSqlsource + ";User Id=" + tcSqluser + ";Password=" + tcSqlUsercredential + ";";
                 if (gcConn?.State == ConnectionState.Open) { gcConn.Close(); }
-                gcConn = new OracleConnection(UnscrambleText(lcConnstring.ToString()));
+                gcConn = new OracleConnection(UnscrambleText(lcConnstring));
 
 
                 gcConn.Open();
