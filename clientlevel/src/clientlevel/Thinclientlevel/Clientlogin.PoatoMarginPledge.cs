@@ -715,28 +715,28 @@ namespace clientlevel.Thinclientlevel
                 // bound whichever mode built the statement.
                 OracleParameter party_code = new OracleParameter(StringDecoder.ReadResourceString(876507), OracleDbType.Char, 10);
                 OracleParameter gc_edpid = new OracleParameter(StringDecoder.ReadResourceString(2115185), OracleDbType.Char);
-                OracleParameter gd_scrip = new OracleParameter(StringDecoder.ReadResourceString(2115212), OracleDbType.Char);
-                OracleParameter gd_scrip1 = new OracleParameter(StringDecoder.ReadResourceString(876532), OracleDbType.Char, 10);
-                OracleParameter gd_scrip2 = new OracleParameter(StringDecoder.ReadResourceString(2115243), OracleDbType.Char, 10);
+                OracleParameter gc_edpcode = new OracleParameter(StringDecoder.ReadResourceString(2115212), OracleDbType.Char);
+                OracleParameter gd_marketdate = new OracleParameter(StringDecoder.ReadResourceString(876532), OracleDbType.Char, 10);
+                OracleParameter gd_fromdate = new OracleParameter(StringDecoder.ReadResourceString(2115243), OracleDbType.Char, 10);
                 OracleParameter gd_todate = new OracleParameter(StringDecoder.ReadResourceString(2115268), OracleDbType.Char, 10);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gn_firmno).Value = loLdcommon.gcFirmnumber;
                 // gd_mktdate carries the PoA date in both queries, not tdMarketdate. The market
-                // date is bound through gd_scrip1, and the seven-day window through gd_scrip2 and
+                // date is bound through gd_marketdate, and the seven-day window through gd_fromdate and
                 // gd_todate. Every date goes in as text in the same format string, so the SQL has
                 // to read each one with a matching format.
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_mktdate).Value = tdPoadate.ToString(StringDecoder.ReadResourceString(116866));
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(party_code).Value = tcClientcode;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gc_edpid).Value = tcPledgeedpid;
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_scrip).Value = tcPledgeedpcode;
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_scrip1).Value = tdMarketdate.ToString(StringDecoder.ReadResourceString(116866));
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_scrip2).Value = fromdate.ToString(StringDecoder.ReadResourceString(116866));
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gc_edpcode).Value = tcPledgeedpcode;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_marketdate).Value = tdMarketdate.ToString(StringDecoder.ReadResourceString(116866));
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_fromdate).Value = fromdate.ToString(StringDecoder.ReadResourceString(116866));
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add(gd_todate).Value = todate.ToString(StringDecoder.ReadResourceString(116866));
                 DataTable dtPois = new DataTable();
                 loLdcommon.moDataadapter.Fill(dtPois);
                 // The parameters are disposed once Fill has copied the rows into dtPois. The table
                 // keeps its data after that.
                 if (gn_firmno != null) gn_firmno.Dispose(); if (gd_mktdate != null) gd_mktdate.Dispose(); if (gn_selection != null) gn_selection.Dispose();
-                if (party_code != null) party_code.Dispose(); if (gd_scrip != null) gd_scrip.Dispose(); if (gc_edpid != null) gc_edpid.Dispose(); if (gd_scrip1 != null) gd_scrip1.Dispose(); if (gd_scrip2 != null) gd_scrip2.Dispose(); if (gd_todate != null) gd_todate.Dispose();
+                if (party_code != null) party_code.Dispose(); if (gc_edpcode != null) gc_edpcode.Dispose(); if (gc_edpid != null) gc_edpid.Dispose(); if (gd_marketdate != null) gd_marketdate.Dispose(); if (gd_fromdate != null) gd_fromdate.Dispose(); if (gd_todate != null) gd_todate.Dispose();
                 // An empty result is returned as null with a message, the same as a failure. A
                 // caller gets a DataTable only when at least one row came back. The finally still
                 // disposes the connection after this return.
