@@ -604,7 +604,7 @@ namespace clientlevel
             StreamWriter lcStreamWriter = null;
             try
             {
-                string lcPath = System.AppDomain.CurrentDomain.BaseDirectory.ToString();
+                string lcPath = System.AppDomain.CurrentDomain.BaseDirectory;
                 if (!Directory.Exists(lcPath + @"TempError"))
                 {
                     Directory.CreateDirectory(lcPath + @"TempError");
