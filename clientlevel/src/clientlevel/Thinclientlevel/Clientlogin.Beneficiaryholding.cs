@@ -21,8 +21,8 @@ namespace clientlevel.Thinclientlevel
                     return null;
                 }
                 string lcClientcode = tcClientcode?.Replace("'", "''");
-                string lcFirmnumber = Convert.ToString(loLdcommon.gcFirmnumber)?.Replace("'", "''");
-                string lcBranchcode = Convert.ToString(loLdcommon.gcBranchcode)?.Replace("'", "''");
+                string lcFirmnumber = loLdcommon.gcFirmnumber?.Replace("'", "''");
+                string lcBranchcode = loLdcommon.gcBranchcode?.Replace("'", "''");
                 lcSqlCommand = lcSqlCommand + ReadResourceString(520356);
                 lcSqlCommand = lcSqlCommand + ReadResourceString(520399);
                 lcSqlCommand = lcSqlCommand + ReadResourceString(520510);

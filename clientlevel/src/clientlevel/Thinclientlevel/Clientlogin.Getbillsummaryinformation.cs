@@ -44,7 +44,7 @@ namespace clientlevel.Thinclientlevel
                 // placeholders in the SQL would silently swap the values.
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("firmnumber", (object)loLdcommon.gcFirmnumber ?? DBNull.Value);
-                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("branchcode", (object)Convert.ToString(loLdcommon.gcBranchcode) ?? DBNull.Value);
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("branchcode", (object)loLdcommon.gcBranchcode ?? DBNull.Value);
                 loLdcommon.moDataadapter.SelectCommand.Parameters.Add("clientcode", (object)tcClientcode ?? DBNull.Value);
                 loLdcommon.moDataadapter.Fill(loDt);
                 loLdcommon.gcErrormessage = "Number of Records retrieved is " + loDt.Rows.Count.ToString();

@@ -306,7 +306,7 @@ namespace clientlevel.Thinclientlevel
                 // ArrayBindCount makes one ExecuteNonQuery insert every row. Per-file values such
                 // as the firm number are repeated, so a 3-row file binds the firm number three
                 // times.
-                loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(Convert.ToString(loLdcommon.gcFirmnumber), lnClientID.Count).ToArray();
+                loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(loLdcommon.gcFirmnumber, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loFilePathValuePara).Value = Enumerable.Repeat(tcFilePath, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loEntryMethodValuePara).Value = Enumerable.Repeat(tcEntryMethod, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loLoginpara).Value = lcPaymentreqidstr.ToArray();
@@ -333,7 +333,7 @@ namespace clientlevel.Thinclientlevel
                 // to this command.
                 loSqlTrans.Parameters.Clear();
 
-                loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(Convert.ToString(loLdcommon.gcFirmnumber), lnClientID.Count).ToArray();
+                loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(loLdcommon.gcFirmnumber, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loPCodePara).Value = lnClientID.ToArray();
                 loSqlTrans.Parameters.Add(loLoginpara).Value = lcFundingACIBAN.ToArray();
                 loSqlTrans.Parameters.Add(loAmountPara).Value = lcPaymentreqidstr.ToArray();

@@ -161,7 +161,7 @@ namespace clientlevel.Thinclientlevel
                     rqty.Value = oRecdQty.ToArray();
                     // The year column takes gcFirmnumber, repeated once per row to match
                     // ArrayBindCount, as is the date below.
-                    ryear.Value = Enumerable.Repeat(Convert.ToString(loLdcommon.gcFirmnumber), oPoacomp.Count).ToArray();
+                    ryear.Value = Enumerable.Repeat(loLdcommon.gcFirmnumber, oPoacomp.Count).ToArray();
                     rpdate.Value = Enumerable.Repeat(tdPoadate, oPoacomp.Count).ToArray();
 
                     cmd.Parameters.Clear();
