@@ -409,10 +409,10 @@ namespace clientlevel.Thinclientlevel
                         {
                             case "GM":
                                 // For example, 2 units with base 500 give 2 * 500 / 1000 = 1.
-                                lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 1000;
+                                lnTotalconversion = tnQuantity * tnBaseunit / 1000;
                                 break;
                             case "PKT":
-                                lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 10;
+                                lnTotalconversion = tnQuantity * tnBaseunit / 10;
                                 break;
                         }
                         break;
@@ -420,10 +420,10 @@ namespace clientlevel.Thinclientlevel
                         switch (tcUnitofmeasurement.Trim())
                         {
                             case "GM":
-                                lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 1.7;
+                                lnTotalconversion = tnQuantity * tnBaseunit / 1.7;
                                 break;
                             case "ML":
-                                lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 500;
+                                lnTotalconversion = tnQuantity * tnBaseunit / 500;
                                 break;
                             case "BTL":
                                 // This case ignores tnBaseunit and rounds to a whole number.
@@ -439,7 +439,7 @@ namespace clientlevel.Thinclientlevel
                             case "PKT":
                                 // Division by a base unit of 0 does not throw for double. It
                                 // returns Infinity or NaN, so the catch below is not reached.
-                                lnTotalconversion = tnQuantity / Convert.ToDouble(tnBaseunit);
+                                lnTotalconversion = tnQuantity / tnBaseunit;
                                 break;
                         }
                         break;
@@ -447,30 +447,30 @@ namespace clientlevel.Thinclientlevel
                         switch (tcUnitofmeasurement.Trim())
                         {
                             case "ML":
-                                lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 1000;
+                                lnTotalconversion = tnQuantity * tnBaseunit / 1000;
                                 break;
                             case "PKT":
-                                lnTotalconversion = tnQuantity / Convert.ToDouble(tnBaseunit);
+                                lnTotalconversion = tnQuantity / tnBaseunit;
                                 break;
                         }
                         break; 
                     case "CAN":
                         if (tcUnitofmeasurement.Trim() == "GM")
                         {
-                            lnTotalconversion = tnQuantity * Convert.ToDouble(tnBaseunit) / 4200;
+                            lnTotalconversion = tnQuantity * tnBaseunit / 4200;
                         }
                         break;   
                     case "LTR":
                         if (tcUnitofmeasurement.Trim() == "ML")
                         {
-                            lnTotalconversion = tnQuantity / Convert.ToDouble(tnBaseunit);
+                            lnTotalconversion = tnQuantity / tnBaseunit;
                         }
                         break;
                     default:
                         // The base unit is used only when it is greater than 1. Quantity 5 with
                         // base 3 gives 15. With base 0.5 or 0, the quantity is returned unchanged
                         // as 5.
-                        lnTotalconversion = tnQuantity * (Convert.ToDouble(tnBaseunit) > 1 ? Convert.ToDouble(tnBaseunit) : 1);
+                        lnTotalconversion = tnQuantity * (tnBaseunit > 1 ? tnBaseunit : 1);
                         break;
                 }
                 return lnTotalconversion;
