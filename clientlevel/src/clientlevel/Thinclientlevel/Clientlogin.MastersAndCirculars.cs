@@ -438,7 +438,7 @@ namespace clientlevel.Thinclientlevel
                     }
                 }
                 string lcBranch = " and  Branchcode =  :branchcode";
-                if (Convert.ToInt32(tnAngleselection) == 6)
+                if (tnAngleselection == 6)
                 {
                     gcsqLstatement = gcsqLstatement + "Select DFACCTCODE ";
                     gcsqLstatement = gcsqLstatement + "From   FIN.SWDEPOSITORYFACCTMAST ";

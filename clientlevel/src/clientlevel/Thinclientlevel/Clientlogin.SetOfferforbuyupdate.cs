@@ -141,7 +141,7 @@ namespace clientlevel.Thinclientlevel
                     cmd.BindByName = true;
                     // All rows go to the server in one execution. Every array bound below must
                     // have exactly this many elements, or the execute fails.
-                    cmd.ArrayBindCount = Convert.ToInt32(oPoacomp.Count());
+                    cmd.ArrayBindCount = oPoacomp.Count();
 
                     OracleParameter rpoano = new OracleParameter("Orderno",OracleDbType.Double);
                     OracleParameter rcomp = new OracleParameter("Comp_Code",OracleDbType.Char,10);
