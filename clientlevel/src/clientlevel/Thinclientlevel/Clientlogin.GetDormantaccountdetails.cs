@@ -51,7 +51,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlstrings += Resources.StringDecoder.ReadResourceString(2192366);
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstrings, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.Fill(lodtfinyear);
-                bool dtFinyearempty = (lodtfinyear.Rows.Count == 0) ? true : false;
+                bool dtFinyearempty = lodtfinyear.Rows.Count == 0;
                 lcSqlstrings = System.String.Empty;
                 if (tnIncludepreviousyear == 0)// include previous year fiscal year
                 {
