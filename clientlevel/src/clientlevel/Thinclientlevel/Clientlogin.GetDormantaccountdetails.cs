@@ -51,7 +51,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlstrings += Resources.StringDecoder.ReadResourceString(2192366);
                 loLdcommon.moDataadapter = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlstrings, loLdcommon.gcConn);
                 loLdcommon.moDataadapter.Fill(lodtfinyear);
-                bool dtFinyearempty = lodtfinyear.Rows.Count == 0;
+                bool llFinyearempty = lodtfinyear.Rows.Count == 0;
                 lcSqlstrings = System.String.Empty;
                 if (tnIncludepreviousyear == 0)// include previous year fiscal year
                 {
@@ -97,7 +97,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2192666) + loLdcommon.gcFirmnumber + Resources.StringDecoder.ReadResourceString(568);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2192745) + tdTransactiondate.ToString(Resources.StringDecoder.ReadResourceString(116866)) + Resources.StringDecoder.ReadResourceString(550002);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2192836) + lcBdate;
-                    lcSqlstrings += Resources.StringDecoder.ReadResourceString(2194135) + (!dtFinyearempty ? 1 : 0).ToString();
+                    lcSqlstrings += Resources.StringDecoder.ReadResourceString(2194135) + (!llFinyearempty ? 1 : 0).ToString();
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(1712928) + lcClientcode + Resources.StringDecoder.ReadResourceString(568);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(1093765);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2194178);
@@ -126,7 +126,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2193412) + tdTransactiondate.ToString(Resources.StringDecoder.ReadResourceString(116866)) + Resources.StringDecoder.ReadResourceString(550002);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2193509) + lcCdate;
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2193596) + lcClientcode + Resources.StringDecoder.ReadResourceString(568);
-                    lcSqlstrings += Resources.StringDecoder.ReadResourceString(2195109) + (!dtFinyearempty ? 1 : 0).ToString();
+                    lcSqlstrings += Resources.StringDecoder.ReadResourceString(2195109) + (!llFinyearempty ? 1 : 0).ToString();
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(1174119);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(2193673);
                     lcSqlstrings += Resources.StringDecoder.ReadResourceString(939182);
