@@ -59,14 +59,14 @@ namespace clientlevel.Thinclientlevel
                 {
                     selectionCode = StringDecoder.ReadResourceString(43060);
                 }
-                string loSql;
+                string lcSql;
                 // These fragments are joined with no separator. Unlike the AppendLine query below,
                 // any space between the SQL tokens must be inside the fragments themselves.
-                loSql = StringDecoder.ReadResourceString(2073985);
-                loSql += StringDecoder.ReadResourceString(2074157);
-                loSql += StringDecoder.ReadResourceString(2074256);
-                loSql += StringDecoder.ReadResourceString(2074383);
-                loLdcommon.moDataadapter = new OracleDataAdapter((loSql), loLdcommon.gcConn);
+                lcSql = StringDecoder.ReadResourceString(2073985);
+                lcSql += StringDecoder.ReadResourceString(2074157);
+                lcSql += StringDecoder.ReadResourceString(2074256);
+                lcSql += StringDecoder.ReadResourceString(2074383);
+                loLdcommon.moDataadapter = new OracleDataAdapter((lcSql), loLdcommon.gcConn);
                 // With BindByName the parameters are matched to the SQL placeholders by name. By
                 // default ODP.NET binds by position, and then the order of the Add calls would
                 // have to follow the placeholder order in the text exactly.
@@ -113,7 +113,7 @@ namespace clientlevel.Thinclientlevel
                 // kept. AddDays throws ArgumentOutOfRangeException if the result would pass
                 // DateTime.MaxValue. Only the parts that the format string keeps reach the query.
                 DateTime todate = tdPoadate.AddDays(7.00);
-                loSql = string.Empty;
+                lcSql = string.Empty;
                 // Modes 1 and 3 each build their own statement. Every other value goes to the last
                 // branch, including 0, 2 and negative values. Only mode 3 later overwrites a
                 // column with the current security rate.
@@ -705,10 +705,10 @@ namespace clientlevel.Thinclientlevel
                     builder.AppendLine(StringDecoder.ReadResourceString(792233));
                 }
 
-                loSql = builder.ToString();
+                lcSql = builder.ToString();
                 // This adapter replaces the one for the allowed-days query on loLdcommon. Only the
                 // last adapter assigned to moDataadapter is disposed in the finally.
-                loLdcommon.moDataadapter = new OracleDataAdapter((loSql), loLdcommon.gcConn);
+                loLdcommon.moDataadapter = new OracleDataAdapter((lcSql), loLdcommon.gcConn);
                 loLdcommon.moDataadapter.SelectCommand.BindByName = true;
                 // Each parameter name comes from a resource string and must match a placeholder in
                 // the SQL text exactly, because binding is by name. The same eight parameters are
@@ -759,8 +759,8 @@ namespace clientlevel.Thinclientlevel
                     // throws IndexOutOfRangeException and the whole call ends in the catch with
                     // null, even though holdings were found.
                     DataTable dtPrice = new DataTable();
-                    loSql = StringDecoder.ReadResourceString(2115303);
-                    loLdcommon.moDataadapter = new OracleDataAdapter((loSql), loLdcommon.gcConn);
+                    lcSql = StringDecoder.ReadResourceString(2115303);
+                    loLdcommon.moDataadapter = new OracleDataAdapter((lcSql), loLdcommon.gcConn);
                     loLdcommon.moDataadapter.Fill(dtPrice);
 
                     // Only the first row of the rate query is read, and the value is cut to a
@@ -778,7 +778,7 @@ namespace clientlevel.Thinclientlevel
                     if (dtPrice != null) dtPrice.Dispose();
                 }
 
-                loSql = null;
+                lcSql = null;
                 builder = null;
                 // On success gcErrormessage also holds text: a fixed prefix followed by the row
                 // count. For 25 rows, for example, it ends in "25". Callers cannot treat a
