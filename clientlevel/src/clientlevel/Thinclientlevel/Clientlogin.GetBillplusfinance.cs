@@ -1109,34 +1109,34 @@ namespace clientlevel.Thinclientlevel
                     {
                         if (!string.IsNullOrWhiteSpace(Convert.ToString(loDatatablego.Rows[n]["tempmemotest1edit"])))
                         {
-                            string x;
-                            string y;
-                            string z;
-                            string a = string.Empty;
+                            string lcMemo1;
+                            string lcMemo2;
+                            string lcMemo3;
+                            string lcMemo4 = string.Empty;
 
 
                             if (Convert.ToInt32(loDatatablego.Rows[n]["memotest123expty"]) == 1)
                             {
-                                x = this.MapNameWithTable(loDatatablego.Rows[n]["tempmemotest1edit"].ToString(), 1, loLdcommon);
-                                y = this.MapNameWithTable(loDatatablego.Rows[n]["memotest2edit"].ToString(), 1, loLdcommon);
-                                z = this.MapNameWithTable(loDatatablego.Rows[n]["memotest3edit"].ToString(), 1, loLdcommon);
-                                a = this.MapNameWithTable(loDatatablego.Rows[n]["memotest4edit"].ToString(), 1, loLdcommon);
+                                lcMemo1 = this.MapNameWithTable(loDatatablego.Rows[n]["tempmemotest1edit"].ToString(), 1, loLdcommon);
+                                lcMemo2 = this.MapNameWithTable(loDatatablego.Rows[n]["memotest2edit"].ToString(), 1, loLdcommon);
+                                lcMemo3 = this.MapNameWithTable(loDatatablego.Rows[n]["memotest3edit"].ToString(), 1, loLdcommon);
+                                lcMemo4 = this.MapNameWithTable(loDatatablego.Rows[n]["memotest4edit"].ToString(), 1, loLdcommon);
                             }
                             else
                             {
-                                x = Convert.ToString(loDatatablego.Rows[n]["tempmemotest1edit"]);
-                                y = Convert.ToString(loDatatablego.Rows[n]["memotest2edit"]);
-                                z = Convert.ToString(loDatatablego.Rows[n]["memotest3edit"]);
-                                a = Convert.ToString(loDatatablego.Rows[n]["memotest4edit"]);
+                                lcMemo1 = Convert.ToString(loDatatablego.Rows[n]["tempmemotest1edit"]);
+                                lcMemo2 = Convert.ToString(loDatatablego.Rows[n]["memotest2edit"]);
+                                lcMemo3 = Convert.ToString(loDatatablego.Rows[n]["memotest3edit"]);
+                                lcMemo4 = Convert.ToString(loDatatablego.Rows[n]["memotest4edit"]);
                             }
 
-                            x = string.IsNullOrEmpty(x) ? " " : x;
-                            y = string.IsNullOrEmpty(y) ? " " : y;
-                            z = string.IsNullOrEmpty(z) ? " " : z;
-                            a = string.IsNullOrEmpty(a) ? " " : a;
+                            lcMemo1 = string.IsNullOrEmpty(lcMemo1) ? " " : lcMemo1;
+                            lcMemo2 = string.IsNullOrEmpty(lcMemo2) ? " " : lcMemo2;
+                            lcMemo3 = string.IsNullOrEmpty(lcMemo3) ? " " : lcMemo3;
+                            lcMemo4 = string.IsNullOrEmpty(lcMemo4) ? " " : lcMemo4;
 
                             // concatenate memo fields
-                            loDatatablego.Rows[n]["memotest1edit4look"] = x.Trim() + " " + y.Trim() + " " + z.Trim() + " " + a.Trim() + " ";
+                            loDatatablego.Rows[n]["memotest1edit4look"] = lcMemo1.Trim() + " " + lcMemo2.Trim() + " " + lcMemo3.Trim() + " " + lcMemo4.Trim() + " ";
                         }
                     }
 
