@@ -794,28 +794,28 @@ namespace clientlevel.Thinclientlevel
                 loPeriodto?.Dispose();
                 loFinyear?.Dispose();
                 loBranchcode?.Dispose();
-                int tins = 0;
-                while (tins <= loTemptable.Rows.Count - 1)
+                int lnRow = 0;
+                while (lnRow <= loTemptable.Rows.Count - 1)
                 {
-                    if (Convert.ToString(loTemptable.Rows[tins][Res(498426)]).Trim() != Res(498443))
+                    if (Convert.ToString(loTemptable.Rows[lnRow][Res(498426)]).Trim() != Res(498443))
                     {
-                        if (Convert.ToInt32(loTemptable.Rows[tins][Res(498464)]) == 1)
+                        if (Convert.ToInt32(loTemptable.Rows[lnRow][Res(498464)]) == 1)
                         {
-                            lcSp1 = MapNameWithTable(loTemptable.Rows[tins][Res(498491)].ToString(), tnDatasessionid, loLdcommon);
-                            lcSp2 = MapNameWithTable(loTemptable.Rows[tins][Res(498512)].ToString(), tnDatasessionid, loLdcommon);
-                            lcTempselection = MapNameWithTable(loTemptable.Rows[tins][Res(498533)].ToString(), tnDatasessionid, loLdcommon);
-                            lcTempbalanceinclude = MapNameWithTable(loTemptable.Rows[tins][Res(498554)].ToString(), tnDatasessionid, loLdcommon);
+                            lcSp1 = MapNameWithTable(loTemptable.Rows[lnRow][Res(498491)].ToString(), tnDatasessionid, loLdcommon);
+                            lcSp2 = MapNameWithTable(loTemptable.Rows[lnRow][Res(498512)].ToString(), tnDatasessionid, loLdcommon);
+                            lcTempselection = MapNameWithTable(loTemptable.Rows[lnRow][Res(498533)].ToString(), tnDatasessionid, loLdcommon);
+                            lcTempbalanceinclude = MapNameWithTable(loTemptable.Rows[lnRow][Res(498554)].ToString(), tnDatasessionid, loLdcommon);
                         }
                         else
                         {
-                            lcSp1 = Convert.ToString(loTemptable.Rows[tins][Res(498491)]);
-                            lcSp2 = Convert.ToString(loTemptable.Rows[tins][Res(498512)]);
-                            lcTempselection = Convert.ToString(loTemptable.Rows[tins][Res(498533)]);
-                            lcTempbalanceinclude = Convert.ToString(loTemptable.Rows[tins][Res(498554)]);
+                            lcSp1 = Convert.ToString(loTemptable.Rows[lnRow][Res(498491)]);
+                            lcSp2 = Convert.ToString(loTemptable.Rows[lnRow][Res(498512)]);
+                            lcTempselection = Convert.ToString(loTemptable.Rows[lnRow][Res(498533)]);
+                            lcTempbalanceinclude = Convert.ToString(loTemptable.Rows[lnRow][Res(498554)]);
                         }
-                        loTemptable.Rows[tins][Res(498575)] = lcSp1.Trim() + Res(4495) + lcSp2.Trim() + Res(4495) + lcTempselection.Trim() + Res(4495) + lcTempbalanceinclude.Trim() + Res(4495);
+                        loTemptable.Rows[lnRow][Res(498575)] = lcSp1.Trim() + Res(4495) + lcSp2.Trim() + Res(4495) + lcTempselection.Trim() + Res(4495) + lcTempbalanceinclude.Trim() + Res(4495);
                     }
-                    tins = tins + 1;
+                    lnRow = lnRow + 1;
                 }
                 loTemptable.AcceptChanges();
                 loTemptable.Columns.Remove(Res(498491));
