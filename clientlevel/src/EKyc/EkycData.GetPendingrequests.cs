@@ -74,11 +74,11 @@ namespace EKyc
                 }
                 if (!string.IsNullOrWhiteSpace(tcNSDLBoid))
                 {
-                    lcSqlStatement = lcSqlStatement + " AND" + " nvl(trim(J),' ')=:pNsdlBoid";
+                    lcSqlStatement = lcSqlStatement + " AND nvl(trim(J),' ')=:pNsdlBoid";
                 }
                 if (!string.IsNullOrWhiteSpace(tcLdClientcode))
                 {
-                    lcSqlStatement = lcSqlStatement + " AND" + " NVL(LTrim(K), ' ')=:pClientcode";
+                    lcSqlStatement = lcSqlStatement + " AND NVL(LTrim(K), ' ')=:pClientcode";
                 }
                 // The row is dropped when this expression yields 'Y'. That happens when m differs
                 // from the flag column, or when m equals it and the flag is 'Y'. The flag column
@@ -160,11 +160,11 @@ namespace EKyc
                 }
                 if (!string.IsNullOrWhiteSpace(tcNSDLBoid))
                 {
-                    lcSqlStatement = lcSqlStatement + " AND" + " nvl(trim(J),' ')=:pNsdlBoid";
+                    lcSqlStatement = lcSqlStatement + " AND nvl(trim(J),' ')=:pNsdlBoid";
                 }
                 if (!string.IsNullOrWhiteSpace(tcLdClientcode))
                 {
-                    lcSqlStatement = lcSqlStatement + " AND" + " NVL(LTrim(K), ' ')=:pClientcode";
+                    lcSqlStatement = lcSqlStatement + " AND NVL(LTrim(K), ' ')=:pClientcode";
                 }
 
                 loAdapter = new OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
