@@ -58,7 +58,7 @@ namespace EKyc
                     // reason, or one shorter than three characters, is replaced by a generic label
                     // with the rejected family address.
                     string lcValiderr = loValidcon.gcErrormessage ?? string.Empty;
-                    if(lcValiderr.Length >= 3 && lcValiderr.Substring(0,1) == 2.ToString())
+                    if(lcValiderr.Length >= 3 && lcValiderr.Substring(0,1) == "2")
                     {
                         lcReturn = lcValiderr.Substring(3);
                     }
