@@ -475,7 +475,7 @@ namespace EKyc
                     httpRequest.KeepAlive = true;
                     var httpResponse1 = (HttpWebResponse)(httpRequest.GetResponse());
                     var streamReader = new StreamReader(httpResponse1.GetResponseStream(), Encoding.UTF8);
-                    string result1 = streamReader.ReadToEnd().ToString();
+                    string result1 = streamReader.ReadToEnd();
                     // The id comes from the "id" column of the first row. With no rows DocumentId
                     // stays empty and the method returns an empty string, not null.
                     DataTable dt1 = JsonStringToDataTable(result1);
@@ -501,7 +501,7 @@ namespace EKyc
                     if (wex.Response != null)
                     {
                         var reader = new StreamReader(wex.Response.GetResponseStream());
-                        string result7 = reader.ReadToEnd().ToString();
+                        string result7 = reader.ReadToEnd();
                         reader?.Close();
                         reader?.Dispose();
                         DataTable dt2 = JsonStringToDataTable(result7);

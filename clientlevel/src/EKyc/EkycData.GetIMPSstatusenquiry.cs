@@ -259,7 +259,7 @@ namespace EKyc
                 HttpWebResponse reqresponse = request.GetResponse() as HttpWebResponse;
 
                 StreamReader readersr = new StreamReader(reqresponse.GetResponseStream(), Encoding.UTF8);
-                string resultData = readersr.ReadToEnd().ToString();
+                string resultData = readersr.ReadToEnd();
 
                 DataTable dt = new DataTable();
                 // The empty table made on the line above is discarded. The caller receives

@@ -360,7 +360,7 @@ namespace EKyc
                 //Getting response
                 HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse();
                 StreamReader reader = new StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8);
-                string lcResult = reader.ReadToEnd().ToString();
+                string lcResult = reader.ReadToEnd();
                 DataTable lotbresponse = new DataTable();
                 lotbresponse = JsonStringToDataTable(lcResult);
                 // The caller receives lcReqtime, not lcSourcetranid.

@@ -122,7 +122,7 @@ namespace EKyc
                     // request ends in the catch block and returns null.
                     var httpResponse = (HttpWebResponse)httpReq.GetResponse();
                     StreamReader responseStream = new StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8);
-                    var responseString = responseStream.ReadToEnd().ToString();
+                    var responseString = responseStream.ReadToEnd();
                     var dtResult = JsonStringToDataTable(responseString);
                     if (dtResult.Rows.Count > 0)
                     {

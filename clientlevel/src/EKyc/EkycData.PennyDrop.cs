@@ -349,7 +349,7 @@ namespace EKyc
                         StreamReader sr = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
 
                         //Response class
-                        string strRes = sr.ReadToEnd().ToString();
+                        string strRes = sr.ReadToEnd();
                         loDatatable1 = JsonStringToDataTable(strRes);
 
                         if (loDatatable1 != null)
@@ -403,7 +403,7 @@ namespace EKyc
                         if (oLdWebEx.Response != null)
                         {
                             StreamReader errorReader = new StreamReader(oLdWebEx.Response.GetResponseStream());
-                            string strErrorRes = errorReader.ReadToEnd().ToString();
+                            string strErrorRes = errorReader.ReadToEnd();
                             errorReader?.Close();
                             if (errorReader != null)
                             {
