@@ -143,7 +143,7 @@ namespace NewEkyc
                 // handled by the catch below, which returns null.
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                string result = reader.ReadToEnd().ToString();
+                string result = reader.ReadToEnd();
                 // The second argument differs from the one used by the PAN check.
                 DataTable dataTable = JsonStringToDataTable(result, true);
                 reader?.Dispose();
@@ -493,7 +493,7 @@ namespace NewEkyc
 
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                string result = reader.ReadToEnd().ToString();
+                string result = reader.ReadToEnd();
                 // The second argument differs from the one used by the status request.
                 DataTable dataTable = JsonStringToDataTable(result, false);
                 // Unlike the status and download calls, this path also closes the connection on

@@ -172,7 +172,7 @@ namespace NewEkyc
                 DataTable tblErr = new DataTable();
                 try
                 {
-                    srd_read = srd.ReadToEnd().ToString();
+                    srd_read = srd.ReadToEnd();
                     loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, "Reading digilocker response", loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, srd_read);
                     // The body is treated as a success only when it contains "success". Then
                     // results.success and results.url are read as strings.
@@ -246,7 +246,7 @@ namespace NewEkyc
                     if (wex.Response != null)
                     {
                         StreamReader sr = new StreamReader(wex.Response.GetResponseStream());
-                        srd_read = sr.ReadToEnd().ToString();
+                        srd_read = sr.ReadToEnd();
                         sr?.Close();
                         sr?.Dispose();
 

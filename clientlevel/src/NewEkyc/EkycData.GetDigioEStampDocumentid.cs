@@ -274,7 +274,7 @@ namespace NewEkyc
                     response = (HttpWebResponse)loWebrequest1.GetResponse();
                     reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 
-                    lcResponse = reader.ReadToEnd().ToString();
+                    lcResponse = reader.ReadToEnd();
                     loLdt = JsonStringToDataTable(lcResponse, false);
                 }
                 catch (WebException wex)
@@ -287,7 +287,7 @@ namespace NewEkyc
                     {
                         using (var errorResponse = new StreamReader(wex.Response.GetResponseStream()))
                         {
-                            lcResponse = errorResponse.ReadToEnd().ToString();
+                            lcResponse = errorResponse.ReadToEnd();
                         }
 
                         loLdt = JsonStringToDataTable(lcResponse, false);

@@ -107,7 +107,7 @@ namespace NewEkyc
 				StreamReader rdr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
 				// The body is parsed as JSON. On success it carries status, updated_client_id,
 				// client_mobile, client_email and file_data; on error it carries message.
-				string jsonResponse = rdr.ReadToEnd().ToString();
+				string jsonResponse = rdr.ReadToEnd();
 
 
 				DataTable dtNew = JsonStringToDataTable(jsonResponse,false);

@@ -287,7 +287,7 @@ namespace NewEkyc
                 request2.KeepAlive = true;
                 HttpWebResponse response = (HttpWebResponse)request2.GetResponse();
                 StreamReader rdr = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                string data = rdr.ReadToEnd().ToString();
+                string data = rdr.ReadToEnd();
 
                 // Convert Json To DataTable
                 DataTable dataValue = JsonStringToDataTable(data, false);

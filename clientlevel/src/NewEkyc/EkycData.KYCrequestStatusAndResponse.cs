@@ -432,7 +432,7 @@ namespace NewEkyc
                 var response = (HttpWebResponse)request.GetResponse();
                 // ---------------------------------------------
                 StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-                string result = streamReader.ReadToEnd().ToString();
+                string result = streamReader.ReadToEnd();
                 DataTable Items = JsonStringToDataTable(result, false);
                 // With no rows, lcToken stays empty and is returned as an empty string, which
                 // callers must tell apart from the null returned on failure.
@@ -581,7 +581,7 @@ namespace NewEkyc
                 var response = (HttpWebResponse)_request.GetResponse();
                 // ---------------------------------------------
                 StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
-                string result = streamReader.ReadToEnd().ToString();
+                string result = streamReader.ReadToEnd();
                 DataTable Items = JsonStringToDataTable(result, true);
                 // ---------------------------------------------
                 streamReader?.Close();

@@ -112,7 +112,7 @@ namespace NewEkyc
                 HttpWebResponse respJSONResponse = (HttpWebResponse)httpJSONRequest.GetResponse();
 
                 StreamReader sr = new StreamReader(respJSONResponse.GetResponseStream(), System.Text.Encoding.UTF8);
-                string json = sr.ReadToEnd().ToString();
+                string json = sr.ReadToEnd();
 
                 // Only row 0 of the parsed response is read. The column present decides between
                 // the success path and the error-message path.
