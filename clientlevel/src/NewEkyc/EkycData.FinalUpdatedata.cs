@@ -561,7 +561,7 @@ namespace NewEkyc
                     // A pincode passes only if it has exactly six characters and something remains
                     // after every occurrence of the resource character is removed. Six copies of
                     // that character leave nothing and fail.
-                    if (lcCurrpincode.ToString().Length != 6 || lcCurrpincode.ToString().Replace(StringDecoder.ReadResourceString(17181), "").Length == 0)
+                    if (lcCurrpincode.Length != 6 || lcCurrpincode.Replace(StringDecoder.ReadResourceString(17181), "").Length == 0)
                     {
                         lcErr = lcErr + StringDecoder.ReadResourceString(17184);
                     }
@@ -680,7 +680,7 @@ namespace NewEkyc
                         lcPermstate = Convert.ToString(loDs.Rows[0][StringDecoder.ReadResourceString(204694)]);
                     }
 
-                    if (lcPermpincode.ToString().Length != 6 || lcPermpincode.ToString().Replace(StringDecoder.ReadResourceString(17181), "").Length == 0)
+                    if (lcPermpincode.Length != 6 || lcPermpincode.Replace(StringDecoder.ReadResourceString(17181), "").Length == 0)
                     {
                         lcErr = lcErr + StringDecoder.ReadResourceString(19183);
                     }
@@ -709,7 +709,7 @@ namespace NewEkyc
                     lcSqlcommand = StringDecoder.ReadResourceString(29865);
                     lcSqlcommand += StringDecoder.ReadResourceString(30071);
                     lcSqlcommand += StringDecoder.ReadResourceString(30257);
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(30372) + lcOccupation.ToString().Trim().Replace("'", "''") + StringDecoder.ReadResourceString(413);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(30372) + lcOccupation.Trim().Replace("'", "''") + StringDecoder.ReadResourceString(413);
                     lcSqlcommand += StringDecoder.ReadResourceString(30516);
 
                     loLdcommon.moDataadapter = new OracleDataAdapter(lcSqlcommand, loLdcommon.gcConn);

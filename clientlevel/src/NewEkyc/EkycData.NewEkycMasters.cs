@@ -70,7 +70,7 @@ namespace NewEkyc
                     lcSql = lcSql + " and code = :pcode ";
                     // Only this lookup trims its filter value. The other lookups bind the caller's
                     // string exactly as given.
-                    loParams.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("pcode", lcEducationcode.ToString().Trim()));
+                    loParams.Add(new Oracle.ManagedDataAccess.Client.OracleParameter("pcode", lcEducationcode.Trim()));
                 }
                 lcSql = lcSql + " order by code";
                 // The code filter is bound as :pcode rather than concatenated into the SQL. With

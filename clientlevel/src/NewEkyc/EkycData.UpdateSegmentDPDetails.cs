@@ -647,7 +647,7 @@ namespace NewEkyc
 
                                 // Both IDs must be exactly 8 characters after trimming, but the
                                 // untrimmed value is what gets stored.
-                                if (lcClientid.ToString().Trim().Length != 8)
+                                if (lcClientid.Trim().Length != 8)
                                 {
                                     lcsuccs += "ERRDEL100: Client ID Length Must be Eight Character Long";
 
@@ -669,7 +669,7 @@ namespace NewEkyc
                                 }
 
 
-                                if (lcDpid.ToString().Trim().Length != 8)
+                                if (lcDpid.Trim().Length != 8)
                                 {
                                     lcsuccs += "ERRDEL100: DP ID Length Must be Eight Character Long";
                                 }

@@ -491,7 +491,7 @@ namespace NewEkyc
                 if (tnOption == 1)
                 {
                     tblLoginData = getEkycloginDetails(loLdcommon, tnAngleselection, 1, "",
-                        "", lcResultClientCode.ToString(), "", "", "", "", "", StringDecoder.ReadResourceString(5975));
+                        "", lcResultClientCode, "", "", "", "", "", StringDecoder.ReadResourceString(5975));
                     lcResultClientCode = StringDecoder.ReadResourceString(5998) +
                     lcResultClientCode +
                     StringDecoder.ReadResourceString(6005) +
