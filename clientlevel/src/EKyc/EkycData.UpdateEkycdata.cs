@@ -1226,18 +1226,18 @@ namespace EKyc
                 var ldbankdetailssplit = ldBankdetail[l1].Split('~');
                 if (ldbankdetailssplit != null)
                 {
-                  lcBankname = Convert.ToString(ldbankdetailssplit[0]);
-                  lcBankorder1 = Convert.ToString(ldbankdetailssplit[1]);
-                  lcMicrcode = Convert.ToString(ldbankdetailssplit[2]);
-                  lcBankifsc = Convert.ToString(ldbankdetailssplit[3]);
-                  lcBankacctype = Convert.ToString(ldbankdetailssplit[4]);
-                  lcBankaccount = Convert.ToString(ldbankdetailssplit[5]);
-                  lcBankproofofaddress = Convert.ToString(ldbankdetailssplit[6]);
-                  lcBankbranch = Convert.ToString(ldbankdetailssplit[7]);
-                  lcBankaddress1 = Convert.ToString(ldbankdetailssplit[8]);
-                  lcBankcity = Convert.ToString(ldbankdetailssplit[10]);
-                  lcBankstate = Convert.ToString(ldbankdetailssplit[11]);
-                  lcBankisdefault = (ldbankdetailssplit.Length >= 13) ? Convert.ToString(ldbankdetailssplit[12]) : "N";
+                  lcBankname = ldbankdetailssplit[0];
+                  lcBankorder1 = ldbankdetailssplit[1];
+                  lcMicrcode = ldbankdetailssplit[2];
+                  lcBankifsc = ldbankdetailssplit[3];
+                  lcBankacctype = ldbankdetailssplit[4];
+                  lcBankaccount = ldbankdetailssplit[5];
+                  lcBankproofofaddress = ldbankdetailssplit[6];
+                  lcBankbranch = ldbankdetailssplit[7];
+                  lcBankaddress1 = ldbankdetailssplit[8];
+                  lcBankcity = ldbankdetailssplit[10];
+                  lcBankstate = ldbankdetailssplit[11];
+                  lcBankisdefault = (ldbankdetailssplit.Length >= 13) ? ldbankdetailssplit[12] : "N";
 
                 }
 
@@ -1377,13 +1377,13 @@ namespace EKyc
                 var ldDpsplit = lcDPSingle.Split('~');
                 if (ldDpsplit != null)
                 {
-                  lcDematbo = Convert.ToString(ldDpsplit[0]);
-                  lcDpname = Convert.ToString(ldDpsplit[1]);
-                  lcDpid = Convert.ToString(ldDpsplit[2]);
-                  lcDemataccount = Convert.ToString(ldDpsplit[3]);
-                  lcDpisdefault = Convert.ToString(ldDpsplit[4]);
-                  lcHolding = Convert.ToString(ldDpsplit[5]);
-                  lcDpisprimary = (ldDpsplit.Length >= 7) ? Convert.ToString(ldDpsplit[6]) : "N";
+                  lcDematbo = ldDpsplit[0];
+                  lcDpname = ldDpsplit[1];
+                  lcDpid = ldDpsplit[2];
+                  lcDemataccount = ldDpsplit[3];
+                  lcDpisdefault = ldDpsplit[4];
+                  lcHolding = ldDpsplit[5];
+                  lcDpisprimary = (ldDpsplit.Length >= 7) ? ldDpsplit[6] : "N";
                 }
                 loDatatable = new DataTable();
                 loDatatable = getDPMaster(loLdcommon, lcDpname, false, false);
@@ -1525,15 +1525,15 @@ namespace EKyc
                 if (lastNomineesplit != null)
                 {
                   lcNominee_sr_no = Convert.ToInt32(lastNomineesplit[0]);
-                  lcNomineecity = Convert.ToString(lastNomineesplit[9]);
+                  lcNomineecity = lastNomineesplit[9];
                   lnNomineepincode = Convert.ToInt32(lastNomineesplit[10]);
-                  lcNomineestate = Convert.ToString(lastNomineesplit[18]);
-                  lnNomineeminor = (Convert.ToString(lastNomineesplit[20]) == "Y") ? 1 : 0;
+                  lcNomineestate = lastNomineesplit[18];
+                  lnNomineeminor = (lastNomineesplit[20] == "Y") ? 1 : 0;
                   lnNomineepercentage = Convert.ToDouble(lastNomineesplit[23]);
-                  lcGuardianname = Convert.ToString(lastNomineesplit[24]);
-                  lcGuardiancity = Convert.ToString(lastNomineesplit[31]);
+                  lcGuardianname = lastNomineesplit[24];
+                  lcGuardiancity = lastNomineesplit[31];
                   lnGuardianpincode = (string.IsNullOrWhiteSpace(lastNomineesplit[32].Trim())) ? 0 : Convert.ToInt32(lastNomineesplit[32].Trim());
-                  lcGuardianstate = Convert.ToString(lastNomineesplit[40]);
+                  lcGuardianstate = lastNomineesplit[40];
                   lnMinorpercentage = (string.IsNullOrWhiteSpace(lastNomineesplit[54].Trim())) ? 0 : Convert.ToDouble(lastNomineesplit[54].Trim());
                   lnNomineefield55 = (string.IsNullOrWhiteSpace(lastNomineesplit[55].Trim())) ? 0 : Convert.ToInt64(lastNomineesplit[55].Trim());
                   lcNomineefield57 = Convert.ToString(lastNomineesplit[57].Trim());
@@ -1627,7 +1627,7 @@ namespace EKyc
                 lacreatedbynominee.Add(tcUserid);
                 for (int l2 = 1; l2 <= 56; l2++)
                 {
-                  latextnominee[l2].Add(Convert.ToString(lastNomineesplit[l2]));
+                  latextnominee[l2].Add(lastNomineesplit[l2]);
                 }
                 latextnominee[57].Add(lcNomineefield57);
                 latextnominee[58].Add(lcNomineefield58);
@@ -1723,7 +1723,7 @@ namespace EKyc
               var activationsegment = activationsegments[l1].Split('~');
               if (activationsegment != null)
               {
-                var lcSegmentdata = Convert.ToString(activationsegment[0]);
+                var lcSegmentdata = activationsegment[0];
 
                 if (!string.IsNullOrWhiteSpace(lcSegmentdata))
                 {
@@ -1801,7 +1801,7 @@ namespace EKyc
               var activationsegment = deactivatesegments[l1].Split('~');
               if (activationsegment != null)
               {
-                var lcSegmentdata = Convert.ToString(activationsegment[0]);
+                var lcSegmentdata = activationsegment[0];
                 if (!string.IsNullOrWhiteSpace(lcSegmentdata))
                 {
                   if (!laSegmentcodes.Contains(lcSegmentdata))
