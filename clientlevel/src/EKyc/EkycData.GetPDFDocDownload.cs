@@ -223,12 +223,12 @@ namespace EKyc
                     laespostingval = tcEsignfileinfo.Split('~');
                     if (laespostingval.Length > 0)
                     {
-                        laInvalidToken.Add(Convert.ToString(laespostingval[0]));
-                        laToken.Add(Convert.ToString(laespostingval[1]));
-                        laDocstatus.Add(Convert.ToString(laespostingval[2]));
-                        lcDatetime.Add(Convert.ToString(laespostingval[3]));
-                        laDocumentstatus.Add(Convert.ToString(laespostingval[4]));
-                        laEsignreqdatetime.Add(Convert.ToString(laespostingval[5]));
+                        laInvalidToken.Add(laespostingval[0]);
+                        laToken.Add(laespostingval[1]);
+                        laDocstatus.Add(laespostingval[2]);
+                        lcDatetime.Add(laespostingval[3]);
+                        laDocumentstatus.Add(laespostingval[4]);
+                        laEsignreqdatetime.Add(laespostingval[5]);
                         laFirmnumber.Add(loLdcommon.gcFirmnumber);
                         laSchemecodeValue.Add(99);
                         laClientcode.Add(tcClientcode.PadRight(10, ' '));
