@@ -326,8 +326,8 @@ namespace NewEkyc
                             if (sub_data.Length > 0)
                             {
                                 lnArrSL_Number.Add(Convert.ToInt32(sub_data[0]));//~1                                
-                                lcArrTableName.Add(Convert.ToString(sub_data[1]));
-                                lcArrRejectCodes.Add(Convert.ToString(sub_data[2]));//~4233
+                                lcArrTableName.Add(sub_data[1]);
+                                lcArrRejectCodes.Add(sub_data[2]);//~4233
                                 lcArrFormCode.Add(tcFormcode);//~100111
                             }
                             
