@@ -131,8 +131,8 @@ namespace NewEkyc
 
 				byte[] ImageBytes=null;
 
-				loPersoncode.Add(Convert.ToString(tcClientcode));
-				loEkycno.Add(Convert.ToInt64(tnEkycDocumentno));
+				loPersoncode.Add(tcClientcode);
+				loEkycno.Add(tnEkycDocumentno);
 
 				if(dtNew.Rows.Count>0)
 				{
