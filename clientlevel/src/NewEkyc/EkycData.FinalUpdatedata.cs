@@ -256,7 +256,7 @@ namespace NewEkyc
                 // is empty, so the length checked below includes both separators.
                 string lcCustomername = lcFirstname + StringDecoder.ReadResourceString(4495) + lcMiddlename + StringDecoder.ReadResourceString(4495) + lcLastname;
                 string lcCategorycode = string.Empty;
-                string lcApplicantsignname = Convert.ToString(lcApplicantDecname);
+                string lcApplicantsignname = lcApplicantDecname;
                 string lcApplicantDecplace = Convert.ToString(loDsdata.Tables[0].Rows[0][StringDecoder.ReadResourceString(203589)]);
                 string lcApplicantDecdate = Convert.ToString(loDsdata.Tables[0].Rows[0][StringDecoder.ReadResourceString(203632)]);
                 string lcApplicantfirstname = lcApplicantDecname;
