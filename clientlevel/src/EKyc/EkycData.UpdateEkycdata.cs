@@ -1926,7 +1926,7 @@ namespace EKyc
                   if (!string.IsNullOrWhiteSpace(addocsplit[0]))
                   {
                     lasegmentnoimage.Add(3);
-                    lasequencenoimage.Add((int)(l1 + 1));
+                    lasequencenoimage.Add(l1 + 1);
                     laoriginal.Add(addocsplit[1]);
                     if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                     {
@@ -1977,7 +1977,7 @@ namespace EKyc
                   if (!string.IsNullOrWhiteSpace(addocsplit[0]))
                   {
                     lasegmentnoimage.Add(4);
-                    lasequencenoimage.Add((int)(l1 + 1));
+                    lasequencenoimage.Add(l1 + 1);
                     laoriginal.Add(addocsplit[1]);
                     if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                     {
@@ -2029,7 +2029,7 @@ namespace EKyc
                 if (addocsplit != null)
                 {
                   lasegmentnoimage.Add(5);
-                  lasequencenoimage.Add((int)(l1 + 1));
+                  lasequencenoimage.Add(l1 + 1);
                   laoriginal.Add(addocsplit[1]);
                   if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                   {
@@ -2079,7 +2079,7 @@ namespace EKyc
                 if (addocsplit != null)
                 {
                   lasegmentnoimage.Add(6);
-                  lasequencenoimage.Add((int)(l1 + 1));
+                  lasequencenoimage.Add(l1 + 1);
                   laoriginal.Add(addocsplit[1]);
                   if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                   {
@@ -2129,7 +2129,7 @@ namespace EKyc
                 if (addocsplit != null)
                 {
                   lasegmentnoimage.Add(7);
-                  lasequencenoimage.Add((int)(l1 + 1));
+                  lasequencenoimage.Add(l1 + 1);
                   laoriginal.Add(addocsplit[1]);
                   if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                   {
@@ -2178,7 +2178,7 @@ namespace EKyc
                 if (addocsplit != null)
                 {
                   lasegmentnoimage.Add(8);
-                  lasequencenoimage.Add((int)(l1 + 1));
+                  lasequencenoimage.Add(l1 + 1);
                   laoriginal.Add(addocsplit[1]);
                   if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                   {
@@ -2232,7 +2232,7 @@ namespace EKyc
                   if (addocsplit != null)
                   {
                     lasegmentnoimage.Add(9);
-                    lasequencenoimage.Add((int)(l1 + 1));
+                    lasequencenoimage.Add(l1 + 1);
                     laoriginal.Add(addocsplit[1]);
                     if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                     {
@@ -2282,7 +2282,7 @@ namespace EKyc
                 if (addocsplit != null)
                 {
                   lasegmentnoimage.Add(11);
-                  lasequencenoimage.Add((int)(l1 + 1));
+                  lasequencenoimage.Add(l1 + 1);
                   laoriginal.Add(addocsplit[1]);
                   if ((addocsplit[1] == "Y") && (string.IsNullOrWhiteSpace(addocsplit[2])))
                   {
