@@ -45,7 +45,7 @@ namespace NewEkyc {
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSQLStatement, loLdcommon.gcConn);
 
-                var rr = loLdcommon.moDataadapter.Fill(loDatatable);
+                loLdcommon.moDataadapter.Fill(loDatatable);
               
                 if (loDatatable.Rows.Count == 0) {
 
@@ -71,7 +71,7 @@ namespace NewEkyc {
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSQLStatement, loLdcommon.gcConn);
 
-                var a = loLdcommon.moDataadapter.Fill(loDatatable);
+                loLdcommon.moDataadapter.Fill(loDatatable);
 
                 if (loDatatable.Rows.Count == 0) {
                     lcParametercheck += Resources.StringDecoder.ReadResourceString(56493);
@@ -272,8 +272,8 @@ namespace NewEkyc {
 
                 loOraclecommand.ArrayBindCount = 0;
                 loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(12125), tcFormcode.PadRight(10, ' '));
-                var pr = loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(58573), tcSendotp);
-                var a= loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(58592), tcSendEmailotp);
+                loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(58573), tcSendotp);
+                loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(58592), tcSendEmailotp);
                 var llResult = loOraclecommand.ExecuteNonQuery();
 
 
@@ -451,7 +451,7 @@ namespace NewEkyc {
                     loOraclecommand.ArrayBindCount = 0;
                     loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(60056), tcConfirmotp);
                     loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(12125), tcFormcode.PadRight(10, ' '));
-                    var a = loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(60081), tcConfirmEmailotp);
+                    loOraclecommand.Parameters.Add(Resources.StringDecoder.ReadResourceString(60081), tcConfirmEmailotp);
                     loOraclecommand.ExecuteNonQuery();
 
                     loTransaction.Commit();
