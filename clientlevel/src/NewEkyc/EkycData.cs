@@ -103,7 +103,7 @@ namespace NewEkyc
                                 loLdcommon.moDataadapter =
                                     new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlStatement,
                                         loLdcommon.gcConn);
-                                int admindata = loLdcommon.moDataadapter.Fill(loDatatable);
+                                loLdcommon.moDataadapter.Fill(loDatatable);
                                 if (loDatatable.Rows.Count > 0)
                                 {
                                     loLdcommon.gcErrormessage = StringDecoder.ReadResourceString(735) +
@@ -142,7 +142,7 @@ namespace NewEkyc
 
                         loLdcommon.moDataadapter =
                             new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
-                        int admindata1 = loLdcommon.moDataadapter.Fill(loDatatable);
+                        loLdcommon.moDataadapter.Fill(loDatatable);
                         if (loDatatable.Rows.Count > 0)
                         {
                             lcprevstatus = StringDecoder.ReadResourceString(859);
@@ -188,7 +188,7 @@ namespace NewEkyc
 
                         loLdcommon.moDataadapter =
                             new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
-                        int admindata2 = loLdcommon.moDataadapter.Fill(loDatatable);
+                        loLdcommon.moDataadapter.Fill(loDatatable);
                         if (loDatatable.Rows.Count > 0)
                         {
                             loLdcommon.gcErrormessage =
@@ -261,7 +261,7 @@ namespace NewEkyc
 
                         loLdcommon.moDataadapter =
                             new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
-                        int admindata3 = loLdcommon.moDataadapter.Fill(loCheckTable);
+                        loLdcommon.moDataadapter.Fill(loCheckTable);
                         if (loCheckTable.Rows.Count > 0)
                         {
                             lcResultClientCode =
@@ -350,7 +350,7 @@ namespace NewEkyc
 
                         loLdcommon.moDataadapter =
                             new Oracle.ManagedDataAccess.Client.OracleDataAdapter(lcSqlStatement, loLdcommon.gcConn);
-                        int admindata4 = loLdcommon.moDataadapter.Fill(loDatatable1);
+                        loLdcommon.moDataadapter.Fill(loDatatable1);
                         if (loDatatable1.Rows.Count > 0)
                         {
                             lcClientcode =
