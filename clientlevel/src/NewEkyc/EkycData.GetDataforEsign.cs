@@ -274,7 +274,7 @@ namespace NewEkyc
                 loCommand2.Parameters.Add(new OracleParameter("tcClientcode", (object)tcClientcode ?? DBNull.Value));
                 loLdcommon.moDataadapter = new OracleDataAdapter(loCommand2);
                 DataTable loTable2 = new DataTable();
-                int lnvar = loLdcommon.moDataadapter.Fill(loTable2);
+                loLdcommon.moDataadapter.Fill(loTable2);
 
                 DataSet dataset = new DataSet();
 
