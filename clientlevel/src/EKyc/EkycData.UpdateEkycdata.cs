@@ -1046,8 +1046,8 @@ namespace EKyc
           var lcsecondnameparameter = loCommand.Parameters.Add("t1Secondname", tcSecondname);
           var lclastnameparameter = loCommand.Parameters.Add("t1Lastname", tcLastname);
           loCommand.Parameters.Add("t1Residentstatuscode", tcResdstatuscode);
-          var lncustrparameter = loCommand.Parameters.Add("t1Gender", tcGender);
-          var sncustrparameter = loCommand.Parameters.Add("t1Maritalstatus", tcMaritalstatus);
+          loCommand.Parameters.Add("t1Gender", tcGender);
+          loCommand.Parameters.Add("t1Maritalstatus", tcMaritalstatus);
           var lcfatherspousenameparameter = loCommand.Parameters.Add("t1Fatherhusbandname", tcFatherSpousename);
           var lcnationaliparameter = loCommand.Parameters.Add("t1Nationality", tcNationality);
           loCommand.Parameters.Add("t1prefixmaidenname", tcPrefixmaidenname);
@@ -2506,7 +2506,7 @@ namespace EKyc
           var lcnomineeoptedparameter = loCommand.Parameters.Add("t1enrollmentid", tcNomineeopted);
           var lcnomineeoptoutparameter = loCommand.Parameters.Add("t1ipvflag", tcNomineeoptout);
           var lcvalidparameter = loCommand.Parameters.Add("t1esigndoneby", lcEsignmessage);
-          var lchoth = loCommand.Parameters.Add("t1ipvproceed", lcEsignflag);
+          loCommand.Parameters.Add("t1ipvproceed", lcEsignflag);
           loCommand.ExecuteNonQuery();
         }
 
