@@ -76,13 +76,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
@@ -150,13 +150,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
@@ -247,13 +247,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
@@ -335,13 +335,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
@@ -403,13 +403,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
@@ -463,13 +463,13 @@ namespace NewEkyc
             }
             catch (Exception e)
             {
-                int llErrorvalue = 0;
+                int lnLinenumber = 0;
                 if (System.Text.RegularExpressions.Regex.IsMatch(e.StackTrace, "line"))
                 {
                     if (System.Text.RegularExpressions.Regex.Match(e.StackTrace, "line").Index > 0)
-                        llErrorvalue = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
+                        lnLinenumber = System.Convert.ToInt32(System.Text.RegularExpressions.Regex.Match(e.StackTrace, @":line\s+(\d+)").Groups[1].Value);
                 }
-                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + llErrorvalue.ToString();
+                loLdcommon.gcErrormessage = "Error while fetching data  " + e.Message + System.Environment.NewLine + "Method Name: " + MethodBase.GetCurrentMethod().Name + " on line : " + lnLinenumber.ToString();
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, e.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, "Server Error");
                 return null;
