@@ -6,7 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Net;
-using Auth = Oracle.ManagedDataAccess.Client;
+using Oracle.ManagedDataAccess.Client;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
@@ -155,16 +155,16 @@ namespace EKyc
                     lcQuery = lcQuery + " WHERE  FIRM_NUMBER = :FIRM ";
                 }
 
-                Auth.OracleCommand loSelectcmd = new Auth.OracleCommand(lcQuery, loLdcommon.gcConn);
+                OracleCommand loSelectcmd = new OracleCommand(lcQuery, loLdcommon.gcConn);
                 if (!tbIgnorefirm)
                 {
                     // A null firm is bound as DBNull. "FIRM_NUMBER = NULL" matches no row, so this
                     // ends in the no-keys branch.
-                    loSelectcmd.Parameters.Add("FIRM", Auth.OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
+                    loSelectcmd.Parameters.Add("FIRM", OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
                 }
                 // The adapter is kept on loLdcommon. getDocumentid disposes it in its finally
                 // block.
-                loLdcommon.moDataadapter = new Auth.OracleDataAdapter(loSelectcmd);
+                loLdcommon.moDataadapter = new OracleDataAdapter(loSelectcmd);
                 DataTable lcDigio = new DataTable();
 
                 loLdcommon.moDataadapter.Fill(lcDigio);
@@ -309,8 +309,8 @@ namespace EKyc
             string accessToken = string.Empty;
             string lcUrlName = string.Empty;
 
-            Auth.OracleCommand lcAuthCmd = loLdcommon.gcConn.CreateCommand();
-            Auth.OracleTransaction lcAuthTrans = null;
+            OracleCommand lcAuthCmd = loLdcommon.gcConn.CreateCommand();
+            OracleTransaction lcAuthTrans = null;
             if (loLdcommon.gcConn.State != ConnectionState.Open)
             {
                 loLdcommon.gcErrormessage = "Unable to establish connection to database. Please contact LorreRen Support";
@@ -550,7 +550,7 @@ namespace EKyc
                         lcAuthCmd.BindByName = true;
                         lcAuthCmd.ArrayBindCount = 0;
                         lcAuthCmd.Parameters.Clear();
-                        lcAuthCmd.Parameters.Add("FIRM", Auth.OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
+                        lcAuthCmd.Parameters.Add("FIRM", OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
                         // The form code is space-padded to 10 characters, so "F1" becomes "F1"
                         // followed by eight spaces. Longer codes are kept whole.
                         lcAuthCmd.Parameters.Add("FORMCODE", tcFormcode.PadRight(10, ' '));
