@@ -309,8 +309,8 @@ namespace EKyc
             string accessToken = string.Empty;
             string lcUrlName = string.Empty;
 
-            OracleCommand lcAuthCmd = loLdcommon.gcConn.CreateCommand();
-            OracleTransaction lcAuthTrans = null;
+            OracleCommand loCommand = loLdcommon.gcConn.CreateCommand();
+            OracleTransaction loTransaction = null;
             if (loLdcommon.gcConn.State != ConnectionState.Open)
             {
                 loLdcommon.gcErrormessage = "Unable to establish connection to database. Please contact LorreRen Support";
@@ -529,9 +529,9 @@ namespace EKyc
 
                     if (!string.IsNullOrWhiteSpace(DocumentId))
                     {
-                        lcAuthCmd.CommandType = CommandType.Text;
-                        lcAuthTrans = loLdcommon.gcConn.BeginTransaction();
-                        lcAuthCmd.Transaction = lcAuthTrans;
+                        loCommand.CommandType = CommandType.Text;
+                        loTransaction = loLdcommon.gcConn.BeginTransaction();
+                        loCommand.Transaction = loTransaction;
 
                         // The MERGE keeps one SIGNDIGIO row per firm and form code, so a rerun
                         // updates that row. Only the insert writes :Image, so an update leaves the
@@ -542,24 +542,24 @@ namespace EKyc
                         lcQuery = lcQuery + ":FILENAME, :Image, sysdate , :DOCID, :USERID,sysdate) ";
                         lcQuery = lcQuery + "WHEN MATCHED THEN update set file_name = :FILENAME, image_date = sysdate , modified_date = sysdate , appdata1 = :DOCID, userid = :USERID ";
 
-                        lcAuthCmd.CommandText = lcQuery;
-                        lcAuthCmd.CommandType = CommandType.Text;
+                        loCommand.CommandText = lcQuery;
+                        loCommand.CommandType = CommandType.Text;
                         // BindByName is required because :FIRM, :FORMCODE, :FILENAME, :DOCID and
                         // :USERID each occur more than once in the MERGE. Positional binding would
                         // expect one parameter per occurrence.
-                        lcAuthCmd.BindByName = true;
-                        lcAuthCmd.ArrayBindCount = 0;
-                        lcAuthCmd.Parameters.Clear();
-                        lcAuthCmd.Parameters.Add("FIRM", OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
+                        loCommand.BindByName = true;
+                        loCommand.ArrayBindCount = 0;
+                        loCommand.Parameters.Clear();
+                        loCommand.Parameters.Add("FIRM", OracleDbType.Char, (object)loLdcommon.gcFirmnumber ?? DBNull.Value, ParameterDirection.Input);
                         // The form code is space-padded to 10 characters, so "F1" becomes "F1"
                         // followed by eight spaces. Longer codes are kept whole.
-                        lcAuthCmd.Parameters.Add("FORMCODE", tcFormcode.PadRight(10, ' '));
-                        lcAuthCmd.Parameters.Add("FILENAME", dr1);
-                        lcAuthCmd.Parameters.Add("Image", DocumentId);
-                        lcAuthCmd.Parameters.Add("DOCID", DocumentId);
-                        lcAuthCmd.Parameters.Add("USERID", (object)loLdcommon.gcUser ?? DBNull.Value);
-                        int lnLastId = lcAuthCmd.ExecuteNonQuery();
-                        lcAuthTrans.Commit();
+                        loCommand.Parameters.Add("FORMCODE", tcFormcode.PadRight(10, ' '));
+                        loCommand.Parameters.Add("FILENAME", dr1);
+                        loCommand.Parameters.Add("Image", DocumentId);
+                        loCommand.Parameters.Add("DOCID", DocumentId);
+                        loCommand.Parameters.Add("USERID", (object)loLdcommon.gcUser ?? DBNull.Value);
+                        int lnLastId = loCommand.ExecuteNonQuery();
+                        loTransaction.Commit();
                     }
                     else
                     {
@@ -569,9 +569,9 @@ namespace EKyc
 
                 // The transaction exists only when the MERGE path ran, hence the null-conditional
                 // disposal.
-                lcAuthTrans?.Dispose();
-                lcAuthCmd?.Parameters?.Clear();
-                lcAuthCmd?.Dispose();
+                loTransaction?.Dispose();
+                loCommand?.Parameters?.Clear();
+                loCommand?.Dispose();
                 ldDigio?.Dispose();
 
                 return DocumentId;
@@ -589,9 +589,9 @@ namespace EKyc
 
                 loLdcommon.gcErrormessage = "Unable to Connect Please contact LorreRen Support." + ex.Message + Environment.NewLine + "Method : " + MethodBase.GetCurrentMethod().Name + ex.StackTrace + " at line:" + lnErrorLine.ToString(); ;
 
-                if (lcAuthTrans != null)
+                if (loTransaction != null)
                 {
-                    lcAuthTrans.Rollback();
+                    loTransaction.Rollback();
                 }
 
                 if (loLdcommon.gcConn.State == ConnectionState.Open)
