@@ -303,9 +303,9 @@ namespace NewEkyc
                     ldtDtDetails = null;
                     return null;
                 }
-                OracleCommand lcCmd = loLdcommon.gcConn.CreateCommand();
+                OracleCommand loCmd = loLdcommon.gcConn.CreateCommand();
                 loTransaction = loLdcommon.gcConn.BeginTransaction();
-                lcCmd.Transaction = loTransaction;
+                loCmd.Transaction = loTransaction;
 
                 List<int> lnArrSL_Number = new List<int>();
                 List<string> lcArrTableName = new List<string>();
@@ -357,18 +357,18 @@ namespace NewEkyc
                                 lcSql += " AND REJECTION_CODES = : v3                                 ";//3
                                 lcSql += " AND SUBSTR(TRIM(SLNO),1,7)||SUBSTR(TRIM(SLNO),8,7) = : v4  ";//4
                             }
-                            lcCmd.CommandText = lcSql;
-                            lcCmd.CommandType = CommandType.Text;
-                            lcCmd.BindByName = true;
-                            lcCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
+                            loCmd.CommandText = lcSql;
+                            loCmd.CommandType = CommandType.Text;
+                            loCmd.BindByName = true;
+                            loCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
                             
                             
-                            lcCmd.Parameters.Clear();
-                            lcCmd.Parameters.Add("v4", lcArrFormCode.ToArray());//4
-                            OracleParameter ln_Slnumber = lcCmd.Parameters.Add("v1", lnArrSL_Number.ToArray());//1                            
-                            OracleParameter lc_TableName = lcCmd.Parameters.Add("v2", lcArrTableName.ToArray());//2                                                                                                                                                                                  
-                            OracleParameter lc_RejectionCodes = lcCmd.Parameters.Add("v3", lcArrRejectCodes.ToArray());//3
-                            int value = lcCmd.ExecuteNonQuery();//same like data adapter
+                            loCmd.Parameters.Clear();
+                            loCmd.Parameters.Add("v4", lcArrFormCode.ToArray());//4
+                            OracleParameter ln_Slnumber = loCmd.Parameters.Add("v1", lnArrSL_Number.ToArray());//1                            
+                            OracleParameter lc_TableName = loCmd.Parameters.Add("v2", lcArrTableName.ToArray());//2                                                                                                                                                                                  
+                            OracleParameter lc_RejectionCodes = loCmd.Parameters.Add("v3", lcArrRejectCodes.ToArray());//3
+                            int value = loCmd.ExecuteNonQuery();//same like data adapter
                         }
                     }
                 }
@@ -381,23 +381,23 @@ namespace NewEkyc
                 lcSql += " SCRUTINY_DATE = SYSDATE                                          ";//this field to be showns
                 lcSql += " WHERE SUBSTR(TRIM(SLNO),1,7) = : v4                              ";
 
-                lcCmd.CommandText = lcSql;
-                lcCmd.CommandType = CommandType.Text;
-                lcCmd.BindByName = true;
-                lcCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
-                lcCmd.Parameters.Clear();
+                loCmd.CommandText = lcSql;
+                loCmd.CommandType = CommandType.Text;
+                loCmd.BindByName = true;
+                loCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
+                loCmd.Parameters.Clear();
 
-                OracleParameter lcFormcode = lcCmd.Parameters.Add("v4", lcArrFormCode.ToArray());                                                                                                                                                                                  
-                lcCmd.ExecuteNonQuery();//exectute the code                             
+                OracleParameter lcFormcode = loCmd.Parameters.Add("v4", lcArrFormCode.ToArray());                                                                                                                                                                                  
+                loCmd.ExecuteNonQuery();//exectute the code                             
                 loTransaction.Commit();//commit the transaction
                 
                 if (loLdcommon.gcConn.State == ConnectionState.Open) { loLdcommon.gcConn.Close(); }
                 loTransaction?.Dispose();
                 loTransaction = null;
 
-                lcCmd?.Parameters?.Clear();
-                lcCmd?.Dispose();
-                lcCmd = null;
+                loCmd?.Parameters?.Clear();
+                loCmd?.Dispose();
+                loCmd = null;
 
                 ldtDtDetails?.Rows?.Clear();
                 ldtDtDetails?.Dispose();
