@@ -365,9 +365,9 @@ namespace NewEkyc
                             
                             loCmd.Parameters.Clear();
                             loCmd.Parameters.Add("v4", lcArrFormCode.ToArray());//4
-                            OracleParameter ln_Slnumber = loCmd.Parameters.Add("v1", lnArrSL_Number.ToArray());//1                            
-                            OracleParameter lc_TableName = loCmd.Parameters.Add("v2", lcArrTableName.ToArray());//2                                                                                                                                                                                  
-                            OracleParameter lc_RejectionCodes = loCmd.Parameters.Add("v3", lcArrRejectCodes.ToArray());//3
+                            loCmd.Parameters.Add("v1", lnArrSL_Number.ToArray());//1                            
+                            loCmd.Parameters.Add("v2", lcArrTableName.ToArray());//2                                                                                                                                                                                  
+                            loCmd.Parameters.Add("v3", lcArrRejectCodes.ToArray());//3
                             int value = loCmd.ExecuteNonQuery();//same like data adapter
                         }
                     }
@@ -387,7 +387,7 @@ namespace NewEkyc
                 loCmd.ArrayBindCount = 1;//each array consists of only one data set, how many sets does it have
                 loCmd.Parameters.Clear();
 
-                OracleParameter lcFormcode = loCmd.Parameters.Add("v4", lcArrFormCode.ToArray());                                                                                                                                                                                  
+                loCmd.Parameters.Add("v4", lcArrFormCode.ToArray());                                                                                                                                                                                  
                 loCmd.ExecuteNonQuery();//exectute the code                             
                 loTransaction.Commit();//commit the transaction
                 
