@@ -101,7 +101,7 @@ namespace NewEkyc
                 // array-bound insert pairs them by index. Each list filled on a path must get
                 // exactly one entry per row, in the same order.
                 List<string> lcListFormcode = new List<string>();
-                List<byte[]> lcListDocumentsize = new List<byte[]>();
+                List<byte[]> lcListDocumentbytes = new List<byte[]>();
                 List<string> lcListDocumentype = new List<string>();
                 List<int> lcListDocdetails1 = new List<int>();
                 List<string> lcListDocdetails2 = new List<string>();
@@ -187,7 +187,7 @@ namespace NewEkyc
                                                     // if it still falls under tcFilePath.
                                                     byte[] lnImageB1 = System.IO.File.ReadAllBytes(GetDocumentPath(tcFilePath, Path.Combine(tcFilePath, lcArrayPapDoctype[0])));
 
-                                                    lcListDocumentsize.Add(lnImageB1);
+                                                    lcListDocumentbytes.Add(lnImageB1);
 
                                                     lcListDocdetails2.Add(lcArraypaothersdoctypes[3]);
                                                     lcListDocname.Add(lcArrayPapDoctype[0]);
@@ -234,7 +234,7 @@ namespace NewEkyc
                                     // "C:\docs\F1_pan.jpg".
                                     byte[] lnImageBs = System.IO.File.ReadAllBytes(GetDocumentPath(lcDocFolder, tcFilePath + lcArraypaothersdoctypes[2])); // filename
 
-                                    lcListDocumentsize.Add(lnImageBs);
+                                    lcListDocumentbytes.Add(lnImageBs);
                                     lcListDocdetails2.Add(lcArraypaothersdoctypes[3]);
                                     lcListDocname.Add(lcArraypaothersdoctypes[2]);
                                     lcListFormcode.Add(tcFormcode.PadRight(10, ' '));
@@ -315,11 +315,11 @@ namespace NewEkyc
                     cmd.BindByName = true;
                     // With ArrayBindCount set, one ExecuteNonQuery runs the insert once per file.
                     // Every array bound below must hold exactly this many elements.
-                    cmd.ArrayBindCount = lcListDocumentsize.Count;
+                    cmd.ArrayBindCount = lcListDocumentbytes.Count;
 
                     parmDocsrno.Value = lcListDocdetails1.ToArray();
                     parmDoctype.Value = lcListDocumentype.ToArray();
-                    parmDocblob.Value = lcListDocumentsize.ToArray();
+                    parmDocblob.Value = lcListDocumentbytes.ToArray();
 
                     parmGSTNo.Value = lcListDocdetails2.ToArray();
                     parmFileName.Value = lcListDocname.ToArray();
@@ -349,11 +349,11 @@ namespace NewEkyc
                     cmd.CommandText = lcWhereclause;
                     cmd.CommandType = CommandType.Text;
                     cmd.BindByName = true;
-                    cmd.ArrayBindCount = lcListDocumentsize.Count;
+                    cmd.ArrayBindCount = lcListDocumentbytes.Count;
 
                     parmDocsrno.Value = lcListDocdetails1.ToArray();
                     parmDoctype.Value = lcListDocumentype.ToArray();
-                    parmDocblob.Value = lcListDocumentsize.ToArray();
+                    parmDocblob.Value = lcListDocumentbytes.ToArray();
 
                     parmGSTNo.Value = lcListDocdetails2.ToArray();
                     parmFileName.Value = lcListDocname.ToArray();
@@ -404,7 +404,7 @@ namespace NewEkyc
                 parmGSTNo?.Dispose();
                 parmFileName?.Dispose();
 
-                lcListDocumentsize?.Clear();
+                lcListDocumentbytes?.Clear();
                 lcListDocumentype?.Clear();
                 lcListDocdetails1?.Clear();
                 lcListDocdetails2?.Clear();
