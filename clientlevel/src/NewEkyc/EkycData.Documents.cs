@@ -185,9 +185,9 @@ namespace NewEkyc
                                                     // Path.Combine returns the page name unchanged when
                                                     // it is rooted, so an absolute name is accepted only
                                                     // if it still falls under tcFilePath.
-                                                    byte[] lnImageB1 = System.IO.File.ReadAllBytes(GetDocumentPath(tcFilePath, Path.Combine(tcFilePath, lcArrayPapDoctype[0])));
+                                                    byte[] laImagebytes = System.IO.File.ReadAllBytes(GetDocumentPath(tcFilePath, Path.Combine(tcFilePath, lcArrayPapDoctype[0])));
 
-                                                    lcListDocumentbytes.Add(lnImageB1);
+                                                    lcListDocumentbytes.Add(laImagebytes);
 
                                                     lcListDocdetails2.Add(lcArraypaothersdoctypes[3]);
                                                     lcListDocname.Add(lcArrayPapDoctype[0]);
@@ -232,9 +232,9 @@ namespace NewEkyc
                                     // "C:\docs". The file name is then joined straight onto
                                     // tcFilePath, not combined, so "F1_" plus "pan.jpg" reads
                                     // "C:\docs\F1_pan.jpg".
-                                    byte[] lnImageBs = System.IO.File.ReadAllBytes(GetDocumentPath(lcDocFolder, tcFilePath + lcArraypaothersdoctypes[2])); // filename
+                                    byte[] laImagebytes = System.IO.File.ReadAllBytes(GetDocumentPath(lcDocFolder, tcFilePath + lcArraypaothersdoctypes[2])); // filename
 
-                                    lcListDocumentbytes.Add(lnImageBs);
+                                    lcListDocumentbytes.Add(laImagebytes);
                                     lcListDocdetails2.Add(lcArraypaothersdoctypes[3]);
                                     lcListDocname.Add(lcArraypaothersdoctypes[2]);
                                     lcListFormcode.Add(tcFormcode.PadRight(10, ' '));
