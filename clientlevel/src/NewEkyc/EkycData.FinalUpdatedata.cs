@@ -1178,9 +1178,9 @@ namespace NewEkyc
                                                             // it lies under tcDocfilepath. The whole file is
                                                             // read into memory and held until the array insert
                                                             // below.
-                                                            var lnByte = File.ReadAllBytes(GetDocumentFullPath(tcDocfilepath, Path.Combine(tcDocfilepath, oargFilenames[0])));
+                                                            var laFilebytes = File.ReadAllBytes(GetDocumentFullPath(tcDocfilepath, Path.Combine(tcDocfilepath, oargFilenames[0])));
 
-                                                            ldDocbyte.Add(lnByte);
+                                                            ldDocbyte.Add(laFilebytes);
                                                             ldDocradio.Add(laRecorddetail[3]);
                                                             ldUploadfile.Add(oargFilenames[0]);
 
@@ -1220,9 +1220,9 @@ namespace NewEkyc
                                             // end with a directory separator. "C:\docs" + "a.pdf"
                                             // gives "C:\docsa.pdf", which falls outside the base
                                             // "C:\docs\" and is refused.
-                                            var lnByte = File.ReadAllBytes(GetDocumentFullPath(tcDocfilepath, tcDocfilepath + laRecorddetail[2]));
+                                            var laFilebytes = File.ReadAllBytes(GetDocumentFullPath(tcDocfilepath, tcDocfilepath + laRecorddetail[2]));
 
-                                            ldDocbyte.Add(lnByte);
+                                            ldDocbyte.Add(laFilebytes);
                                             ldDocradio.Add(laRecorddetail[3]);
                                             ldUploadfile.Add(laRecorddetail[2]);
                                             ldFormcode.Add(tcFormcode);
