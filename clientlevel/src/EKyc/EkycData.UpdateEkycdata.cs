@@ -320,9 +320,9 @@ namespace EKyc
           }
           if (!string.IsNullOrWhiteSpace(tcMobilefamily))
           {
-            NewEkyc.EkycData znewekyc = new NewEkyc.EkycData();
-            bool zbValid = znewekyc.ValidateEmailMobileFamily(((tnAngleselection == 1) ? loLdcommon : loCCMcon), tnAngleselection, tcClientcode, "", "PROFILE", tcMobile, tcMobilefamily, false, false);
-            lcValidationresult += ((!zbValid) ? "Invalid Mobile Family : " + tcMobilefamily : "");
+            NewEkyc.EkycData loEkycNew = new NewEkyc.EkycData();
+            bool lbValid = loEkycNew.ValidateEmailMobileFamily(((tnAngleselection == 1) ? loLdcommon : loCCMcon), tnAngleselection, tcClientcode, "", "PROFILE", tcMobile, tcMobilefamily, false, false);
+            lcValidationresult += ((!lbValid) ? "Invalid Mobile Family : " + tcMobilefamily : "");
           }
           break;
 
@@ -339,9 +339,9 @@ namespace EKyc
           }
           if (!string.IsNullOrWhiteSpace(tcEmailFamily))
           {
-            NewEkyc.EkycData znewekyc = new NewEkyc.EkycData();
-            bool zbValid = znewekyc.ValidateEmailMobileFamily(((tnAngleselection == 1) ? loLdcommon : loCCMcon), tnAngleselection, tcClientcode, "", "EMAIL", tcEmailaddress, tcEmailFamily, false, false);
-            lcValidationresult += ((!zbValid) ? "Invalid Email Family : " + tcEmailFamily : "");
+            NewEkyc.EkycData loEkycNew = new NewEkyc.EkycData();
+            bool lbValid = loEkycNew.ValidateEmailMobileFamily(((tnAngleselection == 1) ? loLdcommon : loCCMcon), tnAngleselection, tcClientcode, "", "EMAIL", tcEmailaddress, tcEmailFamily, false, false);
+            lcValidationresult += ((!lbValid) ? "Invalid Email Family : " + tcEmailFamily : "");
           }
           if (!string.IsNullOrWhiteSpace(tcEconfirmation))
           {
