@@ -631,11 +631,11 @@ namespace NewEkyc
                     string[] lcDPDetails = tcDPdetails.Split('|');
                     if (lcDPDetails.Length > 0)
                     {
-                        for (int lcdp = 0; lcdp <= lcDPDetails.Length - 1; lcdp++)
+                        for (int lnDp = 0; lnDp <= lcDPDetails.Length - 1; lnDp++)
                         {
-                            if (!string.IsNullOrWhiteSpace(lcDPDetails[lcdp]))
+                            if (!string.IsNullOrWhiteSpace(lcDPDetails[lnDp]))
                             {
-                                string[] lcIndDp = lcDPDetails[lcdp].Split('~');
+                                string[] lcIndDp = lcDPDetails[lnDp].Split('~');
 
                                 if (lcIndDp.Length > 0)
                                 {
