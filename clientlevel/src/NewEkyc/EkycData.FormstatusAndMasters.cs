@@ -107,12 +107,12 @@ namespace NewEkyc
                 if (tnAngleselection == 2)
                 {
                     List<string> lcstatus = new List<string>();
-                    List<string> lckekyccode = new List<string>();
+                    List<string> lcformcode = new List<string>();
 
                     lcstatus.Add(tcStatus.ToUpper().Trim());
                     // The form code is padded with spaces to 10 characters. A longer code is
                     // passed unchanged, because PadRight never truncates.
-                    lckekyccode.Add(tcFormcode.PadRight(10, ' '));
+                    lcformcode.Add(tcFormcode.PadRight(10, ' '));
 
                     string lcSql = string.Empty;
                     lcSql = "update newekyc set formstatus = :status ";
@@ -130,7 +130,7 @@ namespace NewEkyc
                     // one-element array and the update runs once.
                     loCmd.ArrayBindCount = 1;
                     loCmd.Parameters.Add(":status", lcstatus.ToArray());
-                    OracleParameter lccustomercode = loCmd.Parameters.Add(":formcode", lckekyccode.ToArray());
+                    OracleParameter lccustomercode = loCmd.Parameters.Add(":formcode", lcformcode.ToArray());
 
                     int lninsert = loCmd.ExecuteNonQuery();
 
