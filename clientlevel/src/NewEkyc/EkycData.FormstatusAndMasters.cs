@@ -130,7 +130,7 @@ namespace NewEkyc
                     // one-element array and the update runs once.
                     loCmd.ArrayBindCount = 1;
                     loCmd.Parameters.Add(":status", lcstatus.ToArray());
-                    OracleParameter lccustomercode = loCmd.Parameters.Add(":formcode", lcformcode.ToArray());
+                    loCmd.Parameters.Add(":formcode", lcformcode.ToArray());
 
                     int lninsert = loCmd.ExecuteNonQuery();
 
