@@ -209,7 +209,7 @@ namespace EKyc
 
                 string lctime = StringDecoder.ReadResourceString(371278);
                 string lcpath = StringDecoder.ReadResourceString(371293);
-                string lcPraymeters = "";
+                string lcSignedstring = "";
                 // SecurityProtocol and Expect100Continue are process-wide settings. Setting them
                 // here affects every other HttpWebRequest in the application domain.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls13;
@@ -217,8 +217,8 @@ namespace EKyc
                 // no separator. For example "p", "u", "t" and "R1" give "putR1". The user
                 // reference is sent in the body but is not signed. Reordering these parts changes
                 // the hash.
-                lcPraymeters = Password.Trim() + UserId.Trim() + lctime.Trim() + tcChantxnrefno.Trim();
-                string hash = signaturechecksum(gcBatchId, lcPraymeters);
+                lcSignedstring = Password.Trim() + UserId.Trim() + lctime.Trim() + tcChantxnrefno.Trim();
+                string hash = signaturechecksum(gcBatchId, lcSignedstring);
 
                 lcJsonData = StringDecoder.ReadResourceString(371298);
                 // The body uses the same trimmed values as the signed string. If one side trims
