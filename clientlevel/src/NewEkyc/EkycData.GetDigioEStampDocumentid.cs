@@ -32,7 +32,7 @@ namespace NewEkyc
             string data = string.Empty;
             string lcPostdata = string.Empty;
             string lcdigAPIkey2 = string.Empty;
-            string tcDocumentid = string.Empty;
+            string lcEstampurl = string.Empty;
 
             OracleCommand lcCmdupdate = loLdcommon.gcConn.CreateCommand();
             OracleTransaction loTransaction = null;
@@ -109,7 +109,7 @@ namespace NewEkyc
                 }
 
 
-                tcDocumentid = string.Empty;
+                lcEstampurl = string.Empty;
                 lcPostdata = string.Empty;
                 data = string.Empty;
                 lcdigAPIkey2 = string.Empty;
@@ -139,9 +139,9 @@ namespace NewEkyc
                 {
                     if (loLtemp.Rows.Count > 0)
                     {
-                        // This column is the URL the request is posted to, so tcDocumentid holds a
-                        // URL here and not a document id.
-                        tcDocumentid = Convert.ToString(loLtemp.Rows[0]["digi_ESTP_URL"]);
+                        // This column is the URL the request is posted to; the key and the GST
+                        // details below come from the same settings row.
+                        lcEstampurl = Convert.ToString(loLtemp.Rows[0]["digi_ESTP_URL"]);
                         lcdigAPIkey2 = Convert.ToString(loLtemp.Rows[0]["digiAPIkey"]);
                         string lcgstinfo = Convert.ToString(loLtemp.Rows[0]["digigstinfo"]);
                         lcsendmessagecode = Convert.ToString(loLtemp.Rows[0]["sendmessagecode"]);
@@ -250,7 +250,7 @@ namespace NewEkyc
                 // Accepts the server certificate only when there are no SSL policy errors.
                 ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, ssl) => ssl == SslPolicyErrors.None;
 
-                HttpWebRequest loWebrequest1 = (HttpWebRequest)WebRequest.Create(tcDocumentid);
+                HttpWebRequest loWebrequest1 = (HttpWebRequest)WebRequest.Create(lcEstampurl);
 
                 // The stored key is Base64-encoded as it is, so whatever form the Basic header
                 // needs must already be in the stored value.
@@ -467,7 +467,7 @@ namespace NewEkyc
 
                 // Logs the method name, stack trace, message, firm number, the payload or error
                 // text, and the request URL.
-                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, data + ": " + tcDocumentid);
+                loLdcommon.WriteToErrorLog(MethodBase.GetCurrentMethod().Name, ex.StackTrace, loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, data + ": " + lcEstampurl);
 
                 return null;
             }
