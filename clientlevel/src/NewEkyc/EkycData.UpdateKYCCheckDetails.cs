@@ -48,12 +48,12 @@ namespace NewEkyc
 
             try
             {
-                string tcErrormessage = string.Empty;
+                string lcErrormessage = string.Empty;
                 string tcHolderremarks = string.Empty;
                 DataTable dt = new DataTable();
                 if (String.IsNullOrWhiteSpace(tcFormcode))
                 {
-                    tcErrormessage = tcErrormessage + "~contract number";
+                    lcErrormessage = lcErrormessage + "~contract number";
                 }
                 else
                 {
@@ -67,13 +67,13 @@ namespace NewEkyc
                     // reported in a single pass.
                     if (dt.Rows.Count == 0)
                     {
-                        tcErrormessage = tcErrormessage + "~Pls enter a valid contract number";
+                        lcErrormessage = lcErrormessage + "~Pls enter a valid contract number";
                     }
                 }
 
                 if (String.IsNullOrWhiteSpace(tcPannumber))
                 {
-                    tcErrormessage = tcErrormessage + "~PAN number";
+                    lcErrormessage = lcErrormessage + "~PAN number";
                 }
                 else
                 {
@@ -82,7 +82,7 @@ namespace NewEkyc
                     Regex inst = new Regex(@"[a-zA-Z]{5}[0-9]{4}[a-zA-Z]{1}");
                     if (!inst.IsMatch(tcPannumber.Trim()))
                     {
-                        tcErrormessage = tcErrormessage + "~PAN number is not matching the proper format";
+                        lcErrormessage = lcErrormessage + "~PAN number is not matching the proper format";
                     }
                 }
 
@@ -91,7 +91,7 @@ namespace NewEkyc
                 // throws inside the transaction and is rolled back in catch.
                 if (String.IsNullOrWhiteSpace(tcBirthdate))
                 {
-                    tcErrormessage = tcErrormessage + "~Birthdate";
+                    lcErrormessage = lcErrormessage + "~Birthdate";
                 }
 
                 // Blank means the question was not answered and is allowed. Only a non-blank value
@@ -100,7 +100,7 @@ namespace NewEkyc
                 {
                     if (((tcEmailFamily.Trim() != "1") && (tcEmailFamily.Trim() != "2")) && ((tcEmailFamily.Trim() != "3") && (tcEmailFamily.Trim() != "9")))
                     {
-                        tcErrormessage = tcErrormessage + "~Email linked with your bank / family account";
+                        lcErrormessage = lcErrormessage + "~Email linked with your bank / family account";
                     }
                 }
 
@@ -108,7 +108,7 @@ namespace NewEkyc
                 {
                     if (((tcMobileFamily.Trim() != "1") && (tcMobileFamily.Trim() != "2")) && ((tcMobileFamily.Trim() != "3") && (tcMobileFamily.Trim() != "9")))
                     {
-                        tcErrormessage = tcErrormessage + "~Mobile number linked with your bank / family account";
+                        lcErrormessage = lcErrormessage + "~Mobile number linked with your bank / family account";
                     }
                 }
                 // Unlike the email and mobile codes, this value is compared without Trim. A value
@@ -117,7 +117,7 @@ namespace NewEkyc
                 {
                     if ((tcOCRdone != "1") && (tcOCRdone != "2"))
                     {
-                        tcErrormessage = tcErrormessage + "~OCR done";
+                        lcErrormessage = lcErrormessage + "~OCR done";
                     }
                 }
                 // Code "1" for the email link also requires the linked person's name. Both checks
@@ -128,7 +128,7 @@ namespace NewEkyc
                     {
                         if (String.IsNullOrWhiteSpace(tcEmailFamilypername))
                         {
-                            tcErrormessage = tcErrormessage + "~Person name linked with your bank / family account";
+                            lcErrormessage = lcErrormessage + "~Person name linked with your bank / family account";
                         }
                     }
                 }
@@ -138,7 +138,7 @@ namespace NewEkyc
                     {
                         if (String.IsNullOrWhiteSpace(tcMobileFamilypername))
                         {
-                            tcErrormessage = tcErrormessage + "~Person name linked with your bank / family account";
+                            lcErrormessage = lcErrormessage + "~Person name linked with your bank / family account";
                         }
                     }
                 }
@@ -146,30 +146,30 @@ namespace NewEkyc
                 {
                     if ((tcEconfirmation != "1") && (tcEconfirmation != "2"))
                     {
-                        tcErrormessage = tcErrormessage + "~Does your bank maintain electronic record of shareholders (eCAS)";
+                        lcErrormessage = lcErrormessage + "~Does your bank maintain electronic record of shareholders (eCAS)";
                     }
                 }
                 if (!String.IsNullOrWhiteSpace(tcAuthforInterExch))
                 {
                     if ((tcAuthforInterExch != "1") && (tcAuthforInterExch != "2"))
                     {
-                        tcErrormessage = tcErrormessage + "~Authorization for incorporating financial and KYC information in bank records";
+                        lcErrormessage = lcErrormessage + "~Authorization for incorporating financial and KYC information in bank records";
                     }
                 }
                 if (!String.IsNullOrWhiteSpace(tcAuthforFundSecurities))
                 {
                     if ((tcAuthforFundSecurities != "1") && (tcAuthforFundSecurities != "2"))
                     {
-                        tcErrormessage = tcErrormessage + "~Authorization for Fund Managers to hold securities on your behalf and inclusion of these details in SEBI's KYC registration Agencies data base";
+                        lcErrormessage = lcErrormessage + "~Authorization for Fund Managers to hold securities on your behalf and inclusion of these details in SEBI's KYC registration Agencies data base";
                     }
                 }
                 
                 // Messages are joined by '~' and the leading one is trimmed. For example, a
                 // missing contract number and a missing PAN give "The following are mandatory
                 // ~contract number~PAN number".
-                if (!String.IsNullOrWhiteSpace(tcErrormessage))
+                if (!String.IsNullOrWhiteSpace(lcErrormessage))
                 {
-                    loLdcommon.gcErrormessage = "The following are mandatory ~" + tcErrormessage.TrimStart(new Char[] { '~' });
+                    loLdcommon.gcErrormessage = "The following are mandatory ~" + lcErrormessage.TrimStart(new Char[] { '~' });
                     if (loLdcommon.gcConn.State == ConnectionState.Open)
                     {
                         loLdcommon.gcConn.Close();
