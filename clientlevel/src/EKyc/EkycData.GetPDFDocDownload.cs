@@ -160,9 +160,9 @@ namespace EKyc
                             // first part is "EXCEPTION", ignoring case.
                             string[] dtssplitval = Convert.ToString(dtResult.Rows[0]["message"]).Split(':');
                             loLdcommon.WriteToErrorLog(System.Reflection.MethodBase.GetCurrentMethod().Name, "Split value -", loLdcommon.gcErrormessage, loLdcommon.gcFirmnumber, dtssplitval[0] + ':' + dtssplitval[1]);
-                            if (dtssplitval[0].ToString().ToUpper() == "EXCEPTION")
+                            if (dtssplitval[0].ToUpper() == "EXCEPTION")
                             {
-                                laDocumentstatus.Add(dtssplitval[1].ToString());
+                                laDocumentstatus.Add(dtssplitval[1]);
                             }
                         }
                         DateTime dtWhoretimestampsCompletedDate = DateTime.ParseExact(Convert.ToString(dtResult.Rows[0]["completed_at"]), "yyyy-MM-ddTHH:mm:ss.fffffffzzz", new CultureInfo("en-US"));
