@@ -76,15 +76,15 @@ namespace NewEkyc
                 string lcValidationmsg = string.Empty;
                 if (string.IsNullOrWhiteSpace(tcFormcode)) { lcValidationmsg += "~ Form Number Not Found !!"; }
                 if (string.IsNullOrWhiteSpace(tcStatus)) { lcValidationmsg += "~ Form Status Not Found !!"; }
-                else if (tcStatus.ToString().Trim() != "S")
+                else if (tcStatus.Trim() != "S")
                 {
-                    if (tcStatus.ToString().Trim() != "C")
+                    if (tcStatus.Trim() != "C")
                     {
-                        if (tcStatus.ToString().Trim() != "R")
+                        if (tcStatus.Trim() != "R")
                         {
-                            if (tcStatus.ToString().Trim() != "SA")
+                            if (tcStatus.Trim() != "SA")
                             {
-                                if (tcStatus.ToString().Trim() != "RESU")
+                                if (tcStatus.Trim() != "RESU")
                                 {
                                     lcValidationmsg += "~ Status Only S-Submitted or C-Completed or R-Reject Or SA = Sent For Amendment Or RESU = Resubmitted !!";
                                 }
