@@ -122,7 +122,7 @@ public partial class EkycData : BllDisposable
                     lcSql += "select empFkey ";
                     lcSql += "from employeeinformation ";
                     lcSql += "where lockflag='N' and empfkey in(select empfkey from genmst where category='100030' and lockflag='N') and empFkey = ";
-                    lcSql += "'" + tcEducation.ToString().Trim().Replace("'", "''") + "'";
+                    lcSql += "'" + tcEducation.Trim().Replace("'", "''") + "'";
                     lcSql += " and rownum=1 ";
                     loLdcommon.moDataadapter = new OracleDataAdapter(lcSql, loLdcommon.gcConn);
                     loLdcommon.moDataadapter.Fill(loTable);
