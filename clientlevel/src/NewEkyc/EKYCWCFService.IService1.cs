@@ -267,7 +267,7 @@ namespace NewEkyc
                 {
                     // char.IsDigit accepts any Unicode decimal digit. Spaces, "+" and "-" are
                     // rejected. A blank number skips the check.
-                    if (!tcResphoneno.ToString().All(char.IsDigit))
+                    if (!tcResphoneno.All(char.IsDigit))
                     {
                         lcErrormsg += "Resd Phone number should be numbers only ~";
                     }
@@ -418,7 +418,7 @@ namespace NewEkyc
                 #region correspondance pincode
                 if (tcCorrsaddcountry.Trim().ToUpper() == "IN")
                 {
-                    if (tcCorrsaddpin.ToString().Length != 6 || tcCorrsaddpin.ToString().Replace("", "").Length == 0)
+                    if (tcCorrsaddpin.Length != 6 || tcCorrsaddpin.Replace("", "").Length == 0)
                     {
                         lcErrormsg += "Invalid Pincode";
                     }
@@ -598,7 +598,7 @@ namespace NewEkyc
                 #region permanent pincode
                 if (tcPermaddcountry.Trim().ToUpper() == "IN")
                 {
-                    if (tcPermaddpin.ToString().Length != 6 || tcPermaddpin.ToString().Replace("", "").Length == 0)
+                    if (tcPermaddpin.Length != 6 || tcPermaddpin.Replace("", "").Length == 0)
                     {
                         lcErrormsg += "Invalid Pincode";
                     }
