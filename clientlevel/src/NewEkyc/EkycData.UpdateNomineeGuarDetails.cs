@@ -243,7 +243,7 @@ namespace NewEkyc
                         loLdcommon.moDataadapter = new OracleDataAdapter(sqlcmd, loLdcommon.gcConn);
                         // The value is trimmed but not upper-cased. It matches only if it is
                         // already in upper case, because the column side is upper(RELATIONSHIP).
-                        loLdcommon.moDataadapter.SelectCommand.Parameters.Add(":RELATIONSHIP", OracleDbType.Char).Value = tcNomineerelationship.ToString().Trim();
+                        loLdcommon.moDataadapter.SelectCommand.Parameters.Add(":RELATIONSHIP", OracleDbType.Char).Value = tcNomineerelationship.Trim();
                         int rows = loLdcommon.moDataadapter.Fill(loTable1);
                         if (loTable1.Rows.Count == 0)
                         {
@@ -256,7 +256,7 @@ namespace NewEkyc
                         // The UID must be 12 characters after trimming, and the untrimmed text
                         // must be all digits. Leading or trailing spaces fail, and "1234 5678
                         // 9012" fails on length (14).
-                        if (tcNomineeuid.ToString().Trim().Length != 12 || !tcNomineeuid.ToString().All(Char.IsDigit))
+                        if (tcNomineeuid.Trim().Length != 12 || !tcNomineeuid.All(Char.IsDigit))
                         {
                             lcerror += "~Invalid Nominee UID Number";
                         }
