@@ -70,7 +70,7 @@ namespace NewEkyc
 
             try
             {
-                var lcsuccs = string.Empty;
+                var lcErrors = string.Empty;
                 DataTable ldtbl = new DataTable();
 
 
@@ -78,7 +78,7 @@ namespace NewEkyc
                 // later lookups and writes never run for an unknown form code.
                 if (string.IsNullOrWhiteSpace(tcFormcode))
                 {
-                   lcsuccs += "ERRDEL100: FormCode cannot be Blank!~";
+                   lcErrors += "ERRDEL100: FormCode cannot be Blank!~";
                                   
                 }
                 else
@@ -93,7 +93,7 @@ namespace NewEkyc
                     loLdcommon.moDataadapter.Fill(ldtbl);
                     if (ldtbl.Rows.Count == 0)
                     {
-                        lcsuccs += "ERREDI001: Form No Does Not Exists!~";
+                        lcErrors += "ERREDI001: Form No Does Not Exists!~";
                         
                     }
                 }
@@ -102,9 +102,9 @@ namespace NewEkyc
                 // Messages are joined into one string. TrimStart only removes '~' characters at
                 // the front, so "~EEDR015:Introducer  Code Not Found " becomes "DBA002~Validation
                 // Error:EEDR015:Introducer  Code Not Found ".
-                if (!string.IsNullOrWhiteSpace(lcsuccs))
+                if (!string.IsNullOrWhiteSpace(lcErrors))
                 {
-                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcsuccs.TrimStart('~');
+                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcErrors.TrimStart('~');
 
                     if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                     {
@@ -127,7 +127,7 @@ namespace NewEkyc
                 {
                     if (tcEquityFlag != "N")
                     {
-                        lcsuccs += "EEDR015:Equity Block Flag Value."; 
+                        lcErrors += "EEDR015:Equity Block Flag Value."; 
                         
                     }
                 }
@@ -136,7 +136,7 @@ namespace NewEkyc
                 {
                     if (tcCommodityFlag != "N")
                     {
-                        lcsuccs += "EEDR015:CommoditySegment  Value in Flag.";
+                        lcErrors += "EEDR015:CommoditySegment  Value in Flag.";
                         
                     }
                 }
@@ -145,7 +145,7 @@ namespace NewEkyc
                 {
                     if (tcICCLFlag != "N")
                     {
-                        lcsuccs += "EEDR015:ICCLSegment  Value in Flag.";
+                        lcErrors += "EEDR015:ICCLSegment  Value in Flag.";
 
                     }
                 }
@@ -154,7 +154,7 @@ namespace NewEkyc
                 {
                     if (tcNSCCLFlag != "N")
                     {
-                        lcsuccs += "EEDR015:NSCCLSegment Value in Flag.";
+                        lcErrors += "EEDR015:NSCCLSegment Value in Flag.";
 
                     }
                 }
@@ -163,7 +163,7 @@ namespace NewEkyc
                 // four are exactly "N"; an invalid value was already reported above.
                 if (tcEquityFlag == "N" && tcCommodityFlag == "N" && tcICCLFlag == "N" && tcNSCCLFlag == "N")
                 {
-                    lcsuccs += "EEDR015:Either Equity or Commodity or ICCL or NSCCL Block Flag  Should be Entered.";
+                    lcErrors += "EEDR015:Either Equity or Commodity or ICCL or NSCCL Block Flag  Should be Entered.";
 
                 }
 
@@ -171,7 +171,7 @@ namespace NewEkyc
                 {
                     if (tcCurrencyFlag != "N")
                     {
-                        lcsuccs += "EEDR015:Currency Block Flag value Should be Either Y or N."; 
+                        lcErrors += "EEDR015:Currency Block Flag value Should be Either Y or N."; 
                         
                     }
                 }
@@ -180,7 +180,7 @@ namespace NewEkyc
                 {
                     if (tcFutureoptionflag != "N")
                     {
-                        lcsuccs += "EEDR015:Future and Option Block Flag value Should be  Y or N.";                        
+                        lcErrors += "EEDR015:Future and Option Block Flag value Should be  Y or N.";                        
                     }
                 }
 
@@ -188,7 +188,7 @@ namespace NewEkyc
                 {
                     if (tcMutualfundflag != "N")
                     {
-                        lcsuccs += "EEDR015:Mutual Fund Block Flag value Should be  Y or N.";                   
+                        lcErrors += "EEDR015:Mutual Fund Block Flag value Should be  Y or N.";                   
                     }
                 }
                                 
@@ -196,7 +196,7 @@ namespace NewEkyc
                 {
                     if (tcExistingdpflag != "N")
                     {
-                        lcsuccs += "EEDR015:Existing DP block Flag value Should be  Y or N.";
+                        lcErrors += "EEDR015:Existing DP block Flag value Should be  Y or N.";
                     }
                 }
 
@@ -204,7 +204,7 @@ namespace NewEkyc
                 // Their format is checked later, after the main row is written.
                 if (tcExistingdpflag == "Y" && (string.IsNullOrWhiteSpace(tcDPdetails)))
                 {
-                    lcsuccs += "EEDR015:Existing Dp Details Should be Entered.";
+                    lcErrors += "EEDR015:Existing Dp Details Should be Entered.";
                 }
 
 
@@ -212,7 +212,7 @@ namespace NewEkyc
                 {
                     if (tcNewdpopenflag != "N")
                     {
-                        lcsuccs += "EEDR015:New DP block Flag value Should be  Y or N.";
+                        lcErrors += "EEDR015:New DP block Flag value Should be  Y or N.";
                     }
                 }
 
@@ -220,7 +220,7 @@ namespace NewEkyc
                 {
                     if (tcPoaflag != "N")
                     {
-                        lcsuccs += "EEDR015:POA Flag value Should be Y or N.";
+                        lcErrors += "EEDR015:POA Flag value Should be Y or N.";
                     }
                 }
 
@@ -233,7 +233,7 @@ namespace NewEkyc
                     {
                         if (tcSelectdp != "NSDL")
                         {
-                            lcsuccs += "EEDR015: Depository Name Should be CDSL or NSDL ";
+                            lcErrors += "EEDR015: Depository Name Should be CDSL or NSDL ";
                         }
                     }                   
                 }
@@ -265,7 +265,7 @@ namespace NewEkyc
                                 ldtbl1 = ValidateCdslPin(loLdcommon, tnAngleselection, Convert.ToString(ldtbl.Rows[0]["PINCD"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS"]).ToUpper().Trim(), "C", "", false);
                                 if (loLdcommon.gcErrormessage.Substring(0, 2) != "DBA")
                                 {
-                                    lcsuccs += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
+                                    lcErrors += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
                                 }
                             }
 
@@ -275,13 +275,13 @@ namespace NewEkyc
                                 ldtbl1 = ValidateCdslPin(loLdcommon, tnAngleselection, Convert.ToString(ldtbl.Rows[0]["PINCD"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS1"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS1"]).ToUpper().Trim(), "C", "", false);
                                 if (loLdcommon.gcErrormessage.Substring(0, 2) != "DBA")
                                 {
-                                    lcsuccs += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
+                                    lcErrors += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
                                 }
                             }
                         }
                         catch(Exception ex)
                         {
-                            lcsuccs += "~EEDR015:" + ex.Message;
+                            lcErrors += "~EEDR015:" + ex.Message;
                         }
 
                         ldtbl1?.Rows?.Clear();
@@ -301,7 +301,7 @@ namespace NewEkyc
                     ldtbl = getIntroducerMaster(loLdcommon, tcIntroducercode, false, false);
                     if (ldtbl == null)
                     {
-                        lcsuccs += "~EEDR015:Introducer  Code Not Found ";
+                        lcErrors += "~EEDR015:Introducer  Code Not Found ";
                     }
                 }
 
@@ -326,7 +326,7 @@ namespace NewEkyc
 
                     if (ldtbl == null)
                     {
-                        lcsuccs += "~Brokerage Schemecode Not Found ";
+                        lcErrors += "~Brokerage Schemecode Not Found ";
                     }
                 }
 
@@ -338,7 +338,7 @@ namespace NewEkyc
                 {
                     if (tcDDPI != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - DDPI-" + tcDDPI;
+                        lcErrors += "~EEDR015: Should be Y or N - DDPI-" + tcDDPI;
                     }
                 }
 
@@ -346,13 +346,13 @@ namespace NewEkyc
                 {
                     if (tcReceivecredit != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - Receivecredit-" + tcReceivecredit;
+                        lcErrors += "~EEDR015: Should be Y or N - Receivecredit-" + tcReceivecredit;
                     }
                 }
 
                 if (tcAcceptPledgeinstruction != "Y" && tcAcceptPledgeinstruction != "N")
                 {
-                    lcsuccs += "~EEDR015: Should be Y or N - PledgeInstruction-" + tcAcceptPledgeinstruction;
+                    lcErrors += "~EEDR015: Should be Y or N - PledgeInstruction-" + tcAcceptPledgeinstruction;
                 }
 
                 
@@ -362,7 +362,7 @@ namespace NewEkyc
                 {
                     if (tcStmtonEmail != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - Stmtonemail-" + tcStmtonEmail;
+                        lcErrors += "~EEDR015: Should be Y or N - Stmtonemail-" + tcStmtonEmail;
                     }
                 }
 
@@ -372,7 +372,7 @@ namespace NewEkyc
                 {
                     if (tcShareEmailtoRTA != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - Shareemailrta-" + tcShareEmailtoRTA;
+                        lcErrors += "~EEDR015: Should be Y or N - Shareemailrta-" + tcShareEmailtoRTA;
                     }
                 }
 
@@ -383,7 +383,7 @@ namespace NewEkyc
                 {
                     if (tcAutoCredit != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - Autocredit-" + tcAutoCredit;
+                        lcErrors += "~EEDR015: Should be Y or N - Autocredit-" + tcAutoCredit;
                     }
                 }
 
@@ -391,7 +391,7 @@ namespace NewEkyc
                 {
                     if (tcECS != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - ECS-" + tcECS;
+                        lcErrors += "~EEDR015: Should be Y or N - ECS-" + tcECS;
                     }
                 }
 
@@ -401,16 +401,16 @@ namespace NewEkyc
                 {
                     if (tcDISBooklet != "N")
                     {
-                        lcsuccs += "~EEDR015: Should be Y or N - DISBooklet-" + tcDISBooklet;
+                        lcErrors += "~EEDR015: Should be Y or N - DISBooklet-" + tcDISBooklet;
                     }
                 }
 
 
                 // This is the last exit before any write. No transaction exists yet, so nothing
                 // needs rolling back.
-                if (!string.IsNullOrWhiteSpace(lcsuccs))
+                if (!string.IsNullOrWhiteSpace(lcErrors))
                 {
-                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcsuccs.TrimStart('~');
+                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcErrors.TrimStart('~');
 
                     if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                     {
@@ -613,7 +613,7 @@ namespace NewEkyc
 
                 // The validation text is reset so that detail-row errors are reported on their
                 // own.
-                lcsuccs = string.Empty;
+                lcErrors = string.Empty;
 
                 // && binds tighter than ||, so this reads (flag "Y" and CDSL) or flag "N". With
                 // flag "Y" and NSDL, no detail rows are written. If tcDPdetails is null, Split
@@ -649,7 +649,7 @@ namespace NewEkyc
                                 // untrimmed value is what gets stored.
                                 if (lcClientid.Trim().Length != 8)
                                 {
-                                    lcsuccs += "ERRDEL100: Client ID Length Must be Eight Character Long";
+                                    lcErrors += "ERRDEL100: Client ID Length Must be Eight Character Long";
 
                                 }
                                 else
@@ -663,7 +663,7 @@ namespace NewEkyc
 
                                     if (ldtbl == null)
                                     {
-                                        lcsuccs += "~EEDR015:Client Id Cannot Be Duplicated ";
+                                        lcErrors += "~EEDR015:Client Id Cannot Be Duplicated ";
                                     }
 
                                 }
@@ -671,7 +671,7 @@ namespace NewEkyc
 
                                 if (lcDpid.Trim().Length != 8)
                                 {
-                                    lcsuccs += "ERRDEL100: DP ID Length Must be Eight Character Long";
+                                    lcErrors += "ERRDEL100: DP ID Length Must be Eight Character Long";
                                 }
                                
                                 // The third field must be exactly "Y" or "N"; it is stored in
@@ -680,7 +680,7 @@ namespace NewEkyc
                                 {
                                     if (lcClientName != "N")
                                     {
-                                        lcsuccs += "ERRDEL100: CLIENNT Name Should For Either Y or N";
+                                        lcErrors += "ERRDEL100: CLIENNT Name Should For Either Y or N";
                                     }
                                 }
 
@@ -693,7 +693,7 @@ namespace NewEkyc
 
                                 if (lcEncFormcode.Substring(0, 2) == "CAE")
                                 {
-                                    lcsuccs += lcEncFormcode.Replace("DBA002~", "");
+                                    lcErrors += lcEncFormcode.Replace("DBA002~", "");
 
                                 }
 
@@ -701,9 +701,9 @@ namespace NewEkyc
                                 // already been inserted. An error in the second entry therefore
                                 // also discards the first entry and the MERGE, because the
                                 // transaction is disposed without Commit.
-                                if (!string.IsNullOrWhiteSpace(lcsuccs))
+                                if (!string.IsNullOrWhiteSpace(lcErrors))
                                 {
-                                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcsuccs;
+                                    loLdcommon.gcErrormessage = "DBA002~Validation Error:" + lcErrors;
 
                                     if (loLdcommon.gcConn.State == System.Data.ConnectionState.Open)
                                     {
