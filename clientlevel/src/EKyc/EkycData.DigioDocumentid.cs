@@ -165,99 +165,99 @@ namespace EKyc
                 // The adapter is kept on loLdcommon. getDocumentid disposes it in its finally
                 // block.
                 loLdcommon.moDataadapter = new OracleDataAdapter(loSelectcmd);
-                DataTable lcDigio = new DataTable();
+                DataTable ldDigio = new DataTable();
 
-                loLdcommon.moDataadapter.Fill(lcDigio);
+                loLdcommon.moDataadapter.Fill(ldDigio);
 
-                if (lcDigio.Rows.Count > 0)
+                if (ldDigio.Rows.Count > 0)
                 {
 
                     // Only row 0 is checked. Convert.ToString turns DBNull into an empty string,
                     // so null columns fail these checks. The secret, expiry and library key
                     // columns are returned without any check.
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIOKEYID"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIOKEYID"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to get client id, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
 
                     }
 
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIOKEY"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIOKEY"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to get Client Key, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
 
                     }
 
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIO_HOT"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIO_HOT"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to get HOT URL, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
 
                     }
 
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIO_ESIGNHOT"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIO_ESIGNHOT"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to get Esign HOT URL, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
 
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIO_SIGNNER1"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIO_SIGNNER1"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to find settings for DIGIO SIGNNER1 in Settings, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
 
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIO_SIGNNER2"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIO_SIGNNER2"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to find settings for DIGIO SIGNNER2 in Settings, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
                     }
-                    if (string.IsNullOrEmpty(Convert.ToString(lcDigio.Rows[0]["DIGIO_SIGNNER3"])))
+                    if (string.IsNullOrEmpty(Convert.ToString(ldDigio.Rows[0]["DIGIO_SIGNNER3"])))
                     {
                         loLdcommon.gcErrormessage = "Unable to find settings for DIGIO SIGNNER3 in Settings, Please contact LorreRen Support";
                         if (loLdcommon.gcConn.State == ConnectionState.Open)
                         {
                             loLdcommon.gcConn.Close();
                         }
-                        lcDigio?.Dispose();
-                        lcDigio = null;
+                        ldDigio?.Dispose();
+                        ldDigio = null;
                         return null;
                     }
                 }
@@ -268,11 +268,11 @@ namespace EKyc
                     {
                         loLdcommon.gcConn.Close();
                     }
-                    lcDigio?.Dispose();
-                    lcDigio = null;
+                    ldDigio?.Dispose();
+                    ldDigio = null;
                     return null;
                 }
-                return lcDigio;
+                return ldDigio;
             }
             catch (Exception ex)
             {
