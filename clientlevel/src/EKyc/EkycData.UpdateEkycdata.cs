@@ -1480,7 +1480,7 @@ namespace EKyc
         // NOMINEE PROCESSING START
         if ((tcNomineeopted == "Y") && (tnUpdatenominee == 1))
         {
-          int lcNominee_sr_no = 0;
+          int lnNominee_sr_no = 0;
           string lcNomineecity = string.Empty;
           int lnNomineepincode = 0;
           string lcNomineestate = string.Empty;
@@ -1524,7 +1524,7 @@ namespace EKyc
                 var lastNomineesplit = ldNomineesplit.Split('~');
                 if (lastNomineesplit != null)
                 {
-                  lcNominee_sr_no = Convert.ToInt32(lastNomineesplit[0]);
+                  lnNominee_sr_no = Convert.ToInt32(lastNomineesplit[0]);
                   lcNomineecity = lastNomineesplit[9];
                   lnNomineepincode = Convert.ToInt32(lastNomineesplit[10]);
                   lcNomineestate = lastNomineesplit[18];
@@ -1539,7 +1539,7 @@ namespace EKyc
                   lcNomineefield57 = Convert.ToString(lastNomineesplit[57].Trim());
                   lcNomineefield58 = (lastNomineesplit.Length == 58) ? "" : Convert.ToString(lastNomineesplit[58].Trim());
                 }
-                if (((l1 == 0) && (lcNominee_sr_no != 1)) || ((l1 == 1) && (lcNominee_sr_no != 2)) || ((l1 == 2) && (lcNominee_sr_no != 3)))
+                if (((l1 == 0) && (lnNominee_sr_no != 1)) || ((l1 == 1) && (lnNominee_sr_no != 2)) || ((l1 == 2) && (lnNominee_sr_no != 3)))
                 {
                   lcValidationresult += "Nominee sr_No Should be 1, 2 and 3 in order. ";
                 }
@@ -1617,7 +1617,7 @@ namespace EKyc
                 lafirmnumbernominee.Add(loLdcommon.gcFirmnumber);
                 laclientcodenominee.Add(tcClientcode);
                 ladocumentnonominee.Add(lnDocumentno);
-                lasrnonominee.Add(lcNominee_sr_no);
+                lasrnonominee.Add(lnNominee_sr_no);
                 lapincodenominee.Add(lnNomineepincode);
                 laminornominee.Add(lnNomineeminor);
                 lapercentagenominee.Add(lnNomineepercentage);
