@@ -181,7 +181,7 @@ namespace NewEkyc
                     Convert.ToInt32(loDsdata.Tables[0].Rows[0][StringDecoder.ReadResourceString(202003)]);
                 }
 
-                string lnIsemailid = Convert.ToString(loDsdata.Tables[0].Rows[0]["EMAILID"]);
+                string lcEmailid = Convert.ToString(loDsdata.Tables[0].Rows[0]["EMAILID"]);
                 Int32 lnIsmobileno = Convert.ToInt32(loDsdata.Tables[0].Rows[0]["MOBILENO"]);
 
                 Convert.ToInt32(loDsdata.Tables[0].Rows[0][StringDecoder.ReadResourceString(202078)]);
@@ -302,12 +302,12 @@ namespace NewEkyc
                     lcErr = lcErr + StringDecoder.ReadResourceString(1994);
                 }
 
-                if (string.IsNullOrWhiteSpace(lnIsemailid))
+                if (string.IsNullOrWhiteSpace(lcEmailid))
                 {
                     lcErr = lcErr + " <BR> Email is Blank";
                 }
 
-                if (!IsValidEmail(lnIsemailid))
+                if (!IsValidEmail(lcEmailid))
                 {
                     lcErr = lcErr + StringDecoder.ReadResourceString(204076);
                 }
