@@ -34,7 +34,7 @@ namespace NewEkyc
             string lcdigAPIkey2 = string.Empty;
             string lcEstampurl = string.Empty;
 
-            OracleCommand lcCmdupdate = loLdcommon.gcConn.CreateCommand();
+            OracleCommand loCmdupdate = loLdcommon.gcConn.CreateCommand();
             OracleTransaction loTransaction = null;
 
 
@@ -61,10 +61,10 @@ namespace NewEkyc
 
                         loTransaction?.Dispose();
                         loTransaction = null;
-                        lcCmdupdate?.Parameters?.Clear();
+                        loCmdupdate?.Parameters?.Clear();
 
-                        lcCmdupdate?.Dispose();
-                        lcCmdupdate = null;
+                        loCmdupdate?.Dispose();
+                        loCmdupdate = null;
                         return null;
                     }
                 }
@@ -84,10 +84,10 @@ namespace NewEkyc
 
                     loTransaction?.Dispose();
                     loTransaction = null;
-                    lcCmdupdate?.Parameters?.Clear();
+                    loCmdupdate?.Parameters?.Clear();
 
-                    lcCmdupdate?.Dispose();
-                    lcCmdupdate = null;
+                    loCmdupdate?.Dispose();
+                    loCmdupdate = null;
                     return null;
                 }
 
@@ -101,10 +101,10 @@ namespace NewEkyc
 
                     loTransaction?.Dispose();
                     loTransaction = null;
-                    lcCmdupdate?.Parameters?.Clear();
+                    loCmdupdate?.Parameters?.Clear();
 
-                    lcCmdupdate?.Dispose();
-                    lcCmdupdate = null;
+                    loCmdupdate?.Dispose();
+                    loCmdupdate = null;
                     return null;
                 }
 
@@ -161,10 +161,10 @@ namespace NewEkyc
 
                         loTransaction?.Dispose();
                         loTransaction = null;
-                        lcCmdupdate?.Parameters?.Clear();
+                        loCmdupdate?.Parameters?.Clear();
 
-                        lcCmdupdate?.Dispose();
-                        lcCmdupdate = null;
+                        loCmdupdate?.Dispose();
+                        loCmdupdate = null;
 
                         loLtemp?.Rows?.Clear();
                         loLtemp?.Dispose();
@@ -183,10 +183,10 @@ namespace NewEkyc
 
                     loTransaction?.Dispose();
                     loTransaction = null;
-                    lcCmdupdate?.Parameters?.Clear();
+                    loCmdupdate?.Parameters?.Clear();
 
-                    lcCmdupdate?.Dispose();
-                    lcCmdupdate = null;
+                    loCmdupdate?.Dispose();
+                    loCmdupdate = null;
 
                     loLtemp?.Rows?.Clear();
                     loLtemp?.Dispose();
@@ -330,10 +330,10 @@ namespace NewEkyc
 
                     loTransaction?.Dispose();
                     loTransaction = null;
-                    lcCmdupdate?.Parameters?.Clear();
+                    loCmdupdate?.Parameters?.Clear();
 
-                    lcCmdupdate?.Dispose();
-                    lcCmdupdate = null;
+                    loCmdupdate?.Dispose();
+                    loCmdupdate = null;
 
                     loLdt?.Rows?.Clear();
                     loLdt?.Dispose();
@@ -353,12 +353,12 @@ namespace NewEkyc
 
                 if (!string.IsNullOrWhiteSpace(lcsigndocumentid))
                 {
-                    lcCmdupdate.CommandType = CommandType.Text;
+                    loCmdupdate.CommandType = CommandType.Text;
 
                     // The transaction starts only after the server has returned an id, so no
                     // database transaction stays open during the HTTP call.
                     loTransaction = loLdcommon.gcConn.BeginTransaction();
-                    lcCmdupdate.Transaction = loTransaction;
+                    loCmdupdate.Transaction = loTransaction;
 
                     List<string> loLstrecordid = new List<string> { };
                     List<string> loLstDocumentstring = new List<string> { };
@@ -388,20 +388,20 @@ namespace NewEkyc
                     lcParmfields += StringDecoder.ReadResourceString(199915);
 
 
-                    lcCmdupdate.CommandText = lcParmfields;
-                    lcCmdupdate.CommandType = CommandType.Text;
-                    lcCmdupdate.BindByName = true;
+                    loCmdupdate.CommandText = lcParmfields;
+                    loCmdupdate.CommandType = CommandType.Text;
+                    loCmdupdate.BindByName = true;
                     // Every parameter is a one-element array, so with ArrayBindCount 1 the
                     // statement runs exactly once.
-                    lcCmdupdate.ArrayBindCount = 1;
+                    loCmdupdate.ArrayBindCount = 1;
 
-                    lcCmdupdate.Parameters.Clear();
-                    OracleParameter loParmrecid = lcCmdupdate.Parameters.Add("tcrecordid", loLstrecordid.ToArray());
-                    OracleParameter loParmDocumentstring = lcCmdupdate.Parameters.Add("tcDocumentstring", loLstDocumentstring.ToArray());
-                    lcCmdupdate.Parameters.Add("lcbloblength", loLstbloblength.ToArray());
+                    loCmdupdate.Parameters.Clear();
+                    OracleParameter loParmrecid = loCmdupdate.Parameters.Add("tcrecordid", loLstrecordid.ToArray());
+                    OracleParameter loParmDocumentstring = loCmdupdate.Parameters.Add("tcDocumentstring", loLstDocumentstring.ToArray());
+                    loCmdupdate.Parameters.Add("lcbloblength", loLstbloblength.ToArray());
 
 
-                    int loRtOrders = lcCmdupdate.ExecuteNonQuery();
+                    int loRtOrders = loCmdupdate.ExecuteNonQuery();
 
                     loTransaction.Commit();
 
@@ -420,10 +420,10 @@ namespace NewEkyc
 
                 loTransaction?.Dispose();
                 loTransaction = null;
-                lcCmdupdate?.Parameters?.Clear();
+                loCmdupdate?.Parameters?.Clear();
 
-                lcCmdupdate?.Dispose();
-                lcCmdupdate = null;
+                loCmdupdate?.Dispose();
+                loCmdupdate = null;
 
                 loLdt?.Rows?.Clear();
                 loLdt?.Dispose();
