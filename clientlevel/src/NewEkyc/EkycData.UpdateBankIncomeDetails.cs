@@ -241,9 +241,9 @@ public partial class EkycData : BllDisposable
 
                 // The transaction starts only after every read-only validation has passed. The one
                 // command object carries it through all three update statements.
-                OracleCommand lcmd = loLdcommon.gcConn.CreateCommand();
+                OracleCommand loCmd = loLdcommon.gcConn.CreateCommand();
                 lotra = loLdcommon.gcConn.BeginTransaction();
-                lcmd.Transaction = lotra;
+                loCmd.Transaction = lotra;
                 // Every value is wrapped in a one-element array because the command uses array
                 // binding. Each array's length must equal ArrayBindCount, which is 1.
                 List<string> lsFormcode = new List<string>();
@@ -328,37 +328,37 @@ public partial class EkycData : BllDisposable
                     lcSql += "where mst.lockflag='N' ";
                     lcSql += "and mst.formcode=:lsformcode ";
                 }
-                lcmd.CommandText = lcSql;
-                lcmd.CommandType = CommandType.Text;
+                loCmd.CommandText = lcSql;
+                loCmd.CommandType = CommandType.Text;
                 // With BindByName, parameters are matched to placeholders by name, so the order of
                 // the Add calls below does not matter.
-                lcmd.BindByName = true;
-                lcmd.ArrayBindCount = 1;
-                lcmd.Parameters.Add("lsformcode", lsFormcode.ToArray());
-                lcmd.Parameters.Add("lsgstnumber", lsgstnumber.ToArray());
-                lcmd.Parameters.Add("lsauthorizationtype", lsauthorizationtype.ToArray());
-                lcmd.Parameters.Add("lsauthorizationdate", lsauthorizationdate.ToArray());
-                lcmd.Parameters.Add("lspepstatus", lspepstatus.ToArray());
-                lcmd.Parameters.Add("lseducation", lseducation.ToArray());
-                lcmd.Parameters.Add("lsannualincome", lsannualincome.ToArray());
-                lcmd.Parameters.Add("lnnetworth", lnnetworth.ToArray());
-                lcmd.Parameters.Add("lsnetworthdate", lsnetworthdate.ToArray());
-                lcmd.Parameters.Add("lspermaddresstypeflag", lspermaddresstypeflag.ToArray());
-                lcmd.Parameters.Add("lscorresaddresstypeflag", lscorresaddresstypeflag.ToArray());
-                lcmd.Parameters.Add("lsdeclarationdate", lsdeclarationdate.ToArray());
-                lcmd.Parameters.Add("lsdeclarationplace", lsdeclarationplace.ToArray());
-                lcmd.Parameters.Add("lsdocipvcode", lsdocipvcode.ToArray());
-                lcmd.Parameters.Add("lsdocipvdate", lsdocipvdate.ToArray());
-                lcmd.Parameters.Add("lsnameofpersondoingipv", lsnameofpersondoingipv.ToArray());
-                lcmd.Parameters.Add("lsipvpersondesignation", lsipvpersondesignation.ToArray());
-                lcmd.Parameters.Add("lsorgpersonipv", lsorgpersonipv.ToArray());
-                lcmd.Parameters.Add("lspriorexperienceflag", lspriorexperienceflag.ToArray());
-                lcmd.Parameters.Add("lnyearsincommodities", lnyearsincommodities.ToArray());
-                lcmd.Parameters.Add("lnyearsinotherinvestment", lnyearsinotherinvestment.ToArray());
-                lcmd.Parameters.Add("lsdocsubmissioncode", lsdocsubmissioncode.ToArray());
-                lcmd.BindByName = true;
-                lcmd.ArrayBindCount = 1;
-                int return_value = lcmd.ExecuteNonQuery();
+                loCmd.BindByName = true;
+                loCmd.ArrayBindCount = 1;
+                loCmd.Parameters.Add("lsformcode", lsFormcode.ToArray());
+                loCmd.Parameters.Add("lsgstnumber", lsgstnumber.ToArray());
+                loCmd.Parameters.Add("lsauthorizationtype", lsauthorizationtype.ToArray());
+                loCmd.Parameters.Add("lsauthorizationdate", lsauthorizationdate.ToArray());
+                loCmd.Parameters.Add("lspepstatus", lspepstatus.ToArray());
+                loCmd.Parameters.Add("lseducation", lseducation.ToArray());
+                loCmd.Parameters.Add("lsannualincome", lsannualincome.ToArray());
+                loCmd.Parameters.Add("lnnetworth", lnnetworth.ToArray());
+                loCmd.Parameters.Add("lsnetworthdate", lsnetworthdate.ToArray());
+                loCmd.Parameters.Add("lspermaddresstypeflag", lspermaddresstypeflag.ToArray());
+                loCmd.Parameters.Add("lscorresaddresstypeflag", lscorresaddresstypeflag.ToArray());
+                loCmd.Parameters.Add("lsdeclarationdate", lsdeclarationdate.ToArray());
+                loCmd.Parameters.Add("lsdeclarationplace", lsdeclarationplace.ToArray());
+                loCmd.Parameters.Add("lsdocipvcode", lsdocipvcode.ToArray());
+                loCmd.Parameters.Add("lsdocipvdate", lsdocipvdate.ToArray());
+                loCmd.Parameters.Add("lsnameofpersondoingipv", lsnameofpersondoingipv.ToArray());
+                loCmd.Parameters.Add("lsipvpersondesignation", lsipvpersondesignation.ToArray());
+                loCmd.Parameters.Add("lsorgpersonipv", lsorgpersonipv.ToArray());
+                loCmd.Parameters.Add("lspriorexperienceflag", lspriorexperienceflag.ToArray());
+                loCmd.Parameters.Add("lnyearsincommodities", lnyearsincommodities.ToArray());
+                loCmd.Parameters.Add("lnyearsinotherinvestment", lnyearsinotherinvestment.ToArray());
+                loCmd.Parameters.Add("lsdocsubmissioncode", lsdocsubmissioncode.ToArray());
+                loCmd.BindByName = true;
+                loCmd.ArrayBindCount = 1;
+                int return_value = loCmd.ExecuteNonQuery();
                 // lcError is cleared so that bank validation starts with no messages from earlier
                 // checks.
                 lcError = string.Empty;
@@ -545,27 +545,27 @@ public partial class EkycData : BllDisposable
                                 // The command still holds the previous statement's parameters.
                                 // They are cleared before rebinding, and the transaction set on
                                 // the command carries over.
-                                lcmd.Parameters.Clear();
-                                lcmd.CommandText = lcSql;
-                                lcmd.CommandType = CommandType.Text;
-                                lcmd.BindByName = true;
-                                lcmd.ArrayBindCount = 1;
-                                lcmd.Parameters.Add("lsFormcode", lsFormcode.ToArray());
-                                lcmd.Parameters.Add("lsAccounttype", lsAccounttype.ToArray());
-                                lcmd.Parameters.Add("lsBankName", lsBankName.ToArray());
-                                lcmd.Parameters.Add("lsBranchName", lsBranchName.ToArray());
-                                lcmd.Parameters.Add("lsBranchAddressV", lsBranchAddressV.ToArray());
-                                lcmd.Parameters.Add("lsIFSCV", lsIFSCV.ToArray());
-                                lcmd.Parameters.Add("lsMICRV", lsMICRV.ToArray());
-                                lcmd.Parameters.Add("lsAccountNumberV", lsAccountNumberV.ToArray());
-                                lcmd.Parameters.Add("lsIsPrimaryBankV", lsIsPrimaryBankV.ToArray());
-                                lcmd.Parameters.Add("lsbsebankcodeV", lsbsebankcodeV.ToArray());
-                                lcmd.Parameters.Add("lsbsebanknameV", lsbsebanknameV.ToArray());
-                                lcmd.Parameters.Add("lsBankverfiedthrough", lsBankverfiedthrough.ToArray());
-                                lcmd.Parameters.Add("lsNameV", lsNameV.ToArray());
-                                lcmd.Parameters.Add("lsBseNameV", lsBseNameV.ToArray());
-                                lcmd.Parameters.Add("lsocrdone", lsocrdone.ToArray());
-                                lcmd.ExecuteNonQuery();
+                                loCmd.Parameters.Clear();
+                                loCmd.CommandText = lcSql;
+                                loCmd.CommandType = CommandType.Text;
+                                loCmd.BindByName = true;
+                                loCmd.ArrayBindCount = 1;
+                                loCmd.Parameters.Add("lsFormcode", lsFormcode.ToArray());
+                                loCmd.Parameters.Add("lsAccounttype", lsAccounttype.ToArray());
+                                loCmd.Parameters.Add("lsBankName", lsBankName.ToArray());
+                                loCmd.Parameters.Add("lsBranchName", lsBranchName.ToArray());
+                                loCmd.Parameters.Add("lsBranchAddressV", lsBranchAddressV.ToArray());
+                                loCmd.Parameters.Add("lsIFSCV", lsIFSCV.ToArray());
+                                loCmd.Parameters.Add("lsMICRV", lsMICRV.ToArray());
+                                loCmd.Parameters.Add("lsAccountNumberV", lsAccountNumberV.ToArray());
+                                loCmd.Parameters.Add("lsIsPrimaryBankV", lsIsPrimaryBankV.ToArray());
+                                loCmd.Parameters.Add("lsbsebankcodeV", lsbsebankcodeV.ToArray());
+                                loCmd.Parameters.Add("lsbsebanknameV", lsbsebanknameV.ToArray());
+                                loCmd.Parameters.Add("lsBankverfiedthrough", lsBankverfiedthrough.ToArray());
+                                loCmd.Parameters.Add("lsNameV", lsNameV.ToArray());
+                                loCmd.Parameters.Add("lsBseNameV", lsBseNameV.ToArray());
+                                loCmd.Parameters.Add("lsocrdone", lsocrdone.ToArray());
+                                loCmd.ExecuteNonQuery();
                             }
                         }
                     }
@@ -577,15 +577,15 @@ public partial class EkycData : BllDisposable
                 lcSql += "finalformstate='f30000' ";
                 lcSql += "where lockflag='N' ";
                 lcSql += "and formcode=:lsFormcode";
-                lcmd.Parameters.Clear();
-                lcmd.CommandText = lcSql;
-                lcmd.CommandType = CommandType.Text;
-                lcmd.BindByName = true;
+                loCmd.Parameters.Clear();
+                loCmd.CommandText = lcSql;
+                loCmd.CommandType = CommandType.Text;
+                loCmd.BindByName = true;
                 // ArrayBindCount 0 turns off array binding, so the form code can be bound here as
                 // a single string instead of an array.
-                lcmd.ArrayBindCount = 0;
-                lcmd.Parameters.Add("lsFormcode", tcFormcode.PadRight(10, ' '));
-                lcmd.ExecuteNonQuery();
+                loCmd.ArrayBindCount = 0;
+                loCmd.Parameters.Add("lsFormcode", tcFormcode.PadRight(10, ' '));
+                loCmd.ExecuteNonQuery();
 
                 // The commit happens only after all updates have succeeded. An exception at any
                 // earlier point goes to the catch block, which rolls back.
@@ -594,8 +594,8 @@ public partial class EkycData : BllDisposable
                 {
                     lotra.Dispose();
                 }
-                if (lcmd.Parameters != null) { lcmd.Parameters.Clear(); }
-                if (lcmd != null) { lcmd.Dispose(); }
+                if (loCmd.Parameters != null) { loCmd.Parameters.Clear(); }
+                if (loCmd != null) { loCmd.Dispose(); }
                 if (loTable != null)
                 {
                     loTable.Rows.Clear();
