@@ -195,7 +195,7 @@ namespace TelteZa
                         if (lcMenuName.ToUpper().Contains("PDF") || (lcMenuName.ToUpper().Contains("XLS")))
                         {
                             lcstatement = new DataSet();
-                            DataTable lndtNLDJV = null;
+                            DataTable lndtClientSegment = null;
                             DataTable lndtf01cln = null;
                             DataTable lndtExchange = null;
                             DataTable lndtclifirm = null;
@@ -246,7 +246,7 @@ namespace TelteZa
 
                             // Client segment activation rows for this one client, later named
                             // "ClientSegment" and tied to ClientList by CCLIENTCODE.
-                            lndtNLDJV = lInstance.getClientsegactivate(Ltnexc, 0, " ", lcwhere_clause, "", "Oracle", oConn, ltStartDate, ltEndDate, 0, lcExce, 0, 0, 0);
+                            lndtClientSegment = lInstance.getClientsegactivate(Ltnexc, 0, " ", lcwhere_clause, "", "Oracle", oConn, ltStartDate, ltEndDate, 0, lcExce, 0, 0, 0);
                             lctmpSqlString = oConn.gcErrormessage;
                             if (lctmpSqlString.Substring(0, 2) != "99")
                             {
@@ -364,7 +364,7 @@ namespace TelteZa
                             // silently mislabels tables.
                             lcstatement.Tables.Add(lndtClientprintinfo);
                             lcstatement.Tables.Add(loDT);
-                            lcstatement.Tables.Add(lndtNLDJV);
+                            lcstatement.Tables.Add(lndtClientSegment);
                             lcstatement.Tables.Add(lndtclifirm);
                             lcstatement.Tables.Add(lndtsetup);
 
