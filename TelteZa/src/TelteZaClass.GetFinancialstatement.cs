@@ -196,7 +196,7 @@ namespace TelteZa
                         {
                             lcstatement = new DataSet();
                             DataTable lndtClientSegment = null;
-                            DataTable lndtf01cln = null;
+                            DataTable lndtFirmSetup = null;
                             DataTable lndtExchange = null;
                             DataTable lndtclifirm = null;
                             DataTable lndtsetup = null;
@@ -412,13 +412,13 @@ namespace TelteZa
 
                             // The setup parameters are read only to extract the firm's CIN number
                             // from the first row. An empty result leaves lcCINNumber empty.
-                            lndtf01cln = oConn.Ld_Datatable(lcStrBilder.ToString());
+                            lndtFirmSetup = oConn.Ld_Datatable(lcStrBilder.ToString());
                             lctmpSqlString = oConn.gcErrormessage;
 
                             if (oConn.gcErrormessage.Substring(0, 2) == "99")
                             {
-                                if (lndtf01cln != null && lndtf01cln.Rows.Count > 0)
-                                    lcCINNumber = Convert.ToString(lndtf01cln.Rows[0]["CCINNUMBER"]);
+                                if (lndtFirmSetup != null && lndtFirmSetup.Rows.Count > 0)
+                                    lcCINNumber = Convert.ToString(lndtFirmSetup.Rows[0]["CCINNUMBER"]);
                             }
                            
 
