@@ -29,9 +29,6 @@ namespace TelteZa
             string lcSamePassword = System.Configuration.ConfigurationManager.AppSettings["SamePwdforCLandMobile"];
             string ssql = string.Empty;
             string s = "99";
-            string s2 = "";
-            string s3 = "";
-            string s4 = "";
 
 
             string msg = "";
@@ -250,7 +247,7 @@ namespace TelteZa
             else
             {
                 Kill(oConn);
-                return s + s2 + s3 + s4;
+                return s;
             }
         }
         public string UnlockAccount(string lcFirmNumber, string lcClientCode, string lcEmailId, string lcPanId, string lcDateOfBirth, string lcUserMobile, string lcSendPwdVia, string lcSoftware, string lcConnectTo)
