@@ -299,7 +299,6 @@ namespace TelteZa
                 // The connection is initialised again before each query block; every database step
                 // here opens it fresh.
                 lcErrormsg = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
-                int lnT = 1;
                 LoTransaction = LoThinClient.cashplusfotransaction(lnAngleSelection, lcClientcode, "", "", "", "", "", lcPcommoditylevel, lcCommVal, oConn, 0, "", lcOrderType);
                 lcReturnValue = oConn.gcErrormessage;
                 tcDLLError = oConn.gcErrormessage;

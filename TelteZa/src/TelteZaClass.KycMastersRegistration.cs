@@ -613,7 +613,6 @@ namespace TelteZa
         {
             string lcConn = "";
             string lcReturnStr = "";
-            String lccJsonData = string.Empty;
             DataTable lcDTable = new DataTable();
             NewEkyc.EkycData newekyc = new NewEkyc.EkycData();
             clientlevel.Cliole oControlConn = new clientlevel.Cliole();

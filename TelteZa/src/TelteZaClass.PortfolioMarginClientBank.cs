@@ -73,7 +73,6 @@ namespace TelteZa
                 if (lcResult.Substring(0, 2) == "99")
                 {
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
-                    int liTotcHdr = 20;
                     string lcCreteria = lcClientcode + "," + lcBranchId;
                     Ds = Portfolio.getglobalportfolio(ldStart, ldEnd, ldEnd, ldFinancialStrtDate, lnAngleselection, lcClientcode, (Cliole)oConn);
                     lcstr = oConn.gcErrormessage;
