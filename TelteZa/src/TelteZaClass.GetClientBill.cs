@@ -69,7 +69,7 @@ namespace TelteZa
                     string tcIpAddress = "";
                     string tcUsername = "";
                     string tcUserPassword = "";
-                    bool lcMobilapp = false;
+                    bool lbMobileapp = false;
                     // The same exchange, book type and settlement filter is built for four table
                     // aliases, which getBilldata expects as separate strings. Text values are
                     // quoted after their quotes are doubled. Settlement is an int, so it goes in
@@ -96,7 +96,7 @@ namespace TelteZa
                     lsErrormessage = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
 
                     DataTable dtgetBilldata = oClientlogin.getBilldata(tcFirmcode, tcExchanges, tnOrder, tcBooktype, tnSettlementfrom, tnSettlementto, tnSummary,
-                                                                        tnDatalevel, llTrialdate, tcCode, this.oConn, tcAcno, lcMobilapp, lcFromBillClient,
+                                                                        tnDatalevel, llTrialdate, tcCode, this.oConn, tcAcno, lbMobileapp, lcFromBillClient,
                                                                         lcFromVoucherClient, lcFromBillDate, lcFromVoucherDate, tnOwncodeDateOrder, tcfromDate, tctodate);
                     WriteMessageLog(lcMenuName + '~' + this.oConn.gcErrormessage + "~3");
                     // oConn.gcErrormessage starting with "99" means the call succeeded. Any other
