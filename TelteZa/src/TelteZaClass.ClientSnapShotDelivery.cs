@@ -485,7 +485,7 @@ namespace TelteZa
             string lcHistory = "";
             DataTable dt = new DataTable();
             int vMulti = 1;
-            string lsFileNeme = "";
+            string lsFileName = "";
             string lsDownloadFileString = "";
             int tnLien = 0;
             // The dd/MM/yyyy input is turned into a current-culture string and parsed back by
@@ -518,22 +518,22 @@ namespace TelteZa
                     if (oConn.gcErrormessage.Substring(0, 2) == "99")
                     {
                         lsDownloadFileString = DataTableToJSONWithJSONNet(dt, null);
-                        lsFileNeme = "NetDely" + GetRandomFileName();
-                        string Tempfile = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Download", lsFileNeme + ".xml");
+                        lsFileName = "NetDely" + GetRandomFileName();
+                        string Tempfile = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Download", lsFileName + ".xml");
                         dt.TableName = "GT";
                         dt.WriteXml(Tempfile);
                         dt = null;
                         oClientLogin = null;
                         Kill(oConn);
-                        // The XML is zipped only on a "99" status. lsFileNeme stays empty
+                        // The XML is zipped only on a "99" status. lsFileName stays empty
                         // otherwise.
-                        fnZipData(lsFileNeme);
+                        fnZipData(lsFileName);
                     }
                     
                 }
                 oClientLogin = null;
                 Kill(oConn);
-                return msReturn + "~" + lsFileNeme + "~" + lsDownloadFileString;
+                return msReturn + "~" + lsFileName + "~" + lsDownloadFileString;
             }
             catch (Exception err)
             {
