@@ -522,7 +522,7 @@ namespace TelteZa
                     string cClientBoID = string.Empty;
                     string cReferencepoint = string.Empty;
                     string cDematdocgiven = string.Empty;
-                    string tnitialiseAddress = "0";
+                    string tnUpdateaddress = "0";
                     string cInsrimage = string.Empty;
 
                     if (tnUpdateKYC == "1")
@@ -553,9 +553,9 @@ namespace TelteZa
 
                     if ((tnUpdateCorraddress == "1" || tnUpdateperaddress == "1"))
                     {
-                        tnitialiseAddress = "1";
+                        tnUpdateaddress = "1";
                     }
-                    if (tnitialiseAddress == "1")
+                    if (tnUpdateaddress == "1")
                     {
                         string[] lcCorrstring = tcCorrAddressstring.Split('~');
                         if (lcCorrstring.Length > 0)
@@ -573,7 +573,7 @@ namespace TelteZa
                             cCorrcountry = (lcCorrstring[10]);
                         }
                     }
-                    if (tnitialiseAddress == "1")
+                    if (tnUpdateaddress == "1")
                     {
                         string[] lcPfrstring = tcPfrAddressstring.Split('~');
                         if (lcPfrstring.Length > 0)
@@ -623,7 +623,7 @@ namespace TelteZa
                     Convert.ToInt32(nPfrpincode), cPfrstate, "", cPfrcountry, cPfraddresstype, cPfrdocdetail, cPfrdatedoc, "",
                     "", "", cLmaritalstatus, "", cCorrcitizen, "", "", "", "", "", "",
                     cPoitype, cPoiidno, "", "", "", 0, 0, "", tcDeviceinfo, Convert.ToInt16(tnUpdateKYC),
-                    Convert.ToInt16(tnitialiseAddress), Convert.ToInt16(tnUpadateFatca), Convert.ToInt16(tnUpdateMobile),
+                    Convert.ToInt16(tnUpdateaddress), Convert.ToInt16(tnUpadateFatca), Convert.ToInt16(tnUpdateMobile),
                     Convert.ToInt16(tnUpdatEmail), Convert.ToInt16(tnUpdateBank), Convert.ToInt16(tnUpdateDemat), tcuserid, "",
                     tpDocimageforAddress, tpDocimageforKYC, tpDocimageforFatca, tcBankdetails, tcBankdocument, tcDematdetails, tcDematdocument, cOccuation, "", out updateClRefNo,lcPdffilepath,tcAddressasperKRA,Convert.ToInt64(tnEkycDocreferenceno),tnuserflag, tcIdentifier, tcEsignPdffilename,out censUrl, ccm, tcEsignmethod,
                     null, null, null, 0, "", "", cEducation, "", "", "", "", "", 0, "", false, 0, "", "", "", "", "");
