@@ -332,18 +332,18 @@ namespace TelteZa
 
         public string LD_LoginCheck(string p_SQL)
         {
-            string lcvalids = null, lcDate = "";
+            string lcStatus = null, lcDate = "";
             string lcValids = "01~";
             string lcPara = MaskSqlPassword(p_SQL);
             string lcDpdd = "";
             DataTable loDatatable = new DataTable();
             string lcBrAddress = "";
-            lcvalids = ("01~" + "Invalid Username and Password");
+            lcStatus = ("01~" + "Invalid Username and Password");
             try
             {
                 string[] laTmp = p_SQL.Split('|');   //to get firm no, password and other details from p_SQL string
-                lcvalids = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
-                if (lcvalids.Substring(0, 2) == "99")
+                lcStatus = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
+                if (lcStatus.Substring(0, 2) == "99")
                 {
                     string LSQL = null;
                     LSQL = "select trim(initcap(acname.prefix)) || ' ' || trim(ldfibs.Fibsacct)||'~'||trim(ldfibs.ctermcode)||'~'||trim(ldfibs.brcode) from ldfibs ldfibs,clemaildetail clemaildetail, accountaddressdetail acname where ldfibs.firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' ";
@@ -352,8 +352,8 @@ namespace TelteZa
                     LSQL += "and ldfibs.oowncode=acname.oowncode and ldfibs.firmnumber=acname.firmnumber ";
                     LSQL = LSQL + "and ldfibs.firmnumber = '" + QuoteSql(laTmp[0].ToString()) + "'";
                     loDatatable = oConn.Ld_Datatable(LSQL);// check user exist or not
-                    lcvalids = oConn.gcErrormessage;
-                    if (lcvalids.Substring(0, 2) == "99")
+                    lcStatus = oConn.gcErrormessage;
+                    if (lcStatus.Substring(0, 2) == "99")
                     {
                         if (loDatatable != null)
                         {
@@ -366,8 +366,8 @@ namespace TelteZa
                                     LSQL = LSQL + "trim(tblmobilelogin.cclientcode)='" + QuoteSql(laTmp[1].ToString().Trim()) + "' ";
                                     loDatatable = null;
                                     loDatatable = oConn.Ld_Datatable(LSQL);
-                                    lcvalids = oConn.gcErrormessage;
-                                    if (lcvalids.Substring(0, 2) == "99")
+                                    lcStatus = oConn.gcErrormessage;
+                                    if (lcStatus.Substring(0, 2) == "99")
                                     {
                                         if (loDatatable != null)
                                         {
@@ -415,11 +415,11 @@ namespace TelteZa
                                     lcValids = "|" + lcBrAddress + "|";
                                 }
 
-                                lcvalids = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
+                                lcStatus = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
                                 LSQL = "select trim(cAddress1)||'~'||trim(cAddress2)||'~'||trim(cAddress3)||'~'||trim(cTelephonenumber)||'~'||trim(cFaxnumber)||'~'||trim(cEmailid)||'~'||trim(cRegaddress1)||'~'||trim(cRegaddress2)||'~'||trim(cRegaddress3)||'~'||trim(cTechTelNumber)||'~'||trim(cTechEmailid)||'~'||trim(cCusttelNumber)||'~'||trim(cCustemailid)||'~'||trim(cComplianceofficer)||'~'||trim(cComplianceemailid)||'~'||trim(cCompliancecontact) as STR1 from tblfirmcreation where trim(Cuserfirmcode)='" + QuoteSql(laTmp[0].ToString().Trim()) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
-                                if (lcvalids.Substring(0, 2) == "99" && loDatatable != null)
+                                if (lcStatus.Substring(0, 2) == "99" && loDatatable != null)
                                 {
                                     lcDpdd = loDatatable.Rows[0][0].ToString().Replace(",,", "");
                                 }
@@ -430,7 +430,7 @@ namespace TelteZa
                                 LSQL = "select trim(Address1)||'~'||trim(Address2)||'~'||trim(Address3)||'~'||trim(Tel1) as STR1 from branch where firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' and Branchcode='" + lcBrAddress.Split('~').GetValue(2) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
-                                if (lcvalids.Substring(0, 2) == "99")
+                                if (lcStatus.Substring(0, 2) == "99")
                                 {
                                     if (loDatatable != null)
                                     {
@@ -440,7 +440,7 @@ namespace TelteZa
                                 LSQL = "select trim(ADDRESS1)||'  ,'||trim(ADDRESS2)||'  ,'||trim(ADDRESS3) from branch where firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' and Branchcode='H.O.'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
-                                if (lcvalids.Substring(0, 2) == "99")
+                                if (lcStatus.Substring(0, 2) == "99")
                                 {
                                     if (loDatatable != null)
                                     {
@@ -454,7 +454,7 @@ namespace TelteZa
                                 LSQL = LSQL + "from tblSetupparameters where  cfayear='" + QuoteSql(laTmp[4].ToString()) + "' and  cFirmnumber='" + QuoteSql(laTmp[0].ToString()) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
-                                if (lcvalids.Substring(0, 2) == "99")
+                                if (lcStatus.Substring(0, 2) == "99")
                                 {
                                     if (loDatatable != null)
                                     {
@@ -464,7 +464,7 @@ namespace TelteZa
                             }
                             else
                             {
-                                lcvalids = ("01~" + "Invalid Username and Password 1");
+                                lcStatus = ("01~" + "Invalid Username and Password 1");
                                 lcValids = ("Invalid Username and Password 1");
                             }
                             LSQL = "Select to_char(TBLCLIENTUCCDETAIL.DDATEOFBIRTH,'dd/MM/yyyy') from TBLCLIENTUCCDETAIL where TBLCLIENTUCCDETAIL.CFIRMNUMBER = '" + QuoteSql(laTmp[0].ToString()) + "' and TBLCLIENTUCCDETAIL.CCLIENTCODE = '" + QuoteSql(laTmp[1].Trim().PadRight(10, ' ')) + "'";
@@ -472,7 +472,7 @@ namespace TelteZa
                             {
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
-                                if (lcvalids.Substring(0, 2) == "99")
+                                if (lcStatus.Substring(0, 2) == "99")
                                 {
                                     if (loDatatable != null)
                                     {
@@ -504,7 +504,7 @@ namespace TelteZa
                         }
                         else
                         {
-                            lcvalids = "03~Invalid Username and Password 2";
+                            lcStatus = "03~Invalid Username and Password 2";
                             lcValids = ("Invalid Username and Password 2");
                             WriteMessageLog("2" + lcValids);
                         }
@@ -512,30 +512,30 @@ namespace TelteZa
                     else
                     {
                         loDatatable = null;
-                        lcvalids = (lcvalids.Substring(0, 2) + "~" + lcvalids.Substring(2) + "~" + Environment.NewLine + "Internal Method Ld_DataTable : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine);
-                        WriteMessageLog(lcvalids);
+                        lcStatus = (lcStatus.Substring(0, 2) + "~" + lcStatus.Substring(2) + "~" + Environment.NewLine + "Internal Method Ld_DataTable : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine);
+                        WriteMessageLog(lcStatus);
                         Kill(oConn);
-                        return lcvalids;
+                        return lcStatus;
                     }
                 }
                 else
                 {
                     loDatatable = null;
-                    lcvalids = (lcvalids.Substring(0, 2) + "~" + lcvalids.Substring(2) + "~" + Environment.NewLine + "Internal Method Initconnection : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine);
-                    WriteMessageLog(lcvalids);
+                    lcStatus = (lcStatus.Substring(0, 2) + "~" + lcStatus.Substring(2) + "~" + Environment.NewLine + "Internal Method Initconnection : " + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine);
+                    WriteMessageLog(lcStatus);
                     Kill(oConn);
-                    return lcvalids;
+                    return lcStatus;
                 }
                 Kill(oConn);
-                // lcvalids holds Initconnection's bare "99" here: the status takes its separator from the other answers
-                return (lcvalids + "~").Substring(0, 3) + lcValids;
+                // lcStatus holds Initconnection's bare "99" here: the status takes its separator from the other answers
+                return (lcStatus + "~").Substring(0, 3) + lcValids;
             }
             catch (Exception e)
             {
-                lcvalids = ("01~Exception Raised~Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine + "Message : " + e.Message.ToString() + Environment.NewLine + "Trace : " + e.StackTrace.ToString() + Environment.NewLine);
-                WriteMessageLog(lcvalids);
+                lcStatus = ("01~Exception Raised~Method : " + System.Reflection.MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcPara + Environment.NewLine + "Message : " + e.Message.ToString() + Environment.NewLine + "Trace : " + e.StackTrace.ToString() + Environment.NewLine);
+                WriteMessageLog(lcStatus);
                 Kill(oConn);
-                return lcvalids;
+                return lcStatus;
             }
         }
 
