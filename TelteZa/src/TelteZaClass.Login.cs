@@ -342,15 +342,15 @@ namespace TelteZa
             try
             {
                 string[] laTmp = p_SQL.Split('|');   //to get firm no, password and other details from p_SQL string
-                lcStatus = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
+                lcStatus = Initconnection(laTmp[0], laTmp[4], "", laTmp[3]);
                 if (lcStatus.Substring(0, 2) == "99")
                 {
                     string LSQL = null;
-                    LSQL = "select trim(initcap(acname.prefix)) || ' ' || trim(ldfibs.Fibsacct)||'~'||trim(ldfibs.ctermcode)||'~'||trim(ldfibs.brcode) from ldfibs ldfibs,clemaildetail clemaildetail, accountaddressdetail acname where ldfibs.firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' ";
-                    LSQL = LSQL + "and ldfibs.oowncode='" + QuoteSql(laTmp[1].ToString()) + "' ";
+                    LSQL = "select trim(initcap(acname.prefix)) || ' ' || trim(ldfibs.Fibsacct)||'~'||trim(ldfibs.ctermcode)||'~'||trim(ldfibs.brcode) from ldfibs ldfibs,clemaildetail clemaildetail, accountaddressdetail acname where ldfibs.firmnumber='" + QuoteSql(laTmp[0]) + "' ";
+                    LSQL = LSQL + "and ldfibs.oowncode='" + QuoteSql(laTmp[1]) + "' ";
                     LSQL += "and ldfibs.oowncode=clemaildetail.oowncode (+) and ldfibs.firmnumber=clemaildetail.firmnumber (+) ";
                     LSQL += "and ldfibs.oowncode=acname.oowncode and ldfibs.firmnumber=acname.firmnumber ";
-                    LSQL = LSQL + "and ldfibs.firmnumber = '" + QuoteSql(laTmp[0].ToString()) + "'";
+                    LSQL = LSQL + "and ldfibs.firmnumber = '" + QuoteSql(laTmp[0]) + "'";
                     loDatatable = oConn.Ld_Datatable(LSQL);// check user exist or not
                     lcStatus = oConn.gcErrormessage;
                     if (lcStatus.Substring(0, 2) == "99")
@@ -363,7 +363,7 @@ namespace TelteZa
                                 if (Convert.ToInt32(laTmp[4].Substring(0, 4)) >= 2012)
                                 {
                                     LSQL = "Select to_char(tblmobilelogin.dLogindate,'DD-MM-YYYY HH:MI:SSPM'), tblmobilelogin.cLastlogin from tblmobilelogin where ";
-                                    LSQL = LSQL + "trim(tblmobilelogin.cclientcode)='" + QuoteSql(laTmp[1].ToString().Trim()) + "' ";
+                                    LSQL = LSQL + "trim(tblmobilelogin.cclientcode)='" + QuoteSql(laTmp[1].Trim()) + "' ";
                                     loDatatable = null;
                                     loDatatable = oConn.Ld_Datatable(LSQL);
                                     lcStatus = oConn.gcErrormessage;
@@ -391,7 +391,7 @@ namespace TelteZa
                                             }
                                             else
                                             {
-                                                lcValids = SetPassword(laTmp[0].ToString(), laTmp[1].Trim(), laTmp[2].Trim(), lcBrAddress);
+                                                lcValids = SetPassword(laTmp[0], laTmp[1].Trim(), laTmp[2].Trim(), lcBrAddress);
                                                 if (lcValids.Substring(0, 2) == "01")
                                                 {
                                                     Kill(oConn);
@@ -401,7 +401,7 @@ namespace TelteZa
                                         }
                                         else
                                         {
-                                            lcValids = SetPassword(laTmp[0].ToString(), laTmp[1].Trim(), laTmp[2].Trim(), lcBrAddress);
+                                            lcValids = SetPassword(laTmp[0], laTmp[1].Trim(), laTmp[2].Trim(), lcBrAddress);
                                             if (lcValids.Substring(0, 2) == "01")
                                             {
                                                 Kill(oConn);
@@ -415,8 +415,8 @@ namespace TelteZa
                                     lcValids = "|" + lcBrAddress + "|";
                                 }
 
-                                lcStatus = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
-                                LSQL = "select trim(cAddress1)||'~'||trim(cAddress2)||'~'||trim(cAddress3)||'~'||trim(cTelephonenumber)||'~'||trim(cFaxnumber)||'~'||trim(cEmailid)||'~'||trim(cRegaddress1)||'~'||trim(cRegaddress2)||'~'||trim(cRegaddress3)||'~'||trim(cTechTelNumber)||'~'||trim(cTechEmailid)||'~'||trim(cCusttelNumber)||'~'||trim(cCustemailid)||'~'||trim(cComplianceofficer)||'~'||trim(cComplianceemailid)||'~'||trim(cCompliancecontact) as STR1 from tblfirmcreation where trim(Cuserfirmcode)='" + QuoteSql(laTmp[0].ToString().Trim()) + "'";
+                                lcStatus = Initconnection(laTmp[0], laTmp[4], "", laTmp[3]);
+                                LSQL = "select trim(cAddress1)||'~'||trim(cAddress2)||'~'||trim(cAddress3)||'~'||trim(cTelephonenumber)||'~'||trim(cFaxnumber)||'~'||trim(cEmailid)||'~'||trim(cRegaddress1)||'~'||trim(cRegaddress2)||'~'||trim(cRegaddress3)||'~'||trim(cTechTelNumber)||'~'||trim(cTechEmailid)||'~'||trim(cCusttelNumber)||'~'||trim(cCustemailid)||'~'||trim(cComplianceofficer)||'~'||trim(cComplianceemailid)||'~'||trim(cCompliancecontact) as STR1 from tblfirmcreation where trim(Cuserfirmcode)='" + QuoteSql(laTmp[0].Trim()) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
                                 if (lcStatus.Substring(0, 2) == "99" && loDatatable != null)
@@ -427,7 +427,7 @@ namespace TelteZa
                                 {
                                     WriteMessageLog("LD Login Check Query Result Error 3 : " + oConn.gcErrormessage.ToString());
                                 }
-                                LSQL = "select trim(Address1)||'~'||trim(Address2)||'~'||trim(Address3)||'~'||trim(Tel1) as STR1 from branch where firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' and Branchcode='" + lcBrAddress.Split('~').GetValue(2) + "'";
+                                LSQL = "select trim(Address1)||'~'||trim(Address2)||'~'||trim(Address3)||'~'||trim(Tel1) as STR1 from branch where firmnumber='" + QuoteSql(laTmp[0]) + "' and Branchcode='" + lcBrAddress.Split('~').GetValue(2) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
                                 if (lcStatus.Substring(0, 2) == "99")
@@ -437,7 +437,7 @@ namespace TelteZa
                                         lcDpdd = lcDpdd + "~" + loDatatable.Rows[0][0].ToString().Replace(",,", "");
                                     }
                                 }
-                                LSQL = "select trim(ADDRESS1)||'  ,'||trim(ADDRESS2)||'  ,'||trim(ADDRESS3) from branch where firmnumber='" + QuoteSql(laTmp[0].ToString()) + "' and Branchcode='H.O.'";
+                                LSQL = "select trim(ADDRESS1)||'  ,'||trim(ADDRESS2)||'  ,'||trim(ADDRESS3) from branch where firmnumber='" + QuoteSql(laTmp[0]) + "' and Branchcode='H.O.'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
                                 if (lcStatus.Substring(0, 2) == "99")
@@ -451,7 +451,7 @@ namespace TelteZa
                                 lcValids += "|";
 
                                 LSQL = "Select to_char(dldstartdate,'dd/MM/yyyy')||'~'||to_char(dldenddate,'dd/MM/yyyy')||'~'||to_char(dfinancialstartdate,'dd/MM/yyyy')||'~'||to_char(dfinancialenddate,'dd/MM/yyyy')||'~'||to_char(dglobalstartdate,'dd/MM/yyyy')||'~'||to_char(dglobalenddate,'dd/MM/yyyy') ";
-                                LSQL = LSQL + "from tblSetupparameters where  cfayear='" + QuoteSql(laTmp[4].ToString()) + "' and  cFirmnumber='" + QuoteSql(laTmp[0].ToString()) + "'";
+                                LSQL = LSQL + "from tblSetupparameters where  cfayear='" + QuoteSql(laTmp[4]) + "' and  cFirmnumber='" + QuoteSql(laTmp[0]) + "'";
                                 loDatatable = null;
                                 loDatatable = oConn.Ld_Datatable(LSQL);
                                 if (lcStatus.Substring(0, 2) == "99")
@@ -467,7 +467,7 @@ namespace TelteZa
                                 lcStatus = ("01~" + "Invalid Username and Password 1");
                                 lcValids = ("Invalid Username and Password 1");
                             }
-                            LSQL = "Select to_char(TBLCLIENTUCCDETAIL.DDATEOFBIRTH,'dd/MM/yyyy') from TBLCLIENTUCCDETAIL where TBLCLIENTUCCDETAIL.CFIRMNUMBER = '" + QuoteSql(laTmp[0].ToString()) + "' and TBLCLIENTUCCDETAIL.CCLIENTCODE = '" + QuoteSql(laTmp[1].Trim().PadRight(10, ' ')) + "'";
+                            LSQL = "Select to_char(TBLCLIENTUCCDETAIL.DDATEOFBIRTH,'dd/MM/yyyy') from TBLCLIENTUCCDETAIL where TBLCLIENTUCCDETAIL.CFIRMNUMBER = '" + QuoteSql(laTmp[0]) + "' and TBLCLIENTUCCDETAIL.CCLIENTCODE = '" + QuoteSql(laTmp[1].Trim().PadRight(10, ' ')) + "'";
                             try
                             {
                                 loDatatable = null;
@@ -485,7 +485,7 @@ namespace TelteZa
                                             {
                                                 if (loDatatable.Rows[0][0].ToString().Substring(0, 2) == lcDate.Substring(0, 2) && loDatatable.Rows[0][0].ToString().Substring(3, 2) == lcDate.Substring(3, 2))
                                                 {
-                                                    OptionHistory(laTmp[0].ToString(), laTmp[1].ToString(), "Query Data", "Date Of Birth Details", "0", "5", "", laTmp[3].ToString(), laTmp[4].ToString(), "");
+                                                    OptionHistory(laTmp[0], laTmp[1], "Query Data", "Date Of Birth Details", "0", "5", "", laTmp[3], laTmp[4], "");
                                                 }
                                             }
                                         }
@@ -627,7 +627,7 @@ namespace TelteZa
             string[] laTmp = p_SQL.Split('|');
             string lcStatus = "";
             string lcMessage = "";
-            lcStatus = Initconnection(laTmp[0].ToString(), laTmp[4].ToString(), "", laTmp[3].ToString());
+            lcStatus = Initconnection(laTmp[0], laTmp[4], "", laTmp[3]);
             if (lcStatus.Substring(0, 2) == "99")
             {
                 try
