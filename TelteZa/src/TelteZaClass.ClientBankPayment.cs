@@ -378,7 +378,7 @@ namespace TelteZa
                         dr["PaymentMode"] = sParam[5];
                         dr["BankAccNumber"] = sParam[6];
                         dr["NIntraDay"] = 0;
-                        dr["cIfsccode"] = sParam[8].ToString();
+                        dr["cIfsccode"] = sParam[8];
                         dr["nSource"] = 2;
                         dtPayReq.Rows.Add(dr);
                         // Nulls are filled before writing so every column appears in the XML.
@@ -400,7 +400,7 @@ namespace TelteZa
                         lbReqsave = false;
                         // The false default holds if the save throws before assigning. The reply
                         // is then built by the catch.
-                        lbReqsave = oClientlogin.PaymentReq_Save(lcLoadpath, lcUploadPath, 0, lcBranchId, oConn, sParam[2].ToString());
+                        lbReqsave = oClientlogin.PaymentReq_Save(lcLoadpath, lcUploadPath, 0, lcBranchId, oConn, sParam[2]);
                         if (!lbReqsave)
                         {
                             lcErrormessage = "01~Could not Save the Payment Request Entry";

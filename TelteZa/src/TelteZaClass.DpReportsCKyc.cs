@@ -522,7 +522,7 @@ namespace TelteZa
             
             clskycdata ckycdata = new clskycdata();
 
-            lcJSONData = ckycdata.updateckycreconciledata(strLDCCMDataString, strLDCCMUserName, strLDCCMPassword, lcPipeArray1[0].ToString(), lcFieldArr).Trim();
+            lcJSONData = ckycdata.updateckycreconciledata(strLDCCMDataString, strLDCCMUserName, strLDCCMPassword, lcPipeArray1[0], lcFieldArr).Trim();
             ckycdata = null;
 
             return lcJSONData;

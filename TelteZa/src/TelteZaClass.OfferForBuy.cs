@@ -276,11 +276,11 @@ namespace TelteZa
                             case 7:
                             case 8:
                             case 9:
-                                dtorderresult.Columns.Add(lcColumnlist[i].ToString().Trim(), typeof(double));
+                                dtorderresult.Columns.Add(lcColumnlist[i].Trim(), typeof(double));
                                 break;
 
                             default:
-                                dtorderresult.Columns.Add(lcColumnlist[i].ToString().Trim());
+                                dtorderresult.Columns.Add(lcColumnlist[i].Trim());
                                 break;
 
                         }
@@ -292,7 +292,7 @@ namespace TelteZa
                     for (int i = 0; i < lcvalueList.Count(); i++)
                     {
 
-                        dtorderresult.Rows[0][i] = lcvalueList[i].ToString().Trim();
+                        dtorderresult.Rows[0][i] = lcvalueList[i].Trim();
 
                     }
 

@@ -215,13 +215,13 @@ namespace TelteZa
                                     lcSendEmailIn = false;
                                     if (ldt != null && ldt.Rows.Count == 0)
                                     {
-                                        lcUnSentContractNoteId = lcUnSentContractNoteId == "" ? laContractList[4].ToString() : lcUnSentContractNoteId + "," + laContractList[4].ToString();
+                                        lcUnSentContractNoteId = lcUnSentContractNoteId == "" ? laContractList[4] : lcUnSentContractNoteId + "," + laContractList[4];
                                         WriteMessageLog(lcErrorMessage1);
                                         lcErrorMessage1 = "01~Contract Note Not Found in Database";
                                     }
                                     else
                                     {
-                                        lcSentContractNoteId = lcSentContractNoteId == "" ? laContractList[4].ToString() : lcSentContractNoteId + "," + laContractList[4].ToString();
+                                        lcSentContractNoteId = lcSentContractNoteId == "" ? laContractList[4] : lcSentContractNoteId + "," + laContractList[4];
                                         //File On Server
                                         byte[] lbt = (byte[])ldt.Rows[0]["pscannedimage"];
                                         if (lbt != null && lbt.Length > 0 && !string.IsNullOrWhiteSpace(Convert.ToString(ldt.Rows[0]["cFilename"])))
@@ -237,7 +237,7 @@ namespace TelteZa
                                         }
                                         else
                                         {
-                                            lcUnSentContractNoteId = laContractList[4].ToString() + "|";
+                                            lcUnSentContractNoteId = laContractList[4] + "|";
                                             WriteMessageLog(lcErrorMessage1);
                                             lcErrorMessage1 = lcErrorMessage1 = "01~Contract Note Could not be generated";
                                         }
