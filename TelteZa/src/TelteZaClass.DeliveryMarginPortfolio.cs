@@ -105,7 +105,7 @@ namespace TelteZa
                 // For Logo image getting from the ldfibs
                 loErr = Initconnection(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
                 string loSqlQuery = " Select pContractLogoImage as pContractLogoImage,  cSpecialMessage as SPECIALMSG from tblhtmlimage tblhtmlimage Where cFirmnumber='" + EscapeSqlValue(lcFirmnumber) + "'";
-                loDt = oConn.Ld_Datatable(loSqlQuery.ToString());
+                loDt = oConn.Ld_Datatable(loSqlQuery);
                 lcErrorMsg = oConn.gcErrormessage;
                 // The logo and company details are read only when the image query succeeds. A
                 // missing row or an empty image leaves loLogo null without failing.

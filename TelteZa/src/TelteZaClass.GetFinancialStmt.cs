@@ -402,7 +402,7 @@ namespace TelteZa
                     //To Collect All the Institutional Logos Path
                     string lcSqlString = " Select pContractLogoImage as pContractLogoImage,  cSpecialMessage as SPECIALMSG from tblhtmlimage tblhtmlimage Where cFirmnumber='" + EscapeSqlValue(lcFirmnumber) + "'";
 
-                    ldtBrkLogo = oConn.Ld_Datatable(lcSqlString.ToString());
+                    ldtBrkLogo = oConn.Ld_Datatable(lcSqlString);
                     lcErrormsg = oConn.gcErrormessage;
                    
                     if (oConn.gcErrormessage.Substring(0, 2) == "99")

@@ -226,7 +226,7 @@ namespace TelteZa
 
                             lcStatus = Initconnection(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
                             string SQLString = " Select Oowncode as cClientCode, Fibsacct as cClientName, BrCode as cBranch, cTermCode as cTerminal from Ldfibs Ldfibs Where FirmNumber ='" + EscapeSqlValue(lcFirmnumber) + "' and Oowncode = '" + EscapeSqlValue(lcClientcode) + "'";
-                            var dbClients = oConn.Ld_Datatable(SQLString.ToString());
+                            var dbClients = oConn.Ld_Datatable(SQLString);
                             lcOutParam = oConn.gcErrormessage;
                             if (dbClients != null && dbClients.Rows.Count > 0)
                             {

@@ -232,7 +232,7 @@ namespace TelteZa
                 lcstr = Initconnection(lcFirmnumber, lcFinYear, lcBranchId, lcFiancial_dbname);
 
                 string lcQryString = "Select to_char(LDBO.fn_lasttradedate('" + EscapeSqlValue(lcFirmnumber) + "','" + ldFromDate.ToString("dd-MMM-yyyy") + "'," + 1 + ",''),'dd/MM/yyyy') from dual";
-                dtSpanBrk = oConn.Ld_Datatable(lcQryString.ToString());
+                dtSpanBrk = oConn.Ld_Datatable(lcQryString);
                 lcstr = oConn.gcErrormessage;
                 if (oConn.gcErrormessage.Substring(0, 2) == "99")
                     ldlastdate = dtSpanBrk.Rows[0][0].ToString();
