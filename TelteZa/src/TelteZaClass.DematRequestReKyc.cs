@@ -614,7 +614,7 @@ namespace TelteZa
 
                     
 
-                    string lcPdffilepath = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\EkycDocimages\\";
+                    string lcPdffilepath = System.AppDomain.CurrentDomain.BaseDirectory + "\\EkycDocimages\\";
 
                     lcCheck = obj1.UpdateEkycdata(oConn, Convert.ToInt16(tnAngleselection),
                     tcClientcode, tcRequstType, tcMobile, tcEmailaddress, "", "", "", "",
@@ -668,7 +668,7 @@ namespace TelteZa
                         }
                     }
 
-                    string lcPdffilepath = System.AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\EkycDocimages\\";
+                    string lcPdffilepath = System.AppDomain.CurrentDomain.BaseDirectory + "\\EkycDocimages\\";
                     string lcPdfdownlaodpath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Download", tcClientcode + tnEkycDocumentno.ToString() + ".pdf");
                     DateTime updatedate = DateTime.Now;
                     DateTime ekycdate = DateTime.Now;

@@ -54,7 +54,7 @@ namespace TelteZa
                     }
                     // This is the same folder that UploadDocimageData writes to, so the downloaded
                     // PDF sits beside the uploaded images.
-                    String lcImgpath1 = AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\EkycDocimages\";
+                    String lcImgpath1 = AppDomain.CurrentDomain.BaseDirectory + @"\EkycDocimages\";
 
                     // The document reference arrives as a string and is converted to Int64 here.
                     // Text that is not numeric throws FormatException, which becomes an "01~"
@@ -489,9 +489,9 @@ namespace TelteZa
             {
                 // The folder is created under the application base directory on first use, so a
                 // fresh deployment needs no manual setup.
-                if (!System.IO.Directory.Exists(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\EkycDocimages\"))
+                if (!System.IO.Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + @"\EkycDocimages\"))
                 {
-                    System.IO.Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\EkycDocimages\");
+                    System.IO.Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + @"\EkycDocimages\");
                 }
 
 
