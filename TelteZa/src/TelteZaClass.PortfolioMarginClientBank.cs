@@ -74,35 +74,35 @@ namespace TelteZa
                 {
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
                     string lcCreteria = lcClientcode + "," + lcBranchId;
-                    Ds = Portfolio.getglobalportfolio(ldStart, ldEnd, ldEnd, ldFinancialStrtDate, lnAngleselection, lcClientcode, (Cliole)oConn);
+                    Ds = Portfolio.getglobalportfolio(ldStart, ldEnd, ldEnd, ldFinancialStrtDate, lnAngleselection, lcClientcode, oConn);
                     lcstr = oConn.gcErrormessage;
                     tcDLLError = oConn.gcErrormessage;
                     if (lcstr.Substring(0, 2) == ("99") == false)
                     {
                         Portfolio = null;
-                        Kill((Cliole)oConn);
+                        Kill(oConn);
                         oConnDisconnnect();
                         return lcstr;
                     }
                     //CashMkt
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
-                    DataTable tblCashMktCostBasis = Portfolio.geteachtranprofitloss(1, "", 1, "", 1, 9999999, Convert.ToDateTime(ldStart), Convert.ToDateTime(ldEnd), 0, 2, 0, "Oracle", lcClientcode, "", "", (Cliole)oConn, lcFirmNumber, 0, DateTime.Today, true);
+                    DataTable tblCashMktCostBasis = Portfolio.geteachtranprofitloss(1, "", 1, "", 1, 9999999, ldStart, ldEnd, 0, 2, 0, "Oracle", lcClientcode, "", "", oConn, lcFirmNumber, 0, DateTime.Today, true);
                     ErrorHandle(oConn.gcErrormessage);
                     //Der Mkt
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
-                    DataTable tblDerMktCostBasis = Portfolio.geteachtranprofitloss(1, "", 1, "", 1, 9999999, Convert.ToDateTime(ldStart), Convert.ToDateTime(ldEnd), 0, 4, 0, "Oracle", lcClientcode, "", "", (Cliole)oConn, lcFirmNumber, 0, DateTime.Today, true);
+                    DataTable tblDerMktCostBasis = Portfolio.geteachtranprofitloss(1, "", 1, "", 1, 9999999, ldStart, ldEnd, 0, 4, 0, "Oracle", lcClientcode, "", "", oConn, lcFirmNumber, 0, DateTime.Today, true);
                     ErrorHandle(oConn.gcErrormessage);
                     //Pay Rec
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
                     lcFilter = new StringBuilder();
                     lcFilter.Append(" and (Substr(Ledger.Voucher,1,2)='RE' or Substr(Ledger.Voucher,1,2)='PY')");
-                    DataTable tblPayRec = Portfolio.getFinancialstatement(ldStart, ldEnd, 0, 3, 0, "Oralce", lcClientcode, 0, 0, 0, "", lcFirmNumber, (Cliole)oConn, lcFilter.ToString(), true);
+                    DataTable tblPayRec = Portfolio.getFinancialstatement(ldStart, ldEnd, 0, 3, 0, "Oralce", lcClientcode, 0, 0, 0, "", lcFirmNumber, oConn, lcFilter.ToString(), true);
                     ErrorHandle(oConn.gcErrormessage);
                     //Jv
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
                     lcFilter = new StringBuilder();
                     lcFilter.Append(" and Substr(Ledger.Voucher,1,2)='JV' ");
-                    DataTable tblJv = Portfolio.getFinancialstatement(ldStart, ldEnd, 0, 3, 0, "Oralce", lcClientcode, 0, 0, 0, "", lcFirmNumber, (Cliole)oConn, lcFilter.ToString(), true);
+                    DataTable tblJv = Portfolio.getFinancialstatement(ldStart, ldEnd, 0, 3, 0, "Oralce", lcClientcode, 0, 0, 0, "", lcFirmNumber, oConn, lcFilter.ToString(), true);
                     ErrorHandle(oConn.gcErrormessage);
                     tblCashMktCostBasis.TableName = "tblCashMktCostBasis";
                     tblDerMktCostBasis.TableName = "tblDerMktCostBasis";
@@ -113,13 +113,13 @@ namespace TelteZa
                     Ds.Tables.Add(tblCashMktCostBasis);
                     Ds.Tables.Add(tblDerMktCostBasis);
                     lcResult = Initconnection(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString);
-                    dtCli = Portfolio.getClientprintinformation((Cliole)oConn, "and Ldfibs.Oowncode = '" + EscapeSqlValue(lcClientcode) + "'", 1, 0, 0);
+                    dtCli = Portfolio.getClientprintinformation(oConn, "and Ldfibs.Oowncode = '" + EscapeSqlValue(lcClientcode) + "'", 1, 0, 0);
                     lcstr = oConn.gcErrormessage;
                     if (lcstr.Substring(0, 2) == "99" == false)
                     {
                         WriteMessageLog("Method : " + MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcParam + Environment.NewLine + "Error : " + lcstr);
                         Portfolio = null;
-                        Kill((Cliole)oConn);
+                        Kill(oConn);
                         oConnDisconnnect();
                         return lcstr;
                     }
@@ -156,14 +156,14 @@ namespace TelteZa
                     string lcPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcXmlFileName);
                     Ds.WriteXml(lcPath, XmlWriteMode.WriteSchema);
                     Portfolio = null;
-                    Kill((Cliole)oConn);
+                    Kill(oConn);
                     oConnDisconnnect();
                     return lcPath;
                 }
                 else
                 {
                     Portfolio = null;
-                    Kill((Cliole)oConn);
+                    Kill(oConn);
                     oConnDisconnnect();
                     return "";
                 }
@@ -171,7 +171,7 @@ namespace TelteZa
             catch (Exception e)
             {
                 oConnDisconnnect();
-                Kill((Cliole)oConn);
+                Kill(oConn);
                 Portfolio = null;
                 lcstr = "01~Exception Error" + e.Message.ToString() + " " + e.StackTrace.ToString() + " " + lcstr;
                 WriteMessageLog("Exception ERROR : " + lcstr);
@@ -240,7 +240,7 @@ namespace TelteZa
                 ldToDate = DateTime.ParseExact(ldlastdate, "dd/MM/yyyy", new CultureInfo("en-US"));
 
                 lcstr = Initconnection(lcFirmnumber, lcFinYear, lcBranchId, lcFiancial_dbname);
-                dtSpanBrk = Margin.getClientspanmargin(ldFromDate, lnAngleselection, lcClientCode, ldToDate, (Cliole)oConn);
+                dtSpanBrk = Margin.getClientspanmargin(ldFromDate, lnAngleselection, lcClientCode, ldToDate, oConn);
                 lcstr = oConn.gcErrormessage;
                 tcDLLError = oConn.gcErrormessage;
 
@@ -299,14 +299,14 @@ namespace TelteZa
                     string lcPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Download", lcXmlFileName);
                     dtSpanBrk.WriteXml(lcPath, XmlWriteMode.WriteSchema);
                     Margin = null;
-                    Kill((Cliole)oConn);
+                    Kill(oConn);
                     oConnDisconnnect();
                     return lcPath;
                 }
                 else
                 {
                     Margin = null;
-                    Kill((Cliole)oConn);
+                    Kill(oConn);
                     oConnDisconnnect();
                     return "";
                 }
@@ -315,7 +315,7 @@ namespace TelteZa
             {
                 lcMessage = "01~Exception Raised~Method : " + MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Parameters : " + lcParam + Environment.NewLine + "Message : " + e.Message.ToString() + Environment.NewLine + "Trace : " + e.StackTrace.ToString() + Environment.NewLine;
                 WriteMessageLog(lcMessage);
-                Kill((Cliole)oConn);
+                Kill(oConn);
                 oConnDisconnnect();
                 Margin = null;
                 return lcMessage;
@@ -348,7 +348,7 @@ namespace TelteZa
                         lssql = null;
                         lssql = new StringBuilder();
 
-                        oDS = cliMast.Clientmaster(1, (Cliole)oConn, lcClientcode);
+                        oDS = cliMast.Clientmaster(1, oConn, lcClientcode);
                         lcstr = oConn.gcErrormessage;
                         if (oConn.gcErrormessage.Substring(0, 2) == ("99"))
                         {
@@ -382,11 +382,11 @@ namespace TelteZa
                 newstr = "01~Exception in Method : " + MethodBase.GetCurrentMethod().Name + "~" + Environment.NewLine + "Message : " + e.Message.ToString() + "~Error Trace : " + e.StackTrace.ToString();
                 WriteMessageLog(newstr);
                 cliMast = null;
-                Kill((Cliole)oConn);
+                Kill(oConn);
                 oConnDisconnnect();
             }
             cliMast = null;
-            Kill((Cliole)oConn);
+            Kill(oConn);
             oConnDisconnnect();
             return newstr;
         }
