@@ -429,7 +429,7 @@ namespace TelteZa
                 objVlidate.OraConnection = objDALHoldingDAl.currentDatabase;
 
                 /*Option History*/
-                lcRetMsg = objVlidate.OptionHistory(nfirmnumber, p_cClientCode, "Holding", "Client Holding", (Int32)0, (Int32)5, "Mobile");
+                lcRetMsg = objVlidate.OptionHistory(nfirmnumber, p_cClientCode, "Holding", "Client Holding", 0, 5, "Mobile");
                 objVlidate = null;
                 // Option History Logic End 
                 if (lcRetMsg == "99")
@@ -574,7 +574,7 @@ namespace TelteZa
                 objVlidate.OraConnection = objDALTransaction.currentDatabase;
 
                 /*Option History*/
-                lcRetMsg = objVlidate.OptionHistory(nfirmnumber, p_cClientCode, "Transactions", "Client Transactions", (Int32)0, (Int32)5, "Mobile");
+                lcRetMsg = objVlidate.OptionHistory(nfirmnumber, p_cClientCode, "Transactions", "Client Transactions", 0, 5, "Mobile");
                 objVlidate = null;
                 // Option History Logic End 
                 if (lcRetMsg == "99")

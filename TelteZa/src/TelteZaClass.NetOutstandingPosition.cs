@@ -462,7 +462,7 @@ namespace TelteZa
         {
             vExchange = string.Empty;
             vBookType = string.Empty;
-            vSettlement = (long)0;
+            vSettlement = 0;
             string cTable = "Sauda";
             vExchangeDetails = string.Empty;
             vExchangeBookDetail = string.Empty;
@@ -474,7 +474,7 @@ namespace TelteZa
                     {
                         vExchange = string.Empty;
                         vBookType = string.Empty;
-                        vSettlement = (long)0;
+                        vSettlement = 0;
                         cTable = "Sauda";
 
                         vExchange = Convert.ToString(row["EXCHANGE_CODE"]).Trim();
