@@ -184,7 +184,7 @@ namespace TelteZa
             string lcParameters = lcFirmNumber + "," + lcClientCode + "," + lcPoaDate + "," + lcMenuName + "," + lcDataString + "," + lcFinancialYear + "," + lcBranchId;
             string strErrorDescription = "";
 
-            DateTime lcPoadate = DateTime.ParseExact(lcPoaDate, "dd/MM/yyyy", new CultureInfo("en-US").DateTimeFormat);
+            DateTime ldPoadate = DateTime.ParseExact(lcPoaDate, "dd/MM/yyyy", new CultureInfo("en-US").DateTimeFormat);
 
             DataTable dtorderresult = null;
 
@@ -195,7 +195,7 @@ namespace TelteZa
 
                 if (strErrorDescription.Substring(0, 2) == "99")
                 {
-                    dtorderresult = lo.Offerforbuymarketinstruction(lcPoadate, lcScripCode, oConn, lcClientCode);
+                    dtorderresult = lo.Offerforbuymarketinstruction(ldPoadate, lcScripCode, oConn, lcClientCode);
 
                     if (dtorderresult != null)
                     {
@@ -245,7 +245,7 @@ namespace TelteZa
             string strErrorDescription = "";
 
             
-            DateTime lcPoadate = DateTime.ParseExact(lcPoaDate, "dd/MM/yyyy", new CultureInfo("en-US").DateTimeFormat);
+            DateTime ldPoadate = DateTime.ParseExact(lcPoaDate, "dd/MM/yyyy", new CultureInfo("en-US").DateTimeFormat);
 
             DataTable dtorderresult = null;
             DataSet Ldscript = null;
@@ -303,7 +303,7 @@ namespace TelteZa
                     dtorderresult.WriteXml(filewritepath, XmlWriteMode.WriteSchema);
 
 
-                    storeofferforbuy = lo.setOfferforbuyupdate(filewritepath, oConn, lcPoadate);
+                    storeofferforbuy = lo.setOfferforbuyupdate(filewritepath, oConn, ldPoadate);
                     System.IO.File.Delete(filewritepath);
 
 
