@@ -152,13 +152,13 @@ namespace TelteZa
                         // contract number, by merged client or terminal note, by commodity merged
                         // note, and with date and client code swapped. For example, date
                         // 15/02/2018, client ABC and contract 123 give 'CN_20180215_ABC_123%'.
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlClientCode);
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlTerminalCode);
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlClientCode);
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlTerminalCode);
-                        lsbData.AppendFormat("  cFilename like 'CN_{1}_{0}_{2}%' Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
-                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' or ", ldContractDate.ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), lcSqlClientCode);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), lcSqlTerminalCode);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), lcSqlClientCode);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), lcSqlTerminalCode);
+                        lsbData.AppendFormat("  cFilename like 'CN_{1}_{0}_{2}%' Or ", ldContractDate.ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
+                        lsbData.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' ", ldContractDate.ToString("yyyyMMdd"), lcSqlClientCode, lcSqlContractNo);
                         lsbData.AppendFormat("  ) ");
 
                         // The contract date is "dd/MM/yyyy", so characters 3-4 are the month and

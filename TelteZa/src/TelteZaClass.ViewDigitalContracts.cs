@@ -70,13 +70,13 @@ namespace TelteZa
                     // The alternatives cover file names keyed by client or terminal code, merged
                     // ("MER") and commodity merged notes, and date-then-code as well as
                     // code-then-date orders.
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode));
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcTerminalCode));
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode));
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcTerminalCode));
-                    sbStr.AppendFormat("  cFilename like 'CN_{1}_{0}_{2}%' Or ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
-                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' ", Convert.ToDateTime(ldContractDate).ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcTerminalCode));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_COMM_MER%'  Or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcTerminalCode));
+                    sbStr.AppendFormat("  cFilename like 'CN_{1}_{0}_{2}%' Or ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
+                    sbStr.AppendFormat("  cFilename like 'CN_{0}_{1}_{2}%' ", ldContractDate.ToString("yyyyMMdd"), EscapeSqlLiteral(lcClientCode), EscapeSqlLiteral(lcList[0]));
                     sbStr.AppendFormat("  ) ");
 
                     // Builds the year-pair key of the yearly archive from the dd/MM/yyyy date:
