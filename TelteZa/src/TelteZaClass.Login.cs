@@ -335,7 +335,7 @@ namespace TelteZa
             string lcStatus = null, lcDate = "";
             string lcValids = "01~";
             string lcPara = MaskSqlPassword(p_SQL);
-            string lcDpdd = "";
+            string lcAddresses = "";
             DataTable loDatatable = new DataTable();
             string lcBrAddress = "";
             lcStatus = ("01~" + "Invalid Username and Password");
@@ -421,7 +421,7 @@ namespace TelteZa
                                 loDatatable = oConn.Ld_Datatable(LSQL);
                                 if (lcStatus.Substring(0, 2) == "99" && loDatatable != null)
                                 {
-                                    lcDpdd = loDatatable.Rows[0][0].ToString().Replace(",,", "");
+                                    lcAddresses = loDatatable.Rows[0][0].ToString().Replace(",,", "");
                                 }
                                 else
                                 {
@@ -434,7 +434,7 @@ namespace TelteZa
                                 {
                                     if (loDatatable != null)
                                     {
-                                        lcDpdd = lcDpdd + "~" + loDatatable.Rows[0][0].ToString().Replace(",,", "");
+                                        lcAddresses = lcAddresses + "~" + loDatatable.Rows[0][0].ToString().Replace(",,", "");
                                     }
                                 }
                                 LSQL = "select trim(ADDRESS1)||'  ,'||trim(ADDRESS2)||'  ,'||trim(ADDRESS3) from branch where firmnumber='" + QuoteSql(laTmp[0]) + "' and Branchcode='H.O.'";
