@@ -252,8 +252,8 @@ namespace ZendaDor.Reports
                 tcFatcaReidence.Text = tcFatcaDetails[1];
                 tcFatcaCountryOfBirth.Text = tcFatcaDetails[2];
                 tcFatcaCityOfBirth.Text = tcFatcaDetails[3];
-                double loNetWorth;
-                txtFatcaNetWorth.Text = double.TryParse(tcFatcaDetails[4], out loNetWorth) ? String.Format("{0:#,0.00;-#,0.00;''}", loNetWorth) : tcFatcaDetails[4];
+                double lnNetWorth;
+                txtFatcaNetWorth.Text = double.TryParse(tcFatcaDetails[4], out lnNetWorth) ? String.Format("{0:#,0.00;-#,0.00;''}", lnNetWorth) : tcFatcaDetails[4];
                 tdFatcaNetWorthDate.Text = tcFatcaDetails[5];
             }
           
@@ -307,8 +307,8 @@ namespace ZendaDor.Reports
 
                 // A three-section format: zero income prints blank, and an empty or non-numeric
                 // field prints as given.
-                double loAnnualIncome;
-                txtAnnualIncome.Text = double.TryParse(tcKYCDetails[16], out loAnnualIncome) ? String.Format("{0:#,0.00;#,0.00;''}", loAnnualIncome) : tcKYCDetails[16];
+                double lnAnnualIncome;
+                txtAnnualIncome.Text = double.TryParse(tcKYCDetails[16], out lnAnnualIncome) ? String.Format("{0:#,0.00;#,0.00;''}", lnAnnualIncome) : tcKYCDetails[16];
             }
         }
 
