@@ -324,8 +324,8 @@ namespace SolvoRa.Report.Report.MainReport
                 listCashSeg = FillClientBill(moRpt.Tables[1], true);
                 listSebiRegJuri = FillExchangemaster(moRpt.Tables[2]);
             }
-            if (listSebiRegJuri.FirstOrDefault() == null || string.IsNullOrWhiteSpace(listSebiRegJuri.FirstOrDefault().CCINNUMBER.ToString())) xrCINNo.Text = string.Empty;
-            else xrCINNo.Text = "CIN No :" + listSebiRegJuri.FirstOrDefault().CCINNUMBER.ToString();
+            if (listSebiRegJuri.FirstOrDefault() == null || string.IsNullOrWhiteSpace(listSebiRegJuri.FirstOrDefault().CCINNUMBER)) xrCINNo.Text = string.Empty;
+            else xrCINNo.Text = "CIN No :" + listSebiRegJuri.FirstOrDefault().CCINNUMBER;
 
             listCashSeg.ForEach(p =>
             {

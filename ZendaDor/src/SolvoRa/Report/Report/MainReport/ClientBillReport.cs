@@ -267,10 +267,10 @@ namespace SolvoRa.Report.Report.MainReport
                 // Only the first exchange-master row supplies the CIN. An empty table leaves the
                 // CIN label blank.
                 var loFirstExch = listSebiRegJuri.FirstOrDefault();
-                if (loFirstExch == null || string.IsNullOrWhiteSpace(loFirstExch.CCINNUMBER.ToString()))
+                if (loFirstExch == null || string.IsNullOrWhiteSpace(loFirstExch.CCINNUMBER))
                     xrCINNo.Text = string.Empty;
                 else
-                    xrCINNo.Text = "CIN NO :" + loFirstExch.CCINNUMBER.ToString();
+                    xrCINNo.Text = "CIN NO :" + loFirstExch.CCINNUMBER;
 
                 // The client names are filled in before the report is bound, because the group
                 // headers show CCLIENTNAME. If listAccounts is null because the export had fewer
