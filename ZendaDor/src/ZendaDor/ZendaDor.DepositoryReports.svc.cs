@@ -42,14 +42,6 @@ namespace ZendaDor
             lcReturn = oLdobileobj.GetClientHoldingReport(p_LoginName, p_Password, p_nfirmnumber, p_cHoldingdate, p_bShowValue,
                         p_cClientCode, p_cFinancialyear, ref ldsHolding, ref ldtCompanyinfo,ref lcTextFile,ref lcRemark, ref lcMarketDate);
 
-            // Both dates are parsed before the try block. A value that does not match "dd/MM/yyyy"
-            // exactly, including an empty market date, leaves the date at its default value
-            // instead of throwing.
-            DateTime holdingDate;
-            DateTime.TryParseExact(p_cHoldingdate, "dd/MM/yyyy", new CultureInfo("en-GB"), DateTimeStyles.None, out holdingDate);
-            DateTime marketDate;
-            DateTime.TryParseExact(lcMarketDate, "dd/MM/yyyy", new CultureInfo("en-GB"), DateTimeStyles.None, out marketDate);
-
             try
             {
                 if (lbGeneratePdf)
