@@ -17,7 +17,6 @@ namespace ZendaDor
         }
         protected void Submit_Click(object sender, EventArgs e)
         {
-            var a = DateTime.Now.ToString();
             string OperationName = OptName.Text;
             switch (OperationName)
             {
