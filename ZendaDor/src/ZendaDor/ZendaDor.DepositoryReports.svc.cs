@@ -34,12 +34,12 @@ namespace ZendaDor
             string lcRemark = "";
             MemoryStream logoStream = null;
 
-            TelteZa.TelteZaClass oLdobileobj = new TelteZa.TelteZaClass();
+            TelteZa.TelteZaClass TelteZaClassObj = new TelteZa.TelteZaClass();
             string lcMarketDate = string.Empty;
             // This single call fills the dataset, the company row, the notes file name, the remark
             // and the market date through ref parameters. Everything below reads those values, so
             // the call has to stay first.
-            lcReturn = oLdobileobj.GetClientHoldingReport(p_LoginName, p_Password, p_nfirmnumber, p_cHoldingdate, p_bShowValue,
+            lcReturn = TelteZaClassObj.GetClientHoldingReport(p_LoginName, p_Password, p_nfirmnumber, p_cHoldingdate, p_bShowValue,
                         p_cClientCode, p_cFinancialyear, ref ldsHolding, ref ldtCompanyinfo,ref lcTextFile,ref lcRemark, ref lcMarketDate);
 
             try
@@ -92,7 +92,7 @@ namespace ZendaDor
                             // The whole dataset, with its schema, is written as XML to the
                             // TelteZa download folder under a name that TelteZa supplies. This
                             // file is separate from the report file.
-                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = TelteZaClassObj.getDownloadPath() + TelteZaClassObj.getFileName() + ".xml";
 
                             ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
@@ -147,7 +147,7 @@ namespace ZendaDor
             {
                 lcReturn = "01~ Could not Generate PDF FileParamter : " + lcLogParameters + System.Environment.NewLine
                     + " Exception in Service : " + ex.StackTrace + System.Environment.NewLine + ex.Message;
-                oLdobileobj.WriteServiceMessage(lcReturn);
+                TelteZaClassObj.WriteServiceMessage(lcReturn);
             }
 
 
@@ -171,8 +171,8 @@ namespace ZendaDor
             string lcTextFile = "";
             string lcRemark = "";
             MemoryStream logoStream = null;
-            TelteZa.TelteZaClass oLdobileobj = new TelteZa.TelteZaClass();
-            lcReturn = oLdobileobj.GetClientTransactionReport(p_LoginName, p_Password, p_nfirmnumber, p_cTransactionDateFrom,
+            TelteZa.TelteZaClass TelteZaClassObj = new TelteZa.TelteZaClass();
+            lcReturn = TelteZaClassObj.GetClientTransactionReport(p_LoginName, p_Password, p_nfirmnumber, p_cTransactionDateFrom,
                         p_cTransactionDateTo, p_cClientCode, p_cFinancialyear, ref ldsHolding, ref ldtCompanyinfo, ref lcTextFile, ref lcRemark);
 
             // The dates are parsed outside the try block, so a malformed from or to date throws to
@@ -224,7 +224,7 @@ namespace ZendaDor
                                      (ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") +
                                      (ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() : "");
 
-                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = TelteZaClassObj.getDownloadPath() + TelteZaClassObj.getFileName() + ".xml";
 
                             ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
@@ -270,7 +270,7 @@ namespace ZendaDor
             {
                 lcReturn = "01~ Could not Generate PDF FileParamter : " + lcLogParameters + System.Environment.NewLine
                     + " Exception in Service : " + ex.StackTrace + System.Environment.NewLine + ex.Message;
-                oLdobileobj.WriteServiceMessage(lcReturn);
+                TelteZaClassObj.WriteServiceMessage(lcReturn);
             }
 
 
@@ -292,8 +292,8 @@ namespace ZendaDor
             string lcTextFile = "";
             string lcRemark = "";
             MemoryStream logoStream = null;
-            TelteZa.TelteZaClass oLdobileobj = new TelteZa.TelteZaClass();
-            lcReturn = oLdobileobj.GetCDSLFinancialStatement(p_LoginName, p_Password, p_nfirmnumber, p_cTransactionDateFrom,
+            TelteZa.TelteZaClass TelteZaClassObj = new TelteZa.TelteZaClass();
+            lcReturn = TelteZaClassObj.GetCDSLFinancialStatement(p_LoginName, p_Password, p_nfirmnumber, p_cTransactionDateFrom,
                         p_cTransactionDateTo, p_cClientCode, p_cFinancialyear, ref ldsHolding, ref ldtCompanyinfo, ref lcTextFile, ref lcRemark);
 
             // The parse happens before the try block, so a malformed date throws to the caller
@@ -345,7 +345,7 @@ namespace ZendaDor
                                      (ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + ldtCompanyinfo.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") +
                                      (ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + ldtCompanyinfo.Rows[0]["CWEBSITE"].ToString().Trim() : "");
 
-                            var xmlFilePath = oLdobileobj.getDownloadPath() + oLdobileobj.getFileName() + ".xml";
+                            var xmlFilePath = TelteZaClassObj.getDownloadPath() + TelteZaClassObj.getFileName() + ".xml";
 
                             ldsHolding.WriteXml(xmlFilePath, XmlWriteMode.WriteSchema);
 
@@ -388,7 +388,7 @@ namespace ZendaDor
                 lcReturn = "01~ Could not Generate PDF FileParamter : " + lcLogParameters + System.Environment.NewLine
                     + " Exception in Service : " + ex.StackTrace + System.Environment.NewLine + ex.Message;
                
-                oLdobileobj.WriteServiceMessage(lcReturn);
+                TelteZaClassObj.WriteServiceMessage(lcReturn);
             }
 
 
