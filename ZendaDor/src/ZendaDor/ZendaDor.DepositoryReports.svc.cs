@@ -505,15 +505,15 @@ namespace ZendaDor
                 bool isRunTime = false;
                 MemoryStream LstampStream = null;
                 DataSet ds = new DataSet();
-                string lcetrakNo = "";
+                string lcCompanyDetails = "";
                 string lcBroker_Undertaking_Code = "";
-                string lcDate = "";
+                string lcDllError = "";
 
                 // TelteZa returns the path of an XML data file and fills the stamp image, the
-                // pipe-separated company details, the broker code and a date through out
+                // pipe-separated company details, the broker code and an error text through out
                 // parameters.
                 string documentUrl = TelteZaClassObj.getForm10DBDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcClientcode, lcLoginDate,
-                    lcStartdate, lcEnddate, lcExchangeOperation, lcDataString, lcMenuName, out LstampStream, out lcetrakNo, out lcBroker_Undertaking_Code, out lcDate);
+                    lcStartdate, lcEnddate, lcExchangeOperation, lcDataString, lcMenuName, out LstampStream, out lcCompanyDetails, out lcBroker_Undertaking_Code, out lcDllError);
                 // A returned value shorter than two characters throws here and is reported as
                 // "01~".
                 if (documentUrl.Substring(0, 2) == "01")
@@ -540,7 +540,7 @@ namespace ZendaDor
                 // At least four '|' separated parts are read below: name, address, and two address
                 // parts joined with a comma. Fewer parts throw IndexOutOfRangeException, which
                 // becomes an "01~" reply.
-                string[] ArrCompanyName = lcetrakNo.Split('|');
+                string[] ArrCompanyName = lcCompanyDetails.Split('|');
                 // The name has no timestamp, so a repeat request for the same client and exchange
                 // reuses and replaces the same file.
                 string lcFileName1 = "Form10db_" + lcClientcode + "_" + lcExchangeOperation + "_" + lcClientcode.Trim() + (lcMenuName.Contains("xls") ? ".xls" : ".pdf");
