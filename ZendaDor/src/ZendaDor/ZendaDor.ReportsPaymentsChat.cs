@@ -420,9 +420,7 @@ namespace ZendaDor
 		{
 			TelteZaClass objTelteZaClass = new TelteZaClass();
 
-			string _Result = objTelteZaClass.setPayementDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcRecordString, lcMenuName);
-
-			return _Result;
+			return objTelteZaClass.setPayementDetails(lcFirmNumber, lcFinancialYear, lcBranchId, lcDataString, lcRecordString, lcMenuName);
 		}
 
 		public string getRazorPayDetails(string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString)
