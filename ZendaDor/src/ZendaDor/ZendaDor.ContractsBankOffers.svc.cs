@@ -312,7 +312,7 @@ namespace ZendaDor
             catch (Exception ex)
             {
                 objlibMobileDLL = null;
-                cReturn = ex.Message.ToString() + System.Environment.NewLine + ex.StackTrace.ToString();
+                cReturn = ex.Message + System.Environment.NewLine + ex.StackTrace;
             }
             
 
@@ -335,7 +335,7 @@ namespace ZendaDor
            }
            catch(Exception ex)
            {
-             return ex.Message.ToString() + System.Environment.NewLine + ex.StackTrace.ToString();
+             return ex.Message + System.Environment.NewLine + ex.StackTrace;
            }
        }
 

@@ -279,8 +279,8 @@ namespace ZendaDor
             try
             {
                 string lcfile = "ReKYC_" + tcClientcode.Trim() + DateTime.Now.ToString("yyyyMMdd") + ".pdf";
-                string lcfilepath = String.Format("{0}{1}", AppDomain.CurrentDomain.BaseDirectory.ToString() + @"Download\", lcfile);
-                if (!IsPathInFolder(AppDomain.CurrentDomain.BaseDirectory.ToString() + @"Download\", lcfilepath))
+                string lcfilepath = String.Format("{0}{1}", AppDomain.CurrentDomain.BaseDirectory + @"Download\", lcfile);
+                if (!IsPathInFolder(AppDomain.CurrentDomain.BaseDirectory + @"Download\", lcfilepath))
                 {
                     throw new ArgumentException("Invalid client code.", "tcClientcode");
                 }
@@ -438,8 +438,8 @@ namespace ZendaDor
             TelteZaClass lo = new TelteZaClass();
             if (tcEsignmethod.ToUpper().Trim() == "NSDL")
             {
-                string lcFilepath = AppDomain.CurrentDomain.BaseDirectory.ToString() +"\\EkycDocimages\\"+ tcEsignPdffilename;                
-                if (!IsPathInFolder(AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\EkycDocimages\\", lcFilepath))
+                string lcFilepath = AppDomain.CurrentDomain.BaseDirectory +"\\EkycDocimages\\"+ tcEsignPdffilename;                
+                if (!IsPathInFolder(AppDomain.CurrentDomain.BaseDirectory + "\\EkycDocimages\\", lcFilepath))
                 {
                     return "01~Invalid file name.";
                 }

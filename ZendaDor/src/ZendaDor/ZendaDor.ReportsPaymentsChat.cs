@@ -434,7 +434,7 @@ namespace ZendaDor
 			}
 			catch (Exception ex)
 			{
-				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace;
+				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message + Environment.NewLine + "Trace : " + ex.StackTrace;
 				objTelteZaClass.WriteServiceMessage(lcResult);
 			}
 			return lcResult;
@@ -451,7 +451,7 @@ namespace ZendaDor
 			}
 			catch (Exception ex)
 			{
-				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message.ToString() + Environment.NewLine + "Trace : " + ex.StackTrace;
+				lcResult = "01~Service Dll Exception " + Environment.NewLine + "Messsage : " + ex.Message + Environment.NewLine + "Trace : " + ex.StackTrace;
 				objTelteZaClass.WriteServiceMessage(lcResult);
 			}
 			return lcResult;
