@@ -39,12 +39,12 @@ namespace ZendaDor
         public string getUltimateDelvStatus(string lcClientcode, string ldPoaDate, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcMenuName)
         {
 			string lcRetValue = "";
-            string m_param="";
+            string lcParameter="";
 
        
 
 
-            m_param = lcClientcode + "," + ldPoaDate + "," + lcFirmnumber + "," + lcFinancialYear + "," + lcBranchId + "," + lcDataString + "," + lcMenuName;
+            lcParameter = lcClientcode + "," + ldPoaDate + "," + lcFirmnumber + "," + lcFinancialYear + "," + lcBranchId + "," + lcDataString + "," + lcMenuName;
 
 
             lcRetValue="";
@@ -104,7 +104,7 @@ namespace ZendaDor
             }
             catch (Exception ex)
             {
-				lcRetValue = "01~ Could not Generate PDF FileParamter : " + m_param + Environment.NewLine + " Exception in Service : " + ex.StackTrace + Environment.NewLine + ex.Message;
+				lcRetValue = "01~ Could not Generate PDF FileParamter : " + lcParameter + Environment.NewLine + " Exception in Service : " + ex.StackTrace + Environment.NewLine + ex.Message;
                 objLDSettlementDLL.WriteServiceMessage(lcRetValue);
             }
 
