@@ -65,11 +65,11 @@ namespace ZendaDor
             {
 
 
-                string _dt = objLDSettlementDLL.getUltimateDelvStatus(lcClientcode, ldPoaDate, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, out loMemoryStream, out _Heading, out lcBankcode, out lcPanno, out lcTermcode);
-                if (_dt.Substring(0, 2) == "01")
-                    return _dt.Substring(3);
+                string lcResult = objLDSettlementDLL.getUltimateDelvStatus(lcClientcode, ldPoaDate, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, out loMemoryStream, out _Heading, out lcBankcode, out lcPanno, out lcTermcode);
+                if (lcResult.Substring(0, 2) == "01")
+                    return lcResult.Substring(3);
 
-                _dtdata.ReadXml(_dt);
+                _dtdata.ReadXml(lcResult);
 
                 string[] DataArray = _Heading.Split(new string[] { "|" }, StringSplitOptions.None);
 
@@ -159,17 +159,17 @@ namespace ZendaDor
 
             TelteZaClass objLDSettlementDLL = new TelteZaClass();
 
-            string _dt = string.Empty;
+            string lcResult = string.Empty;
 
-            _dt = objLDSettlementDLL.getPortPercentage(lcFirmNumber,ldStartdate,ldEnddate,ldFinancialStartDate,
+            lcResult = objLDSettlementDLL.getPortPercentage(lcFirmNumber,ldStartdate,ldEnddate,ldFinancialStartDate,
                                        lnAngleselection, lcClientcode, lcBranchId, lcFinancialYear,
                                        lcDataString, lcMenuName,out loMemoryStream,out _Heading, out lcAnglecode, out Party); 
 
-            if (_dt.Substring(0, 2) == "01")
-                return _dt.Substring(3);
+            if (lcResult.Substring(0, 2) == "01")
+                return lcResult.Substring(3);
 
 
-            dsPortfolio.ReadXml(_dt);
+            dsPortfolio.ReadXml(lcResult);
           
 
             string[] PortfolioArray = _Heading.Split(new string[] { "|" }, StringSplitOptions.None);
@@ -265,13 +265,13 @@ namespace ZendaDor
             TelteZaClass telteZa = new TelteZaClass();
             try
             {
-                string _dt = telteZa.getCashDervTrades(lcFirmNumber,lnAngleSelection, lcTransactionDate,lcClientcode, lcOrderType, lcBranchId, lcFinancialYear,
+                string lcResult = telteZa.getCashDervTrades(lcFirmNumber,lnAngleSelection, lcTransactionDate,lcClientcode, lcOrderType, lcBranchId, lcFinancialYear,
                                   lcDataString, lcMenuName, out loMemoryStream, out _Heading,out AngleCode);
-                if (_dt.Substring(0, 2) == "01")
-                    return _dt.Substring(3);
+                if (lcResult.Substring(0, 2) == "01")
+                    return lcResult.Substring(3);
 
 
-                _dtTransdata.ReadXml(_dt);
+                _dtTransdata.ReadXml(lcResult);
 
                 string[] DataArray = _Heading.Split(new string[] { "|" }, StringSplitOptions.None);
 
@@ -338,12 +338,12 @@ namespace ZendaDor
             TelteZaClass telteZa= new TelteZaClass();
             try
             {
-                string _dt = telteZa.getSpanMarginBreakUp(lcFromDate,lnAngleselection, lcClientCode, lcMenuName,lcBranchId,p_sql,out loMemoryStream,out _Heading,out FinancialYear);
+                string lcResult = telteZa.getSpanMarginBreakUp(lcFromDate,lnAngleselection, lcClientCode, lcMenuName,lcBranchId,p_sql,out loMemoryStream,out _Heading,out FinancialYear);
              
-                if (_dt.Substring(0, 2) == "01")
-                    return _dt.Substring(3);
+                if (lcResult.Substring(0, 2) == "01")
+                    return lcResult.Substring(3);
 
-                _dtTransdata.ReadXml(_dt);
+                _dtTransdata.ReadXml(lcResult);
 
                 string[] DataArray = _Heading.Split(new string[] { "|" }, StringSplitOptions.None);
 
