@@ -15,25 +15,12 @@ namespace ZendaDor
     {
         public string getGlobalOutstanding(int lnEntireExch, string lcExchangecode, int lnEntireBookType, string lcBookTypeCode, int lnStartSettlement, int lnEndSettlement, string ldStartdate, string ldEnddate, int lnIgnoreFirmnumber, string lcMethodType, int lnDatasessionid, string lcBackend, string lcDbfalias, string lcClientcode, string lcSubString, int lnIgnoreExchange, string lcHavingfilter, string lcTransactionType, bool lbIgnorebroughtfowrward, string lcChargeSelection, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcMenuName, string lcJasonOutput, string lcProductFilter)
         {
-            string lcRetValue = "";
-
-            string lcParameter = lnEntireExch + "," + lcExchangecode + "," + lnEntireBookType + "," + lcBookTypeCode + "," + lnStartSettlement + "," + lnEndSettlement + "," + ldStartdate + "," + ldEnddate + "," + lnIgnoreFirmnumber + "," + lcMethodType + "," + lnDatasessionid + "," + lcBackend + "," + lcDbfalias + "," + lcClientcode + "," + lcSubString + "," + lnIgnoreExchange + "," + lcHavingfilter + "," + lcTransactionType + "," + lbIgnorebroughtfowrward + "," + lcChargeSelection + "," + lcFirmnumber + "," + lcFinancialYear + "," + lcBranchId + "," + lcDataString + "," + lcMenuName + "," + lcJasonOutput;
-
-            lcRetValue = GlobalNetOutstandingPosition(lnEntireExch, lcExchangecode, lnEntireBookType, lcBookTypeCode, lnStartSettlement, lnEndSettlement, ldStartdate, ldEnddate, lnIgnoreFirmnumber, lcMethodType, lnDatasessionid, lcBackend, lcDbfalias, lcClientcode, lcSubString, lnIgnoreExchange, lcHavingfilter, lcTransactionType, lbIgnorebroughtfowrward, lcChargeSelection, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcJasonOutput, lcProductFilter);
-
-            return lcRetValue;
+            return GlobalNetOutstandingPosition(lnEntireExch, lcExchangecode, lnEntireBookType, lcBookTypeCode, lnStartSettlement, lnEndSettlement, ldStartdate, ldEnddate, lnIgnoreFirmnumber, lcMethodType, lnDatasessionid, lcBackend, lcDbfalias, lcClientcode, lcSubString, lnIgnoreExchange, lcHavingfilter, lcTransactionType, lbIgnorebroughtfowrward, lcChargeSelection, lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcJasonOutput, lcProductFilter);
         }
 
         public string getFinancialStmt(string tdStartdate, string tdEnddate, string tcClientcode, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcMenuName, string lcExchangeCode, string lcIncludeMargin, string lcSegment, string tnEntireProduct, string tcProductfilter)
         {
-            string lcRetValue = "";
-
-
-            string lcParameter = tdStartdate + "," + tdEnddate + "," + tcClientcode + "," + lcFirmnumber + "," + lcFinancialYear + "," + lcBranchId + "," + lcDataString + "," + lcMenuName + "," + lcExchangeCode + "," + lcIncludeMargin + "," + lcSegment + "";
-
-            lcRetValue = getFinancialstatement(tdStartdate, tdEnddate, tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcExchangeCode, lcIncludeMargin, lcSegment,tnEntireProduct,tcProductfilter);
-
-            return lcRetValue;
+            return getFinancialstatement(tdStartdate, tdEnddate, tcClientcode,  lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString, lcMenuName, lcExchangeCode, lcIncludeMargin, lcSegment,tnEntireProduct,tcProductfilter);
         }
 
         public string getUltimateDelvStatus(string lcClientcode, string ldPoaDate, string lcFirmnumber, string lcFinancialYear, string lcBranchId, string lcDataString, string lcMenuName)
