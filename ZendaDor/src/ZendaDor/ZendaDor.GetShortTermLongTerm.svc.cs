@@ -29,8 +29,8 @@ namespace ZendaDor
            {
                modUser Userdet = new modUser();
                dynamic detailsRpt;
-               bool lcFormat = false;
-               bool pformat = false;
+               bool llFormat = false;
+               bool llPFormat = false;
 
                MemoryStream memoryStream = null;
                string lcResult = "";
@@ -89,7 +89,7 @@ namespace ZendaDor
                    detailsRpt.Parameters["tcInclCharges"].Value = lnAngleselection == 9 || lnAngleselection == 91 ? "No" : "Yes";
                }
                else
-                   detailsRpt = new ShortLongTermCapitalGains(dsXml, memoryStream, lcFirmNumber, lcFinancialYear, lcFormat,pformat,co_details);
+                   detailsRpt = new ShortLongTermCapitalGains(dsXml, memoryStream, lcFirmNumber, lcFinancialYear, llFormat,llPFormat,co_details);
                detailsRpt.Parameters["tcBookType"].Value = "All";
                detailsRpt.Parameters["tcExchange"].Value = "All";
                detailsRpt.Parameters["tcOptionType"].Value = "ShortTermL2559";
