@@ -49,9 +49,9 @@ namespace ZendaDor
                // The client code goes into the file name, so a code with path characters could
                // point outside the report folder; the check below rejects that. The microsecond
                // timestamp keeps repeated requests from colliding.
-               string reportPath = "ShortTrm_" +lcClientcode+"_"+ lcClientcode.Trim() + DateTime.Now.ToString("yyyyMMddHHmmssffffff") + (lcMenuName.ToUpper().Contains("XLS") ? ".xls" : ".pdf");
+               string lcFileName = "ShortTrm_" +lcClientcode+"_"+ lcClientcode.Trim() + DateTime.Now.ToString("yyyyMMddHHmmssffffff") + (lcMenuName.ToUpper().Contains("XLS") ? ".xls" : ".pdf");
                string lcReportFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfReports")).TrimEnd(Path.DirectorySeparatorChar);
-               string lcPdfPath = Path.GetFullPath(String.Format("{0}pdfReports\\{1}", AppDomain.CurrentDomain.BaseDirectory, reportPath));
+               string lcPdfPath = Path.GetFullPath(String.Format("{0}pdfReports\\{1}", AppDomain.CurrentDomain.BaseDirectory, lcFileName));
                // The resolved file's directory must equal the report folder exactly, compared
                // without case, or the request is refused before anything is written.
                if (!string.Equals(Path.GetDirectoryName(lcPdfPath), lcReportFolder, StringComparison.OrdinalIgnoreCase))
@@ -118,7 +118,7 @@ namespace ZendaDor
                    detailsRpt.ExportToPdf(lcPdfPath);
 
                // The "99~" prefix marks the result as a saved report path rather than XML data.
-               xmlStr = "99~" + reportPath;
+               xmlStr = "99~" + lcFileName;
            }
 
             return xmlStr;
