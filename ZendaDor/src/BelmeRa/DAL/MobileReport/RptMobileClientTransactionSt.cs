@@ -60,7 +60,7 @@ namespace BelmeRa.DAL.MobileReport
                 // Any value other than "N" means preprinted stationery. The company header
                 // parameters are blanked and the line and logo URL are hidden. A positive
                 // pnPreprintedLine then becomes the top margin height.
-                if (System.Convert.ToString((object)Parameters["pcPreprinted"].Value) == "N")
+                if (System.Convert.ToString(Parameters["pcPreprinted"].Value) == "N")
                 {
                     if (this.mLogo != null)
                         this.lblnLogo.Image = System.Drawing.Image.FromStream(this.mLogo);
@@ -95,22 +95,22 @@ namespace BelmeRa.DAL.MobileReport
                 {
                     this.xrTableCell8.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
-				new DevExpress.XtraReports.UI.XRBinding("Text", (object) null, "NBALQTY", "{0:0.000;-0.000; }")
+				new DevExpress.XtraReports.UI.XRBinding("Text", null, "NBALQTY", "{0:0.000;-0.000; }")
                     });
                     this.xrTableCell28.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
-				new DevExpress.XtraReports.UI.XRBinding("Text", (object) null, "NBALQTY", "{0:0.000;-0.000; }")
+				new DevExpress.XtraReports.UI.XRBinding("Text", null, "NBALQTY", "{0:0.000;-0.000; }")
                     });
                 }
                 else
                 {
                     this.xrTableCell8.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
-				new DevExpress.XtraReports.UI.XRBinding("Text", (object) null, "NBALQTY", "{0:0.000;-0.000;0.00}")
+				new DevExpress.XtraReports.UI.XRBinding("Text", null, "NBALQTY", "{0:0.000;-0.000;0.00}")
                     });
                     this.xrTableCell28.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
-				new DevExpress.XtraReports.UI.XRBinding("Text", (object) null, "NBALQTY", "{0:0.000;-0.000;0.00}")
+				new DevExpress.XtraReports.UI.XRBinding("Text", null, "NBALQTY", "{0:0.000;-0.000;0.00}")
                     });
                 }
                 // The dues notice in xrTableCell27_BeforePrint reads its amount from this hidden
@@ -120,10 +120,10 @@ namespace BelmeRa.DAL.MobileReport
                 {
                     this.nLedgerAmt.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[1]
                     {
-				new DevExpress.XtraReports.UI.XRBinding("Text", (object) null, "nbal", "{0:#.00}")
+				new DevExpress.XtraReports.UI.XRBinding("Text", null, "nbal", "{0:#.00}")
                     });
                 }
-                if (((object)Parameters["PrintBranchName"].Value).ToString() == "N")
+                if (Parameters["PrintBranchName"].Value.ToString() == "N")
                 {
                     lblBranch.Visible = false;
                     TxtBranch.Visible = false;
@@ -133,7 +133,7 @@ namespace BelmeRa.DAL.MobileReport
                     lblBranch.Visible = true;
                     TxtBranch.Visible = true;
                 }
-                if (((object)Parameters["PrintFamilyName"].Value).ToString() == "N")
+                if (Parameters["PrintFamilyName"].Value.ToString() == "N")
                 {
                     lblFamily.Visible = false;
                     TxtFamily.Visible = false;
@@ -146,7 +146,7 @@ namespace BelmeRa.DAL.MobileReport
 
                 // The row's cells are nulled and suppressed only when both Branch and Family are
                 // off. If either one is shown, the row keeps its labels.
-                if (((object)Parameters["PrintBranchName"].Value).ToString() == "N" && ((object)Parameters["PrintFamilyName"].Value).ToString() == "N")
+                if (Parameters["PrintBranchName"].Value.ToString() == "N" && Parameters["PrintFamilyName"].Value.ToString() == "N")
                 {
                     lblBranch.Text = null;
                     TxtBranch.Text = null;
@@ -162,12 +162,12 @@ namespace BelmeRa.DAL.MobileReport
 
                 #endregion
 
-                if (((object)Parameters["pReportOutput"].Value).ToString() == "XLS")
+                if (Parameters["pReportOutput"].Value.ToString() == "XLS")
                 {
                     string filename = string.Format(@"{0}\{1}.xls", FilePath.Value, FileName.Value);
                     this.ExportToXls(filename);
                 }
-                if (((object)Parameters["pReportOutput"].Value).ToString() == "PDF")
+                if (Parameters["pReportOutput"].Value.ToString() == "PDF")
                 {
                     if (!Convert.ToBoolean(Parameters["pISCLIENTWISEPDF"].Value))
                     {
@@ -286,15 +286,15 @@ namespace BelmeRa.DAL.MobileReport
                             // ReportPDFPassword: 0 means no password, 1 means the BO id, and 3
                             // means the original PAN. With 2, null options make
                             // CreateDigitalSignature export with the defaults.
-                            if (System.Convert.ToInt32((object)Parameters["ReportPDFPassword"].Value) != 0)
+                            if (System.Convert.ToInt32(Parameters["ReportPDFPassword"].Value) != 0)
                             {
-                                if (System.Convert.ToInt32((object)Parameters["ReportPDFPassword"].Value) == 1)
+                                if (System.Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 1)
                                     LsPassword = item.CCLIENTBOID;
                                 else
-                                    if (System.Convert.ToInt32((object)Parameters["ReportPDFPassword"].Value) == 2)
+                                    if (System.Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 2)
                                     PdfExportOptions = null;
                                 else
-                                        if (System.Convert.ToInt32((object)Parameters["ReportPDFPassword"].Value) == 3)
+                                        if (System.Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                     LsPassword = item.CITPANNUMBERORIGINAL;
 
                                 // An empty BO id or PAN gives this client's PDF no password.
