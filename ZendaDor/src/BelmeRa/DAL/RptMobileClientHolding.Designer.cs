@@ -35,13 +35,10 @@ namespace BelmeRa.DAL
                     List<Model.Reports.ReportHoldingSC> lstRecord = _HoldingList.Where(p => p.CCLIENTBOID == item.CCLIENTBOID).ToList();
                     if (lstRecord != null && lstRecord.Count > 0)
                     {
-                        String lcPdfFilePath = String.Empty;
-                        lcPdfFilePath = string.Format(@"{0}", lcFilePath);
                         String fileName = string.Format(@"{0}\{1}H.{2}", lcFilePath, item.CCLIENTBOID, ("PDF").ToLowerInvariant());
                         fileName = fileName.Replace(@"\\", @"\");
 
                         lstFiles.Add(string.Format(@"{0}H.{1}", item.CCLIENTBOID, ("PDF").ToLowerInvariant()));
-                        lcPdfFilePath = string.Format(@"{0}\{1}H.{2}", lcPdfFilePath, item.CCLIENTBOID, ("PDF").ToLowerInvariant());
 
                         PdfExportOptions pdfOptions = this.ExportOptions.Pdf;
                         string FilePath = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant());

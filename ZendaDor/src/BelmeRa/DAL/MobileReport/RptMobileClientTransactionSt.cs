@@ -264,15 +264,11 @@ namespace BelmeRa.DAL.MobileReport
                     {
                         if (tlist.Count > 0)
                         {
-                            string filenameLO = string.Empty;
-                            filenameLO = string.Format(@"{0}", filepath);
                             string lfilename = string.Format(@"{0}\{1}H.{2}", filepath, item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant());
                             // Collapses a doubled separator, for example when FilePath already
                             // ends in a backslash.
                             lfilename = lfilename.Replace(@"\\", @"\");
                             lstfilename.Add(string.Format(@"{0}H.{1}", item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant()));
-
-                            filenameLO = string.Format(@"{0}\{1}H.{2}", filenameLO, item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant());
                             // The index line records this path under mfilepath, from the
                             // constructor. The PDF itself is written to lfilename under FilePath.
                             string dfilename = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant());
