@@ -41,7 +41,7 @@ namespace BelmeRa.DAL
                         lstFiles.Add(string.Format(@"{0}H.{1}", item.CCLIENTBOID, ("PDF").ToLowerInvariant()));
 
                         PdfExportOptions pdfOptions = this.ExportOptions.Pdf;
-                        string FilePath = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant());
+                        string FilePath = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
 
                         string pdfpassword = string.Empty;
                         if (Convert.ToInt32(this.Parameters["ReportPDFPassword"].Value) != 0)

@@ -400,12 +400,12 @@ namespace BelmeRa.DAL.MobileReport
 
                         var PdfPassword = string.Empty;
                         string FnFileName = string.Empty;
-                        string DestinationFNFileName = string.Format("{0}\\{1}F.{2}", FilePath, item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant());
+                        string DestinationFNFileName = string.Format("{0}\\{1}F.{2}", FilePath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
                         DestinationFNFileName = DestinationFNFileName.Replace("\\\\", "\\");
 
-                        lstDigitalFiles.Add(string.Format("{0}F.{1}", item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant()));
+                        lstDigitalFiles.Add(string.Format("{0}F.{1}", item.CCLIENTBOID, "PDF".ToLowerInvariant()));
 
-                        var DestinationHFilePath = string.Format("{0}\\{1}H.{2}", mFilepath, item.CCLIENTBOID, Convert.ToString("PDF").ToLowerInvariant());
+                        var DestinationHFilePath = string.Format("{0}\\{1}H.{2}", mFilepath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
 
                         DevExpress.XtraPrinting.PdfExportOptions _PdfExportOptions = ExportOptions.Pdf;
                         _PdfExportOptions.PasswordSecurityOptions.OpenPassword = string.Empty;

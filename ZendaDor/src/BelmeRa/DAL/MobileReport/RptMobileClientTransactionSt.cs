@@ -264,14 +264,14 @@ namespace BelmeRa.DAL.MobileReport
                     {
                         if (tlist.Count > 0)
                         {
-                            string lfilename = string.Format(@"{0}\{1}H.{2}", filepath, item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant());
+                            string lfilename = string.Format(@"{0}\{1}H.{2}", filepath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
                             // Collapses a doubled separator, for example when FilePath already
                             // ends in a backslash.
                             lfilename = lfilename.Replace(@"\\", @"\");
-                            lstfilename.Add(string.Format(@"{0}H.{1}", item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant()));
+                            lstfilename.Add(string.Format(@"{0}H.{1}", item.CCLIENTBOID, "PDF".ToLowerInvariant()));
                             // The index line records this path under mfilepath, from the
                             // constructor. The PDF itself is written to lfilename under FilePath.
-                            string dfilename = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, System.Convert.ToString("PDF").ToLowerInvariant());
+                            string dfilename = string.Format(@"{0}\{1}H.{2}", mfilepath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
 
 
 
