@@ -193,11 +193,10 @@ namespace BelmeRa.DAL.MobileReport
                             {
                                 if (tlist.Count > 0)
                                 {
-                                    List<ReportTranSC> tlist1 = null;
                                     // The report is rebound to only this client's rows before
                                     // exporting. This way each PDF holds a single client.
                                     DataMember = null;
-                                    DataSource = tlist1;
+                                    DataSource = null;
                                     DataSource = tlist;
                                     // Client files are named "{BO id}H.pdf". The mail index in
                                     // CreateDigitalFile expects the same pattern.
