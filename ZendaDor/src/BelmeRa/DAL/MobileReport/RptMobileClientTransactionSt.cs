@@ -300,24 +300,24 @@ namespace BelmeRa.DAL.MobileReport
                             XtraReport report = this;
                             CreateDigitalSignature(report, lfilename, "PDF", PdfExportOptions, this.mTransactionSC);
 
-                            string oLstr = string.Empty;
+                            string fileContent = string.Empty;
                             // Fields are quoted and separated by "~". Their order is firm number,
                             // financial year, BO id, client name, the fixed "CL-TrnStmt", today's
                             // date (dd/MM/yyyy), blanks, file path, CFILENAME, CC, BCC, a literal
                             // 1, e-mail, PAN and branch code. The reader of this file depends on
                             // that order.
-                            oLstr = string.Format("\"{0}\"~\"{1}\"~\"{2}\"~",
+                            fileContent = string.Format("\"{0}\"~\"{1}\"~\"{2}\"~",
                                                                System.Convert.ToString(item.NFIRMNUMBER).Trim(), item.CFINANCIALYEAR, item.CCLIENTBOID);
 
                             // A null client name or e-mail address throws on Trim. The catch below
                             // rethrows it with only the message.
-                            oLstr = string.Format("{0}\"{1}\"~\"CL-TrnStmt\"~\"{2}\"~\" \"~\" \"~ ~", oLstr, (item.CCLIENTNAME).Trim(), DateTime.Now.ToString("dd/MM/yyyy"));
+                            fileContent = string.Format("{0}\"{1}\"~\"CL-TrnStmt\"~\"{2}\"~\" \"~\" \"~ ~", fileContent, (item.CCLIENTNAME).Trim(), DateTime.Now.ToString("dd/MM/yyyy"));
 
-                            oLstr = string.Format("{0}\"{1}\"~\"{2}\"~\" \"~\"{3}\"~", oLstr, dfilename, item.CFILENAME, (item.CEMAILADDRESSCC).Trim());
-                            oLstr = string.Format("{0}\"{1}\"~\"{2}\"~1~\"{3}\"~\"{4}\"", oLstr, (item.CEMAILADDRESSBCC).Trim(), (item.CEMAILADDRESSORIGINAL).Trim(), item.CITPANNUMBERORIGINAL, item.CBRANCHCODE);
+                            fileContent = string.Format("{0}\"{1}\"~\"{2}\"~\" \"~\"{3}\"~", fileContent, dfilename, item.CFILENAME, (item.CEMAILADDRESSCC).Trim());
+                            fileContent = string.Format("{0}\"{1}\"~\"{2}\"~1~\"{3}\"~\"{4}\"", fileContent, (item.CEMAILADDRESSBCC).Trim(), (item.CEMAILADDRESSORIGINAL).Trim(), item.CITPANNUMBERORIGINAL, item.CBRANCHCODE);
                             // The writer appends, so every client adds one line to the same index
                             // file.
-                            WriteFileForDigital(oLstr, filename, filepath + "\\");
+                            WriteFileForDigital(fileContent, filename, filepath + "\\");
                         }
                     }
                 }
