@@ -309,7 +309,7 @@ namespace SolvoRa.Report.Report.MainReport
                 string lcfilename = lcFileName.Value.ToString();
                 // The file is looked up in the download folder with ".xml" appended. For example,
                 // "bill01" becomes <download path>\bill01.xml.
-                string lcRptPath = LdMobileBOService.bllBase.getDownloadPath() + @"\" + Convert.ToString(lcfilename) + ".xml";
+                string lcRptPath = LdMobileBOService.bllBase.getDownloadPath() + @"\" + lcfilename + ".xml";
 
                 var arrParam = CustomeParameter.Value.ToString().Split(',');
 

@@ -247,7 +247,7 @@ namespace SolvoRa.Report.Report.MainReport
                         xrCompanyLogo.Sizing = ImageSizeMode.StretchImage;
                     }
                     string lcFil = (lcFileName.Value).ToString();
-                    string xmlFilePath = LdMobileBOService.bllBase.getDownloadPath() + "\\" + Convert.ToString(lcFil) + ".xml";
+                    string xmlFilePath = LdMobileBOService.bllBase.getDownloadPath() + "\\" + lcFil + ".xml";
                     string[] pcSubTitle = ((CustomeParameter.Value)).ToString().Split(',');
                     this.moRpt.ReadXml(xmlFilePath);
 
