@@ -35,14 +35,14 @@ namespace ZendaDor
                 string filePath = $@"{AppDomain.CurrentDomain.BaseDirectory}pdfReports\{strfilename}";
                 MemoryStream ms = objDLL.getCompanyLogo(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
                 lcCompanyDetails = objDLL.getCompanyDetails(lcFirmnumber, lcFinancialYear, lcBranchId, lcDataString);
-                string[] lntokenData = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] laCompanyDetails = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
                 rptName = new Reports.RptFinLedger(datset, ms, lcFirmnumber, lcFinancialYear, ignoreopeningbal, includebrtfw);
-                rptName.Parameters["tcCompanyname"].Value = lntokenData[0];
+                rptName.Parameters["tcCompanyname"].Value = laCompanyDetails[0];
                 rptName.Parameters["tcfinanceyear"].Value = lcFinancialYear;
                 rptName.Parameters["tdfromdate"].Value = tdStartdate;
                 rptName.Parameters["tdtodate"].Value = DateTime.ParseExact(tdEnddate, "dd/MM/yyyy", new System.Globalization.CultureInfo("en-US"));
                 rptName.Parameters["tcProduct"].Value = "All Product";
-                rptName.Parameters["tcCompanyAddress"].Value = lntokenData[1] + " " + (lntokenData[2]);
+                rptName.Parameters["tcCompanyAddress"].Value = laCompanyDetails[1] + " " + (laCompanyDetails[2]);
                 rptName.Parameters["ExchangeSebiNo"].Value = strExchangeSebino;
                 rptName.Parameters["tcFromDate"].Value = "From : " + tdStartdate + " To : " + tdEnddate + " For the Financial Year " + lcFinancialYear;
                 rptName.Parameters["tcCINNo"].Value = lcCinnumber;
@@ -112,17 +112,17 @@ namespace ZendaDor
 
                 if (lcDtatSet.Substring(0, 2) == "01") return lcDtatSet.Substring(3);
                 dt.ReadXml(lcDtatSet);
-                string[] lntokenData = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] laCompanyDetails = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
                 string strfilename = (lcMenuName.Contains("LD Notional Cash Segment") ? "NotioalCash_" : "NotionalDerv_") + lcClientcode.Trim() + System.DateTime.Now.ToString("yyyyMMddHHmmssffffff") + (lcMenuName.ToUpper().Contains("XLS") ? ".xls" : ".pdf");
                 string filePath = $@"{AppDomain.CurrentDomain.BaseDirectory}pdfReports\{strfilename}";
                 PelriZa.Model.NotionalPrfLossFilterCriteria objFilter = new PelriZa.Model.NotionalPrfLossFilterCriteria();
                 objFilter.FormType = "ClientWise";
                 objFilter.PageSkipPerClient = 0;
                 rptName = new Reports.NotionalProfitLossReport(ms, objFilter, lcFirmnumber);
-                rptName.Parameters["pcCompanyName"].Value = lntokenData[0];
+                rptName.Parameters["pcCompanyName"].Value = laCompanyDetails[0];
                 rptName.Parameters["lcFinancialYear"].Value = lcFinancialYear;
-                rptName.Parameters["pcCompanyAddr1"].Value = lntokenData[1];
-                rptName.Parameters["pcCompanyAddr2"].Value = lntokenData[2] + " " + lntokenData[3];
+                rptName.Parameters["pcCompanyAddr1"].Value = laCompanyDetails[1];
+                rptName.Parameters["pcCompanyAddr2"].Value = laCompanyDetails[2] + " " + laCompanyDetails[3];
                 rptName.Parameters["ldTnxDateFrom"].Value = ldStartdate;
                 rptName.Parameters["lcFileName"].Value = filePath;
                 rptName.Parameters["lcRptNumber"].Value = 214;
@@ -173,11 +173,11 @@ namespace ZendaDor
                 string strfilename = ("GlobDelshare_") + System.DateTime.Now.ToString("yyyyMMddHHmmssffffff") + (lcMenuName.ToUpper().Contains("XLS") ? ".xls" : ".pdf");
                 string filePath = $@"{AppDomain.CurrentDomain.BaseDirectory}pdfReports\{strfilename}";
 
-                string[] lntokenData = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
+                string[] laCompanyDetails = lcCompanyDetails.Split(new string[] { "|" }, StringSplitOptions.None);
                 Reports.GlobalDeliverySharesRpt rptName = new Reports.GlobalDeliverySharesRpt(ms, (PelriZa.Model.FormTypeName)(lcMenuName.Contains("Scrip ") ? 1 : 0), dt);
-                rptName.Parameters["pcCompanyName"].Value = lntokenData[0];
+                rptName.Parameters["pcCompanyName"].Value = laCompanyDetails[0];
                 rptName.Parameters["lcFinancialYear"].Value = lcFinancialYear;
-                rptName.Parameters["CompanyAdd1"].Value = lntokenData[1] + " " + lntokenData[2] + " " + lntokenData[3];
+                rptName.Parameters["CompanyAdd1"].Value = laCompanyDetails[1] + " " + laCompanyDetails[2] + " " + laCompanyDetails[3];
                 rptName.Parameters["CustomeParameter"].Value = "";
                 rptName.Parameters["lcFileName"].Value = "";
                 rptName.Parameters["OnlyMismatch"].Value = "N";
