@@ -326,25 +326,25 @@ namespace ZendaDor.Reports
             // A zero tax was formatted as empty text, and the "0" prefix turns it back into a
             // parsable 0. Parsing uses the current culture, which must match the one that inserted
             // the group separators.
-            lnTotalColumn2 += Convert.ToDouble(xa4.Text.ToString().Trim() == string.Empty ? "0" + xa4.Text : xa4.Text);
+            lnTotalColumn2 += Convert.ToDouble(xa4.Text.Trim() == string.Empty ? "0" + xa4.Text : xa4.Text);
 
             xb3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr4.Text) ? "0" : xr4.Text));
             xb4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr5.Text) ? "0" : xr5.Text), 2), 0, MidpointRounding.AwayFromZero));
-            lnTotalColumn2 += Convert.ToDouble(xb4.Text.ToString().Trim() == string.Empty ? "0" + xb4.Text : xb4.Text);
+            lnTotalColumn2 += Convert.ToDouble(xb4.Text.Trim() == string.Empty ? "0" + xb4.Text : xb4.Text);
 
             xc3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr6.Text) ? "0" : xr6.Text));
             xc4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr7.Text) ? "0" : xr7.Text), 2), 0, MidpointRounding.AwayFromZero));
-            lnTotalColumn2 += Convert.ToDouble(xc4.Text.ToString().Trim() == string.Empty ? "0" + xc4.Text : xc4.Text);
+            lnTotalColumn2 += Convert.ToDouble(xc4.Text.Trim() == string.Empty ? "0" + xc4.Text : xc4.Text);
 
             xd3.Text = String.Format("{0:#,0.00;0.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr8.Text) ? "0" : xr8.Text));
             xd4.Text = String.Format("{0:#,0.00;0.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr9.Text) ? "0" : xr9.Text), 2), 0, MidpointRounding.AwayFromZero));
-            lnTotalColumn2 += Convert.ToDouble(xd4.Text.ToString().Trim() == string.Empty ? "0" + xd4.Text : xd4.Text);
+            lnTotalColumn2 += Convert.ToDouble(xd4.Text.Trim() == string.Empty ? "0" + xd4.Text : xd4.Text);
             
             // The "#,#.00" pattern drops the leading zero, so 0.5 prints as ".50" rather than
             // "0.50".
             xe3.Text = String.Format("{0:#,#.00;#.00;''}", Convert.ToDouble(string.IsNullOrWhiteSpace(xr10.Text) ? "0" : xr10.Text));
             xe4.Text = String.Format("{0:#,#.00;#.00;''}", Math.Round(Math.Round(Convert.ToDouble(string.IsNullOrWhiteSpace(xr11.Text) ? "0" : xr11.Text), 2), 0, MidpointRounding.AwayFromZero));
-            lnTotalColumn2 += Convert.ToDouble(xe4.Text.ToString().Trim() == string.Empty ? "0" + xe4.Text : xe4.Text);
+            lnTotalColumn2 += Convert.ToDouble(xe4.Text.Trim() == string.Empty ? "0" + xe4.Text : xe4.Text);
 
             // This uses Math.Round's default to-even rounding, so a running total of 2.5 shows as
             // 2.00. Because lnTotalColumn2 is not reset per row, this cell shows the group's total
@@ -392,11 +392,11 @@ namespace ZendaDor.Reports
         {
             // An empty cell counts as 0 through the "0" prefix. Cells holding thousands separators
             // are parsed under the current culture.
-            lnTotalColumn1 = Convert.ToDouble(xa3.Text.ToString().Trim() == string.Empty ? "0" + xa3.Text : xa3.Text);
-            lnTotalColumn1 += Convert.ToDouble(xb3.Text.ToString().Trim() == string.Empty ? "0" + xb3.Text : xb3.Text);
-            lnTotalColumn1 += Convert.ToDouble(xc3.Text.ToString().Trim() == string.Empty ? "0" + xc3.Text : xc3.Text);
-            lnTotalColumn1 += Convert.ToDouble(xd3.Text.ToString().Trim() == string.Empty ? "0" + xd3.Text : xd3.Text);
-            lnTotalColumn1 += Convert.ToDouble(xe3.Text.ToString().Trim() == string.Empty ? "0" + xe3.Text : xe3.Text);
+            lnTotalColumn1 = Convert.ToDouble(xa3.Text.Trim() == string.Empty ? "0" + xa3.Text : xa3.Text);
+            lnTotalColumn1 += Convert.ToDouble(xb3.Text.Trim() == string.Empty ? "0" + xb3.Text : xb3.Text);
+            lnTotalColumn1 += Convert.ToDouble(xc3.Text.Trim() == string.Empty ? "0" + xc3.Text : xc3.Text);
+            lnTotalColumn1 += Convert.ToDouble(xd3.Text.Trim() == string.Empty ? "0" + xd3.Text : xd3.Text);
+            lnTotalColumn1 += Convert.ToDouble(xe3.Text.Trim() == string.Empty ? "0" + xe3.Text : xe3.Text);
             // A zero total prints as empty because of the third format section.
             xt2.Text = String.Format("{0:#,#.00;#.00;''}", lnTotalColumn1);
         }

@@ -297,7 +297,7 @@ namespace ZendaDor.Reports
 
         private void ctxtComplianceContact_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
-            ctxtComplianceContact.Text = ctxtComplianceContact.Text.ToString().Trim();
+            ctxtComplianceContact.Text = ctxtComplianceContact.Text.Trim();
         }
 
         private void ctxtComplianceDetails_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
