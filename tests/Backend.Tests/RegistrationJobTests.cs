@@ -18,17 +18,17 @@ namespace Backend.Tests
             return Service.Call(operation, args);
         }
 
-        static string Profile(string formcode, string line3 = "Near Station")
+        static string Profile(string formcode, string line3 = "Near Station", string country = "G7")
         {
             return Step("UpdateProfileDetails", "tcFormcode", formcode, "tcPrefix", "MR", "tcFirstname", "Ravi", "tcSecondname", "Kumar",
                 "tcLastname", "Shah", "tcNameasperpan", "Ravi Kumar Shah", "tcFatherspouseflag", "F", "tcFatherspouseprefix", "MR",
                 "tcFatherspousename", "Mohan Shah", "tcMothersname", "Sita Shah", "tcGender", "M", "tcMaritalstatus", "U",
                 "tcOccupation", "G7OC1", "tcOtheroccupation", "", "tcNationality", "M", "tcOthernationality", "", "tcResdstatuscode", "IN",
                 "tcResphoneno", "022123456", "tcCorrsaddline1", "12 Hill Road", "tcCorrsaddline2", "Bandra West", "tcCorrsaddline3", line3,
-                "tcCorrsaddcountry", "G7", "tcCorrsaddstate", "MH", "tcCorrsaddcity", "MUM", "tcCorrsaddpin", "400050",
+                "tcCorrsaddcountry", country, "tcCorrsaddstate", "MH", "tcCorrsaddcity", "MUM", "tcCorrsaddpin", "400050",
                 "tcCorraddressproof", "G7P1", "tcCorraddressrefid", "R1", "tdCorraddressproofissuedt", "20200101", "tdCorraddressproofexpirydt", "20300101",
                 "tcSameascorrespondence", "Y", "tcPermaddline1", "12 Hill Road", "tcPermaddline2", "Bandra West", "tcPermaddline3", line3,
-                "tcPermaddcountry", "G7", "tcPermaddstate", "MH", "tcPermaddcity", "MUM", "tcPermaddpin", "400050",
+                "tcPermaddcountry", country, "tcPermaddstate", "MH", "tcPermaddcity", "MUM", "tcPermaddpin", "400050",
                 "tcPfraddressproof", "G7P1", "tcPfraddressproofrefid", "R1", "tdPfraddressproofissuedt", "20200101", "tdPfraddressproofexpirydt", "20300101",
                 "tcAddressasperkra", "Y");
         }
@@ -113,6 +113,8 @@ namespace Backend.Tests
                 Step("UpdateKYCCheckDetails", "tcFormcode", "", "tcPannumber", "12345", "tcBirthdate", "19900131"));
             Assert.Equal("Missing or Incorrect Parameters: form id detail not found ~", Profile(""));
             Assert.Equal("Missing or Incorrect Parameters: form code detail not found in our records ~", Profile("G7X999"));
+            // an Indian address's pin is looked up in the pin masters (none here)
+            Assert.EndsWith("~Corresponding Pincode:400050 does not exist in our records for State:MH", Profile("G7F001", country: "IN"));
             Assert.Equal("DBA002~Validation Error:ERRDEL100: FormCode cannot be Blank!~", Segment(""));
             // an IFSC with a character outside letters and digits is refused
             Assert.Contains("~-", Step("UpdateBankIncomeDetails", "tcFormcode", "G7F001", "tnNetworth", 1, "tnYearsincommodities", 0, "tnYearsinotherinvestment", 0,

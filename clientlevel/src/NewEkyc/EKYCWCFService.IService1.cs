@@ -418,7 +418,7 @@ namespace NewEkyc
                 #region correspondance pincode
                 if (tcCorrsaddcountry.Trim().ToUpper() == "IN")
                 {
-                    if (tcCorrsaddpin.Length != 6 || tcCorrsaddpin.Replace("", "").Length == 0)
+                    if (tcCorrsaddpin.Length != 6 || tcCorrsaddpin.Replace("0", "").Length == 0)
                     {
                         lcErrormsg += "Invalid Pincode";
                     }
@@ -598,7 +598,7 @@ namespace NewEkyc
                 #region permanent pincode
                 if (tcPermaddcountry.Trim().ToUpper() == "IN")
                 {
-                    if (tcPermaddpin.Length != 6 || tcPermaddpin.Replace("", "").Length == 0)
+                    if (tcPermaddpin.Length != 6 || tcPermaddpin.Replace("0", "").Length == 0)
                     {
                         lcErrormsg += "Invalid Pincode";
                     }
