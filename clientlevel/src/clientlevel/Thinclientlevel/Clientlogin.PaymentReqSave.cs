@@ -83,13 +83,13 @@ namespace clientlevel.Thinclientlevel
                 }
                 List<long> lnPaymentreqid = new List<long>();
                 List<long> lnReqPaymentid = new List<long>();
-                List<short> lnReqPaymenttype = new List<short>();
+                List<short> lnDebitmode = new List<short>();
                 List<int> lnClientID = new List<int>();
                 List<int> lnProductid = new List<int>();
                 List<string> lcClientCode = new List<string>();
-                List<string> lcFundingACIBAN = new List<string>();
-                List<double> lnAmt = new List<double>();
                 List<string> lcReqPaymentidstr = new List<string>();
+                List<double> lnAmt = new List<double>();
+                List<string> lcReqPaymenttype = new List<string>();
                 List<string> lcReqPaymenttypestr = new List<string>();
                 List<string> lcPaymentreqidstr = new List<string>();
                 List<string> lcServiceFileID = new List<string>();
@@ -245,12 +245,12 @@ namespace clientlevel.Thinclientlevel
                     lcClientCode.Add(Convert.ToString(loXmlds.Rows[i]["CLIENTCODE"]));
                     lnAmt.Add(Convert.ToDouble(loXmlds.Rows[i]["AMOUNT"]));
                     // An empty REQPAYMENTID is stored as an empty string.
-                    lcFundingACIBAN.Add(!string.IsNullOrEmpty(Convert.ToString(loXmlds.Rows[i]["REQPAYMENTID"])) ? Convert.ToString(loXmlds.Rows[i]["REQPAYMENTID"]) : "");
+                    lcReqPaymentidstr.Add(!string.IsNullOrEmpty(Convert.ToString(loXmlds.Rows[i]["REQPAYMENTID"])) ? Convert.ToString(loXmlds.Rows[i]["REQPAYMENTID"]) : "");
                     // An empty REQPAYMENTTYPE defaults to "W" here.
-                    lcReqPaymentidstr.Add(!string.IsNullOrEmpty(Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"])) ? Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"]) : "W");
+                    lcReqPaymenttype.Add(!string.IsNullOrEmpty(Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"])) ? Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"]) : "W");
                     // This copy keeps the 25-character padding used in the lookup.
                     lcReqPaymenttypestr.Add(Convert.ToString(loXmlds.Rows[i]["REQPAYMENTTYPE"]).PadRight(25));
-                    lnReqPaymenttype.Add(Convert.ToInt16(loXmlds.Rows[i]["DEBITMODE"]));
+                    lnDebitmode.Add(Convert.ToInt16(loXmlds.Rows[i]["DEBITMODE"]));
                     lcServiceFileID.Add(Convert.ToString(loXmlds.Rows[i]["SERVICEFILEID"]));
                     // Convert.ToInt16 throws for values outside -32768..32767, which fails the
                     // whole file through the outer catch.
@@ -310,11 +310,11 @@ namespace clientlevel.Thinclientlevel
                 loSqlTrans.Parameters.Add(loFilePathValuePara).Value = Enumerable.Repeat(tcFilePath, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loEntryMethodValuePara).Value = Enumerable.Repeat(tcEntryMethod, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loLoginpara).Value = lcPaymentreqidstr.ToArray();
-                loSqlTrans.Parameters.Add(loPFilePara).Value = lcFundingACIBAN.ToArray();
+                loSqlTrans.Parameters.Add(loPFilePara).Value = lcReqPaymentidstr.ToArray();
                 loSqlTrans.Parameters.Add(loPCodePara).Value = lnClientID.ToArray();
-                loSqlTrans.Parameters.Add(loTypePara).Value = lcReqPaymentidstr.ToArray();
+                loSqlTrans.Parameters.Add(loTypePara).Value = lcReqPaymenttype.ToArray();
                 loSqlTrans.Parameters.Add(loAmountPara).Value = lnAmt.ToArray();
-                loSqlTrans.Parameters.Add(loStatPara).Value = lnReqPaymenttype.ToArray();
+                loSqlTrans.Parameters.Add(loStatPara).Value = lnDebitmode.ToArray();
                 loSqlTrans.Parameters.Add(loOrigpara).Value = lcPaymentreqidstr.ToArray();
                 loSqlTrans.Parameters.Add(loServiceFileID).Value = lcServiceFileID.ToArray();
                 loSqlTrans.Parameters.Add(loClientDesclength).Value = lnDesclength.ToArray();
@@ -335,10 +335,10 @@ namespace clientlevel.Thinclientlevel
 
                 loSqlTrans.Parameters.Add(loFirmNumberPara).Value = Enumerable.Repeat(loLdcommon.gcFirmnumber, lnClientID.Count).ToArray();
                 loSqlTrans.Parameters.Add(loPCodePara).Value = lnClientID.ToArray();
-                loSqlTrans.Parameters.Add(loLoginpara).Value = lcFundingACIBAN.ToArray();
+                loSqlTrans.Parameters.Add(loLoginpara).Value = lcReqPaymentidstr.ToArray();
                 loSqlTrans.Parameters.Add(loAmountPara).Value = lcPaymentreqidstr.ToArray();
                 loSqlTrans.Parameters.Add(loTypePara).Value = lnAmt.ToArray();
-                loSqlTrans.Parameters.Add(loServicefilePath).Value = lcReqPaymentidstr.ToArray();
+                loSqlTrans.Parameters.Add(loServicefilePath).Value = lcReqPaymenttype.ToArray();
                 loSqlTrans.Parameters.Add(loOrigpara).Value = lcReqPaymenttypestr.ToArray();
                 loSqlTrans.Parameters.Add(loStatPara).Value = lcClientCode.ToArray();
                 loSqlTrans.Parameters.Add(loClientDesclength).Value = lcServiceFileID.ToArray();
@@ -373,13 +373,13 @@ namespace clientlevel.Thinclientlevel
                 loEntryMethodValuePara?.Dispose();
                 lnPaymentreqid?.Clear();
                 lnReqPaymentid?.Clear();
-                lnReqPaymenttype?.Clear();
+                lnDebitmode?.Clear();
                 lnClientID?.Clear();
                 lnProductid?.Clear();
                 lcClientCode?.Clear();
-                lcFundingACIBAN?.Clear();
-                lnAmt?.Clear();
                 lcReqPaymentidstr?.Clear();
+                lnAmt?.Clear();
+                lcReqPaymenttype?.Clear();
                 lcReqPaymenttypestr?.Clear();
                 lcPaymentreqidstr?.Clear();
                 lcServiceFileID?.Clear();
