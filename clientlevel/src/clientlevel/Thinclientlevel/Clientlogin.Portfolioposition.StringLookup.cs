@@ -48,6 +48,7 @@ namespace clientlevel.Thinclientlevel
                 string lcBlockd = StringLookup.GetString(466365) + loLdcommon.gcBranchcode + lcClose;
                 string lcBlocke = StringLookup.GetString(318089) + loLdcommon.gcBranchcode + lcClose;
                 string lcBlockf = StringLookup.GetString(587893) + loLdcommon.gcBranchcode + lcClose;
+                tcClientfilter = tcClientfilter?.Replace("'", "''");
                 string lcBlockg = StringLookup.GetString(836820) + tcClientfilter + StringLookup.GetString(836863) + loLdcommon.gcBranchcode + lcClose;
                 string lcBlockh = StringLookup.GetString(837000) + tcClientfilter + StringLookup.GetString(837047) + loLdcommon.gcBranchcode + lcClose;
                 string lcBlocki = StringLookup.GetString(836904) + tcClientfilter + lcClose;
