@@ -45,6 +45,7 @@ namespace clientlevel.Thinclientlevel
                 string fcBillcashbrokerage = "";
                 string fcBillfotrade = "";
                 string fcBillfobrokerage = "";
+                tcClientfilter = tcClientfilter?.Replace("'", "''");
                 string fcOpentselection1 = StringLookup.GetString(837200) + tcClientfilter +
                                            StringLookup.GetString(837243) + loLdcommon.gcBranchcode + lcValueend;
                 string fcOpentselection2 = StringLookup.GetString(837284) + tcClientfilter +
