@@ -161,10 +161,10 @@ namespace clientlevel.Thinclientlevel
                 sql += StringDecoder.ReadResourceString(1489337);
 
 
-                sql += loLdcommon.gcFirmnumber;
+                sql += loLdcommon.gcFirmnumber?.Replace("'", "''");
                 sql += StringDecoder.ReadResourceString(568);
                 sql += StringDecoder.ReadResourceString(1489424);
-                sql += loLdcommon.gcFinancialyear;
+                sql += loLdcommon.gcFinancialyear?.Replace("'", "''");
                 sql += StringDecoder.ReadResourceString(568);
 
 
