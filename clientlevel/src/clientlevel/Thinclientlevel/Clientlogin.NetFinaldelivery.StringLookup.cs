@@ -469,7 +469,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (Regex.Match(loException.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        lnLinenumber = Convert.ToInt32(loException.StackTrace.Substring(loException.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(Regex.Match(loException.StackTrace.Substring(loException.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out lnLinenumber);
                     }
                 }
 
