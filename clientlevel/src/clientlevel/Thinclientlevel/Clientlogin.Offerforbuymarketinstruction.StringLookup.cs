@@ -348,7 +348,7 @@ namespace clientlevel.Thinclientlevel
                 {
                     if (System.Text.RegularExpressions.Regex.Match(loErr.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        iLineNumber = Convert.ToInt32((loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6)));
+                        int.TryParse(System.Text.RegularExpressions.Regex.Match(loErr.StackTrace.Substring(loErr.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out iLineNumber);
                     }
                 }
 
