@@ -54,6 +54,7 @@ namespace clientlevel.Thinclientlevel
                     return null;
                 }
 
+                tcExchangecode = tcExchangecode?.Replace("'", "''");
                 loClearingdata = new DataTable();
                 lcSqlcommand = StringDecoder.ReadResourceString(1489123);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1489236);
@@ -104,7 +105,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1492220) + tcFodbillsettlementfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(628737) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(563973)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(628737) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(563973)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1268190);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1492325);
@@ -161,7 +162,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496426) + lcFocbillbranchfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496531) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(554748)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496531) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(554748)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1268190);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496598);
@@ -196,7 +197,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1498998) + tcFoBillchargesfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499142) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1499217)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499142) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1499217)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499272);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499325);
@@ -452,7 +453,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516401);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516508) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516508) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516571);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516686);
@@ -642,7 +643,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524742) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524833)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524896) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524983)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524896) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524983)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1525050);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1525127);
@@ -666,7 +667,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527484) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527565)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527744);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527871);
@@ -696,7 +697,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530422);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530537);
@@ -714,7 +715,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1208192);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531313);
@@ -752,7 +753,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -782,7 +783,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
@@ -811,7 +812,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1535786) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1535881)) + StringDecoder.ReadResourceString(233000);
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -839,7 +840,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537516) + loLdcommon.gcFinancialyear.Substring(0, 4);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537607) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(477232)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537607) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(477232)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537678);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537795);
@@ -857,7 +858,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1538961) + loLdcommon.gcFinancialyear.Substring(0, 4);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539042) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(497648)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539042) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(497648)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539117);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539238);
@@ -1031,7 +1032,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1549523) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527565)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550085) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550085) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(938973);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550160);
@@ -1085,7 +1086,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -1149,7 +1150,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(478114);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1553531);
@@ -1185,7 +1186,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1554229);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1554324);
@@ -1225,7 +1226,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
@@ -1252,7 +1253,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
