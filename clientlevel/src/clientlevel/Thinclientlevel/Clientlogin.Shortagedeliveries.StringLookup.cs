@@ -108,6 +108,7 @@ namespace clientlevel.Thinclientlevel
                 lcSettlementnature = StringLookup.GetString(318050) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
                 lcPhysicalonly = StringLookup.GetString(1273640) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
                 lcDemaetonly = StringLookup.GetString(1210750) + loLdcommon.gcBranchcode + StringLookup.GetString(893);
+                tcClientfilter = tcClientfilter?.Replace("'", "''");
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcCommonclientfilter = lcCommonclientfilter + StringLookup.GetString(316843) + tcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316888)) + StringLookup.GetString(26490);
