@@ -70,7 +70,7 @@ namespace clientlevel.Thinclientlevel
                 lcSql = lcSql + StringLookup.GetString(2017031) + tdEnddate.ToString("dd/MMM/yyyy") + StringLookup.GetString(41112);
                 lcSql = lcSql + StringLookup.GetString(312190) + loLdcommon.gcFinancialyear.Substring(0, 4) + StringLookup.GetString(6143);
                 lcSql = lcSql + StringLookup.GetString(2017106) + lcExchcodes + StringLookup.GetString(1296873);
-                lcSql = lcSql + StringLookup.GetString(2017115) + tcRealfamilyfilter + StringLookup.GetString(893);
+                lcSql = lcSql + StringLookup.GetString(2017115) + tcRealfamilyfilter?.Replace("'", "''") + StringLookup.GetString(893);
                 lcSql = lcSql + StringLookup.GetString(2017182);
                 if (tnEntireproduct == 0)
                 {
