@@ -82,9 +82,9 @@ namespace clientlevel.Thinclientlevel
                 lcCodeone = ReadResourceString(423841);
                 lcCodetwo = ReadResourceString(423846);
 
-                lcWhr = ReadResourceString(423851) + tcClientfilter.Replace(ReadResourceString(51837), ReadResourceString(423900)) + ReadResourceString(233000);
+                lcWhr = ReadResourceString(423851) + tcClientfilter.Replace("'", "''").Replace(ReadResourceString(51837), ReadResourceString(423900)) + ReadResourceString(233000);
 
-                lcWhrfo = ReadResourceString(423947) + tcClientfilter.Replace(ReadResourceString(51837), ReadResourceString(423992)) + ReadResourceString(233000);
+                lcWhrfo = ReadResourceString(423947) + tcClientfilter.Replace("'", "''").Replace(ReadResourceString(51837), ReadResourceString(423992)) + ReadResourceString(233000);
 
                 lcWhrpure = string.Empty;
                 lcWhrpurefo = string.Empty;
