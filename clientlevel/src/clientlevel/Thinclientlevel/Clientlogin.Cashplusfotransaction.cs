@@ -68,8 +68,8 @@ namespace clientlevel.Thinclientlevel
 
                 string lcFirsttype = StringDecoder.ReadResourceString(423841);
                 string lcSecondtype = StringDecoder.ReadResourceString(423846);
-                string lcFoscripfilter = StringDecoder.ReadResourceString(423851) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
-                string lcCashscripfilter = StringDecoder.ReadResourceString(423947) + tcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423992)) + StringDecoder.ReadResourceString(233000);
+                string lcFoscripfilter = StringDecoder.ReadResourceString(423851) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
+                string lcCashscripfilter = StringDecoder.ReadResourceString(423947) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423992)) + StringDecoder.ReadResourceString(233000);
 
                 string lcClientsfilter = string.Empty;
                 string lcScripfilter = string.Empty;
