@@ -51,8 +51,8 @@ namespace clientlevel.Thinclientlevel {
                 }
                 lcFirstflag = StringLookup.GetString(316737);
                 lcSecondflag = StringLookup.GetString(316742);
-                lcFoclientfilter = StringLookup.GetString(316747) + tcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316796)) + StringLookup.GetString(26490);
-                lcCashclientfilter = StringLookup.GetString(316843) + tcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316888)) + StringLookup.GetString(26490);
+                lcFoclientfilter = StringLookup.GetString(316747) + tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(316796)) + StringLookup.GetString(26490);
+                lcCashclientfilter = StringLookup.GetString(316843) + tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(316888)) + StringLookup.GetString(26490);
                 lcFoscripfilter = string.Empty;
                 lcCashscripfilter = string.Empty;
                 if (!string.IsNullOrEmpty(tcScripfilter)) {
