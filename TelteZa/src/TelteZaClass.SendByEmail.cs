@@ -488,9 +488,9 @@ namespace TelteZa
                     {
                         lcFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Contract") + "\\" + lcFileList[i];
 
-                        // Files are chosen by whether their path contains the trimmed client code
-                        // as a substring.
-                        if (lcFilePath.Contains(lcClientCode.Trim()))
+                        // Files are chosen by whether their name holds the trimmed client code
+                        // between underscores, as the note names put it.
+                        if (("_" + lcFileList[i]).Contains("_" + lcClientCode.Trim() + "_"))
                         {
                             try
                             {
@@ -616,7 +616,7 @@ namespace TelteZa
                     {
                         lcFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Contract") + "\\" + lcFileList[i];
 
-                        if (lcFilePath.Contains(lcClientCode.Trim()))
+                        if (("_" + lcFileList[i]).Contains("_" + lcClientCode.Trim() + "_"))
                         {
                             // Every file for the client is removed after sending: the written zips
                             // and the extracted, renamed attachments.
@@ -634,7 +634,7 @@ namespace TelteZa
                 for (int i = 0; i < lcFileList.Count(); i++)
                 {
                     lcFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Contract") + "\\" + lcFileList[i];
-                    if (lcFilePath.Contains(lcClientCode.Trim()))
+                    if (("_" + lcFileList[i]).Contains("_" + lcClientCode.Trim() + "_"))
                     {
                         System.IO.File.Delete(lcFilePath);
                     }

@@ -54,6 +54,8 @@ namespace Backend.Tests
         [Fact]
         public void sendDigitalContracts_mails_the_note_to_the_clients_address()
         {
+            string other = Path.Combine(Site.Root, "Contract", "CN_20261210_D4C12_1009.zip");   // another client's note, code D4C12
+            File.WriteAllText(other, "D4C12");
             using (var smtp = new SmtpSink())
             {
                 string result = Service.Call("sendDigitalContracts", "lcFirmNumber", Firm, "lcClientCode", "D4C1", "lcContractDate", "10/12/2026",
@@ -66,6 +68,8 @@ namespace Backend.Tests
                 Assert.Contains("name=CN_20261210_D4C1_1001", mail.Replace("\"", ""));
                 Assert.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4\n% D4 contract note 1001")).Substring(0, 40), mail.Replace("\r\n", ""));
             }
+            Assert.True(File.Exists(other));   // left for its own client
+            File.Delete(other);
         }
 
         [Fact]
