@@ -65,7 +65,7 @@ namespace TelteZa
                             return lcUserId;
                         }
 
-                        lcUserId = chkBlankNullPassword(lcClientCode, "", true, lcFirmNumber);
+                        lcUserId = chkBlankNullPassword(lcClientCode, "", false, lcFirmNumber);
                         if (lcUserId != "02")
                         {
                             Kill(oConn);

@@ -411,7 +411,7 @@ namespace TelteZa
                     else
                     {
                         Kill(oConn);
-                        return chkBlankNullPassword(lcClientCode, "", true, lcFirmNumber);
+                        return chkBlankNullPassword(lcClientCode, lcPassword, lbCheckPassGenStatus, lcFirmNumber);
                     }
                 }
                 else
@@ -474,6 +474,12 @@ namespace TelteZa
                     {
                         oAcDataRs.Read();
                         lcMyDefPassword = oAcDataRs[0].ToString();
+                        //At login, the first password is the default one: the CCMM password, else the client code that the new record gets
+                        if (lbCheckPassGenStatus && lcPassword != (lcMyDefPassword == "" ? lcClientCode : lcMyDefPassword))
+                        {
+                            Kill(oConn);
+                            return "01~Invalid Password";
+                        }
                         //Check if client previously logged in the ccmm, it means they have not cleared out their API password as it was
                         //Default blank password with the client, In that sitituation, fetch their previously saved password
                         if (lcMyDefPassword == "")

@@ -36,6 +36,7 @@ namespace Backend.Tests
         public void CheckAccess_accepts_a_first_login_without_a_mobile_login_row()
         {
             Db.Exec("ldbo", "DELETE FROM tblmobilelogin WHERE cclientcode = 'A1CL002'");
+            Assert.Equal("01~Invalid Password", CheckAccess("A1CL002", "wrong"));   // it takes the client-level password
             Assert.StartsWith("99|A1 Broking~A1F~20252026||A1T002|", CheckAccess("A1CL002", "a1cl"));
         }
 
