@@ -312,7 +312,7 @@ namespace TelteZa
 
                     if (lcEmailId != " ")
                     {
-                        ssql = "Select clemaildetail.EMAIL from clemaildetail where clemaildetail.FIRMNUMBER = '" + EscapeSql(lcFirmNumber) + "' and clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "'  and instr(lower(clemaildetail.EMAIL),'" + EscapeSql(lcEmailId).ToLowerInvariant() + "',1) > 0 ";
+                        ssql = "Select clemaildetail.EMAIL from clemaildetail where clemaildetail.FIRMNUMBER = '" + EscapeSql(lcFirmNumber) + "' and clemaildetail.oowncode = '" + EscapeSql(lcClientCode) + "'  and lower(trim(clemaildetail.EMAIL)) = '" + EscapeSql(lcEmailId).ToLowerInvariant() + "' ";
                         try
                         {
                             rsAccount = (DbDataReader)dbCon.GetDataReader(ssql);

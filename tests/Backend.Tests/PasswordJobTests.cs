@@ -107,6 +107,7 @@ namespace Backend.Tests
         public void UnlockAccount_refuses_a_wrong_email_PAN_or_date_of_birth()
         {
             Assert.Equal("01~Message : Invalid Email Id, Can not Unlock Account...", Unlock("A1CL003", "other@localhost", "AAAPA1003A", "17/05/1980"));
+            Assert.Equal("01~Message : Invalid Email Id, Can not Unlock Account...", Unlock("A1CL003", "a1cl003", "AAAPA1003A", "17/05/1980"));
             Assert.Equal("01~Message : Invalid PAN Id, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA9999A", "17/05/1980"));
             Assert.Equal("01~Message : Invalid Date Of Birth, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA1003A", "18/05/1980"));
             Assert.Equal("01~Message : Your Account is Locked, Unlock Your Account", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
