@@ -15,8 +15,8 @@ namespace Backend.Tests
             Db.Script("ldbo", "a1login.sql");
         }
 
-        // GETs the page, then posts it back with OptName=Bill Summary and the Submit button
-        static string PostBillSummary(string page)
+        // GETs the page, then posts it back with OptName=Bill Summary, the user name and password given, and the Submit button
+        static string PostBillSummary(string page, string user = "", string password = "")
         {
             string url = Service.Url.Substring(0, Service.Url.LastIndexOf('/') + 1) + page;
             using (var client = new WebClient())
@@ -26,6 +26,8 @@ namespace Backend.Tests
                 foreach (Match hidden in Regex.Matches(form, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
                     values.Add(hidden.Groups[1].Value, WebUtility.HtmlDecode(hidden.Groups[2].Value));
                 values.Add("OptName", "Bill Summary");
+                values.Add("Username", user);
+                values.Add("Password", password);
                 values.Add("Submit", "Submit");
                 return Encoding.UTF8.GetString(client.UploadValues(url, values));
             }
@@ -47,11 +49,15 @@ namespace Backend.Tests
         [Fact]
         public void WebCheck_Bill_Summary_shows_the_reply_of_the_FT_user_service()
         {
-            string page = PostBillSummary("WebCheck.aspx");
+            string page = PostBillSummary("WebCheck.aspx", "DEMOUSER", "secret");
             Assert.Contains("<option selected=\"selected\" value=\"Bill Summary\">", page);
             // the reply (the stand-in refuses DEMOUSER) is written before the page
             Assert.StartsWith("63=FT1.0|64=101|67=DEMOUSER|", page);
             Assert.Contains("|Status=Failed|Message=Invalid user or password<!DOCTYPE html>", page);
+            // the user name and password typed in the page are sent: the FT stand-in's API user (FtApiUser/FtApiPassword in Web.config) is taken
+            page = PostBillSummary("WebCheck.aspx", "ftapi", "ftapi");
+            Assert.StartsWith("63=FT1.0|64=101|67=ftapi|", page);
+            Assert.Contains("|Status=Success<!DOCTYPE html>", page);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ZendaDor
                 Client = new FTApiCall.UserCreationClient();
                 // Pipe-delimited tag=value pairs; the whole string is passed as one argument to
                 // Login, so field order and separators must match what the user API parses.
-                string input = "63=FT1.0|64=101|67=DEMOUSER|68=PASSWORD_PLACEHOLDER|51=4|391=DEMOUSER-10012020140303|395=203.0.113.21";
+                string input = "63=FT1.0|64=101|67=" + Username.Text + "|68=" + Password.Text + "|51=4|391=DEMOUSER-10012020140303|395=203.0.113.21";
                 string res = Client.Login(input);
                 Client.Close();
                 Response.Write(HttpUtility.HtmlEncode(res));
