@@ -431,6 +431,11 @@ namespace TelteZa
                                         return lcRetval;
                                     }                                    
                                 }
+                                else
+                                {
+                                    lcRetval = "01~Invalid Password";
+                                    return lcRetval;
+                                }
 
                             }
                             else if (lcRetval.Substring(0, 2) == "99")
