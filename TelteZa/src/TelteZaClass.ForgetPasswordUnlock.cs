@@ -384,6 +384,11 @@ namespace TelteZa
                 return lcMsg;
             }
 
+            //At least one of the Email Id, PAN Id and Date Of Birth must be given to prove the identity
+            if (lcEmailId == " " && lcPanId == " " && lcDateOfBirth == " ")
+            {
+                lcEmailValue = "01~Message : Enter Email Id, PAN Id or Date Of Birth, Can not Unlock Account...";
+            }
 
             if (lcEmailValue == "99" && lcPanValue == "99" && lcDobValue == "99")
             {

@@ -110,6 +110,7 @@ namespace Backend.Tests
             Assert.Equal("01~Message : Invalid Email Id, Can not Unlock Account...", Unlock("A1CL003", "a1cl003", "AAAPA1003A", "17/05/1980"));
             Assert.Equal("01~Message : Invalid PAN Id, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA9999A", "17/05/1980"));
             Assert.Equal("01~Message : Invalid Date Of Birth, Can not Unlock Account...", Unlock("A1CL003", " ", "AAAPA1003A", "18/05/1980"));
+            Assert.Equal("01~Message : Enter Email Id, PAN Id or Date Of Birth, Can not Unlock Account...", Unlock("A1CL003", " ", " ", " "));
             Assert.Equal("01~Message : Your Account is Locked, Unlock Your Account", LoginJobTests.CheckAccess("A1CL003", "a1pass"));
         }
     }
