@@ -54,6 +54,8 @@ namespace clientlevel.Thinclientlevel
                     return null;
                 }
                 tcExchangecode = tcExchangecode?.Replace("'", "''");
+                // the client filter's quotes doubled for the SQL text; the callees get tcClientfilter as it is, and double or bind it themselves
+                string lcClientfilter = tcClientfilter?.Replace("'", "''");
                 loDatatable = new DataTable();
                 lcSqlcommand = string.Empty;
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1382276) + StringLookup.GetString(1382389) + StringLookup.GetString(1271562) +
@@ -97,7 +99,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(549572) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(484901)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(484901)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1165569) + StringLookup.GetString(1385391) + StringLookup.GetString(1385466) +
                                StringLookup.GetString(1385517) + StringLookup.GetString(1385638) + StringLookup.GetString(1385727) +
@@ -122,7 +124,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1389597) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(475676)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(475676)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1165569) + StringLookup.GetString(1389664) + StringLookup.GetString(1389735) +
                                StringLookup.GetString(1389782) + StringLookup.GetString(1389899) + StringLookup.GetString(1389984) +
@@ -139,7 +141,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1392208) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1392283)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1392283)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1392338) + StringLookup.GetString(1392391) + StringLookup.GetString(1392480) +
                                StringLookup.GetString(1392571) + StringLookup.GetString(1392797) + StringLookup.GetString(1393007) +
@@ -268,7 +270,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1409497) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(316796)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(316796)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1409560) + StringLookup.GetString(1409675) + StringLookup.GetString(1409774) +
                     StringLookup.GetString(1409901) + StringLookup.GetString(1410020) + StringLookup.GetString(1410137) +
@@ -421,7 +423,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1417885) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1417972)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1417972)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1418039) + StringLookup.GetString(1418116) + StringLookup.GetString(1418191) +
                                StringLookup.GetString(1418228) + StringLookup.GetString(1418327) + StringLookup.GetString(1418487) +
@@ -437,7 +439,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1420607) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1420733) + StringLookup.GetString(1420860) + StringLookup.GetString(1420979) +
                                StringLookup.GetString(1421016) + StringLookup.GetString(1421089) + StringLookup.GetString(1421196) +
@@ -457,7 +459,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1420607) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1423376) + StringLookup.GetString(1423491);
                     if (tnOnlyliquid == 1)
@@ -469,7 +471,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1424200) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1106606) + StringLookup.GetString(1424267) + StringLookup.GetString(1424328) +
                                    StringLookup.GetString(370610) + StringLookup.GetString(1424387) + StringLookup.GetString(1424472) +
@@ -492,7 +494,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427005) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427070) + StringLookup.GetString(1427173) + StringLookup.GetString(1327025) +
                                    StringLookup.GetString(1427274) + StringLookup.GetString(1427327);
@@ -512,7 +514,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1424200) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1423162) + StringLookup.GetString(1423273) + StringLookup.GetString(1018731) +
                                    StringLookup.GetString(1428112) + StringLookup.GetString(1428177) + StringLookup.GetString(370610) +
@@ -528,7 +530,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427005) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427070) + StringLookup.GetString(1427173) + StringLookup.GetString(1327025) +
                                    StringLookup.GetString(1427274) + StringLookup.GetString(1428814);
@@ -544,7 +546,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1430458) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(369728)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(369728)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1430529) + StringLookup.GetString(1430646) + StringLookup.GetString(1430755) +
                                StringLookup.GetString(1430941) + tcExchangecode.Replace(StringLookup.GetString(31565), StringLookup.GetString(360818)) + StringLookup.GetString(26490) +
@@ -557,7 +559,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1431893) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(389826)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(389826)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1431968) + StringLookup.GetString(1432089) + StringLookup.GetString(1432204) +
                                StringLookup.GetString(1432311) + StringLookup.GetString(1432410) +
@@ -634,7 +636,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1442936) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(857291) + StringLookup.GetString(1443011) + StringLookup.GetString(1443080) +
                                StringLookup.GetString(1443147) + StringLookup.GetString(1443178) + StringLookup.GetString(1443271);
@@ -666,7 +668,7 @@ namespace clientlevel.Thinclientlevel
                 if (!string.IsNullOrEmpty(tcClientfilter))
                 {
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427005) +
-                                   tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
+                                   lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
                 }
                 lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427070) + StringLookup.GetString(1427173) + StringLookup.GetString(1327025) +
                                StringLookup.GetString(1427274) + StringLookup.GetString(1444291) + StringLookup.GetString(1444366) +
@@ -704,7 +706,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1424200) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(370610) + StringLookup.GetString(1446382) + StringLookup.GetString(1446461) +
                                    StringLookup.GetString(838045) + StringLookup.GetString(1446538) + StringLookup.GetString(1446645) +
@@ -725,7 +727,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427005) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1447080) + StringLookup.GetString(1447175) + StringLookup.GetString(1327025) +
                                    StringLookup.GetString(1427274) + StringLookup.GetString(1447268) + StringLookup.GetString(408597) +
@@ -749,7 +751,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1424200) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1420680)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1423162) + StringLookup.GetString(1423273) + StringLookup.GetString(370610) +
                                    StringLookup.GetString(1446382) + StringLookup.GetString(1446461) + StringLookup.GetString(838045) +
@@ -765,7 +767,7 @@ namespace clientlevel.Thinclientlevel
                     if (!string.IsNullOrEmpty(tcClientfilter))
                     {
                         lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427005) +
-                                       tcClientfilter.Replace("'", "''").Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
+                                       lcClientfilter.Replace(StringLookup.GetString(31565), StringLookup.GetString(1328325)) + StringLookup.GetString(26490);
                     }
                     lcSqlcommand = lcSqlcommand + StringLookup.GetString(1427070) + StringLookup.GetString(1427173) + StringLookup.GetString(1327025) +
                                    StringLookup.GetString(1427274) + StringLookup.GetString(1447268) + StringLookup.GetString(408597) +

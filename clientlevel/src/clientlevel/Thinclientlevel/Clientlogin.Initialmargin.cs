@@ -55,6 +55,8 @@ namespace clientlevel.Thinclientlevel
                 }
 
                 tcExchangecode = tcExchangecode?.Replace("'", "''");
+                // the client filter's quotes doubled for the SQL text; the callees get tcClientfilter as it is, and double or bind it themselves
+                string lcClientfilter = tcClientfilter?.Replace("'", "''");
                 loClearingdata = new DataTable();
                 lcSqlcommand = StringDecoder.ReadResourceString(1489123);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1489236);
@@ -105,7 +107,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1492220) + tcFodbillsettlementfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(628737) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(563973)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(628737) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(563973)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1268190);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1492325);
@@ -162,7 +164,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496426) + lcFocbillbranchfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496531) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(554748)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496531) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(554748)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1268190);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1496598);
@@ -197,7 +199,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1498998) + tcFoBillchargesfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499142) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1499217)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499142) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1499217)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499272);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1499325);
@@ -453,7 +455,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516401);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516508) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516508) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(423900)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516571);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1516686);
@@ -643,7 +645,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524742) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524833)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524896) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524983)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1524896) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1524983)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1525050);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1525127);
@@ -667,7 +669,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527484) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527565)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527744);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527871);
@@ -697,7 +699,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1527618) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530422);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530537);
@@ -715,7 +717,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1208192);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531313);
@@ -753,7 +755,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -783,7 +785,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
@@ -812,7 +814,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1535786) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1535881)) + StringDecoder.ReadResourceString(233000);
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -840,7 +842,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537516) + loLdcommon.gcFinancialyear.Substring(0, 4);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537607) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(477232)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537607) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(477232)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537678);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1537795);
@@ -858,7 +860,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1538961) + loLdcommon.gcFinancialyear.Substring(0, 4);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539042) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(497648)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539042) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(497648)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539117);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1539238);
@@ -1032,7 +1034,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1549523) + tcExchangecode.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527565)) + StringDecoder.ReadResourceString(233000);
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550085) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550085) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(938973);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1550160);
@@ -1086,7 +1088,7 @@ namespace clientlevel.Thinclientlevel
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                 if (!String.IsNullOrEmpty(tcClientfilter))
                 {
-                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                    lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                 }
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                 lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
@@ -1150,7 +1152,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(478114);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1553531);
@@ -1186,7 +1188,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1554229);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1554324);
@@ -1226,7 +1228,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531147) + lcBranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1531246) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1527691)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1530319);
@@ -1253,7 +1255,7 @@ namespace clientlevel.Thinclientlevel
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534007) + lcFobranchfilter;
                     if (!String.IsNullOrEmpty(tcClientfilter))
                     {
-                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + tcClientfilter.Replace("'", "''").Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
+                        lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534094) + lcClientfilter.Replace(StringDecoder.ReadResourceString(51837), StringDecoder.ReadResourceString(1534159)) + StringDecoder.ReadResourceString(233000);
                     }
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534208);
                     lcSqlcommand = lcSqlcommand + StringDecoder.ReadResourceString(1534311);
