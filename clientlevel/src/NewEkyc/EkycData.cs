@@ -527,11 +527,11 @@ namespace NewEkyc
                             StringDecoder.ReadResourceString(
                                 6008)).Index > 0)
                     {
-                        lnlineNo = Convert.ToInt32(loExe.StackTrace.Substring(
+                        int.TryParse(Regex.Match(loExe.StackTrace.Substring(
                             loExe.StackTrace.IndexOf(
                                 StringDecoder.ReadResourceString(
                                     6019), 0) +
-                            6));
+                            6), @"^\d+").Value, out lnlineNo);
                     }
                 }
 
