@@ -317,7 +317,7 @@ namespace NewEkyc
                 {
                     if (Regex.Match(RTWEx.StackTrace, StringLookup.GetString(6075)).Index > 0)
                     {
-                        lnLine_Number = Convert.ToInt32(RTWEx.StackTrace.Substring(RTWEx.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6));
+                        int.TryParse(Regex.Match(RTWEx.StackTrace.Substring(RTWEx.StackTrace.IndexOf(StringLookup.GetString(6086), 0) + 6), @"^\d+").Value, out lnLine_Number);
                     }
                 }
                 if (myTrans != null)
