@@ -415,9 +415,9 @@ namespace TelteZa
                 {
                     mail.To.Add(new MailAddress(lcEmailId));
                 }
-                // A non-empty file name marks a Form 10DB request, which attaches that single
+                // An empty client code marks a Form 10DB request, which attaches the single named
                 // file. Otherwise every zip for the client in the Contract folder is unpacked.
-                if (lcEmailFileName != "")
+                if (lcClientCode == "")
                 {
                     String lcMsg1 = "This is a system generated email and please do not reply to this mail. Add " + ConfigurationManager.AppSettings["SupportEmail"] + " to your wish list / safe sender list. Else, your mailbox filter or ISP (Internet Service Provider) may stop you from receiving E-mails.";
                     String lcMsg2 = "For any query, please contact " + ConfigurationManager.AppSettings["Contact"] + " or write us a mail at " + ConfigurationManager.AppSettings["FeedBackEmail"];

@@ -97,6 +97,10 @@ namespace Backend.Tests
             Assert.Equal("01~Invalid Form 10 DB file name, Sending Email Failed...", Service.Call("sendForm10DB", "lcFirmNumber", Firm,
                 "lcFinancialYear", Year, "lcBranchId", Branch, "lcClientcode", "D4C1", "lcLoginDate", "15/12/2026", "lcStartDate", "01/04/2026",
                 "lcEndDate", "31/03/2027", "lcExchangeOperation", "N", "lcDataString", DataString, "lcFileName", "../Web.config", "lcMenuName", "Form 10 DB"));
+            // so is a made name that is empty ("99~"): no contract note mail goes instead
+            Assert.Equal("01~Invalid Form 10 DB file name, Sending Email Failed...", Service.Call("sendForm10DB", "lcFirmNumber", Firm,
+                "lcFinancialYear", Year, "lcBranchId", Branch, "lcClientcode", "D4C1", "lcLoginDate", "15/12/2026", "lcStartDate", "01/04/2026",
+                "lcEndDate", "31/03/2027", "lcExchangeOperation", "N", "lcDataString", DataString, "lcFileName", "99~", "lcMenuName", "Form 10 DB"));
 
             // a client without an e-mail address is told so
             Assert.Equal("01~Email Id Not found in Database.", Service.Call("sendForm10DB", "lcFirmNumber", Firm, "lcFinancialYear", Year, "lcBranchId", Branch,
