@@ -212,7 +212,7 @@ namespace TelteZa
                                                               ldStartDate, ldEndDate, lnIgnoreFirmnumber, lnMethodType,
                                                               lnDatasessionid, lcBackend, lcClientcode, lcSubString,
                                                               lcHavingfilter, oConn, lcFirmnumber, lnStartFin, ldTranDate, lbvaluationsummary);
-                        var LdtblxmlPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"Download", @"RealFamily.xml");
+                        var LdtblxmlPath = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, @"Download", "RealFamily_" + Guid.NewGuid() + ".xml");
                         ldtbl.TableName = "Ldtbl";
                         ldtbl.WriteXml(LdtblxmlPath);
                     }
