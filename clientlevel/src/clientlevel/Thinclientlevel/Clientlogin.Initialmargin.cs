@@ -596,11 +596,11 @@ namespace clientlevel.Thinclientlevel
                         lnUnitquantity = Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(1522958)]) * Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461541)]) / (Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461580)]) * Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461615)]));
                         loNetrow[StringDecoder.ReadResourceString(1522958)] = lnUnitquantity;
                         if (Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(1522991)]) == 0d)
-                            loNetrow[StringDecoder.ReadResourceString(1523070)] = lnUnitquantity;
+                            loNetrow[StringDecoder.ReadResourceString(1522991)] = lnUnitquantity;
                         lnUnitquantity = Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(1523014)]) * Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461541)]) / (Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461580)]) * Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(461615)]));
                         loNetrow[StringDecoder.ReadResourceString(1523014)] = lnUnitquantity;
                         if (Convert.ToDouble(loNetrow[StringDecoder.ReadResourceString(1523047)]) == 0d)
-                            loNetrow[StringDecoder.ReadResourceString(1523093)] = lnUnitquantity;
+                            loNetrow[StringDecoder.ReadResourceString(1523047)] = lnUnitquantity;
                     }
                     else if (lcPosition == "U")
                     {
