@@ -364,13 +364,13 @@ namespace clientlevel.Thinclientlevel
                             (Convert.ToDouble(loRow[StringLookup.GetString(354476)]) * Convert.ToDouble(loRow[StringLookup.GetString(354511)]));
                         loRow[StringLookup.GetString(1415947)] = lnConvertedqty;
                         if (Convert.ToDouble(loRow[StringLookup.GetString(1415980)]) == 0d)
-                            loRow[StringLookup.GetString(1416059)] = lnConvertedqty;
+                            loRow[StringLookup.GetString(1415980)] = lnConvertedqty;
 
                         lnConvertedqty = Convert.ToDouble(loRow[StringLookup.GetString(1416003)]) * Convert.ToDouble(loRow[StringLookup.GetString(354437)]) /
                             (Convert.ToDouble(loRow[StringLookup.GetString(354476)]) * Convert.ToDouble(loRow[StringLookup.GetString(354511)]));
                         loRow[StringLookup.GetString(1416003)] = lnConvertedqty;
                         if (Convert.ToDouble(loRow[StringLookup.GetString(1416036)]) == 0d)
-                            loRow[StringLookup.GetString(1416082)] = lnConvertedqty;
+                            loRow[StringLookup.GetString(1416036)] = lnConvertedqty;
                     }
                     else if (lcUnittype == "U")
                     {
