@@ -66,6 +66,13 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void UpdateMobile_writes_the_new_number_into_the_clients_row()
+        {
+            Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000031", "tlLdccmlink", false)));
+            Assert.Equal("9000000031", Db.Query("ldbo", "select ldc_mobile from ekyc.ewftstldcdetails where ldc_firm_no = 'F6' and ldc_accno = 'F6C001'").Rows[0][0]);
+        }
+
+        [Fact]
         public void UpdateMobile_over_the_CCM_link_marks_the_clients_link_rows()
         {
             Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000021", "tlLdccmlink", true)));

@@ -141,9 +141,9 @@ namespace EKyc
                 llFirm.Add(loLdcommon.gcFirmnumber);
 
 
-                // Stamps only a row whose stored ldc_mobile already equals the new number. Zero
-                // rows affected is not treated as an error.
-                lo2comm.CommandText = "Update ekyc.ewftstldcdetails set ldc_exthldmobileupddt = SYSDATE where ldc_mobile = :aTemp0 and (ldc_firm_no = :aTemp1 and ldc_accno = :aTemp2)";
+                // Writes the new number into the client's row and stamps it. Zero rows affected is
+                // not treated as an error.
+                lo2comm.CommandText = "Update ekyc.ewftstldcdetails set ldc_mobile = :aTemp0, ldc_exthldmobileupddt = SYSDATE where (ldc_firm_no = :aTemp1 and ldc_accno = :aTemp2)";
                 lo2comm.CommandType = CommandType.Text;
                 lo2comm.BindByName = true;
                 // Each parameter is a one-element array with ArrayBindCount 1, so the statement
@@ -155,7 +155,8 @@ namespace EKyc
                 OracleParameter lap_cltcod = lo2comm.Parameters.Add("aTemp2", llClientId.ToArray());
                 int arowaffected = lo2comm.ExecuteNonQuery();
 
-                // Stamps the row still holding the old number. When tcMobilefamily is null,
+                // Stamps the row if it still holds the old number, which after the update above
+                // is only when the old and new numbers are the same. When tcMobilefamily is null,
                 // ldc_mobile = NULL matches no row.
                 lo2comm.CommandText = "Update ekyc.ewftstldcdetails set ldc_exthldmobileupddt = SYSDATE where ldc_mobile = :aTemp0 and (ldc_firm_no = :aTemp1 and ldc_accno = :aTemp2)";
                 lo2comm.CommandType = CommandType.Text;
