@@ -168,13 +168,13 @@ namespace Backend.Tests
             Assert.StartsWith("01~Error : ", Emudhra("f6emudhra.pdf"));
         }
 
-        static object[] KycUpdate(string tcDeviceinfo, string tcAddressasperKRA, string tnUpdateMobile) => new object[] {
+        static object[] KycUpdate(string tcDeviceinfo, string tcAddressasperKRA, string tnUpdateMobile, string tnEkycDocreferenceno = "0") => new object[] {
             "lcFirmNumber", Firm, "lcFinancialYear", "2025", "lcBranchId", "HO", "lcDataString", "x", "tnAngleselection", "1", "tcClientcode", "F6C001", "tcRequstType", "R",
             "tcMobile", "9000000021", "tcEmailaddress", "c1@f6.example", "tcKYCstring", "", "tcCorrAddressstring", "", "tcPfrAddressstring", "", "tcFatcastring", "",
             "tpDocimageforAddress", "", "tpDocimageforKYC", "", "tpDocimageforFatca", "", "tcBankdetails", "", "tcBankdocument", "", "tcDematdetails", "", "tcDematdocument", "",
             "tnUpdateKYC", "0", "tnUpdateperaddress", "0", "tnUpdateCorraddress", "0", "tnUpadateFatca", "0", "tnUpdateMobile", tnUpdateMobile, "tnUpdatEmail", "0",
             "tnUpdateBank", "0", "tnUpdateDemat", "0", "tcuserid", "F6U1", "tcDeviceinfo", tcDeviceinfo, "tcIdentifier", "c1@f6.example", "tcAddressasperKRA", tcAddressasperKRA,
-            "tnEkycDocreferenceno", "0", "tcEsignmethod", "DIGIO" };
+            "tnEkycDocreferenceno", tnEkycDocreferenceno, "tcEsignmethod", "DIGIO" };
 
         [Fact]
         public void updateKycdata_saves_the_change_request_with_its_rekyc_form()
@@ -189,6 +189,13 @@ namespace Backend.Tests
             Assert.Equal("f6device", request.Rows[0]["ipaddress"]);
             Assert.Equal("NEW", request.Rows[0]["docstatus"]);
             Assert.True(File.Exists(Path.Combine(Site.Root, "Download", match.Groups[2].Value)));
+        }
+
+        [Fact]
+        public void updateKycdata_edit_saves_the_change_under_its_reference_number()
+        {
+            Assert.StartsWith("9977~", Service.Call("updateKycdata", KycUpdate("f6device", "F", "1", "77")));
+            Assert.Equal("77", Db.Query("ldbo", "select documentno from dpclimodhold where firmnumber = 'F6' and clientcode = 'F6C001' and mobileno = '9000000021'").Rows[0][0].ToString());
         }
 
         [Fact]

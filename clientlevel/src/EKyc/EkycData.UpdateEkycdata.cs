@@ -802,7 +802,7 @@ namespace EKyc
           loCommand.Parameters.Clear();
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          loCommand.Parameters.Add("t1documentno", lnDocumentno);
           loCommand.Parameters.Add("t1requesttype", tcRequstType);
           loCommand.Parameters.Add("t1fatcaproof", tcFatcaProofofaddress);
           loCommand.Parameters.Add("t1fatcaidnumber", tcFatcaIdnumber);
@@ -877,7 +877,7 @@ namespace EKyc
 
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
           var lcupdatetypeparameter = loCommand.Parameters.Add("t1updatetype", tcRequstType);
           var lccoraddrline1 = loCommand.Parameters.Add("t1Corraddressline1", tcCorraddressline1);
           var lccoraddrline2 = loCommand.Parameters.Add("t1Corraddressline2", tcCorraddressline2);
@@ -960,7 +960,7 @@ namespace EKyc
           loCommand.Parameters.Clear();
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
           var lcupdatetypeparameter = loCommand.Parameters.Add("t1requestType", tcRequstType);
           var lcemailidparameter = loCommand.Parameters.Add("t2Email", tcEmailaddress);
           loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
@@ -1039,7 +1039,7 @@ namespace EKyc
           loCommand.Parameters.Clear();
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
           var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
           var lcclientnameparameter = loCommand.Parameters.Add("t1Clientname", tcClientname);
           var lcfirstnameparameter = loCommand.Parameters.Add("t1Firstname", tcFirstname);
@@ -1116,7 +1116,7 @@ namespace EKyc
           loCommand.Parameters.Clear();
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
           var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
           var lcmobileparameter = loCommand.Parameters.Add("t2Mobile", tcMobile);
           loCommand.Parameters.Add("t1userdevice", tcDeviceinfo);
@@ -1186,7 +1186,7 @@ namespace EKyc
           loCommand.Parameters.Clear();
           loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
           var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-          var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+          var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
           var lcupdatetypeparameter = loCommand.Parameters.Add("t1requesttype", tcRequstType);
           loCommand.Parameters.Add("t1DOB", tdDOB);
           var lcaadharnumber = loCommand.Parameters.Add("t1aadharlastdigits", tcAadharnumber);
@@ -1336,7 +1336,7 @@ namespace EKyc
                 loCommand.Parameters.Clear();
                 loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
                 var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-                var lndocparameter = loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+                var lndocparameter = loCommand.Parameters.Add("t1documentno", lnDocumentno);
                 var lcbankparameter = loCommand.Parameters.Add("t1BANKNAME", lcBankname);
                 var seqnoparameter = loCommand.Parameters.Add("t1sequenceno", lcBankorder1);
                 var lcifscparameter = loCommand.Parameters.Add("t1ifsccode", lcBankifsc);
@@ -1461,7 +1461,7 @@ namespace EKyc
                 loCommand.ArrayBindCount = 0;
                 loCommand.Parameters.Add("t1firmnumber", loLdcommon.gcFirmnumber);
                 var lcclientparameter = loCommand.Parameters.Add("t1clientcode", tcClientcode);
-                loCommand.Parameters.Add("t1documentno", tnEkycDocumentno);
+                loCommand.Parameters.Add("t1documentno", lnDocumentno);
                 var lcdematboparameter = loCommand.Parameters.Add("t1depositorybo", lcDematbo);
                 loCommand.Parameters.Add("t1dpname", lcDpname);
                 var lcdpidparameter = loCommand.Parameters.Add("t1dpid", lcDpid);

@@ -36,3 +36,4 @@ insert into ldccmlink.any2addewftstlink (firm_no, cp_code, mob_no, tran_type) va
 insert into ldccmlink.any2addewftstlink (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C002', '9000000021', 'ADD');
 delete from ldccmlink.ewftstmobdtl where firm_no = 'F6';
 insert into ldccmlink.ewftstmobdtl (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C001', '9000000021', 'ADD');
+delete from ldbo.dpclimodhold where firmnumber = 'F6';
