@@ -10,8 +10,8 @@ namespace EKyc
     public partial class EkycData : BllDisposable
     {
         /// <summary>
-        /// Returns the re-KYC rows for one client (by client code) or for one depository within a
-        /// firm. On failure it returns null with loLdcommon.gcErrormessage set. Only
+        /// Returns the re-KYC rows for one client (by client code) or for one DP id of a depository
+        /// within a firm. On failure it returns null with loLdcommon.gcErrormessage set. Only
         /// tnAngleselection 2 builds a query. Every path that enters the try block ends with the
         /// adapter and connection disposed and gcConn set to null. The caller must therefore give
         /// loLdcommon a new open connection before each call.
@@ -353,10 +353,9 @@ namespace EKyc
                     }
                     else
                     {
-                        // When a DP id is given, the query filters only by firm, depository and a
-                        // non-blank dpId. It has no client-code or rownum condition, so every
-                        // matching row in the firm comes back. There is no :clientcode placeholder
-                        // here, which is why lcClientcode stays null.
+                        // When a DP id is given, the query filters by firm, depository and that
+                        // dpId. It has no client-code or rownum condition. There is no :clientcode
+                        // placeholder here, which is why lcClientcode stays null.
                         lcStr = " select * from ( " +
                                  " select  " +
                                  " nvl(v_client_level_trans.client_type,'-') client_type,  " +
@@ -397,6 +396,7 @@ namespace EKyc
                         {
                             lcStr += " and v_client_level_trans.depository = 'NSDL'  ";
                         }
+                        lcStr += " and v_client_level_trans.dpId = :dpid  ";
                         // depository_status sorts as text, so 'Active' rows come before
                         // 'In-Active' rows.
                         lcStr += " ) where offnumber = :firmnumber " +
@@ -418,10 +418,12 @@ namespace EKyc
                     // SQL, so the query returns no rows and the no-data message is set.
                     loLdcommon.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("firmnumber", (object)tcFirmnumber ?? DBNull.Value));
                     // lcClientcode is set only on the client-code path. The clientcode parameter
-                    // is therefore added only when the SQL contains that placeholder, which keeps
-                    // the bind list matched to the text.
+                    // is therefore added only when the SQL contains that placeholder, and the dpid
+                    // one otherwise, which keeps the bind list matched to the text.
                     if (lcClientcode != null)
                         loLdcommon.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("clientcode", lcClientcode));
+                    else
+                        loLdcommon.moDataadapter.SelectCommand.Parameters.Add(new OracleParameter("dpid", tcDPboid));
                 }
                 DataTable lotable = new DataTable();
 

@@ -37,3 +37,5 @@ insert into ldccmlink.any2addewftstlink (firm_no, cp_code, mob_no, tran_type) va
 delete from ldccmlink.ewftstmobdtl where firm_no = 'F6';
 insert into ldccmlink.ewftstmobdtl (firm_no, cp_code, mob_no, tran_type) values ('F6', 'F6C001', '9000000021', 'ADD');
 delete from ldbo.dpclimodhold where firmnumber = 'F6';
+delete from ldbo.v_client_level_trans where firm_no = 'F6';
+insert into ldbo.v_client_level_trans (firm_no, client_code, depository, depository_status, dpid) values ('F6', 'F6C001', 'CDSL', 'Active', 'F6DP000001'), ('F6', 'F6C002', 'CDSL', 'Active', 'F6DP000002');
