@@ -268,10 +268,10 @@ namespace Ekyc
                     lcReturnresult = "ed_signature";
                 }
 
-                lcSQL = "INSERT INTO emailsms(firm_number,l,singledocupload_tran_id,cl_code,parent_ouinstcode,";
-                lcSQL += "responsemess,sent_source,esignstatus,esigndocumentid,device_info,";
-                lcSQL += "cdsl_boid,nsdl_boid,cdsl_status,nsdl_status,pdf_blob1,";
-                lcSQL += "filepath1,filename1) ";
+                lcSQL = "INSERT INTO emailsms(firm_number,cl_code,singledocupload_tran_id,";
+                lcSQL += "esigndocumentid,device_info,";
+                lcSQL += "userid,cdsl_boid,nsdl_boid,cdsl_status,nsdl_status,";
+                lcSQL += "responsemess) ";
                 lcSQL += "VALUES(:firm_number,:cl_code,:tran_id,:esigndocumentid,:device_info,";
                 lcSQL = lcSQL + ":userid,:cdsl_boid,:nsdl_boid,:cdsl_status,";
                 lcSQL = lcSQL + ":nsdl_status,:responsemess)";
