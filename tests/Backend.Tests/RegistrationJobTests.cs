@@ -33,11 +33,11 @@ namespace Backend.Tests
                 "tcAddressasperkra", "Y");
         }
 
-        static string Segment(string formcode, string fo = "Y")
+        static string Segment(string formcode, string fo = "Y", string dp = "NSDL")
         {
             return Step("UpdateSegmentDPDetails", "tcFormcode", formcode, "tcIntroducercode", "", "tcEquityFlag", "Y", "tcCommodityFlag", "N",
                 "tcCurrencyFlag", "N", "tcFutureoptionflag", fo, "tcMutualfundflag", "N", "tcExistingdpflag", "N", "tcDPdetails", "",
-                "tcNewdpopenflag", "Y", "tcSelectdp", "NSDL", "tcPoaflag", "N", "tcBrokerageScheme", "");
+                "tcNewdpopenflag", "Y", "tcSelectdp", dp, "tcPoaflag", "N", "tcBrokerageScheme", "");
         }
 
         static string Scalar(string sql)
@@ -74,6 +74,9 @@ namespace Backend.Tests
             Assert.Equal("1|IAPPF|Y|Explicit Client", Scalar(segments));
             Assert.Equal("99~Success", Segment("G7F001", "N"));
             Assert.Equal("1|IAPPF|N|Explicit Client", Scalar(segments));
+            // CDSL with the form's address flag Y: its pin passes the CDSL pin masters
+            Db.Exec("ldccm", "update quavevik_newekyc_rel set address = 'Y', address1 = '12 Hill Road', pincd = '400050' where relcode = 'G7F001'");
+            Assert.Equal("99~Success", Segment("G7F001", "N", "CDSL"));
 
             Assert.Equal("99~Success", Step("DeleteDocuments", "tcFormcode", "G7F001", "tnDcoumentid", 2));
             Assert.Equal("1", Scalar("select group_concat(seq) from clfdo where formcode = 'G7F001'"));

@@ -263,7 +263,7 @@ namespace NewEkyc
                             if ((Convert.ToString(ldtbl.Rows[0]["ADDRESS"])).ToUpper().Trim() == "Y")
                             {
                                 ldtbl1 = ValidateCdslPin(loLdcommon, tnAngleselection, Convert.ToString(ldtbl.Rows[0]["PINCD"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS"]).ToUpper().Trim(), "C", "", false);
-                                if (loLdcommon.gcErrormessage.Substring(0, 2) != "DBA")
+                                if (loLdcommon.gcErrormessage.Substring(0, 2) != loLdcommon.glSuccess)
                                 {
                                     lcErrors += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
                                 }
@@ -273,7 +273,7 @@ namespace NewEkyc
                             if ((Convert.ToString(ldtbl.Rows[0]["ADDRESS"])).ToUpper().Trim() == "Y")
                             {
                                 ldtbl1 = ValidateCdslPin(loLdcommon, tnAngleselection, Convert.ToString(ldtbl.Rows[0]["PINCD"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS1"]).ToUpper().Trim(), Convert.ToString(ldtbl.Rows[0]["ADDRESS1"]).ToUpper().Trim(), "C", "", false);
-                                if (loLdcommon.gcErrormessage.Substring(0, 2) != "DBA")
+                                if (loLdcommon.gcErrormessage.Substring(0, 2) != loLdcommon.glSuccess)
                                 {
                                     lcErrors += "~EEDR015:" + loLdcommon.gcErrormessage.Substring(3);
                                 }

@@ -27,6 +27,11 @@ delete from ldccm.employeeinformation where formcode like 'G7%';
 insert into ldccm.employeeinformation (formcode, lockflag, empfkey) values ('G7F001', 'N', 'G7E1');
 delete from ldccm.quavevik_newekyc_rel where relcode like 'G7%';
 insert into ldccm.quavevik_newekyc_rel (relcode, address) values ('G7F001', 'N');
+-- the CDSL pin masters that pass the form's pin 400050
+delete from ldccm.fin_invalid_state where invalidstate = '400050';
+insert into ldccm.fin_invalid_state (invalidstate, ep_output, cnoiff_cli, cnowaveend, autrefield1) values ('400050', '0', 'DI', '0', 'G7');
+delete from ldccm.tb_state where stcodeu = '400050';
+insert into ldccm.tb_state (stcodeu, autrefield24) values ('400050', 'G7');
 delete from ldccm.clfhd where formcode like 'G7%';
 insert into ldccm.clfhd (formcode, capchaflag) values ('G7F001', 'Y');
 delete from ldccm.clfdo where formcode like 'G7%';
