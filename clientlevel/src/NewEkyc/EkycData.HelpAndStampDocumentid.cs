@@ -187,15 +187,16 @@ namespace NewEkyc
                 string lcPhrase = string.Empty;
 
 
-                strSql = @"SELECT c.formcode ";
+                strSql = @"SELECT formcode ";
                 strSql = strSql + @" ,getstamppdfdoc.formcode ";
                 strSql = strSql + @" ,getstamppdfdoc.SERVICEURL ";
                 strSql = strSql + @" ,getstamppdfdoc.serviceauthkey ";
                 strSql = strSql + @" ,getstamppdfdoc.servicephrase ";
                 strSql = strSql + @" ,getstamppdfdoc.oAuthToken ";
-                strSql = (strSql + @" ,getstamppdfdoc.stamptype from CLIENTLEVEL.CL_CONTROL_EKYC getstamppdfdoc  WHERE getstamppdfdoc.formcode IN (c.Formcode) AND APP_SOURCE_CODE IN (SELECT CODE FROM app_source where appname = 'ekycro') And status = 'live' Order By TABLEID ");
+                strSql = (strSql + @" ,getstamppdfdoc.stamptype from CLIENTLEVEL.CL_CONTROL_EKYC getstamppdfdoc  WHERE getstamppdfdoc.formcode IN (:formcode) AND APP_SOURCE_CODE IN (SELECT CODE FROM app_source where appname = 'ekycro') And status = 'live' Order By TABLEID ");
 
                 loLdcommon.moDataadapter = new OracleDataAdapter(strSql, loLdcommon.gcConn);
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("formcode", tcFormcode);
                 DataTable dataValue1 = new DataTable();
                 int lnLoop = loLdcommon.moDataadapter.Fill(dataValue1);
                 if (loLdcommon.gcErrormessage.Substring(0, 2) == "1 ")
