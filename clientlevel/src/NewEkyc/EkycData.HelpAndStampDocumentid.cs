@@ -39,7 +39,7 @@ namespace NewEkyc
                     }
                 }
 
-                strSql = @"SELECT C.TABLEID, getstamppdfdoc.formcode ";
+                strSql = @"SELECT TABLEID, getstamppdfdoc.formcode ";
                 strSql = strSql + @" ,getstamppdfdoc.SERVICEURL ";
                 strSql = strSql + @" ,getstamppdfdoc.serviceauthkey ";
                 strSql = strSql + @" ,getstamppdfdoc.servicephrase ";
