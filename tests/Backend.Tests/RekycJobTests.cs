@@ -57,19 +57,14 @@ namespace Backend.Tests
             Assert.NotEqual(DBNull.Value, Db.Query("ldbo", "select ldc_exthldmobileupddt from ekyc.ewftstldcdetails where ldc_firm_no = 'F6' and ldc_accno = 'F6C001'").Rows[0][0]);
             Assert.Equal("01~Employee Identity Card Number already registered for other client",
                 Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000002", "tlLdccmlink", false)));
+            Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000031", "tlLdccmlink", false)));
+            Assert.Equal("9000000031", Db.Query("ldbo", "select ldc_mobile from ekyc.ewftstldcdetails where ldc_firm_no = 'F6' and ldc_accno = 'F6C001'").Rows[0][0]);
 
             Assert.Equal("99~Seccess", Service.Call("UpdateEmail", With(Client(1, "F6C001"), "lcEmail", "changed@f6.example", "tlLdccmlink", false)));
             var ledger = Db.Query("ldbo", "select email, mlastremarks from ledger where firmnumber = 'F6' and accountnumber = 'F6C001'");
             Assert.Equal("changed@f6.example", ledger.Rows[0]["email"]);
             Assert.Equal("Email has been Changed", ledger.Rows[0]["mlastremarks"]);
             Assert.Equal("01~Email Id already Exists", Service.Call("UpdateEmail", With(Client(1, "F6C001"), "lcEmail", "kept@f6.example", "tlLdccmlink", false)));
-        }
-
-        [Fact]
-        public void UpdateMobile_writes_the_new_number_into_the_clients_row()
-        {
-            Assert.Equal("99~Seccess", Service.Call("UpdateMobile", With(Client(1, "F6C001"), "lcMobile", "9000000031", "tlLdccmlink", false)));
-            Assert.Equal("9000000031", Db.Query("ldbo", "select ldc_mobile from ekyc.ewftstldcdetails where ldc_firm_no = 'F6' and ldc_accno = 'F6C001'").Rows[0][0]);
         }
 
         [Fact]
