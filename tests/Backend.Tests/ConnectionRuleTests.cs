@@ -7,7 +7,7 @@ namespace Backend.Tests
     /// <summary>Cliole.Initconnection's checks, on the database stand-in: only the LD user works, with its password and a branch.</summary>
     public class ConnectionRuleTests
     {
-        static string Connect(Cliole connection, string user, string password, string branch)
+        internal static string Connect(Cliole connection, string user, string password, string branch)
         {
             return connection.Initconnection("127.0.0.1/any", user, password, "1", "20252026", "", "", 1, DateTime.Today, branch, true, "");
         }

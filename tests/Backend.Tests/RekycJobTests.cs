@@ -205,7 +205,7 @@ namespace Backend.Tests
         public void getRekycstatus_by_DP_id_gives_only_that_accounts_rows()
         {
             var connection = new clientlevel.Cliole();
-            connection.Initconnection("127.0.0.1/any", "loadmin", "loadmin", "1", "20252026", "", "", 1, DateTime.Today, "HO", true, "");
+            ConnectionRuleTests.Connect(connection, "loadmin", "loadmin", "HO");
             var rows = new EKyc.EkycData().getRekycstatus(connection, 2, "", "CDSL", "F6DP000002", Firm);
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal("F6C002    ", rows.Rows[0]["CLIENT_CODE"]);
