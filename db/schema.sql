@@ -1827,7 +1827,6 @@ CREATE TABLE IF NOT EXISTS ldbo.portfolioopeningrate (
   scripcode VARCHAR(255),
   sourcebranchcode VARCHAR(255),
   stockcategory VARCHAR(255),
-  strate VARCHAR(255),
   weightedprice DECIMAL(20,4)
 );
 CREATE TABLE IF NOT EXISTS ldbo.prdctclose_vw (

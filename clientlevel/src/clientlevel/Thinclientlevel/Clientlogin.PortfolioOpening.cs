@@ -209,7 +209,7 @@ namespace clientlevel.Thinclientlevel
         }
 
 
-        public DataTable getScripdetails(Cliole loLdcommon)
+        public DataTable getScripdetails(Cliole loLdcommon, string tcClientcode)
         {
             string lcSql = string.Empty;
             try
@@ -271,6 +271,8 @@ namespace clientlevel.Thinclientlevel
                 lcSql += "  And PA.FirmNo (+) = " + loLdcommon.gcFirmnumber + " And PA.Clientcode (+) = :Clientcode And A.Scripcode = MN.Scripcode";
                     
                 loLdcommon.moDataadapter = new OracleDataAdapter(lcSql, loLdcommon.gcConn);
+                loLdcommon.moDataadapter.SelectCommand.BindByName = true;
+                loLdcommon.moDataadapter.SelectCommand.Parameters.Add("Clientcode", tcClientcode);
                 DataTable dTable = new DataTable();
                 loLdcommon.moDataadapter.Fill(dTable);
                 loLdcommon.gcErrormessage = "SUCCESS" + dTable.Rows.Count.ToString();
